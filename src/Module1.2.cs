@@ -1,0 +1,613 @@
+internal partial class Module1 {
+	/// <summary>
+	/// The count is in wide characters and is shifted to bytes for memmove.
+	/// </summary>
+	internal static unsafe char* wmemmove(char* _S1, char* _S2, uint _N) => (char*)memmove(_S1, _S2, _N << 1);
+	internal static unsafe void DestroyExceptionPtr(std.exception_ptr* self) => __ExceptionPtrDestroy(self);
+	internal static unsafe std.exception_ptr* CopyExceptionPtr(std.exception_ptr* self, std.exception_ptr* _Rhs) {
+		__ExceptionPtrCopy(self, _Rhs);
+		return self;
+	}
+	internal static unsafe void* @new(uint _Size, void* _Where) => _Where;
+	internal static unsafe void delete(void* block, void* where) {
+	}
+	/// <summary>
+	/// Counts 2-byte units up to the terminating zero. An empty string gives 0.
+	/// </summary>
+	internal static unsafe uint WideLength(char* _First) {
+		char* cpy = _First;
+		if (*((short*)cpy) != 0)
+			do {
+				cpy = (char*)((byte*)cpy + 2);
+			} while (*((short*)cpy) != 0);
+		return (uint)(int)((byte*)cpy - (byte*)_First >> 1);
+	}
+	internal static unsafe char* WideMove(char* _First1, char* _First2, uint _Count) => _Count == 0 ? _First1 : wmemmove(_First1, _First2, _Count);
+	internal static unsafe void WideAssign(char* _Left, char* _Right) => *((short*)_Left) = *((short*)_Right);
+	/// <summary>
+	/// Compares as unsigned bytes, so a value of 0x80 or above sorts after ASCII. A count of 0
+	/// gives equal.
+	/// </summary>
+	internal static unsafe int NarrowCompare(sbyte* _First1, sbyte* _First2, uint _Count) {
+		if (_Count == 0)
+			return 0;
+		for (;;) {
+			byte left = *(byte*)_First1;
+			byte right = *(byte*)_First2;
+			if (left < right)
+				return -1;
+			if (left > right)
+				return 1;
+			if (--_Count == 0)
+				return 0;
+			++_First1;
+			++_First2;
+		}
+	}
+	internal static unsafe uint NarrowLength(sbyte* _First) {
+		sbyte* cpy = _First;
+		if (*((byte*)_First) != 0)
+			do {
+				++cpy;
+			} while (*((byte*)cpy) != 0);
+		return (uint)(int)(cpy - _First);
+	}
+	internal static unsafe sbyte* NarrowMove(sbyte* _First1, sbyte* _First2, uint _Count)
+	{
+		memmove(_First1, _First2, _Count);
+
+		return _First1;
+	}
+	internal static unsafe void NarrowAssign(sbyte* _Left, sbyte* _Right) => *_Left = *_Right;
+	internal static unsafe bool NarrowEqual(sbyte* _Left, sbyte* _Right) => (byte)(*_Left == *_Right ? 1 : 0) != 0;
+	internal static unsafe sbyte ToCharType(int* _Meta) => (sbyte)*_Meta;
+	internal static unsafe int ToIntType(sbyte* _Ch) => (byte)*_Ch;
+	internal static unsafe bool IntTypeEqual(int* _Left, int* _Right) => *_Left == *_Right;
+	internal static unsafe int CharTraitsNotEof(int* _Meta) {
+		int meta = *_Meta;
+		// End-of-file, -1, is mapped to 0 so that a real character value is never confused with
+		// it.
+		return meta != -1 ? meta : 0;
+	}
+	internal static int CharTraitsEof() => -1;
+	internal static unsafe void OrphanAll(std._Container_base0* self) {
+	}
+	internal static unsafe void SwapAll(std._Container_base0* self, std._Container_base0* other) {
+	}
+	internal static unsafe void AdoptContainer(std._Iterator_base0* self, void* parent) {
+	}
+	internal static unsafe std._Container_base12* CopyContainerBase(std._Container_base12* self, std._Container_base12* other) {
+		*(int*)self = 0;
+		return self;
+	}
+	internal static unsafe void AdoptParentChain(std._Iterator_base12* self, std._Container_base12* _Parent) {
+		if (_Parent != null)
+			*(int*)self = *(int*)_Parent;
+	}
+	internal static unsafe void* AllocateBytes(uint _Count, uint _Sz, bool _Try_aligned_allocation) {
+		// A zero count allocates nothing and returns null, so callers must accept a null block for
+		// an empty request.
+		if (_Count == 0)
+			return null;
+		// Rejects count times size products that would overflow 32 bits before any multiplication
+		// is done.
+		if (uint.MaxValue / _Sz < _Count)
+			lly();
+		uint _Total_bytes = unchecked(_Count * _Sz);
+		void* result;
+		// Blocks of 4096 bytes or more get a 32-byte aligned address: 35 spare bytes cover the 31
+		// bytes of alignment slack plus the 4-byte slot just below the result that stores the raw
+		// block address.
+		if (_Try_aligned_allocation && 4096u <= _Total_bytes) {
+			uint _Block_size = unchecked(_Total_bytes + 35);
+			// If adding 35 wraps past uint.MaxValue, the sum comes out no larger than the original
+			// size and the request is refused.
+			if (_Block_size <= _Total_bytes)
+				lly();
+			void* block = @new(_Block_size);
+			if (block == null)
+				_invalid_parameter_noinfo_noreturn();
+			// Adds 35 and clears the low five bits. For a raw block at 0x1004, 0x1027 & ~0x1F
+			// gives 0x1020, which leaves 0x1C bytes in front and room for the stored pointer.
+			result = (void*)(unchecked((uint)(nuint)block + 35u) & 4294967264u);
+			*((int*)result - 1) = (int)(nuint)block;
+		} else {
+			result = @new(_Total_bytes);
+			if (result == null)
+				_invalid_parameter_noinfo_noreturn();
+		}
+		return result;
+	}
+	internal static unsafe void DeallocateBytes(void* _Ptr, uint _Count, uint _Sz) {
+		if (_Count > uint.MaxValue / _Sz)
+			_invalid_parameter_noinfo_noreturn();
+		// This must use the same 4096-byte threshold as AllocateBytes. Otherwise an aligned block
+		// would be freed at its adjusted address, or a plain one would be read as aligned.
+		if (4096u <= _Count * _Sz) {
+			if ((0x1F & (nint)_Ptr) != 0)
+				_invalid_parameter_noinfo_noreturn();
+			// Reads back the raw block address that AllocateBytes stored in the 4 bytes just
+			// before the aligned pointer.
+			var base_ptr = (void*)(uint)*((int*)_Ptr - 1);
+			if ((nuint)base_ptr >= (nuint)_Ptr)
+				_invalid_parameter_noinfo_noreturn();
+			// A real aligned block sits between 4 and 35 bytes past its raw address: at least the
+			// stored slot, at most the padding added. Any other gap means the pointer did not come
+			// from the aligned path.
+			uint adjust = (uint)((byte*)_Ptr - (byte*)base_ptr);
+			if (4 > adjust)
+				_invalid_parameter_noinfo_noreturn();
+			if (adjust > 0x23)
+				_invalid_parameter_noinfo_noreturn();
+			// Frees the raw block, not the aligned address handed to the caller.
+			_Ptr = base_ptr;
+		}
+		delete(_Ptr);
+	}
+	internal static unsafe std.cg* CopyTag(std.cg* self, std.cg* other) => self;
+	internal static unsafe void InitCapsInfo(CCapsInfo* self) => ewc((std.cv*)self);
+	internal static unsafe void CopyCapsInfo(CCapsInfo* self, CCapsInfo* source) {
+		ewc((std.cv*)self);
+		if (source != null)
+			ewg((std.cv*)self, (std.cv*)source);
+	}
+	internal static unsafe void SetAppInstance(HINSTANCE__* hInstance) => bls = hInstance;
+	internal static unsafe HINSTANCE__* GetAppInstance() => bls;
+	internal static unsafe void SetMainWindowHandle(HWND__* hWnd) => bof = hWnd;
+	internal static unsafe HWND__* GetMainWindowHandle() => bof;
+	/// <summary>
+	/// The string stores its length in word 4 and its capacity in word 5. A capacity of 16 or more
+	/// means word 0 points to heap text; otherwise the text is held inline.
+	/// </summary>
+	internal static unsafe void widen(std.ch* src, std.cq* dest) {
+		uint length = (uint)(*((int*)src + 4) + 1);
+		uint byteCount;
+		// Reserves two bytes per character including the terminator, with a saturated size when
+		// doubling would overflow.
+		if (length <= 0x7FFFFFFFu)
+			byteCount = length << 1;
+		else
+			byteCount = uint.MaxValue;
+		var dest_base = (char*)llv(byteCount);
+		int sourceLength = *((int*)src + 4);
+		sbyte* _SrcCh;
+		if ((uint)*((int*)src + 5) >= 16u)
+			_SrcCh = (sbyte*)*(int*)src;
+		else
+			_SrcCh = (sbyte*)src;
+		// Code page 0 is the system ANSI code page. A length of -1 converts through the
+		// terminator, so the wide buffer ends in a null that WideLength then relies on.
+		MultiByteToWideChar(0u, 0u, _SrcCh, -1, dest_base, sourceLength + 1);
+		ezm(dest, dest_base, WideLength(dest_base));
+		// The temporary wide buffer is released only after its text has been copied into dest.
+		llz(dest_base);
+	}
+	internal static unsafe FujiLRCriticalSection* InitLock(FujiLRCriticalSection* self) {
+		InitializeCriticalSection((_RTL_CRITICAL_SECTION*)self);
+		return self;
+	}
+	internal static unsafe void DeleteLock(FujiLRCriticalSection* self) => DeleteCriticalSection((_RTL_CRITICAL_SECTION*)self);
+	internal static unsafe void EnterLock(FujiLRCriticalSection* self) => EnterCriticalSection((_RTL_CRITICAL_SECTION*)self);
+	internal static unsafe void LeaveLock(FujiLRCriticalSection* self) => LeaveCriticalSection((_RTL_CRITICAL_SECTION*)self);
+	internal static unsafe void DestroyCapsInfo(CCapsInfo* self) => eym((std.cv*)self);
+	internal static unsafe void AppendPath(std.ch* path, std.ch* addPath) => AppendPath(path, ((uint)*((int*)addPath + 5) >= 16u) ? (sbyte*)*(int*)addPath : (sbyte*)addPath);
+	/// <summary>
+	/// Adds one backslash separator only when the path does not already end with one.
+	/// </summary>
+	internal static unsafe void AppendPath(std.ch* path, sbyte* addPath) {
+		int length = *((int*)path + 4);
+		sbyte* _SrcCh;
+		if ((uint)*((int*)path + 5) >= 16u)
+			_SrcCh = (sbyte*)*(int*)path;
+		else
+			_SrcCh = (sbyte*)path;
+		// An empty path reads the byte before the text here, so callers should pass a non-empty
+		// path.
+		if (*(_SrcCh + length - 1) != '\\')
+			ewy(path, 1u, (sbyte)'\\');
+		ewy(path, addPath, NarrowLength(addPath));
+	}
+	internal static unsafe void DestroyStreamBase(std.cs* self) {
+		std.cs* ptr = (std.cs*)((byte*)self + 96);
+		exd(ptr);
+		lla((std.dt*)ptr);
+	}
+	internal static unsafe bool CapIteratorNotEqual(std.ct* self, std.ct* _Right) => *(int*)self != *(int*)_Right;
+	internal static unsafe CapInfo* CapIteratorValue(std.cu* self) => (CapInfo*)*(int*)self;
+	internal static unsafe std.cu* InitCapIterator(std.cu* self) {
+		*(int*)self = 0;
+		return self;
+	}
+	/// <summary>
+	/// Capability records are 40 bytes. The vector holds first, last and end-of-storage pointers as
+	/// its three words.
+	/// </summary>
+	internal static unsafe void PushBackCap(std.cv* self, CapInfo* _Val) {
+		int last = *((int*)self + 1);
+		// A value that points inside this vector's own storage is saved as an index before any
+		// growth. Growing may move the storage, and the element is then copied from its new
+		// address.
+		if ((nuint)_Val < (uint)last && (uint)*(int*)self <= (nuint)_Val) {
+			nint index = ((nint)_Val - *(int*)self) / 40;
+			// Grows only when last has reached end of storage, so an ordinary push reuses spare
+			// capacity.
+			if (last == *((int*)self + 2))
+				eyn(self, 1u);
+			CapInfo* place = (CapInfo*)*((int*)self + 1);
+			CapInfo* source = (CapInfo*)(index * 40 + *(int*)self);
+			try {
+				if (place != null)
+					fir(place, source);
+			} catch {
+				delete(place, place);
+				throw;
+			}
+		} else {
+			if (last == *((int*)self + 2))
+				eyn(self, 1u);
+			CapInfo* place = (CapInfo*)*((int*)self + 1);
+			try {
+				if (place != null)
+					fir(place, _Val);
+			} catch {
+				delete(place, place);
+				throw;
+			}
+		}
+		*((int*)self + 1) = *((int*)self + 1) + 40;
+	}
+	internal static unsafe std.cu* CapVectorEnd(std.cv* self, std.cu* result) {
+		*(int*)result = *((int*)self + 1);
+		return result;
+	}
+	internal static unsafe std.cu* CapVectorBegin(std.cv* self, std.cu* result) {
+		*(int*)result = *(int*)self;
+		return result;
+	}
+	internal static unsafe void DestroyCapVector(std.cv* self) => eym(self);
+	internal static unsafe std.cv* InitCapVector(std.cv* self) {
+		*(int*)self = 0;
+		*((int*)self + 1) = 0;
+		*((int*)self + 2) = 0;
+		return self;
+	}
+	/// <summary>
+	/// Same scheme as PushBackCap, but with 24-byte string records.
+	/// </summary>
+	internal static unsafe void PushBackString(std.cr* self, std.ch* _Val) {
+		int last = *((int*)self + 1);
+		// A string that lives inside this vector is found again by index after a possible
+		// reallocation, because growth would leave the old pointer dangling.
+		if ((nuint)_Val < (uint)last && (uint)*(int*)self <= (nuint)_Val) {
+			nint index = ((nint)_Val - *(int*)self) / 24;
+			if (last == *((int*)self + 2))
+				eyw(self, 1u);
+			std.ch* place = (std.ch*)*((int*)self + 1);
+			std.ch* source = (std.ch*)(index * 24 + *(int*)self);
+			try {
+				if (place != null)
+					exc(place, source);
+			} catch {
+				delete(place, place);
+				throw;
+			}
+		} else {
+			if (last == *((int*)self + 2))
+				eyw(self, 1u);
+			fif((std.fl*)self, *((int*)self + 1), _Val);
+		}
+		*((int*)self + 1) = *((int*)self + 1) + 24;
+	}
+	internal static unsafe void DestroyStringVector(std.cr* self) => eyv(self);
+	internal static unsafe std.cr* MoveStringVector(std.cr* self, std.cr* _Right) {
+		*(int*)self = *(int*)_Right;
+		*((int*)self + 1) = *((int*)_Right + 1);
+		*((int*)self + 2) = *((int*)_Right + 2);
+		*(int*)_Right = 0;
+		*((int*)_Right + 1) = 0;
+		*((int*)_Right + 2) = 0;
+		return self;
+	}
+	internal static unsafe std.cr* InitStringVector(std.cr* self) {
+		*(int*)self = 0;
+		*((int*)self + 1) = 0;
+		*((int*)self + 2) = 0;
+		return self;
+	}
+	internal static unsafe uint WideSize(std.cq* self) => (uint)*((int*)self + 4);
+	internal static unsafe std.cq* AssignWideOperator(std.cq* self, char* _Ptr) {
+		if (*((short*)_Ptr) == 0)
+			return ezm(self, _Ptr, 0u);
+		var cpy = _Ptr;
+		do {
+			cpy = (char*)((byte*)cpy + 2);
+		} while (*((short*)cpy) != 0);
+		return ezm(self, _Ptr, (uint)(int)((nint)((byte*)cpy - (byte*)_Ptr) >> 1));
+	}
+	internal static unsafe uint FindString(std.ch* self, sbyte* _Ptr, uint _Off) {
+		if (*_Ptr == 0)
+			return ews(self, _Ptr, _Off, 0u);
+		var cpy = _Ptr;
+		do {
+			++cpy;
+		} while (*cpy != 0);
+		return ews(self, _Ptr, _Off, (uint)(int)(cpy - _Ptr));
+	}
+	internal static unsafe uint FindString(std.ch* self, std.ch* _Right, uint _Off) => ews(self, ((uint)*((int*)_Right + 5) >= 16u) ? (sbyte*)*(int*)_Right : (sbyte*)_Right, _Off, (uint)*((int*)_Right + 4));
+	internal static unsafe uint StringSize(std.ch* self) => (uint)*((int*)self + 4);
+	internal static unsafe uint StringLength(std.ch* self) => (uint)*((int*)self + 4);
+	internal static unsafe std.ch* AppendCString(std.ch* self, sbyte* _Ptr) => ewy(self, _Ptr, NarrowLength(_Ptr));
+	internal static unsafe std.ch* AppendOperator(std.ch* self, sbyte _Ch) => ewy(self, 1u, _Ch);
+	internal static unsafe std.ch* AppendOperator(std.ch* self, sbyte* _Ptr) => ewy(self, _Ptr, NarrowLength(_Ptr));
+	internal static unsafe std.ch* AssignOperator(std.ch* self, sbyte* _Ptr) => ezs(self, _Ptr, NarrowLength(_Ptr));
+	internal static unsafe std.ch* AssignOperator(std.ch* _Left, std.ch* _Right) {
+		// Self-assignment is skipped. A position of 0 and a count of uint.MaxValue copy the whole
+		// source.
+		if ((nint)_Left != (nint)_Right)
+			ezs(_Left, _Right, 0u, uint.MaxValue);
+		return _Left;
+	}
+	/// <summary>
+	/// Self-assignment is skipped: tidying the target first would destroy the text that is about to
+	/// be moved.
+	/// </summary>
+	internal static unsafe std.ch* MoveAssignString(std.ch* _Left, std.ch* _Right) {
+		if ((nint)_Left != (nint)_Right) {
+			ezn(_Left, true, 0u);
+			MoveString(_Left, _Right);
+		}
+		return _Left;
+	}
+	/// <summary>
+	/// Returns the next byte as 0 to 255, or -1 at end. Before giving up, the read end is pulled
+	/// forward to the high-water mark in word 14 so that text written since the last read becomes
+	/// readable.
+	/// </summary>
+	internal static unsafe int StringBufUnderflow(std.dm* self) {
+		std.ds* buffer = (std.ds*)self;
+		if (lll(buffer) == null)
+			return -1;
+		if ((nuint)lll(buffer) < (nuint)lli(buffer))
+			return (byte)*lll(buffer);
+		// Flag bit 4 in word 15 blocks reading, so the extension is only attempted when reading is
+		// allowed and a put area exists.
+		if ((*((int*)self + 15) & 4) == 0 && llj(buffer) != null) {
+			if ((nuint)llj(buffer) > (nuint)lll(buffer) || (uint)*((int*)self + 14) > (nuint)lll(buffer)) {
+				if ((uint)*((int*)self + 14) < (nuint)llj(buffer))
+					*((int*)self + 14) = (int)llj(buffer);
+				llg(buffer, llm(buffer), lll(buffer), *((int*)self + 14));
+				return (byte)*lll(buffer);
+			}
+		}
+		return -1;
+	}
+	/// <summary>
+	/// Backing up one byte is refused at the start of the buffer. With flag bit 2 set, putting back
+	/// a byte that differs from the one already there is also refused.
+	/// </summary>
+	internal static unsafe int StringBufPutBackFail(std.dm* self, int _Meta) {
+		std.ds* buffer = (std.ds*)self;
+		if (lll(buffer) != null && (nuint)lll(buffer) > (nuint)llm(buffer)) {
+			if (-1 != _Meta) {
+				sbyte* previous = lll(buffer) - 1;
+				if ((sbyte)_Meta != *previous && (*((int*)self + 15) & 2) != 0)
+					return -1;
+			}
+			llh(buffer, -1);
+			if (-1 != _Meta)
+				*lll(buffer) = (sbyte)_Meta;
+			// Putting back end-of-file only moves the position, and reports 0 so the caller sees
+			// success and not -1.
+			return _Meta == -1 ? 0 : _Meta;
+		}
+		return -1;
+	}
+	internal static unsafe void DestroyEa(std.ea* self) {
+	}
+	internal static unsafe void DestroyEb(std.eb* self) {
+	}
+	internal static unsafe void DestroyEe(std.ee* self) {
+	}
+	internal static unsafe void DestroyEf(std.ef* self) {
+	}
+	internal static unsafe void DestroyEi(std.ei* self) {
+	}
+	internal static unsafe void DestroyEj(std.ej* self) {
+	}
+	internal static unsafe std.ch** StringVectorEndOfStorage(std.ek* self) => (std.ch**)((nint)self + 8);
+	internal static unsafe std.ch** StringVectorLast(std.ek* self) => (std.ch**)((nint)self + 4);
+	internal static unsafe std.ch** StringVectorFirst(std.ek* self) => (std.ch**)self;
+	internal static unsafe std.el* StringVectorAllocator(std.ek* self) => (std.el*)self;
+	internal static unsafe std.ek* InitStringVectorData(std.ek* self) {
+		*(int*)self = 0;
+		*((int*)self + 1) = 0;
+		*((int*)self + 2) = 0;
+		return self;
+	}
+	internal static unsafe bool ConstCapIteratorEqual(std.ct* self, std.ct* _Right) => (byte)(*(int*)self == *(int*)_Right ? 1 : 0) != 0;
+	internal static unsafe CapInfo* ConstCapIteratorValue(std.ct* self) => (CapInfo*)*(int*)self;
+	internal static unsafe std.ct* InitConstCapIterator(std.ct* self) {
+		*(int*)self = 0;
+		return self;
+	}
+	internal static unsafe std.cu* IncrementCapIterator(std.cu* self) {
+		*(int*)self += 40;
+		return self;
+	}
+	internal static unsafe std.cu* InitCapIterator(std.cu* self, CapInfo* _Parg, std._Container_base0* _Pvector) {
+		*(int*)self = (int)_Parg;
+		return self;
+	}
+	internal static unsafe void DeallocateCaps(std.en* _Al, CapInfo* _Ptr, uint _Count) => DeallocateBytes(_Ptr, _Count, 40u);
+	internal static unsafe CapInfo** CapVectorEndOfStorage(std.ep* self) => (CapInfo**)((nint)self + 8);
+	internal static unsafe CapInfo** CapVectorLast(std.ep* self) => (CapInfo**)((nint)self + 4);
+	internal static unsafe CapInfo** CapVectorLastRef(std.ep* self) => (CapInfo**)((nint)self + 4);
+	internal static unsafe CapInfo** CapVectorFirst(std.ep* self) => (CapInfo**)self;
+	internal static unsafe CapInfo** CapVectorFirstRef(std.ep* self) => (CapInfo**)self;
+	internal static unsafe std.eq* CapVectorPair(std.ep* self) => (std.eq*)self;
+	internal static unsafe std.en* CapVectorAllocator(std.ep* self) => (std.en*)self;
+	internal static unsafe std.en* CapVectorAllocatorRef(std.ep* self) => (std.en*)self;
+	internal static unsafe void DestroyCapVectorData(std.ep* self) {
+	}
+	internal static unsafe void InitCapVectorDataWith(std.ep* self, std.en* _Al) {
+	}
+	internal static unsafe std.ep* InitCapVectorData(std.ep* self) {
+		*(int*)self = 0;
+		*((int*)self + 1) = 0;
+		*((int*)self + 2) = 0;
+		return self;
+	}
+	internal static unsafe void OrphanCapRange(std.cv* self, CapInfo* first, CapInfo* last) {
+	}
+	internal static unsafe bool CapVectorContains(std.cv* self, CapInfo* _Ptr) {
+		if ((nuint)_Ptr < (uint)*((int*)self + 1) && (uint)*(int*)self <= (nuint)_Ptr)
+			return true;
+		else
+			return false;
+	}
+	internal static unsafe bool CapVectorEmpty(std.cv* self) => *(int*)self == *((int*)self + 1);
+	/// <summary>
+	/// The size is the byte span divided by the 40-byte record size.
+	/// </summary>
+	internal static unsafe uint CapVectorSize(std.cv* self) => (uint)((*((int*)self + 1) - *(int*)self) / 40);
+	internal static unsafe uint CapVectorCapacity(std.cv* self) => (uint)((*((int*)self + 2) - *(int*)self) / 40);
+	internal static unsafe void OrphanStringRange(std.cr* self, std.ch* first, std.ch* last) {
+	}
+	internal static unsafe bool StringVectorContains(std.cr* self, std.ch* _Ptr) {
+		if ((nuint)_Ptr < (uint)*((int*)self + 1) && (uint)*(int*)self <= (nuint)_Ptr)
+			return true;
+		else
+			return false;
+	}
+	/// <summary>
+	/// Takes over the three pointers and zeroes the source so that only one vector frees the
+	/// storage.
+	/// </summary>
+	internal static unsafe void MoveStringVectorData(std.cr* self, std.cr* _Right, std.bb unused) {
+		*(int*)self = *(int*)_Right;
+		*((int*)self + 1) = *((int*)_Right + 1);
+		*((int*)self + 2) = *((int*)_Right + 2);
+		*(int*)_Right = 0;
+		*((int*)_Right + 1) = 0;
+		*((int*)_Right + 2) = 0;
+	}
+	internal static unsafe void DestroyEiBuffer(std.ei._Bxty* self) {
+	}
+	internal static unsafe uint* EaSizeField(std.ea* self) => (uint*)((byte*)self + 16);
+	internal static unsafe void DestroyEjBuffer(std.ej._Bxty* self) {
+	}
+	internal static unsafe std.er* SelectAllocator(std.er* self, std.er* source, std._Nil unused) => source;
+	internal static unsafe uint* EbSizeField(std.eb* self) => (uint*)((byte*)self + 16);
+	internal static unsafe std.er* EbAllocator(std.eb* self) => (std.er*)self;
+	internal static unsafe std.er* EbAllocatorRef(std.eb* self) => (std.er*)self;
+	internal static unsafe void InitEb(std.eb* self, std.er* _Al) {
+	}
+	internal static unsafe void InitEbAllocator(std.eb* self, std.er* _Al) {
+	}
+	internal static unsafe std.cq* AssignWideCString(std.cq* self, char* _Ptr) => ezm(self, _Ptr, WideLength(_Ptr));
+	internal static unsafe std.et* StringAllocator(std.ch* self, std.et* _Dest) => _Dest;
+	internal static unsafe std.bc* StringEnd(std.ch* self, std.bc* _Dest) {
+		sbyte* data;
+		if ((uint)*((int*)self + 5) >= 16u)
+			data = (sbyte*)*(int*)self;
+		else
+			data = (sbyte*)self;
+		*(int*)_Dest = (int)(data + *((int*)self + 4));
+		return _Dest;
+	}
+	internal static unsafe std.bc* StringBegin(std.ch* self, std.bc* _Dest) {
+		sbyte* data;
+		if ((uint)*((int*)self + 5) >= 16u)
+			data = (sbyte*)*(int*)self;
+		else
+			data = (sbyte*)self;
+		*(int*)_Dest = (int)data;
+		return _Dest;
+	}
+	internal static unsafe std.ch* AssignString(std.ch* self, sbyte* _Ptr) => ezs(self, _Ptr, NarrowLength(_Ptr));
+	internal static unsafe std.ch* AssignString(std.ch* self, std.ch* _Right) => ezs(self, _Right, 0u, uint.MaxValue);
+	/// <summary>
+	/// A short string is copied byte by byte, terminator included, because its text sits inside the
+	/// object. A long string hands over its heap pointer and the source gives up ownership.
+	/// </summary>
+	internal static unsafe void MoveString(std.ch* self, std.ch* _Right) {
+		if ((uint)*((int*)_Right + 5) < 16u) {
+			uint count = (uint)(*((int*)_Right + 4) + 1);
+			if (count != 0)
+				memmove(self, _Right, count);
+		} else {
+			if (self != null)
+				*(int*)self = *(int*)_Right;
+			*(int*)_Right = 0;
+		}
+		*((int*)self + 4) = *((int*)_Right + 4);
+		*((int*)self + 5) = *((int*)_Right + 5);
+		// Resets the source to an empty string so it no longer refers to the moved text.
+		ezn(_Right, false, 0u);
+	}
+	/// <summary>
+	/// The buffer is freed only when flag bit 1 marks it as owned. Its size runs from the start to
+	/// the put end if there is one, else the read end.
+	/// </summary>
+	internal static unsafe void FreeStreamBuffer(std.dm* self) {
+		std.ds* buffer = (std.ds*)self;
+		if ((*((int*)self + 15) & 1) != 0) {
+			sbyte* end = (llj(buffer) != null) ? llf(buffer) : lli(buffer);
+			uint size = (uint)(end - llm(buffer));
+			DeallocateBytes(llm(buffer), size, 1u);
+		}
+		llg(buffer, 0, 0, 0);
+		lld(buffer, 0, 0);
+		*((int*)self + 14) = 0;
+		*((int*)self + 15) &= -2;
+	}
+	internal static unsafe sbyte* AllocateChars(std.et* self, uint _Count) => (sbyte*)AllocateBytes(_Count, 1u, true);
+	internal static unsafe void DeallocateChars(std.et* self, sbyte* _Ptr, uint _Count) => DeallocateBytes(_Ptr, _Count, 1u);
+	internal static unsafe long StreamPosition(std.dn* self) => *((long*)self + 1) + *(long*)self;
+	internal static unsafe std.el* StringVectorAllocatorOf(std.ew* self) => (std.el*)self;
+	internal static unsafe void DeallocateStrings(std.el* self, std.ch* _Ptr, uint _Count) => DeallocateBytes(_Ptr, _Count, 0x18u);
+	internal static unsafe std.ch** StringVectorLastRef(std.ek* self) => (std.ch**)((nint)self + 4);
+	internal static unsafe std.ch** StringVectorFirstRef(std.ek* self) => (std.ch**)self;
+	internal static unsafe std.ex* StringVectorPair(std.ek* self) => (std.ex*)self;
+	internal static unsafe void CopyStringVectorData(std.ek* self, std.ek* _Right) {
+	}
+	internal static unsafe void DestroyStringVectorData(std.ek* self) {
+	}
+	internal static unsafe std.eq* EyPair(std.ey* self) => (std.eq*)self;
+	internal static unsafe std.en* EyAllocator(std.ey* self) => (std.en*)self;
+	internal static unsafe std.en* EyAllocatorRef(std.ey* self) => (std.en*)self;
+	internal static unsafe void CompatibleConstCapIterators(std.ct* self, std.ct* other) {
+	}
+	internal static unsafe std.ct* IncrementConstCapIterator(std.ct* self) {
+		*(int*)self += 40;
+		return self;
+	}
+	internal static unsafe std.ct* InitConstCapIterator(std.ct* self, CapInfo* _Parg, std._Container_base0* _Pvector) {
+		*(int*)self = (int)_Parg;
+		return self;
+	}
+	internal static unsafe CapInfo* AllocateCaps(std.en* self, uint _Count) => (CapInfo*)AllocateBytes(_Count, 40u, true);
+	internal static unsafe CapInfo** CapVectorEndOfStorageRef(std.ep* self) => (CapInfo**)((nint)self + 8);
+	internal static unsafe std.eq* CapVectorPairRef(std.ep* self) => (std.eq*)self;
+	/// <summary>
+	/// Grows capacity by half again. For example, a capacity of 10 records becomes 15, or the
+	/// requested count if that is larger.
+	/// </summary>
+	internal static unsafe uint CalculateCapGrowth(std.cv* self, uint _Count) {
+		var capacity = (uint)((*((int*)self + 2) - *(int*)self) / 40);
+		var calc = capacity >> 1;
+		unchecked {
+			uint new_capacity;
+			// The limit 107374182 is uint.MaxValue divided by the 40-byte record size. If the 1.5x
+			// growth would pass it, the result falls back to the requested count instead of
+			// overflowing.
+			if (107374182u - calc < capacity)
+				new_capacity = 0;
+			else
+				new_capacity = calc + capacity;
+			if (new_capacity < _Count)
+				new_capacity = _Count;
+			return new_capacity;
+		}
+	}
+}

@@ -1,0 +1,1404 @@
+using System.Runtime.InteropServices;
+
+internal partial class Module1
+{
+	/// <summary>
+	/// Moves the stored 64-bit position by _Off, which may be negative.
+	/// </summary>
+	unsafe internal static std.dn* hdh(std.dn* this_0, long _Off)
+	{
+		*(long*)this_0 += _Off;
+		return this_0;
+	}
+
+	/// <summary>
+	/// Adds one reference to the count at offset 56 and returns the new value. No lock is taken
+	/// here.
+	/// </summary>
+	unsafe internal static int hdk(CImageItemInfo* this_0)
+	{
+		int count;
+		count = *(int*)((byte*)this_0 + 56) + 1;
+		*(int*)((byte*)this_0 + 56) = count;
+		return count;
+	}
+
+	/// <summary>
+	/// Drops one reference and releases the item through hdm once no references remain.
+	/// </summary>
+	unsafe internal static void hdl(CImageItemInfo* this_0)
+	{
+		int i;
+		i = *(int*)((byte*)this_0 + 56);
+		if (i > 0)
+		{
+			*(int*)((byte*)this_0 + 56) = i - 1;
+		}
+		// The release runs whenever the count ends at zero or below. This includes a call that
+		// found it already at zero, since only the decrement is guarded.
+		if (*(int*)((byte*)this_0 + 56) <= 0)
+		{
+			hdm(this_0, (uint)1);
+		}
+	}
+
+	/// <summary>
+	/// Reads the count at offset 4 while holding the critical section at offset 8. The read is
+	/// therefore ordered with any other holder of that section.
+	/// </summary>
+	unsafe internal static int hdt(CDownloadImageManager* this_0)
+	{
+		EnterCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)this_0 + 8));
+		int i = *(int*)((byte*)this_0 + 4);
+		LeaveCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)this_0 + 8));
+		return i;
+	}
+
+	/// <summary>
+	/// Iterators compare equal only when their first words hold the same node pointer.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool hdu(std.ve* _Left, std.ve* _Right)
+	{
+		return !(*(int*)_Left == *(int*)_Right);
+	}
+
+	/// <summary>
+	/// The value sits 16 bytes past the node pointer the iterator holds.
+	/// </summary>
+	unsafe internal static std.vh* hdw(std.ve* this_0)
+	{
+		return (std.vh*)(*(int*)this_0 + (uint)16);
+	}
+
+	unsafe internal static std.ve* hdx(std.ve* this_0)
+	{
+		*(int*)this_0 = 0;
+		return this_0;
+	}
+
+	unsafe internal static uint hea(std.vi* this_0)
+	{
+		return (uint)*(int*)((byte*)this_0 + 4);
+	}
+
+	unsafe internal static std.vd* heb(std.vi* this_0, std.vd* result)
+	{
+		*(int*)result = *(int*)this_0;
+		return result;
+	}
+
+	unsafe internal static std.vg* hef(std.vg* this_0)
+	{
+		*(int*)this_0 = 0;
+		*(int*)((byte*)this_0 + 4) = 0;
+		*(int*)this_0 = hgj((std.vn*)this_0);
+		return this_0;
+	}
+
+	unsafe internal static std.vh* heg(std.vh* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static std.vl* heh(std.vk* this_0)
+	{
+		return (std.vl*)*(int*)this_0;
+	}
+
+	unsafe internal static std.vk* hei(std.vk* this_0)
+	{
+		*(int*)this_0 = 0;
+		return this_0;
+	}
+
+	unsafe internal static std.vh* hej(std.vd* this_0)
+	{
+		return (std.vh*)(*(int*)this_0 + (uint)16);
+	}
+
+	unsafe internal static std.vd* hek(std.vd* this_0, std.vl* _Pnode, std.vm* _Plist)
+	{
+		*(int*)this_0 = (int)_Pnode;
+		return this_0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool hel(std.ve* _Left, std.ve* _Right)
+	{
+		return *(int*)_Left == *(int*)_Right;
+	}
+
+	unsafe internal static std.ve* hdv(std.ve* this_0)
+	{
+		hfa((std.vk*)this_0);
+		return this_0;
+	}
+
+	unsafe internal static std.vh* hem(std.ve* this_0)
+	{
+		return (std.vh*)(*(int*)this_0 + (uint)16);
+	}
+
+	unsafe internal static uint* hen(std.vn* this_0)
+	{
+		return (uint*)((byte*)this_0 + 4);
+	}
+
+	unsafe internal static std.vl** heo(std.vn* this_0)
+	{
+		return (std.vl**)this_0;
+	}
+
+	unsafe internal static std.vm* hep(std.vn* this_0)
+	{
+		return (std.vm*)this_0;
+	}
+
+	unsafe internal static std.vo* heq(std.vn* this_0)
+	{
+		return (std.vo*)this_0;
+	}
+
+	unsafe internal static void her(std.vn* this_0)
+	{
+		eut((void*)*(int*)this_0, (uint)1, (uint)24);
+	}
+
+	unsafe internal static int* hes(std.vi* this_0, std.vl* _Pnode)
+	{
+		return (int*)((byte*)_Pnode + 16);
+	}
+
+	unsafe internal static std.vl** heu(std.vi* this_0)
+	{
+		return (std.vl**)*(int*)this_0;
+	}
+
+	unsafe internal static std.vp* hev(std.vi* this_0, std.vp* result, int* _Keyval)
+	{
+		hgp(this_0, result, _Keyval);
+		return result;
+	}
+
+	unsafe internal static std.vd* hew(std.vi* this_0, std.vd* result, int* _Keyval)
+	{
+		*(int*)result = hgq(this_0, _Keyval);
+		return result;
+	}
+
+	/// <summary>
+	/// Head and size start at zero, then the head node built by hgj is stored at offset 0.
+	/// </summary>
+	unsafe internal static std.vi* hex(std.vi* this_0, std.vo* _Parg)
+	{
+		*(int*)this_0 = 0;
+		*(int*)((byte*)this_0 + 4) = 0;
+		*(int*)this_0 = hgj((std.vn*)this_0);
+		return this_0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool hey(std.vo* this_0, int* _Left, int* _Right)
+	{
+		return *_Left < *_Right;
+	}
+
+	unsafe internal static std.vh* hez(std.vh* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static std.vs* hfb(std.vr* this_0)
+	{
+		return (std.vs*)this_0;
+	}
+
+	unsafe internal static std.vo* hfc(std.vr* this_0)
+	{
+		return (std.vo*)this_0;
+	}
+
+	unsafe internal static std.vm* hfd(std.vs* this_0)
+	{
+		return (std.vm*)this_0;
+	}
+
+	unsafe internal static std.vh* hfe(std.vd* this_0)
+	{
+		return (std.vh*)(*(int*)this_0 + (uint)16);
+	}
+
+	unsafe internal static std.ve* hdx(std.ve* this_0, std.vl* _Pnode, std.vm* _Plist)
+	{
+		*(int*)this_0 = (int)_Pnode;
+		return this_0;
+	}
+
+	/// <summary>
+	/// A node's stored value begins 16 bytes in. It follows the three node links at offsets 0, 4
+	/// and 8 and the flag bytes at 12 and 13.
+	/// </summary>
+	unsafe internal static std.vh* hff(std.vl* _Pnode)
+	{
+		return (std.vh*)((byte*)_Pnode + 16);
+	}
+
+	unsafe internal static std.vl** luu(std.vn* this_0)
+	{
+		return (std.vl**)this_0;
+	}
+
+	unsafe internal static std.vm* luv(std.vn* this_0)
+	{
+		return (std.vm*)this_0;
+	}
+
+	unsafe internal static void hfg(std.vn* this_0, std.vl* _Pnode)
+	{
+		eut(_Pnode, (uint)1, (uint)24);
+	}
+
+	unsafe internal static std.vn* hfh(std.vn* this_0, std.vo* _Parg)
+	{
+		*(int*)this_0 = 0;
+		*(int*)((byte*)this_0 + 4) = 0;
+		*(int*)this_0 = hgj(this_0);
+		return this_0;
+	}
+
+	unsafe internal static std.vh* hfi(std.vl* _Pnode)
+	{
+		return (std.vh*)((byte*)_Pnode + 16);
+	}
+
+	unsafe internal static std.vl** hfj(std.vl* _Pnode)
+	{
+		return (std.vl**)_Pnode;
+	}
+
+	unsafe internal static int* hfk(std.vi* this_0, std.vh* _Val)
+	{
+		return (int*)_Val;
+	}
+
+	unsafe internal static std.vk* hei(std.vk* this_0, std.vl* _Pnode, std.vm* _Plist)
+	{
+		*(int*)this_0 = (int)_Pnode;
+		return this_0;
+	}
+
+	unsafe internal static std.vs* lux(std.vr* this_0)
+	{
+		return (std.vs*)this_0;
+	}
+
+	unsafe internal static std.vm* luz(std.vs* this_0)
+	{
+		return (std.vm*)this_0;
+	}
+
+	unsafe internal static std.vl** hfn(std.vl* _Pnode)
+	{
+		return (std.vl**)((byte*)_Pnode + 8);
+	}
+
+	unsafe internal static std.vl** hfo(std.vl* _Pnode)
+	{
+		return (std.vl**)((byte*)_Pnode + 4);
+	}
+
+	unsafe internal static std.vl** hfp(std.vl* _Pnode)
+	{
+		return (std.vl**)_Pnode;
+	}
+
+	unsafe internal static sbyte* hfq(std.vl* _Pnode)
+	{
+		return (sbyte*)((byte*)_Pnode + 13);
+	}
+
+	unsafe internal static void hfr(std.vt* this_0, std.vl* _Ptr, uint _Count)
+	{
+		eut(_Ptr, _Count, (uint)24);
+	}
+
+	unsafe internal static uint* lut(std.vn* this_0)
+	{
+		return (uint*)((byte*)this_0 + 4);
+	}
+
+	unsafe internal static std.vt* hfs(std.vn* this_0)
+	{
+		return (std.vt*)this_0;
+	}
+
+	unsafe internal static void hft(std.vn* this_0)
+	{
+		*(int*)this_0 = hgj(this_0);
+	}
+
+	unsafe internal static std.vl** hfw(std.vl* _Pnode)
+	{
+		return (std.vl**)((byte*)_Pnode + 8);
+	}
+
+	unsafe internal static std.vl** hfx(std.vl* _Pnode)
+	{
+		return (std.vl**)((byte*)_Pnode + 4);
+	}
+
+	unsafe internal static sbyte* hfy(std.vl* _Pnode)
+	{
+		return (sbyte*)((byte*)_Pnode + 13);
+	}
+
+	unsafe internal static sbyte* hfz(std.vl* _Pnode)
+	{
+		return (sbyte*)((byte*)_Pnode + 12);
+	}
+
+	unsafe internal static std.vl** hgb(std.vi* this_0)
+	{
+		return (std.vl**)(*(int*)this_0 + (uint)4);
+	}
+
+	unsafe internal static std.vl** hgc(std.vi* this_0)
+	{
+		return (std.vl**)(*(int*)this_0 + (uint)8);
+	}
+
+	/// <summary>
+	/// Frees every node of a subtree. The branch at offset 8 is freed recursively, then the loop
+	/// moves along the link at offset 0, so recursion depth follows only offset-8 links. A node
+	/// whose flag byte at offset 13 is nonzero ends the walk and is never freed here.
+	/// </summary>
+	unsafe internal static void hge(std.vi* this_0, std.vl* _Rootnode)
+	{
+		std.vl* next;
+		std.vl* _Pnode;
+		_Pnode = _Rootnode;
+		if (*(sbyte*)((byte*)_Rootnode + 13) == 0)
+		{
+			do
+			{
+				hge(this_0, (std.vl*)*(int*)((byte*)_Pnode + 8));
+				next = (std.vl*)*(int*)_Pnode;
+				// The link at offset 0 was read before this call, because the node's memory is
+				// released by eut.
+				eut(_Rootnode, (uint)1, (uint)24);
+				_Rootnode = next;
+				_Pnode = _Rootnode;
+			}
+			while (*(sbyte*)((byte*)_Rootnode + 13) == 0);
+		}
+	}
+
+	unsafe internal static std.vt* hgf(std.vs* this_0)
+	{
+		return (std.vt*)this_0;
+	}
+
+	unsafe internal static sbyte* hgh(std.vl* _Pnode)
+	{
+		return (sbyte*)((byte*)_Pnode + 12);
+	}
+
+	unsafe internal static void hgi(std.vu* this_0, std.vl* _Ptr, uint _Count)
+	{
+		eut(_Ptr, _Count, (uint)24);
+	}
+
+	/// <summary>
+	/// Allocates _Count nodes of 24 bytes each through eus. Every release in this file passes the
+	/// same size of 24.
+	/// </summary>
+	unsafe internal static std.vl* hgk(std.vt* this_0, uint _Count)
+	{
+		return (std.vl*)eus(_Count, (uint)24, true);
+	}
+
+	unsafe internal static std.vl* hgl(std.vu* this_0, uint _Count)
+	{
+		return (std.vl*)eus(_Count, (uint)24, true);
+	}
+
+	unsafe internal static std.vv* hgn(std.vg* this_0, std.vv* result, int* _Keyval)
+	{
+		hha(this_0, result, _Keyval);
+		return result;
+	}
+
+	unsafe internal static std.vh* hgo(std.vh* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static std.vh* hgr(std.vh* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static std.vl** hgs(std.vl** _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static void hgt(std.vt* this_0, std.vl** _Ptr)
+	{
+	}
+
+	unsafe internal static std.vr* hgu(std.vr* this_0, std._One_then_variadic_args_t __unnamed000, std.vo* _Val1, std._Zero_then_variadic_args_t* _Args)
+	{
+		std._Zero_then_variadic_args_t args;
+		args = *_Args;
+		*(int*)this_0 = 0;
+		*(int*)((byte*)this_0 + 4) = 0;
+		return this_0;
+	}
+
+	unsafe internal static int* hgv(std.vh* _Val)
+	{
+		return (int*)_Val;
+	}
+
+	unsafe internal static void hgw(std.vt* this_0, std.vh* _Ptr)
+	{
+	}
+
+	/// <summary>
+	/// Writes only through a non-null target; a null _Ptr leaves everything unchanged.
+	/// </summary>
+	unsafe internal static void hgx(std.vt* this_0, std.vl** _Ptr, std.vl** _Val)
+	{
+		if (_Ptr != null)
+			*(int*)_Ptr = *(int*)_Val;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool hgy(std.vi* this_0, int* _Left, int* _Right)
+	{
+		return *_Left < *_Right;
+	}
+
+	unsafe internal static std.vo* luw(std.vn* this_0)
+	{
+		return (std.vo*)this_0;
+	}
+
+	unsafe internal static std.vo* luy(std.vr* this_0)
+	{
+		return (std.vo*)this_0;
+	}
+
+	unsafe internal static void hhc(std.vu* _Al, std.vl** _Ptr)
+	{
+	}
+
+	unsafe internal static std.vo* hhd(std.vo* _Arg)
+	{
+		return _Arg;
+	}
+
+	unsafe internal static std.vs* hhe(std.vs* this_0, std._Zero_then_variadic_args_t _Tag)
+	{
+		*(int*)this_0 = 0;
+		*(int*)((byte*)this_0 + 4) = 0;
+		return this_0;
+	}
+
+	unsafe internal static void hhf(std.vu* _Al, std.vh* _Ptr)
+	{
+	}
+
+	unsafe internal static std.vl** hhg(std.vl** _Arg)
+	{
+		return _Arg;
+	}
+
+	unsafe internal static void hhh(std.vu* _Al, std.vl** _Ptr, std.vl** _Val)
+	{
+		if (_Ptr != null)
+			*(int*)_Ptr = *(int*)_Val;
+	}
+
+	unsafe internal static std.vd* hhi(std.vd* this_0)
+	{
+		hfa((std.vk*)this_0);
+		return this_0;
+	}
+
+	unsafe internal static std.vm* hhj(std.vm* this_0)
+	{
+		*(int*)this_0 = 0;
+		*(int*)((byte*)this_0 + 4) = 0;
+		return this_0;
+	}
+
+	unsafe internal static std.vt* hhk(std.vt* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static std.vu* hhl(std.vu* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static int* hhn(int* _Arg)
+	{
+		return _Arg;
+	}
+
+	unsafe internal static std.vz* hho(std.vz* this_0, int* _First)
+	{
+		*(int*)this_0 = (int)_First;
+		return this_0;
+	}
+
+	/// <summary>
+	/// The node is built before it is linked at _Where. Its payload at offset 16 is what hia
+	/// receives as the value.
+	/// </summary>
+	unsafe internal static std.vd* hhp(std.vi* this_0, std.vd* result, std.ve _Where, std.piecewise_construct_t* _Tag, std.vz* _Val1, std.jb* _Val2)
+	{
+		std.vl* _Newnode;
+		_Newnode = hhz((std.vn*)this_0, _Tag, _Val1, _Val2);
+		hia(this_0, result, _Where, (std.vh*)((byte*)_Newnode + 16), _Newnode);
+		return result;
+	}
+
+	unsafe internal static std.vd* hhs(std.vd* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static void hht(std.vu* this_0, std.vl** _Ptr)
+	{
+	}
+
+	unsafe internal static void hhu(std.vu* this_0, std.vh* _Ptr)
+	{
+	}
+
+	unsafe internal static void hhv(std.vu* this_0, std.vl** _Ptr, std.vl** _Val)
+	{
+		if (_Ptr != null)
+			*(int*)_Ptr = *(int*)_Val;
+	}
+
+	unsafe internal static std.ve* hhw(std.ve* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static std.vz* hhx(std.vz* this_0, int* _This_arg)
+	{
+		*(int*)this_0 = (int)_This_arg;
+		return this_0;
+	}
+
+	unsafe internal static std.vz* hhy(std.vz* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static std.vd* hib(std.vd* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static std.ve* hic(std.ve* this_0)
+	{
+		hig((std.vk*)this_0);
+		return this_0;
+	}
+
+	unsafe internal static void hid(std.vn* this_0, std.vl* _Pnode)
+	{
+		eut(_Pnode, (uint)1, (uint)24);
+	}
+
+	unsafe internal static void hif(std.vi* this_0, std.vl* _Newnode)
+	{
+		eut(_Newnode, (uint)1, (uint)24);
+	}
+
+	unsafe internal static std.wa* hih(std.wa* this_0, int* _Arg)
+	{
+		*(int*)this_0 = (int)_Arg;
+		return this_0;
+	}
+
+	unsafe internal static std.vh* hij(std.vh* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static std.vd* him(std.vd* this_0)
+	{
+		hig((std.vk*)this_0);
+		return this_0;
+	}
+
+	/// <summary>
+	/// Fixed element limit: 178956970 * 24 = 4294967280, the largest multiple of the 24-byte node
+	/// size that fits in 32 bits.
+	/// </summary>
+	unsafe internal static uint hin(std.vi* this_0)
+	{
+		return (uint)178956970;
+	}
+
+	unsafe internal static uint hio(std.vt* this_0, std._Nil _Tag)
+	{
+		return (uint)178956970;
+	}
+
+	unsafe internal static std.vt* lva(std.vn* this_0)
+	{
+		return (std.vt*)this_0;
+	}
+
+	unsafe internal static std.vt* lvb(std.vs* this_0)
+	{
+		return (std.vt*)this_0;
+	}
+
+	unsafe internal static uint hip(std.vu* _Al)
+	{
+		return (uint)178956970;
+	}
+
+	unsafe internal static uint hiq(std.vu* this_0)
+	{
+		return (uint)178956970;
+	}
+
+	unsafe internal static std.vl* his(std.vi* this_0, std.vl* _Node, std.vh* __unnamed001)
+	{
+		return _Node;
+	}
+
+	unsafe internal static std.vz* hix(std.vz* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static int* hiy(std.vz* _Tuple)
+	{
+		return (int*)*(int*)_Tuple;
+	}
+
+	unsafe internal static char* wcsrchr(char* _String, [MarshalAs(UnmanagedType.U2)] char _C)
+	{
+		return lvd(_String, _C);
+	}
+
+	/// <summary>
+	/// True when any bit of dwFunction is set in the mask at offset 12. With mask 0x2, dwFunction
+	/// 0x6 gives true and 0x4 gives false. A dwFunction of zero always gives false.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool hjc(CFFCameraDependent* this_0, uint dwFunction)
+	{
+		int supported;
+		if (0 == (*(int*)((byte*)this_0 + 12) & dwFunction))
+		{
+			supported = 0;
+		}
+		else
+		{
+			supported = 1;
+		}
+		return supported != 0;
+	}
+
+	/// <summary>
+	/// Hashes the text from index h up to its terminator. The terminator itself hashes to 5381.
+	/// Each earlier character multiplies the hash of the rest by 33 and XORs itself in. The
+	/// recursion reaches the end before any character is folded in, so characters are applied from
+	/// last to first. Its depth equals the remaining length.
+	/// </summary>
+	unsafe internal static ulong to_int(sbyte* s, uint h)
+	{
+		long hash;
+		if (0 == *(sbyte*)((uint)h + (byte*)s))
+		{
+			hash = 5381L;
+		}
+		else
+		{
+			ulong value;
+			value = to_int(s, h + (uint)1) * 33UL;
+			// The character is read as sbyte, so bytes above 127 sign-extend and flip the upper
+			// bits of the 64-bit result. For "A" alone: 5381 * 33 = 177573, and 177573 ^ 65 =
+			// 177636.
+			hash = (*(sbyte*)((uint)h + (byte*)s)) ^ (long)value;
+		}
+		return (ulong)hash;
+	}
+
+	unsafe internal static CFFCamera* hjh()
+	{
+		return g_pFFCamera;
+	}
+
+	/// <summary>
+	/// Increments the counter at offset 20 under the lock at offset 24. The returned value is taken
+	/// while the lock is held, so each caller gets the number its own increment produced.
+	/// </summary>
+	unsafe internal static int hjk(CCameraData* this_0)
+	{
+		int result;
+		CCameraData* _guard;
+		_guard = (CCameraData*)((byte*)this_0 + 24);
+		evr((BrilanixLRCriticalSection*)_guard);
+		result = *(int*)((byte*)this_0 + 20) + 1;
+		int szValue;
+		szValue = result;
+		*(int*)((byte*)this_0 + 20) = result;
+		evs((BrilanixLRCriticalSection*)_guard);
+		return szValue;
+	}
+
+	/// <summary>
+	/// Frees the buffer at offset 0 through llz only when it is nonzero, then clears it, so a
+	/// repeated call skips llz. The four words after it are zeroed in every case.
+	/// </summary>
+	unsafe internal static void hjn(CCameraData* this_0)
+	{
+		uint value;
+		value = (uint)*(int*)this_0;
+		if (value != 0)
+		{
+			llz(value);
+			*(int*)this_0 = 0;
+		}
+		*(int*)((byte*)this_0 + 4) = 0;
+		*(int*)((byte*)this_0 + 8) = 0;
+		*(int*)((byte*)this_0 + 12) = 0;
+		*(int*)((byte*)this_0 + 16) = 0;
+	}
+
+	unsafe internal static byte* hjo(CCameraData* this_0)
+	{
+		return (byte*)*(int*)this_0;
+	}
+
+	unsafe internal static uint hjp(CCameraData* this_0)
+	{
+		return (uint)*(int*)((byte*)this_0 + 4);
+	}
+
+	/// <summary>
+	/// Claims the flag at offset 60 under the lock at offset 64. It returns 1 and sets the flag
+	/// when the flag was not 1, and returns 0 when it was already 1. Only hko clears the flag, so
+	/// each call that returned 1 needs one hko.
+	/// </summary>
+	unsafe internal static int hkn(CFFCamera* this_0)
+	{
+		int result;
+		CFFCamera* _guard;
+		result = 1;
+		_guard = (CFFCamera*)((byte*)this_0 + 64);
+		evr((BrilanixLRCriticalSection*)_guard);
+		if (1 == *(int*)((byte*)this_0 + 60))
+		{
+			result = 0;
+		}
+		else
+		{
+			*(int*)((byte*)this_0 + 60) = 1;
+		}
+		evs((BrilanixLRCriticalSection*)_guard);
+		return result;
+	}
+
+	unsafe internal static void hko(CFFCamera* this_0)
+	{
+		CFFCamera* _guard;
+		_guard = (CFFCamera*)((byte*)this_0 + 64);
+		evr((BrilanixLRCriticalSection*)_guard);
+		*(int*)((byte*)this_0 + 60) = 0;
+		evs((BrilanixLRCriticalSection*)_guard);
+	}
+
+	/// <summary>
+	/// Returns 3 when hmh is nonzero, otherwise 1.
+	/// </summary>
+	unsafe internal static int hlc(CFFCamera* this_0)
+	{
+		int result;
+		int mode;
+		result = 1;
+		if (0 == hmh(this_0))
+		{
+			mode = result;
+		}
+		else
+		{
+			mode = 3;
+		}
+		result = mode;
+		return result;
+	}
+
+	/// <summary>
+	/// Returns 4 when hmi is nonzero, otherwise 2.
+	/// </summary>
+	unsafe internal static int hld(CFFCamera* this_0)
+	{
+		int result;
+		int mode;
+		result = 2;
+		if (0 == hmi(this_0))
+		{
+			mode = result;
+		}
+		else
+		{
+			mode = 4;
+		}
+		result = mode;
+		return result;
+	}
+
+	/// <summary>
+	/// Only a stored value of exactly 1 counts; any other nonzero value gives 0.
+	/// </summary>
+	unsafe internal static int hlf(CFFCamera* this_0)
+	{
+		return 1 == *(int*)((byte*)this_0 + 2200) ? 1 : 0;
+	}
+
+	/// <summary>
+	/// Inverse of hkt: 1 when hkt returns 0, and 0 otherwise.
+	/// </summary>
+	unsafe internal static int hln(CFFCamera* this_0)
+	{
+		int result;
+		if (0 == hkt(this_0))
+		{
+			result = 1;
+		}
+		else
+		{
+			result = 0;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Reports whether zoomValue passes a limit that depends on hlv. When hlv is nonzero the value
+	/// must be above 130; otherwise it must be 160 or more. The first test is strict and the second
+	/// inclusive, so 130 gives 0 under hlv while 160 gives 1 without it.
+	/// </summary>
+	unsafe internal static int hlw(CFFCamera* this_0, int zoomValue)
+	{
+		if (0 != hlv(this_0))
+		{
+			return zoomValue > 130 ? 1 : 0;
+		}
+		int result;
+		if (zoomValue < 160)
+		{
+			result = 0;
+		}
+		else
+		{
+			result = 1;
+		}
+		return result;
+	}
+
+	/// <summary>
+	/// Orders two values by their position in capsNameValues, not by numeric value, and returns
+	/// true when left's entry comes earlier. Entries are 32 bytes apart with the value at offset 4.
+	/// A value missing from the table gets index capsNum, so unknown values sort after every known
+	/// one and two unknowns compare equal. With capsNum of zero or less both indexes stay 0 and the
+	/// result is false.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool compare_common(int* left, int* right, CapsNameValue* capsNameValues, int capsNum)
+	{
+		int i;
+		int j;
+		i = 0;
+		if (0 < capsNum)
+		{
+			int value;
+			value = *left;
+			CapsNameValue* capsValue_ = (CapsNameValue*)((byte*)capsNameValues + 4);
+			while (*(int*)capsValue_ != value)
+			{
+				i = i + 1;
+				capsValue_ = (CapsNameValue*)((byte*)capsValue_ + 32);
+				if (i >= capsNum) break;
+			}
+		}
+		j = 0;
+		if (0 < capsNum)
+		{
+			int value_0;
+			value_0 = *right;
+			CapsNameValue* capsValue_0 = (CapsNameValue*)((byte*)capsNameValues + 4);
+			while (*(int*)capsValue_0 != value_0)
+			{
+				j = j + 1;
+				capsValue_0 = (CapsNameValue*)((byte*)capsValue_0 + 32);
+				if (j >= capsNum) break;
+			}
+		}
+		return i < j;
+	}
+
+	/// <summary>
+	/// Fills the string at offset 8 of each entry from the name pointer at offset 0. Entries are 32
+	/// bytes apart. The table must end with an entry whose name pointer is zero, and that entry is
+	/// not touched. An empty name is stored with length 0.
+	/// </summary>
+	unsafe internal static void hpz(CapsNameValue* pNameValues)
+	{
+		int index = 0;
+		if (*(int*)pNameValues != 0)
+		{
+			CapsNameValue* entry = pNameValues;
+			do
+			{
+				sbyte* name = (sbyte*)*(int*)entry;
+				uint length = 0;
+				if (*name != 0)
+				{
+					sbyte* end = name;
+					do
+					{
+						end++;
+					}
+					while (*end != 0);
+					length = (uint)(end - name);
+				}
+				ezs((std.ch*)((byte*)entry + 8), name, length);
+				index = index + 1;
+				entry = (CapsNameValue*)((byte*)pNameValues + index * 32);
+			}
+			while (*(int*)entry != 0);
+		}
+	}
+
+	unsafe internal static CapsNameValue* hqc(CapsNameValue* this_0, CapsNameValue* other)
+	{
+		*(int*)this_0 = *(int*)other;
+		*(int*)((byte*)this_0 + 4) = *(int*)((byte*)other + 4);
+		lpz((std.ch*)((byte*)this_0 + 8), (std.ch*)((byte*)other + 8));
+		return this_0;
+	}
+
+	unsafe internal static void hre(CFFCamera* this_0, char* copyright1, char* copyright2, char* comment)
+	{
+	}
+
+	unsafe internal static CapsNameValue* lve(CapsNameValue* this_0, CapsNameValue* other)
+	{
+		*(int*)this_0 = *(int*)other;
+		*(int*)((byte*)this_0 + 4) = *(int*)((byte*)other + 4);
+		exa((std.ch*)((byte*)this_0 + 8), (std.ch*)((byte*)other + 8));
+		return this_0;
+	}
+
+	unsafe internal static int hrs(CFFCamera* this_0)
+	{
+		return *(int*)((byte*)this_0 + 4196);
+	}
+
+	unsafe internal static void hrt(CFFCamera* this_0, int status)
+	{
+		*(int*)((byte*)this_0 + 4196) = status;
+	}
+
+	/// <summary>
+	/// Copies the word at 3852 to 3876, and the five words from 3900 through 3916 to 3880 through
+	/// 3896, keeping their order.
+	/// </summary>
+	unsafe internal static void hru(CFFCamera* this_0)
+	{
+		*(int*)((byte*)this_0 + 3876) = *(int*)((byte*)this_0 + 3852);
+		*(int*)((byte*)this_0 + 3880) = *(int*)((byte*)this_0 + 3900);
+		*(int*)((byte*)this_0 + 3884) = *(int*)((byte*)this_0 + 3904);
+		*(int*)((byte*)this_0 + 3888) = *(int*)((byte*)this_0 + 3908);
+		*(int*)((byte*)this_0 + 3892) = *(int*)((byte*)this_0 + 3912);
+		*(int*)((byte*)this_0 + 3896) = *(int*)((byte*)this_0 + 3916);
+	}
+
+	/// <summary>
+	/// Backup and restore both go through hsa and differ only in the function code passed.
+	/// </summary>
+	unsafe internal static void hsb(CFFCamera* this_0, backupCsType type)
+	{
+		hsa(this_0, CFFCamera.eCSFunc.Backup, type);
+	}
+
+	unsafe internal static void hsc(CFFCamera* this_0, backupCsType type)
+	{
+		hsa(this_0, CFFCamera.eCSFunc.Restore, type);
+	}
+
+	unsafe internal static void hsg(CFFCamera* this_0)
+	{
+		khy(*(int*)((byte*)this_0 + 4192));
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool hsh(CFFCamera* this_0)
+	{
+		return *(byte*)((byte*)this_0 + 4200) != 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool hsj(std.wj* _Left, std.wj* _Right)
+	{
+		return !(*(int*)_Left == *(int*)_Right);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool hsk(std.wj* _Left, std.wj* _Right)
+	{
+		return *(int*)_Left == *(int*)_Right;
+	}
+
+	unsafe internal static EventCallbackInfo* hsm(std.xh* this_0)
+	{
+		return (EventCallbackInfo*)*(int*)this_0;
+	}
+
+	unsafe internal static EventCallbackInfo* hsn(std.xh* this_0)
+	{
+		return (EventCallbackInfo*)*(int*)this_0;
+	}
+
+	unsafe internal static std.xj* hsp(std.xi* this_0)
+	{
+		return (std.xj*)(*(int*)this_0 + (uint)16);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool hsq(std.xe* _Left, std.xe* _Right)
+	{
+		return !(*(int*)_Left == *(int*)_Right);
+	}
+
+	unsafe internal static uint hss(std.xk* this_0)
+	{
+		return (uint)*(int*)((byte*)this_0 + 4);
+	}
+
+	unsafe internal static std.xi* hst(std.xk* this_0, std.xi* result)
+	{
+		*(int*)result = *(int*)this_0;
+		return result;
+	}
+
+	/// <summary>
+	/// Element count from the byte distance between the end at offset 4 and the start at offset 0,
+	/// using 12-byte elements: 36 bytes apart gives 3.
+	/// </summary>
+	unsafe internal static uint hsy(std.xg* this_0)
+	{
+		return (uint)((*(int*)((byte*)this_0 + 4) - *(int*)this_0) / 12);
+	}
+
+	unsafe internal static std.xh* hsz(std.xg* this_0, std.xh* result)
+	{
+		*(int*)result = *(int*)((byte*)this_0 + 4);
+		return result;
+	}
+
+	unsafe internal static std.xh* hta(std.xg* this_0, std.xh* result)
+	{
+		*(int*)result = *(int*)this_0;
+		return result;
+	}
+
+	unsafe internal static void htb(std.xg* this_0)
+	{
+		hvh(this_0);
+	}
+
+	unsafe internal static std.xg* htc(std.xg* this_0)
+	{
+		*(int*)this_0 = 0;
+		*(int*)((byte*)this_0 + 4) = 0;
+		*(int*)((byte*)this_0 + 8) = 0;
+		return this_0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool htd(std.rf* _Left, std.rf* _Right)
+	{
+		return !(*(int*)_Left == *(int*)_Right);
+	}
+
+	unsafe internal static std.ch* htf(std.rf* this_0)
+	{
+		return (std.ch*)(*(int*)this_0 + (uint)16);
+	}
+
+	/// <summary>
+	/// Empty exactly when the size at offset 4 is zero.
+	/// </summary>
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool hti(std.qz* this_0)
+	{
+		return *(int*)((byte*)this_0 + 4) == 0;
+	}
+
+	unsafe internal static std.rf* htj(std.qz* this_0, std.rf* result)
+	{
+		*(int*)result = *(int*)this_0;
+		return result;
+	}
+
+	unsafe internal static std.qd* htl(std.qd* this_0, std.qd* _Right)
+	{
+		hvt((std.qz*)this_0, (std.qz*)_Right);
+		return this_0;
+	}
+
+	unsafe internal static std.qd* htm(std.qd* this_0)
+	{
+		*(int*)this_0 = 0;
+		*(int*)((byte*)this_0 + 4) = 0;
+		*(int*)this_0 = hym((std.rh*)this_0);
+		return this_0;
+	}
+
+	unsafe internal static std.qe* htn(std.qe* this_0)
+	{
+		gil((std.qq*)this_0);
+		return this_0;
+	}
+
+	unsafe internal static std.qe* ggt(std.qe* this_0)
+	{
+		*(int*)this_0 = 0;
+		return this_0;
+	}
+
+	unsafe internal static rq* htq(rq* this_0)
+	{
+		*(int*)this_0 = 0;
+		*(int*)((byte*)this_0 + 4) = 0;
+		*(int*)this_0 = hyp((std.xw*)this_0);
+		return this_0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool htr(std.qu* _Left, std.qu* _Right)
+	{
+		return !(*(int*)_Left == *(int*)_Right);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool hts(std.qu* _Left, std.qu* _Right)
+	{
+		return *(int*)_Left == *(int*)_Right;
+	}
+
+	unsafe internal static int* htu(std.py* this_0)
+	{
+		return (int*)*(int*)this_0;
+	}
+
+	unsafe internal static int* htv(std.qb* this_0)
+	{
+		return (int*)*(int*)this_0;
+	}
+
+	/// <summary>
+	/// Address of element _Pos among 4-byte ints. _Pos is not checked against any size.
+	/// </summary>
+	unsafe internal static int* htw(std.qb* this_0, uint _Pos)
+	{
+		return (int*)((int)(_Pos * 4) + *(int*)this_0);
+	}
+
+	unsafe internal static std.xd* hty(std.xd* this_0, std.ch* _First_arg, std.ch* _Last_arg)
+	{
+		*(int*)this_0 = (int)_First_arg;
+		*(int*)((byte*)this_0 + 4) = (int)_Last_arg;
+		return this_0;
+	}
+
+	unsafe internal static std.chrono.jn* hua(std.chrono.jn* this_0)
+	{
+		*(long*)this_0 = 0L;
+		return this_0;
+	}
+
+	unsafe internal static long hub(std.chrono.jo* this_0)
+	{
+		return *(long*)this_0;
+	}
+
+	unsafe internal static long huc(std.chrono.kw* this_0)
+	{
+		return *(long*)this_0;
+	}
+
+	unsafe internal static long hud(std.chrono.ky* this_0)
+	{
+		return *(long*)this_0;
+	}
+
+	unsafe internal static std.jg* fkx(std.cr* this_0, std.jg* result)
+	{
+		*(int*)result = *(int*)((byte*)this_0 + 4);
+		return result;
+	}
+
+	unsafe internal static std.jg* fky(std.cr* this_0, std.jg* result)
+	{
+		*(int*)result = *(int*)this_0;
+		return result;
+	}
+
+	/// <summary>
+	/// Measures the text up to its terminator and passes that length to the four-argument hue. An
+	/// empty string passes length 0.
+	/// </summary>
+	unsafe internal static uint hue(std.ch* this_0, sbyte* _Ptr, uint _Off)
+	{
+		uint length = 0;
+		if (*_Ptr != 0)
+		{
+			sbyte* end = _Ptr;
+			do
+			{
+				end++;
+			}
+			while (*end != 0);
+			length = (uint)(end - _Ptr);
+		}
+		return hue(this_0, _Ptr, _Off, length);
+	}
+
+	unsafe internal static std.ch* hug(std.ch* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static std.xj* huh(std.xj* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static EventCallbackInfo* hui(EventCallbackInfo* _Val)
+	{
+		return _Val;
+	}
+
+	unsafe internal static std.xq* huj(std.xp* this_0)
+	{
+		return (std.xq*)*(int*)this_0;
+	}
+
+	unsafe internal static void huk(std.wj* this_0, std.wj* _Right)
+	{
+	}
+
+	unsafe internal static EventCallbackInfo* hul(std.wj* this_0)
+	{
+		return (EventCallbackInfo*)*(int*)this_0;
+	}
+
+	/// <summary>
+	/// Steps to the next 12-byte element, the same stride hsy divides by.
+	/// </summary>
+	unsafe internal static std.xh* hsl(std.xh* this_0)
+	{
+		*(int*)this_0 = *(int*)this_0 + 12;
+		return this_0;
+	}
+
+	unsafe internal static std.xh* hum(std.xh* this_0, EventCallbackInfo* _Parg, std._Container_base0* _Pvector)
+	{
+		*(int*)this_0 = (int)_Parg;
+		return this_0;
+	}
+
+	unsafe internal static EventCallbackInfo** hun(std.xr* this_0)
+	{
+		return (EventCallbackInfo**)((byte*)this_0 + 8);
+	}
+
+	unsafe internal static EventCallbackInfo** huo(std.xr* this_0)
+	{
+		return (EventCallbackInfo**)((byte*)this_0 + 4);
+	}
+
+	unsafe internal static EventCallbackInfo** lvh(std.xr* this_0)
+	{
+		return (EventCallbackInfo**)((byte*)this_0 + 4);
+	}
+
+	unsafe internal static EventCallbackInfo** hup(std.xr* this_0)
+	{
+		return (EventCallbackInfo**)this_0;
+	}
+
+	unsafe internal static EventCallbackInfo** lvi(std.xr* this_0)
+	{
+		return (EventCallbackInfo**)this_0;
+	}
+
+	unsafe internal static std.xs* huq(std.xr* this_0)
+	{
+		return (std.xs*)this_0;
+	}
+
+	unsafe internal static std.xt* hur(std.xr* this_0)
+	{
+		return (std.xt*)this_0;
+	}
+
+	unsafe internal static std.xr* hus(std.xr* this_0)
+	{
+		*(int*)this_0 = 0;
+		*(int*)((byte*)this_0 + 4) = 0;
+		*(int*)((byte*)this_0 + 8) = 0;
+		return this_0;
+	}
+
+	unsafe internal static std.xi* hso(std.xi* this_0)
+	{
+		hxk((std.xp*)this_0);
+		return this_0;
+	}
+
+	unsafe internal static std.xj* hut(std.xi* this_0)
+	{
+		return (std.xj*)(*(int*)this_0 + (uint)16);
+	}
+
+	unsafe internal static std.xi* huu(std.xi* this_0, std.xq* _Pnode, std.xv* _Plist)
+	{
+		*(int*)this_0 = (int)_Pnode;
+		return this_0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	unsafe internal static bool huv(std.xe* _Left, std.xe* _Right)
+	{
+		return *(int*)_Left == *(int*)_Right;
+	}
+
+	unsafe internal static uint* huw(std.xw* this_0)
+	{
+		return (uint*)((byte*)this_0 + 4);
+	}
+
+	unsafe internal static std.xq** hux(std.xw* this_0)
+	{
+		return (std.xq**)this_0;
+	}
+}

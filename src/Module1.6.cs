@@ -1,0 +1,1266 @@
+using System;
+
+partial class Module1
+{
+    internal static unsafe void jpm(FFTCtrlLiveviewNav* e, double width, double height)
+    {
+        e->liveImageWidth = width;
+        e->liveImageHeight = height;
+    }
+
+    internal static unsafe void jpn(FFTCtrlLiveviewNav* e, double width, double height)
+    {
+        e->liveAreaWidth = width;
+        e->liveAreaHeight = height;
+    }
+
+    internal static unsafe void jpp(FFTCtrlLiveviewNav* e, int val, bool bSendEvent)
+    {
+        jkl(jja(), val, bSendEvent, true);
+    }
+
+    internal static unsafe void jpq(FFTCtrlLiveviewNav* e, int val)
+    {
+        // Zoom values below 100 are raised to 100, so the zoom rate used in jpu is never below
+        // 1.0.
+        if (val < 100) {
+            e->zoom = 100;
+        }
+        else {
+            e->zoom = val;
+        }
+
+        jpr(e);
+    }
+
+    internal static unsafe void jpt(FFTCtrlLiveviewNav* e, int x, int y)
+    {
+        jlv(jja(), x, y, false, true);
+    }
+
+    internal static unsafe void jpu(FFTCtrlLiveviewNav* e)
+    {
+        if (jjk(jja()) != 0) {
+            double zoomRate = (double) e->zoom / 100.0;
+            double zoomedWidth = e->navFrameWidth * zoomRate;
+            double zoomedHeight = e->navFrameHeight * zoomRate;
+            // The live image is centred in the zoomed frame, so half the unused height is taken
+            // off before scaling. For example, with liveImageWidth 600, navFrameWidth 200 and zoom
+            // 200, zoomedWidth is 400 and the margin is 100, so navPosX 300 gives (300 - 100) /
+            // 400 = 0.5.
+            double posY = (e->navPosY - (e->liveImageHeight - zoomedHeight) * 0.5) / zoomedHeight;
+            double posX = (e->navPosX - (e->liveImageWidth - zoomedWidth) * 0.5) / zoomedWidth;
+            // The Y rate is passed before the X rate, here and in the unzoomed branch below.
+            jkr(jja(), posY, posX);
+        }
+        else {
+            // Without zoom the position is a plain fraction of the live image size. These are
+            // double divisions, so a zero size gives infinity or NaN rather than an exception.
+            double rateY = e->navPosY / e->liveImageHeight;
+            double rateX = e->navPosX / e->liveImageWidth;
+            jkr(jja(), rateY, rateX);
+        }
+    }
+
+    internal static unsafe int jqb(FFTCtrlLiveviewNav* e, float frameWidth, float frameHeight, float* pTransX, float* pTransY, float* pTransW, float* pTransH)
+    {
+        return jmy(jja(), frameWidth, frameHeight, pTransX, pTransY, pTransW, pTransH);
+    }
+
+    internal static unsafe bool jqc(FFTCtrlLiveviewNav* e, double frameWidth, double frameHeight, double* pImageWidth, double* pImageHeight)
+    {
+        return jnd(jja(), frameWidth, frameHeight, pImageWidth, pImageHeight);
+    }
+
+    internal static unsafe int jqd(FFTCtrlLiveviewNav* e)
+    {
+        return jjk(jja());
+    }
+
+    internal static unsafe int jqe(FFTCtrlLiveviewNav* e)
+    {
+        return jkj(jja());
+    }
+
+    internal static unsafe int jqf(FFTCtrlLiveviewNav* e)
+    {
+        return jja()->hostFrameHeight;
+    }
+
+    internal static unsafe int jqg(FFTCtrlLiveviewNav* e)
+    {
+        return jja()->hostFrameWidth;
+    }
+
+    internal static unsafe int jqh(FFTCtrlLiveview* e)
+    {
+        return e->liveviewStatus;
+    }
+
+    internal static unsafe void jqp(FFTCtrlLiveViewSwitchAndZoom* e)
+    {
+        hjv(e->mutexHandle, 0x200E);
+    }
+
+    internal static unsafe int jqq(FFTCtrlLiveViewSwitchAndZoom* e)
+    {
+        // The jji call is bracketed by two hjv calls on the same mutex handle, and both run
+        // whatever status jji returns.
+        hjv(e->mutexHandle, 0x69);
+        int stat = jji(jja(), 0);
+
+        // The flag is set only when jji returns status 0. jqx later passes it to jll.
+        if (stat == 0) {
+            e->bStartedBySwitchModule = true;
+        }
+
+        hjv(e->mutexHandle, 0x6A);
+        return stat;
+
+    }
+
+    /// <summary>
+    /// The zoom change is bracketed by the same pair of hjv calls as jqq.
+    /// </summary>
+    internal static unsafe void jqs(FFTCtrlLiveViewSwitchAndZoom* e, int zoom)
+    {
+        hjv(e->mutexHandle, 0x69);
+        jkp(jja(), zoom, true, true);
+        hjv(e->mutexHandle, 0x6A);
+    }
+
+    internal static unsafe int jqt(FFTCtrlLiveViewSwitchAndZoom* e)
+    {
+        return jja()->zoomInLens;
+    }
+
+    internal static unsafe int jqu(FFTCtrlLiveViewSwitchAndZoom* e)
+    {
+        return jks(jja());
+    }
+
+    internal static unsafe int jqv(FFTCtrlLiveViewSwitchAndZoom* e, int pos)
+    {
+        return jkt(jja(), pos);
+    }
+
+    internal static unsafe int jqw(FFTCtrlLiveViewSwitchAndZoom* e)
+    {
+        return jku(jja());
+    }
+
+    internal static unsafe void jqx(FFTCtrlLiveViewSwitchAndZoom* e)
+    {
+        jll(jja(), e->bStartedBySwitchModule != false);
+    }
+
+    internal static unsafe int jqy(FFTCtrlLiveViewSwitchAndZoom* e)
+    {
+        return jkj(jja());
+    }
+
+    internal static unsafe void jqz(FFTCtrlLiveViewSwitchAndZoom* e, bool isLiveviewRunning)
+    {
+        // The current status is read before jlm runs, and the running state is passed inverted.
+        int liveviewStatus = jja()->liveviewStatus;
+        jlm(jja(), liveviewStatus, !isLiveviewRunning);
+    }
+
+    internal static unsafe void jra(FFTCtrlLiveViewSwitchAndZoom* e, int zoomVal)
+    {
+        jkk(jja(), zoomVal, true, true, true);
+    }
+
+    /// <summary>
+    /// Returns 1 only for the listed combinations of mediaRecord and imageQuality, otherwise 0. If
+    /// either argument is -1 the result is always 0, and an unlisted mediaRecord also gives 0.
+    /// </summary>
+    internal static unsafe int jro(FFTCtrlMediaInfo* e, int mediaRecord, int imageQuality)
+    {
+        int result = 0;
+
+        if (mediaRecord != -1 && imageQuality != -1)
+        {
+            switch (mediaRecord)
+            {
+                case 1:
+                    result = 1;
+                    break;
+                case 2:
+                    switch (imageQuality)
+                    {
+                        case 1:
+                        case 4:
+                        case 5:
+                        case 7:
+                            result = 1;
+                            break;
+                    }
+                    break;
+                case 3:
+                    switch (imageQuality)
+                    {
+                        case 2:
+                        case 3:
+                        case 4:
+                        case 5:
+                        case 6:
+                            result = 1;
+                            break;
+                    }
+                    break;
+            }
+        }
+
+        return result;
+    }
+
+    internal static unsafe void jry(FFTCtrlOverlaySetting* e, sbyte* overlayImagePath)
+    {
+        // Copies byte by byte up to and including the terminating zero, so the destination must
+        // hold the whole source string plus its terminator.
+        sbyte* src = overlayImagePath;
+        sbyte* dest = e->overlayImagePath;
+        sbyte ch;
+
+        do
+        {
+            ch = *src;
+            *dest = ch;
+            src = src + 1;
+            dest = dest + 1;
+        } while (ch != 0);
+
+        // jjt runs only after the new path, including its terminator, is in place.
+        jjt(jja());
+    }
+
+    internal static unsafe void jse(FFTCtrlOverlaySetting* e)
+    {
+    }
+
+    internal static unsafe void jsg(FFTCtrlOverlaySetting* e)
+    {
+        e->btnGrid = true;
+        jju(jja());
+    }
+
+    internal static unsafe void jsh(FFTCtrlOverlaySetting* e)
+    {
+        e->btnGrid = false;
+        jjv(jja());
+    }
+
+    internal static unsafe void jsi(FFTCtrlOverlaySetting* e)
+    {
+        e->btnCenterMark = true;
+        jkw(jja());
+    }
+
+    internal static unsafe void jsj(FFTCtrlOverlaySetting* e)
+    {
+        e->btnCenterMark = false;
+        jkx(jja());
+    }
+
+    internal static unsafe void jsl(FFTCtrlOverlaySetting* e, int verticalVal, int horizontalVal)
+    {
+        e->verticalNumGridSelected = verticalVal;
+        e->horizonNumGridSelected = horizontalVal;
+        jkb(jja());
+    }
+
+    internal static unsafe FFTCtrlTimelapse* jsm(FFTCtrlSequentialShooting* e)
+    {
+        return &e->timelapseShoot;
+    }
+
+    /// <summary>
+    /// Only priority mode 2 with a non-empty addinfo string is forwarded to igx. Every other case
+    /// returns 0.
+    /// </summary>
+    internal static unsafe int jst(FFTCtrlSequentialShooting* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
+    {
+        int result;
+
+        if (priorityMode == 2) {
+            // Measures addinfo up to its zero terminator. Only the length being non-zero matters.
+            sbyte* addinfoStart = deviceInfo->addinfo;
+            sbyte* addinfoEnd = addinfoStart;
+
+            if (*addinfoStart != 0) {
+                do {
+                    addinfoEnd = addinfoEnd + 1;
+                } while (*addinfoEnd != 0);
+            }
+
+            if (addinfoEnd - addinfoStart != 0) {
+                result = igx((FFTBase*) e, 2, deviceInfo);
+            }
+            else {
+                result = 0;
+            }
+        }
+        else {
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe bool jsx(FFTCtrlSequentialShooting* e)
+    {
+        return e->physicalShutterMode != false;
+    }
+
+    internal static unsafe int jsy(FFTCtrlSequentialShooting* e)
+    {
+        return e->mode;
+    }
+
+    internal static unsafe int jsz(FFTCtrlSequentialShooting* e)
+    {
+        return e->speedType;
+    }
+
+    internal static unsafe int jta(FFTCtrlSequentialShooting* e)
+    {
+        return e->shootCount;
+    }
+
+    internal static unsafe void jtb(FFTCtrlSequentialShooting* e, bool isOn)
+    {
+        e->physicalShutterMode = isOn;
+        jub(e);
+    }
+
+    internal static unsafe void jtc(FFTCtrlSequentialShooting* e, int value)
+    {
+        e->mode = value;
+    }
+
+    /// <summary>
+    /// Changing the speed type always resets the shot count to 3, the lowest value juy allows for
+    /// every speed type.
+    /// </summary>
+    internal static unsafe void jtd(FFTCtrlSequentialShooting* e, int value)
+    {
+        e->speedType = value;
+        e->shootCount = 3;
+    }
+
+    internal static unsafe void jte(FFTCtrlSequentialShooting* e, int value)
+    {
+        e->shootCount = value;
+    }
+
+    internal static unsafe bool jtf(FFTCtrlSequentialShooting* e)
+    {
+        return e->isBKTmode != false;
+    }
+
+    /// <summary>
+    /// True only in BKT mode with at least one end position, minus or plus, turned on.
+    /// </summary>
+    internal static unsafe bool jtg(FFTCtrlSequentialShooting* e)
+    {
+        if ((e->isBKTmode != false) && ((e->isEndPosMinus != false || e->isEndPosPlus != false)))
+        {
+            return true;
+        }
+
+        return false;
+    }
+
+    internal static unsafe void jti(FFTCtrlSequentialShooting* e, bool val)
+    {
+        e->isPhotoDuringBKT = val;
+    }
+
+    internal static unsafe bool jtj(FFTCtrlSequentialShooting* e)
+    {
+        return e->isPhotoDuringBKT != false;
+    }
+
+    internal static unsafe void jto(FFTCtrlSequentialShooting* e, bool isOn)
+    {
+        e->isEndPosMinus = isOn;
+    }
+
+    internal static unsafe bool jtp(FFTCtrlSequentialShooting* e)
+    {
+        return e->isEndPosMinus != false;
+    }
+
+    internal static unsafe void jtq(FFTCtrlSequentialShooting* e, bool isOn)
+    {
+        e->isEndPosPlus = isOn;
+    }
+
+    internal static unsafe bool jtr(FFTCtrlSequentialShooting* e)
+    {
+        return e->isEndPosPlus != false;
+    }
+
+    /// <summary>
+    /// jtu runs only when hkt returns 0 and BKT mode is on. Otherwise 0x811 is returned.
+    /// </summary>
+    internal static unsafe int jts(FFTCtrlSequentialShooting* e)
+    {
+        int result;
+
+        if (hkt(e->sdkHandle) == '\0' && e->isBKTmode != false)
+        {
+            result = jtu(e, FocusBKT_End_Position.Minus);
+        }
+        else
+        {
+            result = 0x811;
+        }
+
+        return result;
+    }
+
+    internal static unsafe int jtt(FFTCtrlSequentialShooting* e)
+    {
+        int result;
+
+        if (hkt(e->sdkHandle) == '\0' && e->isBKTmode != false)
+        {
+            result = jtu(e, FocusBKT_End_Position.Plus);
+        }
+        else
+        {
+            result = 0x811;
+        }
+
+        return result;
+    }
+
+    /// <summary>
+    /// A stored count of 0 means no count has been chosen yet, so the maximum is reported. When hkt
+    /// returns non-zero the result is always 0.
+    /// </summary>
+    internal static unsafe int jtv(FFTCtrlSequentialShooting* e)
+    {
+        if (hkt(e->sdkHandle) == '\0')
+        {
+            if (e->shootCountInBKT == 0)
+            {
+                return e->maxShootCountInBKT;
+            }
+            return e->shootCountInBKT;
+        }
+        else
+        {
+            return 0;
+        }
+    }
+
+    /// <summary>
+    /// The requested count is capped at maxShootCountInBKT. It is stored only when it is strictly
+    /// below the maximum. A request above or equal to the maximum returns the maximum and leaves
+    /// shootCountInBKT unchanged.
+    /// </summary>
+    internal static unsafe int jtw(FFTCtrlSequentialShooting* e, int iShootCnt)
+    {
+        int maxShootCount = e->maxShootCountInBKT;
+
+        if (maxShootCount < iShootCnt)
+        {
+            return maxShootCount;
+        }
+
+        if (maxShootCount > iShootCnt)
+        {
+            e->shootCountInBKT = iShootCnt;
+            return iShootCnt;
+        }
+
+        return maxShootCount;
+    }
+
+    internal static unsafe bool jtz(FFTCtrlSequentialShooting* e)
+    {
+        return (e->bNowPendingShootingProc != false);
+    }
+
+    internal static unsafe void jua(FFTCtrlSequentialShooting* e, bool isPending)
+    {
+        e->bNowPendingShootingProc = isPending;
+        jub(e);
+    }
+
+    /// <summary>
+    /// This controller is handed to iya only when physical shutter mode or BKT mode is on.
+    /// Otherwise iya gets 0, or, while a shooting process is pending, the timelapse part receives
+    /// jys with 1 instead.
+    /// </summary>
+    internal static unsafe void jub(FFTCtrlSequentialShooting* e)
+    {
+        if (e->physicalShutterMode == false && e->isBKTmode == false)
+        {
+            if (e->bNowPendingShootingProc == false)
+            {
+                iya(iur(), 0);
+            }
+            else
+            {
+                jys(&e->timelapseShoot, 1);
+            }
+        }
+        else
+        {
+            iya(iur(), (FFTController*) e);
+        }
+    }
+
+    internal static unsafe void juc(FFTCtrlSequentialShooting* e)
+    {
+        jue(e);
+    }
+
+    /// <summary>
+    /// While the BKT thread runs, the flag only asks it to stop. The thread itself then calls ixp
+    /// when it finishes, so ixp is called directly only when no thread is running.
+    /// </summary>
+    internal static unsafe void jud(FFTCtrlSequentialShooting* e)
+    {
+        if (e->isBKTshootThreadExec != false)
+        {
+            e->seq_CancelShootSeq = true;
+        }
+        else
+        {
+            ixp(iur(), 0);
+        }
+    }
+
+    internal static unsafe uint BKTShoot_ThreadExec(void* lpvParam)
+    {
+        FFTCtrlSequentialShooting* e = (FFTCtrlSequentialShooting*) lpvParam;
+        // Waits without timeout, so only one BKT sequence uses this area at a time.
+        WaitForSingleObject(e->bktAreaMutexHandle, 0xFFFFFFFF);
+        e->isBKTshootThreadExec = true;
+        juh(e);
+        // The running flag is cleared before ixp and before the mutex is released, so a cancel
+        // arriving after this point goes straight to ixp in jud.
+        e->isBKTshootThreadExec = false;
+        ixp(iur(), 0);
+        ReleaseMutex(e->bktAreaMutexHandle);
+        return 0;
+    }
+
+    internal static unsafe void juf(FFTCtrlSequentialShooting* e)
+    {
+        e->seq_CancelShootSeq = true;
+    }
+
+    /// <summary>
+    /// Counts how many shots in the bracket produce a shutter/aperture pair different from the shot
+    /// before, starting from the original pair.
+    /// </summary>
+    internal static unsafe int juj(FFTCtrlSequentialShooting* e, int ss_org, uint ss_min, uint ss_max, int ap_org, uint ap_min, uint ap_max, int lAEModeVal)
+    {
+        int prevSS = ss_org;
+        int prevAP = ap_org;
+        int bktDir = e->mode;
+        int speedType = e->speedType;
+        int shootCount = e->shootCount;
+        int changeCount;
+
+        // When mode is 0 the count starts at 1, and the centre shot is then skipped in the loop
+        // below.
+        if (bktDir == 0)
+        {
+            changeCount = 1;
+        }
+        else
+        {
+            changeCount = 0;
+        }
+
+        int pitch = 1;
+
+        switch (speedType)
+        {
+            case 0:
+                pitch = 1;
+                break;
+            case 1:
+                pitch = 2;
+                break;
+            case 2:
+                pitch = 3;
+                break;
+        }
+
+        // Mode 2 brackets in the negative direction.
+        if (bktDir == 2)
+        {
+            pitch = -pitch;
+        }
+
+        // The offsets are centred on the original values. For example, with shootCount 3 and pitch
+        // 1, centerIndex is 2 and startOffset is -2; each pass adds the pitch before use, so the
+        // shots get offsets -1, 0 and +1. With shootCount 5 the offsets are -2 to +2.
+        int centerIndex = (int) System.Math.Ceiling(shootCount * 0.5);
+        int startOffset = -(centerIndex * pitch);
+        int i = 0;
+
+        if (0 < shootCount)
+        {
+            int aeModeIndex = lAEModeVal - 1;
+            int apStep = startOffset + ap_org;
+            // ssOverMax is the shutter value after the offset minus ss_max, so it is positive
+            // exactly when the value passes ss_max.
+            int ssOverMax = startOffset - (int) ss_max + ss_org;
+            uint ssRange = ss_max - ss_min;
+
+            do
+            {
+                ssOverMax = pitch + ssOverMax;
+                apStep = pitch + apStep;
+                int ss = ss_org;
+                int ap = ap_org;
+                int ssOverflow;
+
+                switch (aeModeIndex)
+                {
+                    case 0:
+                    case 2:
+                    case 5:
+                        ss = ssOverMax + (int) ss_max;
+                        ssOverflow = ssOverMax + (int) ssRange;
+
+                        // Below ss_min the shutter is clamped to ss_min and ssOverflow keeps the
+                        // negative distance below it. Otherwise ssOverflow is ssOverMax, and the
+                        // shutter is clamped to ss_max when it is over.
+                        if (ssOverMax + (int) ssRange < 0)
+                        {
+                            ss = (int) ss_min;
+                        }
+                        else
+                        {
+                            ssOverflow = ssOverMax;
+
+                            if (ssOverMax > 0)
+                            {
+                                ss = (int) ss_max;
+                            }
+                        }
+
+                        // With lAEModeVal 6, any non-zero ssOverflow is moved onto the aperture.
+                        if (ssOverflow != 0 && lAEModeVal == 6)
+                        {
+                            ap = ssOverflow + ap_org;
+                        }
+                        break;
+
+                    case 1:
+                        break;
+
+                    case 3:
+                        ap = apStep;
+                        break;
+
+                    case 4:
+                        break;
+                }
+
+                // The aperture is always clamped into ap_min to ap_max, whatever the AE mode.
+                if (ap - (int) ap_min < 0)
+                {
+                    ap = (int) ap_min;
+                }
+                else if (ap - (int) ap_max > 0)
+                {
+                    ap = (int) ap_max;
+                }
+
+                bool isNotMatched = (ss != prevSS) || (ap != prevAP);
+                prevSS = ss;
+                prevAP = ap;
+
+                if (i + 1 != centerIndex || bktDir != 0)
+                {
+                    if (isNotMatched)
+                    {
+                        changeCount = changeCount + 1;
+                    }
+                }
+
+                i = i + 1;
+            } while (i < shootCount);
+        }
+
+        return changeCount;
+    }
+
+    /// <summary>
+    /// Shot-count range per speed type. An unknown speed type gives 0 and 0.
+    /// </summary>
+    internal static unsafe void juy(FFTCtrlSequentialShooting* e, int* first, int* last)
+    {
+        *first = 0;
+        *last = 0;
+
+        switch (e->speedType)
+        {
+            case 0:
+                *first = 3;
+                *last = 31;
+                break;
+
+            case 1:
+                *first = 3;
+                *last = 21;
+                break;
+
+            case 2:
+                *first = 3;
+                *last = 11;
+                break;
+        }
+    }
+
+    internal static unsafe bool jvc(FFTCtrlSequentialShooting* e)
+    {
+        bool isNotMatched_1;
+
+        if (ixv(iur()) == 1 || ixs(iur()) == 1 || ixx(iur()) == 1)
+        {
+            isNotMatched_1 = true;
+        }
+        else
+        {
+            isNotMatched_1 = false;
+        }
+
+        return isNotMatched_1;
+    }
+
+    internal static unsafe std.py* jvg(std.py* e)
+    {
+        *(int *)e = *(int *)e - 4;
+        return e;
+    }
+
+    internal static unsafe std.qu* jvh(std.qu* e)
+    {
+        *(int *)e = *(int *)e - 4;
+        return e;
+    }
+
+    internal static unsafe tm* jvi(long* _Time)
+    {
+        return _localtime64(_Time);
+    }
+
+    internal static unsafe long jvj(long* _Time)
+    {
+        return _time64(_Time);
+    }
+
+    internal static unsafe int jvr(FFTCtrlSetUp* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
+    {
+        int result;
+
+        sbyte* addinfoStart = deviceInfo->addinfo;
+        sbyte* addinfoEnd = addinfoStart;
+
+        if (*addinfoStart != 0)
+        {
+            do
+            {
+                addinfoEnd = addinfoEnd + 1;
+            }
+            while (*addinfoEnd != 0);
+        }
+
+        if (addinfoEnd - addinfoStart != 0)
+        {
+            // Returns 0 without calling igx when hlt reports 1 and hkt is non-zero. An empty
+            // addinfo string also returns 0.
+            if (hlt(e->sdkHandle, '\0') == 1 && hkt(e->sdkHandle) != 0)
+            {
+                result = 0;
+            }
+            else
+            {
+                result = igx((FFTBase*) e, priorityMode, deviceInfo);
+            }
+        }
+        else
+        {
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe bool jvs(FFTCtrlSetUp* e)
+    {
+        return e->isSdCardWriteProtected != false;
+    }
+
+    internal static unsafe int jvt(FFTCtrlSetUp* e)
+    {
+        return hkt(e->sdkHandle);
+    }
+
+    internal static unsafe int jvu(FFTCtrlSetUp* e)
+    {
+        return hkv(e->sdkHandle);
+    }
+
+    internal static unsafe int jxb(FFTCtrlSetUp* e, int* plNumFolders, int* plCurrentFolderIndex, int lPriorityIndex, _SDK_FOLDER_INFO* pFolderInfo)
+    {
+        return hrw(e->sdkHandle, plNumFolders, plCurrentFolderIndex, lPriorityIndex, pFolderInfo);
+    }
+
+    internal static unsafe int jxd(FFTCtrlSetUp* e)
+    {
+        int result = 0;
+
+        // Nothing is done when initialImgSize is 0. An initialAction of 1 skips hqx, but hqu
+        // always runs, with a timeout of 10000.
+        if (e->initialImgSize != 0)
+        {
+            int initialAction = e->initialAction;
+
+            if (initialAction != 1)
+            {
+                hqx(e->sdkHandle, initialAction, false, false, 10000);
+            }
+
+            result = hqu(e->sdkHandle, 10000);
+
+            // Only a non-zero result from hqu triggers jjj.
+            if (result != 0) {
+                jjj(jja(), 1, 1, 0, 0);
+            }
+
+            return result;
+        }
+        else
+        {
+            return 0;
+        }
+    }
+
+    internal static unsafe int jxq(FFTCtrlShootingSettings* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
+    {
+        int result;
+
+        if (priorityMode == 2)
+        {
+            sbyte* addinfoStart = deviceInfo->addinfo;
+            sbyte* addinfoEnd = addinfoStart;
+
+            if (*addinfoStart != 0) {
+                do {
+                    addinfoEnd = addinfoEnd + 1;
+                } while (*addinfoEnd != 0);
+            }
+
+            if (addinfoEnd - addinfoStart != 0)
+            {
+                result = igx((FFTBase*) e, 2, deviceInfo);
+            }
+            else
+            {
+                result = 0;
+            }
+        }
+        else
+        {
+            result = 0;
+        }
+
+        return result;
+    }
+
+    internal static unsafe bool jxr(FFTCtrlShootingSettings* e)
+    {
+        return e->isSdCardWriteProtected != false;
+    }
+
+    /// <summary>
+    /// Priority mode 1 returns 0. Any other mode calls igx but still returns 1, whatever igx
+    /// returns.
+    /// </summary>
+    internal static unsafe int jyt(FFTCtrlTimelapse* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
+    {
+        int result = 1;
+
+        if (priorityMode == 1)
+        {
+            result = 0;
+        }
+        else
+        {
+            igx((FFTBase*) e, priorityMode, deviceInfo);
+        }
+
+        return result;
+    }
+
+    /// <summary>
+    /// The order matters: the hour setter may reset minutes and seconds, so the minute and second
+    /// arguments are written after it. A zero total interval is first bumped to 1 second, then the
+    /// seconds are set from the argument, and the ranges are recomputed after each step.
+    /// </summary>
+    internal static unsafe void jyu(FFTCtrlTimelapse* e, int hour, int min, int sec, int repeatCount)
+    {
+        jzv(e, hour);
+        e->timeCount_min = min;
+        if (e->timeCount_h == 0 && min == 0 && e->timeCount_sec == 0) {
+            e->timeCount_sec = 1;
+        }
+        jza(e);
+
+        e->timeCount_sec = sec;
+        jza(e);
+
+        e->cyclicShootCount = repeatCount;
+        // The interval event receives the fields as adjusted above, not the raw arguments.
+        kpm(&e->intervalEvent, e->timeCount_h, e->timeCount_min, e->timeCount_sec, repeatCount);
+    }
+
+    internal static unsafe void jyv(FFTCtrlTimelapse* e)
+    {
+        kpm(&e->intervalEvent, e->timeCount_h, e->timeCount_min, e->timeCount_sec, e->cyclicShootCount);
+    }
+
+    internal static unsafe void jyw(FFTCtrlTimelapse* e)
+    {
+        kpn(&e->intervalEvent);
+    }
+
+    internal static unsafe void jyx(FFTCtrlTimelapse* e)
+    {
+        ixp(iur(), 0);
+    }
+
+    internal static unsafe void jyz(FFTCtrlTimelapse* e)
+    {
+        ihc((FFTBase*) e);
+        jza(e);
+    }
+
+    /// <summary>
+    /// At 24 hours no seconds or repeat value is allowed (both ranges 0..0). When hours and minutes
+    /// are both 0 the repeat minimum is 1. Minutes always range 0 to 24.
+    /// </summary>
+    internal static unsafe void jza(FFTCtrlTimelapse* e)
+    {
+        if (e->timeCount_h == 24)
+        {
+            e->minValue_minText = 0;
+            e->maxValue_minText = 24;
+            e->minValue_secText = 0;
+            e->maxValue_secText = 0;
+            e->minValue_cyclicText = 0;
+            e->maxValue_cyclicText = 0;
+        }
+        else if (e->timeCount_h == 0 && e->timeCount_min == 0)
+        {
+            e->minValue_minText = 0;
+            e->maxValue_minText = 24;
+            e->minValue_secText = 0;
+            e->maxValue_secText = 59;
+            e->minValue_cyclicText = 1;
+            e->maxValue_cyclicText = 59;
+        }
+        else
+        {
+            e->minValue_minText = 0;
+            e->maxValue_minText = 24;
+            e->minValue_secText = 0;
+            e->maxValue_secText = 59;
+            e->minValue_cyclicText = 0;
+            e->maxValue_cyclicText = 59;
+        }
+    }
+
+    internal static unsafe void jzb(FFTCtrlTimelapse* e, int* min, int* max)
+    {
+        *min = e->minValue_minText;
+        *max = e->maxValue_minText;
+    }
+
+    internal static unsafe void jzc(FFTCtrlTimelapse* e, int* min, int* max)
+    {
+        *min = e->minValue_secText;
+        *max = e->maxValue_secText;
+    }
+
+    internal static unsafe void jzd(FFTCtrlTimelapse* e, int* min, int* max)
+    {
+        *min = e->minValue_cyclicText;
+        *max = e->maxValue_cyclicText;
+    }
+
+    internal static unsafe void jze(FFTCtrlTimelapse* e, int* min, int* max)
+    {
+        *min = 1;
+        *max = 999;
+    }
+
+    internal static unsafe int jzr(FFTCtrlTimelapse *e)
+    {
+        return e->timeCount_h;
+    }
+
+    internal static unsafe int jzs(FFTCtrlTimelapse* e)
+    {
+        return e->timeCount_min;
+    }
+
+    internal static unsafe int jzt(FFTCtrlTimelapse* e)
+    {
+        return e->timeCount_sec;
+    }
+
+    internal static unsafe int jzu(FFTCtrlTimelapse* e)
+    {
+        return e->cyclicShootCount;
+    }
+
+    internal static unsafe void jzv(FFTCtrlTimelapse *e, int value)
+    {
+        e->timeCount_h = value;
+
+        // Choosing 24 hours clears minutes and seconds. With 0 hours and 0 minutes, seconds become
+        // 1 so the interval is never zero.
+        if (value == 24)
+        {
+            e->timeCount_min = 0;
+            e->timeCount_sec = 0;
+        }
+        else if (value == 0 && e->timeCount_min == 0)
+        {
+            e->timeCount_sec = 1;
+        }
+
+        jza(e);
+    }
+
+    internal static unsafe void jzw(FFTCtrlTimelapse *e, int value)
+    {
+        e->timeCount_min = value;
+
+        // Keeps the total interval at least 1 second when minutes become 0.
+        if (e->timeCount_h == 0 && value == 0 && e->timeCount_sec == 0) {
+            e->timeCount_sec = 1;
+        }
+
+        jza(e);
+    }
+
+    internal static unsafe void jzx(FFTCtrlTimelapse *e, int value)
+    {
+        e->timeCount_sec = value;
+        jza(e);
+    }
+
+    internal static unsafe void jzy(FFTCtrlTimelapse* e, int value)
+    {
+        e->cyclicShootCount = value;
+    }
+
+    internal static unsafe void jzz(FFTCtrlTimelapse* e)
+    {
+        e->bisUsedSeqShootForIntval = true;
+    }
+
+    internal static unsafe void kaa(FFTCtrlTimelapse* e)
+    {
+        e->bisUsedSeqShootForIntval = false;
+    }
+
+    internal static unsafe bool kab(FFTCtrlTimelapse* e)
+    {
+        return e->bisUsedSeqShootForIntval;
+    }
+
+    internal static unsafe void kad(FFTCtrlTimelapse* e)
+    {
+        e->triggerStopWatchHour_1 = 0;
+        e->triggerStopWatchMin_2 = 0;
+    }
+
+    internal static unsafe FFTCtrlLiveViewSwitchAndZoom* kae(FFTCtrlLiveview* e)
+    {
+        return e->ctrlLiveViewSwitchAndZoom;
+    }
+
+    internal static unsafe void kal(FFTCtrlTitlePain* e)
+    {
+        ihf((FFTBase*) e);
+    }
+
+    internal static unsafe int kan(FFTCtrlTitlePain* e)
+    {
+        return hlt(e->sdkHandle, 1);
+    }
+
+    internal static unsafe int kao(FFTCtrlTitlePain* e, XSDK_DeviceInformation* deviceInfo)
+    {
+        return hlq(e->sdkHandle, deviceInfo);
+    }
+
+    internal static unsafe int kap(FFTCtrlTitlePain* e)
+    {
+        uint handle = (uint) (e->sdkHandle);
+
+        if (handle == 0)
+        {
+            return 0;
+        }
+
+        return hks(handle);
+    }
+
+    internal static unsafe int kaq(FFTCtrlTitlePain* e)
+    {
+        return e->bCompareResultForSlideOpen;
+    }
+
+    internal static unsafe void kat(FFTCtrlTitlePain* e, int* plShootNum, int* plTotalNum)
+    {
+        hrv(e->sdkHandle, plShootNum, plTotalNum);
+    }
+
+    internal static unsafe void kbd(FFTCtrlWhiteBlackWarn* e)
+    {
+        FFTController *ctrlHandle;
+
+        e->isShowImage = true;
+        ctrlHandle = jja();
+        jlh(ctrlHandle);
+    }
+
+    internal static unsafe void kbe(FFTCtrlWhiteBlackWarn* e)
+    {
+        FFTController *ctrlHandle;
+
+        e->isShowImage = false;
+        ctrlHandle = jja();
+        jli(ctrlHandle);
+    }
+
+    /// <summary>
+    /// Increments before returning, so a counter at 0 gives 1 for the first object.
+    /// </summary>
+    internal static unsafe int kbi(FFTWinBase* e)
+    {
+        int uniqueNumber_1 = e->ctrlObjectUniqueNumber + 1;
+        int uniqueNumber_2 = uniqueNumber_1;
+        e->ctrlObjectUniqueNumber = uniqueNumber_1;
+        return uniqueNumber_2;
+    }
+
+    internal static unsafe void kbn(FFTWinPane* e, int winSizeMode)
+    {
+        return;
+    }
+
+    internal static unsafe void kbq(FFTWinPane* e, uint wideWidth)
+    {
+        e->wideWidth = (int) wideWidth;
+    }
+
+    internal static unsafe void kbr(FFTWinPane* e, uint narrowWidth)
+    {
+        e->narrowWidth = (int) narrowWidth;
+    }
+
+    internal static unsafe bool kbu(std.akb* e, std.akb* _Right)
+    {
+        return *(int *)e != *(int *)_Right;
+    }
+
+    internal static unsafe FFTWinObject* kbw(std.akc* e)
+    {
+        return *(FFTWinObject **)e;
+    }
+
+    /// <summary>
+    /// Copies the word at offset 0 into offset 4.
+    /// </summary>
+    internal static unsafe void kbx(std.akd* e)
+    {
+        *(int *)((byte *)e + 4) = *(int *)e;
+    }
+
+    internal static unsafe std.akc* kca(std.akd* e, std.akc* g)
+    {
+        *(int *)g = *(int *)((byte *)e + 4);
+        return g;
+    }
+
+    internal static unsafe std.akc* kcb(std.akd* e, std.akc* g)
+    {
+        *(int *)g = *(int *)e;
+        return g;
+    }
+
+    internal static unsafe void kcc(std.akd* e)
+    {
+        kcq(e);
+    }
+
+    /// <summary>
+    /// Zeroes the three 32-bit words at offsets 0, 4 and 8.
+    /// </summary>
+    internal static unsafe std.akd* kcd(std.akd* e)
+    {
+        *(int *)e = 0;
+        *(int *)((byte *)e + 4) = 0;
+        *(int *)((byte *)e + 8) = 0;
+
+        return e;
+    }
+
+    internal static unsafe FFTWinObject* kce(FFTWinObject* _Val)
+    {
+        return _Val;
+    }
+
+    internal static unsafe bool kcf(std.akb *e, std.akb *_Right)
+    {
+        return *(int *)e == *(int *)_Right;
+    }
+
+    /// <summary>
+    /// Advances the stored 32-bit value by 8.
+    /// </summary>
+    internal static unsafe std.akc* kbv(std.akc* e)
+    {
+        *(int *)e = *(int *)e + 8;
+        return e;
+    }
+
+    internal static unsafe FFTWinObject* kcg(std.akc *e)
+    {
+        return *(FFTWinObject **) e;
+    }
+
+    internal static unsafe std.akc* kch(std.akc* e, FFTWinObject* _Parg, std._Container_base0* _Pvector)
+    {
+        *(FFTWinObject **)e = _Parg;
+        return e;
+    }
+
+    internal static unsafe FFTWinObject** kci(std.akf* e)
+    {
+        return (FFTWinObject**) ((byte*) e + 0x8);
+    }
+
+    internal static unsafe FFTWinObject** kcj(std.akf *e)
+    {
+        return (FFTWinObject**) ((byte*) e + 0x4);
+    }
+}

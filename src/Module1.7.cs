@@ -1,0 +1,1190 @@
+using System;
+
+partial class Module1
+{
+    /// <summary>
+    /// Switches reading to the single byte stored at offset 60. The previous read pointers are
+    /// first saved at offsets 80 and 84 so kvp can bring them back.
+    /// </summary>
+    unsafe internal static void kvo(std.apx *e)
+    {
+        sbyte *g = (sbyte *)e + 60;
+        // Saving is skipped when the one-byte area is already in use. Saving then would overwrite
+        // the earlier pointers with ones into the byte itself, and kvp could never restore them.
+        if (llm((std.ds *)e) != g)
+        {
+            *(sbyte **)((byte *)e + 80) = llm((std.ds *)e);
+            *(sbyte **)((byte *)e + 84) = lli((std.ds *)e);
+        }
+        llg((std.ds *)e, g, g, g + 1);
+    }
+    /// <summary>
+    /// Undoes kvo. It acts only while reading still points into the byte at offset 60; otherwise
+    /// the saved pointers are stale and are left unused.
+    /// </summary>
+    unsafe internal static void kvp(std.apx *e)
+    {
+        if (llm((std.ds *)e) == (sbyte *)e + 60)
+        {
+            sbyte *x = *(sbyte **)((byte *)e + 80);
+            // Begin and current both return to the saved position at offset 80, and the saved end
+            // comes from offset 84.
+            llg((std.ds *)e, x, x, *(sbyte **)((byte *)e + 84));
+        }
+    }
+    unsafe internal static void kvq(std.apx *e, std.cy *_Newpcvt)
+    {
+        // When lmu reports true for the new converter, the slot at offset 56 is cleared and lne is
+        // not called.
+        if (lmu((std.codecvt_base *)_Newpcvt))
+        {
+            *(std.cy **)((byte *)e + 56) = null;
+        }
+        else
+        {
+            *(std.cy **)((byte *)e + 56) = _Newpcvt;
+            lne((std.ds *)e);
+        }
+    }
+    unsafe internal static long kvw(std.dn *e)
+    {
+        return *(long *)((byte *)e + 8);
+    }
+    unsafe internal static std.aqa *kvy(std.aqd *e)
+    {
+        return (std.aqa *)e;
+    }
+    unsafe internal static std.aqb *kvz(std.aqd *e)
+    {
+        return (std.aqb *)e;
+    }
+    unsafe internal static void kwa(std.apq *e, std.apq *A_0)
+    {
+    }
+    /// <summary>
+    /// Steps to the next record; records are 48 bytes apart.
+    /// </summary>
+    unsafe internal static std.apq *kwb(std.apq *e)
+    {
+        *(byte **)e = *(byte **)e + 48;
+        return e;
+    }
+    unsafe internal static SeqFileInfo *kwc(std.apq *e)
+    {
+        return *(SeqFileInfo **)e;
+    }
+    unsafe internal static std.apq *kwd(std.apq *e, SeqFileInfo *_Parg, std._Container_base0 *_Pvector)
+    {
+        *(SeqFileInfo **)e = _Parg;
+        return e;
+    }
+    /// <summary>
+    /// Frees _Count records of 48 bytes each, so _Count must match the count they were allocated
+    /// with.
+    /// </summary>
+    unsafe internal static void kwe(std.aqb *e, SeqFileInfo *_Ptr, uint _Count)
+    {
+        eut((void *)_Ptr, _Count, 48u);
+    }
+    unsafe internal static std.aqa *lxv(std.apz *e)
+    {
+        return (std.aqa *)e;
+    }
+    unsafe internal static void kwf(std.apz *e)
+    {
+    }
+    unsafe internal static uint kwi(std.apw *e, uint _Count)
+    {
+        // This is capacity, not size: offset 8 is the end of storage, offset 0 the first record,
+        // and records are 48 bytes apart.
+        uint _Size = (uint)((*(byte **)((byte *)e + 8) - *(byte **)e) / 48);
+        uint _Grown = _Size >> 1;
+        uint _Tmp;
+        // Growth is half again the current capacity, so 10 records grow to 15. If that would pass
+        // the 89478485 cap, the result is 0 and the next step replaces it with the requested
+        // count.
+        if (89478485u - _Grown < _Size)
+        {
+            _Tmp = 0;
+        }
+        else
+        {
+            _Tmp = _Grown + _Size;
+        }
+        _Grown = _Tmp;
+        uint _Tmp_1;
+        // The requested count wins when it is larger, so growing 10 records for a request of 20
+        // gives 20, not 15.
+        if (_Tmp >= _Count)
+        {
+            _Tmp_1 = _Grown;
+        }
+        else
+        {
+            _Tmp_1 = _Count;
+        }
+        _Grown = _Tmp_1;
+        return _Grown;
+    }
+    unsafe internal static uint kwj(std.apw *e)
+    {
+        // 89478485 is the largest record count whose byte size still fits in 32 bits: 89478485 *
+        // 48 = 4294967280.
+        return (89478485u);
+    }
+    unsafe internal static uint kwk(std.apw *e)
+    {
+        // This is spare room: the end of storage at offset 8 minus the last used record at offset
+        // 4, in 48-byte records.
+        return (uint)((*(byte **)((byte *)e + 8) - *(byte **)((byte *)e + 4)) / 48);
+    }
+    unsafe internal static uint *lqy(std.eb *e)
+    {
+        return (uint *)((byte *)e + 20);
+    }
+    unsafe internal static std.aqa *lxx(std.aqd *e)
+    {
+        return (std.aqa *)e;
+    }
+    unsafe internal static uint kwl(std.aqb *e, std._Nil A_0)
+    {
+        return (89478485u);
+    }
+    /// <summary>
+    /// Allocates room for _Count records of 48 bytes.
+    /// </summary>
+    unsafe internal static SeqFileInfo *kwm(std.aqb *e, uint _Count)
+    {
+        return (SeqFileInfo *)eus(_Count, 48u, true);
+    }
+    unsafe internal static SeqFileInfo **lxs(std.apz *e)
+    {
+        return (SeqFileInfo **)((byte *)e + 8);
+    }
+    unsafe internal static std.aqb *lxw(std.apz *e)
+    {
+        return (std.aqb *)e;
+    }
+    /// <summary>
+    /// Capacity in records, from offset 0 to the end of storage at offset 8.
+    /// </summary>
+    unsafe internal static uint kwn(std.apw *e)
+    {
+        return (uint)((*(byte **)((byte *)e + 8) - *(byte **)e) / 48);
+    }
+    unsafe internal static void kwo(std.aqe *e, SeqFileInfo *_Ptr, uint _Count)
+    {
+        eut((void *)_Ptr, _Count, 48u);
+    }
+    unsafe internal static std.aqb *lxy(std.aqd *e)
+    {
+        return (std.aqb *)e;
+    }
+    unsafe internal static uint kwp(std.aqe *_Al)
+    {
+        return (89478485u);
+    }
+    unsafe internal static SeqFileInfo *kwq(std.aqe *e, uint _Count)
+    {
+        return (SeqFileInfo *)eus(_Count, 48u, true);
+    }
+    unsafe internal static uint kwr(std.aqe *e)
+    {
+        return (89478485u);
+    }
+    unsafe internal static std.dr *kwt(std.dr *_Istr, std.ch *_Str)
+    {
+        return lxz(_Istr, _Str);
+    }
+    /// <summary>
+    /// Copies the 48-byte records in [_First, _Last) to _Dest and returns the end of what was
+    /// written. An empty range returns _Dest untouched. Each record holds two strings, at offsets 0
+    /// and 24.
+    /// </summary>
+    unsafe internal static SeqFileInfo *kwu(SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Dest)
+    {
+        SeqFileInfo *_Next = _Dest;
+        SeqFileInfo *_Next1 = _First;
+        if (_First != _Last)
+        {
+            // This is the byte distance from destination to source, so _Next + _Off lands on the
+            // source record matching _Next. It holds only while both cursors advance by the same
+            // 48 bytes.
+            int _Off = (int)((byte *)_First - (byte *)_Dest);
+            do
+            {
+                lpz((std.ch *)_Next, (std.ch *)_Next1);
+                lpz((std.ch *)((byte *)_Next + 24), (std.ch *)((byte *)_Next + _Off + 24));
+                _Next = (SeqFileInfo *)((byte *)_Next + 48);
+                _Next1 = (SeqFileInfo *)((byte *)_Next1 + 48);
+            }
+            while (_Next1 != _Last);
+        }
+        return _Next;
+    }
+    unsafe internal static SeqFileInfo *kwv(SeqFileInfo *_Val)
+    {
+        return _Val;
+    }
+    unsafe internal static SeqFileInfo *kww(SeqFileInfo *_Ptr)
+    {
+        return _Ptr;
+    }
+    /// <summary>
+    /// Builds a copy of *_Val in place at _Ptr. A null slot is skipped and counts as success.
+    /// </summary>
+    unsafe internal static void kwx(std.aqb *e, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    {
+        SeqFileInfo *_Tmp = _Ptr;
+        bool _Ok = false;
+        try
+        {
+            if (_Ptr == null)
+            {
+                _Ok = true;
+            }
+            else
+            {
+                ktm(_Ptr, _Val);
+                _Ok = true;
+            }
+        }
+        finally
+        {
+            // Runs only when ktm threw. The slot is passed to delete and the exception keeps
+            // going.
+            if (!_Ok)
+            {
+                delete((void *)_Tmp, (void *)_Ptr);
+            }
+        }
+    }
+    unsafe internal static void kwy(std.aqb *e, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    {
+        SeqFileInfo *_Tmp = _Ptr;
+        bool _Ok = false;
+        try
+        {
+            if (_Ptr == null)
+            {
+                _Ok = true;
+            }
+            else
+            {
+                ktm(_Ptr, _Val);
+                _Ok = true;
+            }
+        }
+        finally
+        {
+            if (!_Ok)
+            {
+                delete((void *)_Tmp, (void *)_Ptr);
+            }
+        }
+    }
+    unsafe internal static SeqFileInfo *kxa(SeqFileInfo *_Val)
+    {
+        return _Val;
+    }
+    /// <summary>
+    /// All three pointers at 0 mean an empty vector with no storage.
+    /// </summary>
+    unsafe internal static std.aqd *kxb(std.aqd *e, std._Zero_then_variadic_args_t A_0)
+    {
+        *(int *)e = 0;
+        *(int *)((byte *)e + 4) = 0;
+        *(int *)((byte *)e + 8) = 0;
+        return e;
+    }
+    /// <summary>
+    /// Calls kyb on every record in [_First, _Last) in order, stepping 48 bytes. An empty range
+    /// does nothing.
+    /// </summary>
+    unsafe internal static void kxc(SeqFileInfo *_First, SeqFileInfo *_Last, std.aqb *_Al)
+    {
+        SeqFileInfo *_Next = _First;
+        if (_First != _Last)
+        {
+            do
+            {
+                kyb(_Next, 0u);
+                _Next = (SeqFileInfo *)((byte *)_Next + 48);
+            }
+            while (_Next != _Last);
+        }
+    }
+    unsafe internal static SeqFileInfo *kxd(std.apw *e, SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Ptr)
+    {
+        return kxo(_First, _Last, _Ptr, (std.aqb *)e);
+    }
+    unsafe internal static std.aqa *kxe(std.aqa *e)
+    {
+        *(int *)e = 0;
+        *(int *)((byte *)e + 4) = 0;
+        *(int *)((byte *)e + 8) = 0;
+        return e;
+    }
+    unsafe internal static std.aqb *kxf(std.aqb *e)
+    {
+        return e;
+    }
+    unsafe internal static std.ch *ffv(std.ch *e, uint _Off, std.ch *_Right)
+    {
+        return ffv(e, _Off, _Right, 0u, uint.MaxValue);
+    }
+    unsafe internal static std.aqe *kxg(std.aqe *e)
+    {
+        return e;
+    }
+    unsafe internal static SeqFileInfo *kxi(SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Dest, std._General_ptr_iterator_tag __unnamed003)
+    {
+        if (_First != _Last)
+        {
+            do
+            {
+                lpz((std.ch *)_Dest, (std.ch *)_First);
+                lpz((std.ch *)((byte *)_Dest + 24), (std.ch *)((byte *)_First + 24));
+                _Dest = (SeqFileInfo *)((byte *)_Dest + 48);
+                _First = (SeqFileInfo *)((byte *)_First + 48);
+            }
+            while (_First != _Last);
+        }
+        return _Dest;
+    }
+    unsafe internal static SeqFileInfo *kxj(SeqFileInfo *_Arg)
+    {
+        return _Arg;
+    }
+    unsafe internal static void kxk(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    {
+        SeqFileInfo *_Tmp = _Ptr;
+        bool _Ok = false;
+        try
+        {
+            if (_Ptr == null)
+            {
+                _Ok = true;
+            }
+            else
+            {
+                ktm(_Ptr, _Val);
+                _Ok = true;
+            }
+        }
+        finally
+        {
+            if (!_Ok)
+            {
+                delete((void *)_Tmp, (void *)_Ptr);
+            }
+        }
+    }
+    unsafe internal static SeqFileInfo *kxl(SeqFileInfo *_Arg)
+    {
+        return _Arg;
+    }
+    unsafe internal static void kxm(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    {
+        SeqFileInfo *_Tmp = _Ptr;
+        bool _Ok = false;
+        try
+        {
+            if (_Ptr == null)
+            {
+                _Ok = true;
+            }
+            else
+            {
+                ktm(_Ptr, _Val);
+                _Ok = true;
+            }
+        }
+        finally
+        {
+            if (!_Ok)
+            {
+                delete((void *)_Tmp, (void *)_Ptr);
+            }
+        }
+    }
+    unsafe internal static void kxn(SeqFileInfo *_First, SeqFileInfo *_Last, std.aqb *_Al, std.bh __unnamed003)
+    {
+        if (_First != _Last)
+        {
+            do
+            {
+                kyb(_First, 0u);
+                _First = (SeqFileInfo *)((byte *)_First + 48);
+            }
+            while (_First != _Last);
+        }
+    }
+    unsafe internal static SeqFileInfo *kxp(SeqFileInfo *_Next, SeqFileInfo *_Val)
+    {
+        lpz((std.ch *)_Next, (std.ch *)_Val);
+        lpz((std.ch *)((byte *)_Next + 24), (std.ch *)((byte *)_Val + 24));
+        return _Next;
+    }
+    unsafe internal static SeqFileInfo *kxq(SeqFileInfo *_Arg)
+    {
+        return _Arg;
+    }
+    unsafe internal static void kxr(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    {
+        SeqFileInfo *_Tmp = _Ptr;
+        bool _Ok = false;
+        try
+        {
+            if (_Ptr == null)
+            {
+                _Ok = true;
+            }
+            else
+            {
+                ktm(_Ptr, _Val);
+                _Ok = true;
+            }
+        }
+        finally
+        {
+            if (!_Ok)
+            {
+                delete((void *)_Tmp, (void *)_Ptr);
+            }
+        }
+    }
+    unsafe internal static void kxs(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    {
+        SeqFileInfo *_Tmp = _Ptr;
+        bool _Ok = false;
+        try
+        {
+            if (_Ptr == null)
+            {
+                _Ok = true;
+            }
+            else
+            {
+                ktm(_Ptr, _Val);
+                _Ok = true;
+            }
+        }
+        finally
+        {
+            if (!_Ok)
+            {
+                delete((void *)_Tmp, (void *)_Ptr);
+            }
+        }
+    }
+    unsafe internal static void kxt(std.aqb *e, SeqFileInfo *_Ptr)
+    {
+        kyb(_Ptr, 0u);
+    }
+    unsafe internal static SeqFileInfo *kxu(SeqFileInfo *_Src)
+    {
+        return _Src;
+    }
+    unsafe internal static SeqFileInfo **kxw(SeqFileInfo **_Dest, SeqFileInfo *_Src)
+    {
+        *_Dest = _Src;
+        return _Dest;
+    }
+    unsafe internal static void kxx(std.aqe *_Al, SeqFileInfo *_Ptr)
+    {
+        kyb(_Ptr, 0u);
+    }
+    unsafe internal static void kxz(std.aqe *e, SeqFileInfo *_Ptr)
+    {
+        kyb(_Ptr, 0u);
+    }
+    unsafe internal static void kya(std.aqb *e, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
+    {
+        if (_Ptr != null)
+        {
+            lya(_Ptr, _Other);
+        }
+    }
+    unsafe internal static SeqFileInfo *kyc(SeqFileInfo *_Arg)
+    {
+        return _Arg;
+    }
+    unsafe internal static void kyd(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
+    {
+        if (_Ptr != null)
+        {
+            lya(_Ptr, _Other);
+        }
+    }
+    unsafe internal static void kye(std.aqe *e, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
+    {
+        if (_Ptr != null)
+        {
+            lya(_Ptr, _Other);
+        }
+    }
+    internal static int abs(int _X)
+    {
+        return Math.Abs(_X);
+    }
+    /// <summary>
+    /// A null pointer behind _from_object gives null; otherwise the text is read up to its first
+    /// zero char. _from_object itself must not be null.
+    /// </summary>
+    unsafe internal static string kyi(char **_from_object)
+    {
+        char *_ptr = *_from_object;
+        if (_ptr == null)
+        {
+            return null;
+        }
+        string str = new string(_ptr);
+        return str;
+    }
+    /// <summary>
+    /// Reads the same byte at offset 376 as ldy, so the two always agree.
+    /// </summary>
+    unsafe internal static bool kyj(FFTCtrlOverlaySetting *_this)
+    {
+        return *((byte *)_this + 376) != 0;
+    }
+    unsafe internal static sbyte *kyk(FFTCtrlOverlaySetting *_this)
+    {
+        return (sbyte *)((byte *)_this + 116);
+    }
+    unsafe internal static int kyl(FFTCtrlOverlaySetting *_this)
+    {
+        return *(int *)((byte *)_this + 380);
+    }
+    unsafe internal static int kym(FFTCtrlOverlaySetting *_this)
+    {
+        return *(int *)((byte *)_this + 384);
+    }
+    unsafe internal static int kyn(FFTCtrlOverlaySetting *_this)
+    {
+        return *(int *)((byte *)_this + 388);
+    }
+    unsafe internal static int kyo(FFTCtrlOverlaySetting *_this)
+    {
+        return *(int *)((byte *)_this + 392);
+    }
+    unsafe internal static int kyp(FFTCtrlOverlaySetting *_this)
+    {
+        return *(int *)((byte *)_this + 396);
+    }
+    unsafe internal static bool kyq(FFTCtrlOverlaySetting *_this)
+    {
+        return *((byte *)_this + 400) != 0;
+    }
+    unsafe internal static bool kyr(FFTCtrlGuideline *_this)
+    {
+        return *((byte *)_this + 116) != 0;
+    }
+    unsafe internal static int kys(FFTCtrlCamera *_this)
+    {
+        return *(int *)((byte *)_this + 144);
+    }
+    unsafe internal static void kyt(FFTCtrlCamera *_this, int bEnable)
+    {
+        *(int *)((byte *)_this + 144) = bEnable;
+    }
+    unsafe internal static bool kyu(FFTCtrlCamera *_this)
+    {
+        return *((byte *)_this + 648) != 0;
+    }
+    unsafe internal static bool kyv(FFTCtrlCamera *_this)
+    {
+        return *((byte *)_this + 649) != 0;
+    }
+    unsafe internal static void kyw(FFTCtrlAFArea *_this, float width)
+    {
+        *(float *)((byte *)_this + 116) = width;
+    }
+    /// <summary>
+    /// These flags sit past the first 1048576 bytes of the object, so _this must point to the full
+    /// object.
+    /// </summary>
+    unsafe internal static bool kyx(FFTCtrlLiveview *_this)
+    {
+        return *((byte *)_this + 1048805) != 0;
+    }
+    unsafe internal static void kyy(FFTCtrlLiveview *_this, int width)
+    {
+        *(int *)((byte *)_this + 1048840) = width;
+    }
+    unsafe internal static bool kyz(FFTCtrlLiveview *_this)
+    {
+        return *((byte *)_this + 1048807) != 0;
+    }
+    unsafe internal static bool kza(FFTCtrlLiveview *_this)
+    {
+        return *((byte *)_this + 1048808) != 0;
+    }
+    unsafe internal static bool kzb(FFTCtrlLiveview *_this)
+    {
+        return *((byte *)_this + 1048809) != 0;
+    }
+    /// <summary>
+    /// Stores exactly 1 or 0, matching kzb, which treats any non-zero byte as true.
+    /// </summary>
+    unsafe internal static void kzc(FFTCtrlLiveview *_this, bool value)
+    {
+        *((byte *)_this + 1048809) = value ? (byte)1 : (byte)0;
+    }
+    unsafe internal static bool kzd(FFTCtrlLiveview *_this)
+    {
+        return *((byte *)_this + 1048810) != 0;
+    }
+    unsafe internal static bool kze(FFTCtrlLiveview *_this)
+    {
+        return *((byte *)_this + 1048812) != 0;
+    }
+    /// <summary>
+    /// Both words start at 0, so the count at offset 4 is empty before lbe supplies the head node
+    /// stored at offset 0.
+    /// </summary>
+    unsafe internal static std.aru *kzl(std.aru *e)
+    {
+        *(int *)e = 0;
+        *(int *)((byte *)e + 4) = 0;
+        *(std.ase **)e = lbe((std.ash *)e);
+        return e;
+    }
+    unsafe internal static std.ase *kzm(std.asd *e)
+    {
+        return *(std.ase **)e;
+    }
+    unsafe internal static std.asg *kzn(std.asf *e)
+    {
+        return (std.asg *)(*(byte **)e + 16);
+    }
+    /// <summary>
+    /// Iterators are equal only when they hold the same node pointer.
+    /// </summary>
+    unsafe internal static bool kzo(std.asa *e, std.asa *_Right)
+    {
+        return *(int *)e == *(int *)_Right;
+    }
+    unsafe internal static std.vo *kzp(std.ash *e)
+    {
+        return (std.vo *)e;
+    }
+    unsafe internal static void kzq(std.ash *e)
+    {
+        eut(*(void **)e, 1u, 24u);
+    }
+    unsafe internal static int *kzr(std.asc *e, std.ase *_Pnode)
+    {
+        return (int *)((byte *)_Pnode + 16);
+    }
+    unsafe internal static std.asf *kzt(std.asc *e, std.asf *_WhereArg, int *_Keyval)
+    {
+        *(std.ase **)_WhereArg = lcb(e, _Keyval);
+        return _WhereArg;
+    }
+    unsafe internal static std.asf *kzu(std.asc *e, std.asf *_WhereArg)
+    {
+        *(int *)_WhereArg = *(int *)e;
+        return _WhereArg;
+    }
+    unsafe internal static std.asc *kzv(std.asc *e, std.vo *_Parg)
+    {
+        *(int *)e = 0;
+        *(int *)((byte *)e + 4) = 0;
+        *(std.ase **)e = lbe((std.ash *)e);
+        return e;
+    }
+    unsafe internal static std.asg *kzw(std.asg *_Val)
+    {
+        return _Val;
+    }
+    unsafe internal static std.vo *kzx(std.asj *e)
+    {
+        return (std.vo *)e;
+    }
+    unsafe internal static std.asg *kzy(std.asf *e)
+    {
+        return (std.asg *)(*(byte **)e + 16);
+    }
+    unsafe internal static std.asf *kzz(std.asf *e, std.ase *_Pnode, std.ask *_Plist)
+    {
+        *(std.ase **)e = _Pnode;
+        return e;
+    }
+    unsafe internal static std.ase **laa(std.ash *e)
+    {
+        return (std.ase **)e;
+    }
+    unsafe internal static std.ask *lab(std.ash *e)
+    {
+        return (std.ask *)e;
+    }
+    /// <summary>
+    /// Nodes are freed one at a time, 24 bytes each.
+    /// </summary>
+    unsafe internal static void lac(std.ash *e, std.ase *_Pnode)
+    {
+        eut((void *)_Pnode, 1u, 24u);
+    }
+    unsafe internal static std.ash *lad(std.ash *e, std.vo *_Parg)
+    {
+        *(int *)e = 0;
+        *(int *)((byte *)e + 4) = 0;
+        *(std.ase **)e = lbe(e);
+        return e;
+    }
+    unsafe internal static std.asg *lae(std.ase *_Pnode)
+    {
+        return (std.asg *)((byte *)_Pnode + 16);
+    }
+    unsafe internal static int *laf(std.asc *e, std.asg *_Val)
+    {
+        return (int *)_Val;
+    }
+    unsafe internal static std.asl *lai(std.asj *e)
+    {
+        return (std.asl *)e;
+    }
+    unsafe internal static std.ask *laj(std.asl *e)
+    {
+        return (std.ask *)e;
+    }
+    unsafe internal static bool lak(std.asa *e, std.asa *_Right)
+    {
+        return *(int *)e != *(int *)_Right;
+    }
+    unsafe internal static std.asg *lam(std.asa *e)
+    {
+        return (std.asg *)(*(byte **)e + 16);
+    }
+    unsafe internal static std.asa *lan(std.asa *e, std.ase *_Pnode, std.ask *_Plist)
+    {
+        *(std.ase **)e = _Pnode;
+        return e;
+    }
+    unsafe internal static std.asg *lao(std.ase *_Pnode)
+    {
+        return (std.asg *)((byte *)_Pnode + 16);
+    }
+    unsafe internal static void lap(std.asm *e, std.ase *_Ptr, uint _Count)
+    {
+        eut((void *)_Ptr, _Count, 24u);
+    }
+    unsafe internal static std.asm *laq(std.ash *e)
+    {
+        return (std.asm *)e;
+    }
+    unsafe internal static void lar(std.ash *e)
+    {
+        *(std.ase **)e = lbe(e);
+    }
+    unsafe internal static std.ase **las(std.ase *_Pnode)
+    {
+        return (std.ase **)((byte *)_Pnode + 8);
+    }
+    unsafe internal static std.ase **lat(std.ase *_Pnode)
+    {
+        return (std.ase **)((byte *)_Pnode + 4);
+    }
+    unsafe internal static std.ase **lau(std.ase *_Pnode)
+    {
+        return (std.ase **)_Pnode;
+    }
+    unsafe internal static std.ase **lav(std.asc *e)
+    {
+        return (std.ase **)(*(byte **)e);
+    }
+    unsafe internal static std.asd *lax(std.asd *e, std.ase *_Pnode, std.ask *_Plist)
+    {
+        *(std.ase **)e = _Pnode;
+        return e;
+    }
+    unsafe internal static std.asm *lay(std.asl *e)
+    {
+        return (std.asm *)e;
+    }
+    unsafe internal static std.asa *lal(std.asa *e)
+    {
+        lbo((std.asd *)e);
+        return e;
+    }
+    unsafe internal static std.ase **laz(std.ase *_Pnode)
+    {
+        return (std.ase **)((byte *)_Pnode + 8);
+    }
+    unsafe internal static std.ase **lba(std.ase *_Pnode)
+    {
+        return (std.ase **)((byte *)_Pnode + 4);
+    }
+    unsafe internal static std.ase **lbb(std.ase *_Pnode)
+    {
+        return (std.ase **)_Pnode;
+    }
+    unsafe internal static void lbc(std.asn *e, std.ase *_Ptr, uint _Count)
+    {
+        eut((void *)_Ptr, _Count, 24u);
+    }
+    unsafe internal static uint *lbd(std.ash *e)
+    {
+        return (uint *)((byte *)e + 4);
+    }
+    unsafe internal static std.ase **lyd(std.ash *e)
+    {
+        return (std.ase **)e;
+    }
+    /// <summary>
+    /// Offset 13 is the byte that lbn treats as the stop marker.
+    /// </summary>
+    unsafe internal static sbyte *lbh(std.ase *_Pnode)
+    {
+        return (sbyte *)((byte *)_Pnode + 13);
+    }
+    unsafe internal static sbyte *lbi(std.ase *_Pnode)
+    {
+        return (sbyte *)((byte *)_Pnode + 12);
+    }
+    unsafe internal static std.ase **lbk(std.asc *e)
+    {
+        return (std.ase **)(*(byte **)e + 4);
+    }
+    unsafe internal static std.ase **lbl(std.asc *e)
+    {
+        return (std.ase **)(*(byte **)e + 8);
+    }
+    /// <summary>
+    /// Frees a whole subtree of 24-byte nodes. A non-zero byte at offset 13 marks the stopping
+    /// node, which is never freed here.
+    /// </summary>
+    unsafe internal static void lbn(std.asc *e, std.ase *_Rootnode)
+    {
+        std.ase *_Tree = _Rootnode;
+        if (*((sbyte *)_Rootnode + 13) == 0)
+        {
+            do
+            {
+                // Recurses into the link at offset 8 but walks the link at offset 0 in a loop, so
+                // stack depth grows only with chains of offset-8 links.
+                lbn(e, *(std.ase **)((byte *)_Tree + 8));
+                // The next node is read before the current one is freed. Swapping these two lines
+                // would read freed memory.
+                _Tree = *(std.ase **)_Tree;
+                eut((void *)_Rootnode, 1u, 24u);
+                _Rootnode = _Tree;
+            }
+            while (*((sbyte *)_Tree + 13) == 0);
+        }
+    }
+    unsafe internal static sbyte *lbr(std.ase *_Pnode)
+    {
+        return (sbyte *)((byte *)_Pnode + 13);
+    }
+    unsafe internal static sbyte *lbs(std.ase *_Pnode)
+    {
+        return (sbyte *)((byte *)_Pnode + 12);
+    }
+    unsafe internal static std.ase *lbt(std.asm *e, uint _Count)
+    {
+        return (std.ase *)eus(_Count, 24u, true);
+    }
+    unsafe internal static std.ask *lye(std.ash *e)
+    {
+        return (std.ask *)e;
+    }
+    unsafe internal static std.asl *lyf(std.asj *e)
+    {
+        return (std.asl *)e;
+    }
+    unsafe internal static std.ask *lyg(std.asl *e)
+    {
+        return (std.ask *)e;
+    }
+    unsafe internal static std.ase *lbu(std.asn *e, uint _Count)
+    {
+        return (std.ase *)eus(_Count, 24u, true);
+    }
+    unsafe internal static string lbw(char *_from_object)
+    {
+        if (_from_object == null)
+        {
+            return null;
+        }
+        string str = new string(_from_object);
+        return str;
+    }
+    /// <summary>
+    /// Narrow text is measured up to its first zero byte and that length goes to gvr. For example,
+    /// "ab" followed by a zero byte passes 2, and the terminator is not included. Null input gives
+    /// null, not an empty string.
+    /// </summary>
+    unsafe internal static string lbw(sbyte *_from_object)
+    {
+        if (_from_object == null)
+        {
+            return null;
+        }
+        sbyte *_end = _from_object;
+        while (*_end != 0)
+        {
+            _end = _end + 1;
+        }
+        string str = gvr(_from_object, (uint)(_end - _from_object));
+        return str;
+    }
+    /// <summary>
+    /// Fills an 8-byte pair: the kind as an int key at offset 0 and the value at offset 4. Nodes
+    /// carry this pair at offset 16.
+    /// </summary>
+    unsafe internal static std.asg *lbx(std.asg *e, FFTKind *_Val1, int *_Val2)
+    {
+        *(int *)e = *(int *)_Val1;
+        *(int *)((byte *)e + 4) = *_Val2;
+        return e;
+    }
+    unsafe internal static std.aso *lby(std.asc *e, std.aso *_Newnode, std.asg *_Val)
+    {
+        std._Nil _Leavealone = new std._Nil();
+        lcn(e, _Newnode, false, _Val, _Leavealone);
+        return _Newnode;
+    }
+    unsafe internal static std.asg *lcc(std.asg *_Val)
+    {
+        return _Val;
+    }
+    unsafe internal static std.ase **lcd(std.ase **_Arg)
+    {
+        return _Arg;
+    }
+    unsafe internal static void lce(std.asm *e, std.ase **_Ptr)
+    {
+    }
+    unsafe internal static std.asj *lcf(std.asj *e, std._One_then_variadic_args_t __unnamed000, std.vo *_Val1, std._Zero_then_variadic_args_t *_Val2)
+    {
+        *(int *)e = 0;
+        *(int *)((byte *)e + 4) = 0;
+        return e;
+    }
+    unsafe internal static int *lcg(std.asg *_Val)
+    {
+        return (int *)_Val;
+    }
+    unsafe internal static void lch(std.asm *e, std.asg *_Ptr)
+    {
+    }
+    /// <summary>
+    /// A null target is skipped; otherwise the pointer is copied over.
+    /// </summary>
+    unsafe internal static void lci(std.asm *e, std.ase **_Ptr, std.ase **_Val)
+    {
+        if (_Ptr != null)
+        {
+            *_Ptr = *_Val;
+        }
+    }
+    /// <summary>
+    /// Keys are ordered by plain int less-than, so keys equal as ints compare neither way.
+    /// </summary>
+    unsafe internal static bool lcj(std.asc *e, int *_Left, int *_Right)
+    {
+        return *_Left < *_Right;
+    }
+    unsafe internal static std.vo *lyb(std.ash *e)
+    {
+        return (std.vo *)e;
+    }
+    unsafe internal static std.vo *lyc(std.asj *e)
+    {
+        return (std.vo *)e;
+    }
+    unsafe internal static FFTKind *lck(FFTKind *_Arg)
+    {
+        return _Arg;
+    }
+    unsafe internal static int *lcl(int *_Arg)
+    {
+        return _Arg;
+    }
+    unsafe internal static std.asg *lcm(std.asg *_Arg)
+    {
+        return _Arg;
+    }
+    unsafe internal static void lco(std.asn *_Al, std.ase **_Ptr)
+    {
+    }
+    unsafe internal static std.asl *lcp(std.asl *e, std._Zero_then_variadic_args_t A_0)
+    {
+        *(int *)e = 0;
+        *(int *)((byte *)e + 4) = 0;
+        return e;
+    }
+    unsafe internal static void lcq(std.asn *_Al, std.asg *_Ptr)
+    {
+    }
+    unsafe internal static std.ase **lcr(std.ase **_Arg)
+    {
+        return _Arg;
+    }
+    unsafe internal static void lcs(std.asn *_Al, std.ase **_Ptr, std.ase **_Val)
+    {
+        if (_Ptr != null)
+        {
+            *_Ptr = *_Val;
+        }
+    }
+    unsafe internal static std.asf *lct(std.asf *e)
+    {
+        lcz((std.asd *)e);
+        return e;
+    }
+    unsafe internal static std.ask *lcu(std.ask *e)
+    {
+        *(int *)e = 0;
+        *(int *)((byte *)e + 4) = 0;
+        return e;
+    }
+    unsafe internal static std.asm *lcv(std.asm *e)
+    {
+        return e;
+    }
+    unsafe internal static void lcw(std.asc *e, std._Nil A_0)
+    {
+    }
+    unsafe internal static std.asa *lcx(std.asa *e)
+    {
+        lcz((std.asd *)e);
+        return e;
+    }
+    unsafe internal static std.asn *lcy(std.asn *e)
+    {
+        return e;
+    }
+    unsafe internal static void ldd(std.asn *e, std.ase **_Ptr)
+    {
+    }
+    unsafe internal static void lde(std.asn *e, std.asg *_Ptr)
+    {
+    }
+    unsafe internal static void ldf(std.asn *e, std.ase **_Ptr, std.ase **_Val)
+    {
+        if (_Ptr != null)
+        {
+            *_Ptr = *_Val;
+        }
+    }
+    unsafe internal static uint ldg(std.asc *e)
+    {
+        // 178956970 is the largest node count whose byte size still fits in 32 bits: 178956970 *
+        // 24 = 4294967280.
+        return (178956970u);
+    }
+    unsafe internal static uint ldh(std.asm *e, std._Nil A_0)
+    {
+        return (178956970u);
+    }
+    unsafe internal static std.asm *lyh(std.ash *e)
+    {
+        return (std.asm *)e;
+    }
+    unsafe internal static std.asm *lyi(std.asl *e)
+    {
+        return (std.asm *)e;
+    }
+    unsafe internal static uint ldi(std.asn *_Al)
+    {
+        return (178956970u);
+    }
+    unsafe internal static uint ldj(std.asn *e)
+    {
+        return (178956970u);
+    }
+    unsafe internal static std.ase *ldk(std.asc *e, std._Nil __unnamed000, std.asg *_Val)
+    {
+        return ldn((std.ash *)e, _Val);
+    }
+    unsafe internal static std.asf *ldl(std.asf *_Arg)
+    {
+        return _Arg;
+    }
+    unsafe internal static std.asf *ldm(std.asf *_Arg)
+    {
+        return _Arg;
+    }
+    unsafe internal static void ldo(std.ash *e, std.ase *_Pnode)
+    {
+        eut((void *)_Pnode, 1u, 24u);
+    }
+    unsafe internal static std.qu *ggk(std.qb *e, std.qu *_Curpos)
+    {
+        *(int *)_Curpos = *(int *)((byte *)e + 4);
+        return _Curpos;
+    }
+    unsafe internal static std.qu *ggl(std.qb *e, std.qu *_Curpos)
+    {
+        *(int *)_Curpos = *(int *)e;
+        return _Curpos;
+    }
+    /// <summary>
+    /// The returned tm lives in a C runtime buffer that the next call overwrites, so copy it before
+    /// calling again.
+    /// </summary>
+    unsafe internal static tm *ldv(long *_Time)
+    {
+        return _localtime64(_Time);
+    }
+    /// <summary>
+    /// Returns seconds since 1970 as a 64-bit value. When _Time is not null, the same value is also
+    /// stored there.
+    /// </summary>
+    unsafe internal static long ldw(long *_Time)
+    {
+        return _time64(_Time);
+    }
+    /// <summary>
+    /// Application.Exit asks every message loop to finish and then returns; the process ends once
+    /// those loops unwind.
+    /// </summary>
+    internal static void ShutdownCallback()
+    {
+        System.Windows.Forms.Application.Exit();
+    }
+    unsafe internal static bool ldy(FFTCtrlOverlaySetting *_this)
+    {
+        return *((byte *)_this + 376) != 0;
+    }
+    unsafe internal static bool ldz(FFTCtrlWhiteBlackWarn *_this)
+    {
+        return *((byte *)_this + 116) != 0;
+    }
+    unsafe internal static bool lea(FFTCtrlFocusSetting *_this)
+    {
+        return *((byte *)_this + 116) != 0;
+    }
+    /// <summary>
+    /// An index below 0, or at or past the item count, clears the selection to -1 instead of
+    /// throwing.
+    /// </summary>
+    internal static void lec(System.Windows.Forms.ComboBox cmb, int index)
+    {
+        if (index >= 0 && cmb.Items.Count > index)
+        {
+            // The setter is reached only when the selected entry actually changes.
+            if (cmb.SelectedIndex != index)
+            {
+                cmb.SelectedIndex = index;
+            }
+        }
+        else
+        {
+            cmb.SelectedIndex = -1;
+        }
+    }
+    /// <summary>
+    /// s must be a Control, and its Tag must be null or a boxed int; anything else throws
+    /// InvalidCastException. A null Tag yields -1.
+    /// </summary>
+    internal static int led(object s)
+    {
+        System.Windows.Forms.Control ctrl = (System.Windows.Forms.Control)s;
+        return ctrl.Tag == null ? -1 : (int)ctrl.Tag;
+    }
+}

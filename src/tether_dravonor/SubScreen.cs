@@ -1,0 +1,819 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace tether_dravonor
+{
+    public partial class SubScreen : UserControl
+    {
+        /// <summary>
+        /// Assigned from outside. The constructor leaves it null, but Load already calls
+        /// naviUpdate, which reads through it with no null check, so it must be set before the
+        /// control is shown. Dispose hands it to Module1.igv when it is non-null.
+        /// </summary>
+        public unsafe FFTCtrlLiveviewNav* FFTCtrl;
+
+        private int scrWidth;                  // ビューポートサイズ
+        private int scrHeight;                 // ビューポートサイズ
+        private int zoomFocusPointX;           // ズーム実行時の基準点(X座標)
+        private int zoomFocusPointY;           // ズーム実行時の基準点(Y座標)
+
+        private double m_ScreenImageWidth;     // ソース画像サイズ
+        private double m_ScreenImageHeight;    // ソース画像サイズ
+
+        private Boolean bImageCaptured;         // 画像を取得したフラグ
+        private Boolean bNaviUpdate;            // 更新処理中フラグ
+        private Boolean bReceiveLiveStop;       // LiveViewStop受信フラグ
+        
+        private unsafe CFFCamera* m_FFCamera;
+
+        private Bitmap m_NavBmp;
+
+        private int     lOldImageSize;          // 以前のイメージサイズ
+        private double  naviTop, naviLeft;      // ナビゲーション枠の位置
+        private double  naviWidth, naviHeight;  // ナビゲーション枠の大きさ
+
+        /// <summary>
+        /// Pointer movement in screen coordinates. setFocusPointPosition rotates it before passing
+        /// it on.
+        /// </summary>
+        private int displayPointMoveX, displayPointMoveY;   // ナビゲーション枠の移動量
+
+        private Boolean isShow;
+        private Boolean isDraggable;
+        private double moveLeft, moveTop;
+        private double saveLeft, saveTop;
+
+        private System.Windows.Forms.TableLayoutPanel layoutBase;
+        private System.Windows.Forms.Panel imgBase;
+        private System.Windows.Forms.PictureBox screenImage;
+        private System.Windows.Forms.Label naviBorderTop;
+        private System.Windows.Forms.Label naviBorderLeft;
+        private System.Windows.Forms.Label naviBorderBottom;
+        private System.Windows.Forms.Label naviBorderRight;
+        private System.Windows.Forms.Panel panelZoom;
+        private System.Windows.Forms.TrackBar zoomSlider;
+        private System.Windows.Forms.Button btnPlus;
+        private System.Windows.Forms.Button btnMinus;
+        private System.ComponentModel.Container components = null;
+
+        public unsafe SubScreen()
+        {
+            // 初期化
+            FFTCtrl = null;
+
+            scrWidth = 0;
+            scrHeight = 0;
+            zoomFocusPointX = 0;
+            zoomFocusPointY = 0;
+
+            m_ScreenImageWidth = 0.0;
+            m_ScreenImageHeight = 0.0;
+
+            bImageCaptured = false;
+            bNaviUpdate = false;
+            bReceiveLiveStop = false;
+
+            m_NavBmp = null;
+
+            lOldImageSize = -1;
+            naviTop = 0;
+            naviLeft = 0;
+            naviWidth = 0;
+            naviHeight = 0;
+
+            this.displayPointMoveX = 0;
+            this.displayPointMoveY = 0;
+
+            isShow = false;
+            isDraggable = false;
+            moveLeft = 0.0;
+            moveTop = 0.0;
+            saveLeft = 0;
+            saveTop = 0;
+
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// components, then FFTCtrl, then the bitmap are released only on an explicit dispose.
+        /// base.Dispose sits in finally so it still runs if one of them throws.
+        /// </summary>
+        protected override unsafe void Dispose(bool disposing)
+        {
+            try
+            {
+                if (disposing)
+                {
+                    if (components != null)
+                        components.Dispose();
+
+                    if (FFTCtrl != null)
+                        Module1.igv((FFTBase*)FFTCtrl);
+
+                    if (m_NavBmp != null)
+                    {
+                        m_NavBmp.Dispose();
+                        m_NavBmp = null;
+                    }
+                }
+            }
+            finally
+            {
+                base.Dispose(disposing);
+            }
+        }
+
+        /// <summary>
+        /// 画面の調整、開始エリアの計算をする
+        /// </summary>
+        private unsafe void resetUI()
+        {
+            // 回転の方向
+            switch (Module1.jox(FFTCtrl))
+            {
+                // Cases 0 and 2 keep the viewport shape. Cases 1 and 3 swap both the box size and
+                // the two focus coordinates, e.g. a 640x480 viewport gives a 480x640 picture box.
+                case 0:
+                case 2:
+                    screenImage.Width = this.scrWidth;
+                    screenImage.Height = this.scrHeight;
+                    this.zoomFocusPointX = Module1.jqf(FFTCtrl);
+                    this.zoomFocusPointY = Module1.jqg(FFTCtrl);
+                    break;
+                case 1:
+                case 3:
+                    screenImage.Width = this.scrHeight;
+                    screenImage.Height = this.scrWidth;
+                    this.zoomFocusPointX = Module1.jqg(FFTCtrl);
+                    this.zoomFocusPointY = Module1.jqf(FFTCtrl);
+                    break;
+            }
+
+            // 画像ビューエリア設定（ズーム値は変更なし）
+            Module1.jpm(FFTCtrl, this.scrWidth, this.scrHeight);
+            // jpm always gets the unswapped viewport size. Only the picture box itself is turned.
+            Module1.jpn(FFTCtrl, this.m_ScreenImageWidth, this.m_ScreenImageHeight);
+
+            // ズーム値を初期化して画像ビューエリアと一致させる
+            Module1.jpq(FFTCtrl, 100);
+
+            // ズームバー最大値を取得
+            this.zoomSlider.Maximum = Module1.jpi(FFTCtrl);
+
+            // ズームバーを最小位置に設定
+            this.zoomSlider.Value = 1;
+
+            // Also sets isShow, which every mouse handler checks first.
+            showNavi(true);
+        }
+
+        /// <summary>
+        /// [UI]ライブビューに関わるUIを有効
+        /// </summary>
+        private void ui_enable()
+        {
+            this.screenImage.Enabled = true;
+            this.zoomSlider.Enabled = true;
+            this.btnMinus.Enabled = true;
+            this.btnPlus.Enabled = true;
+        }
+
+        /// <summary>
+        /// [UI]ライブビューに関わるUIを無効
+        /// </summary>
+        private void ui_disable()
+        {
+            this.screenImage.Enabled = false;
+            this.zoomSlider.Enabled = false;
+            this.btnMinus.Enabled = false;
+            this.btnPlus.Enabled = false;
+        }
+
+        /// <summary>
+        /// [UI]ライブビューに関わるUIを等倍表示で無効
+        /// </summary>
+        private void ui_disable_Zoom1X()
+        {
+            // Same as ui_disable, but also returns the slider to its lowest position.
+            this.screenImage.Enabled = false;
+            this.zoomSlider.Enabled = false;
+            this.btnMinus.Enabled = false;
+            this.btnPlus.Enabled = false;
+
+            // 等倍表示にする
+            if(this.zoomSlider.Value != 1)
+            {
+                this.zoomSlider.Value = 1;
+            }
+        }
+
+        /// <summary>
+        /// ナビゲーション制御イベントの処理
+        /// </summary>
+        /// <param name="eventId"></param>
+        /// <param name="val"></param>
+        private unsafe void ctrlEvent(int eventId, int val)
+        {
+            // 1005 passes the current frame position with false. 1007 passes a zoom value with
+            // true. Any other id does nothing.
+            switch (eventId)
+            {
+                case 1005:
+                    Module1.jpo(FFTCtrl, this.naviTop, this.naviLeft, false);
+                    break;
+                case 1007:
+                    // ズーム値更新
+                    Module1.jpp(FFTCtrl, val, true);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// ナビゲーションエリア再計算 Width/Height/Top/Left
+        /// </summary>
+        private unsafe void naviUpdate()
+        {
+            // Layout is held until every size and position below has been set, then Update
+            // repaints at once instead of waiting for the next paint message.
+            this.imgBase.SuspendLayout();
+            this.panelZoom.SuspendLayout();
+            // 回転の方向
+            switch (Module1.jox(FFTCtrl))
+            {
+                case 0:
+                case 2:
+                    screenImage.Width = this.scrWidth;
+                    screenImage.Height = this.scrHeight;
+                    this.zoomFocusPointX = Module1.jqf(FFTCtrl);
+                    this.zoomFocusPointY = Module1.jqg(FFTCtrl);
+                    break;
+                case 1:
+                case 3:
+                    screenImage.Width = this.scrHeight;
+                    screenImage.Height = this.scrWidth;
+                    this.zoomFocusPointX = Module1.jqg(FFTCtrl);
+                    this.zoomFocusPointY = Module1.jqf(FFTCtrl);
+                    break;
+            }
+
+            // 画像ビューエリア設定（ズーム値は変更なし）
+            Module1.jpm(FFTCtrl, this.scrWidth, this.scrHeight);
+            Module1.jpn(FFTCtrl, this.m_ScreenImageWidth, this.m_ScreenImageHeight);
+
+            // 表示エリアを再計算
+            Module1.jpr(FFTCtrl);
+
+            setNaviPosition();
+            setNaviUiLocate();
+            this.imgBase.ResumeLayout();
+            this.panelZoom.ResumeLayout();
+            this.imgBase.Update();
+            this.panelZoom.Update();
+        }
+
+        /// <summary>
+        /// [UI]カメラ切断
+        /// </summary>
+        private void ui_naviCameraDisconnect()
+        {
+            // 画像データを表示
+            showImageData();
+
+            // Navigetion再計算
+            naviUpdate();
+        }
+
+        /// <summary>
+        /// [UI]ライブビュー開始一時停止から復帰時のUI更新
+        /// </summary>
+        private void ui_naviLiveViewStart()
+        {
+            // Navigetion再計算
+            naviUpdate();
+        }
+
+        /// <summary>
+        /// [UI]ライブビュー停止時
+        /// </summary>
+        private void ui_naviLiveViewStopped()
+        {
+            // 画像データを表示
+            showImageData();
+
+            // Navigetionの再計算
+            naviUpdate();
+        }
+
+        /// <summary>
+        /// [UI]ナビゲーションマスク移動時
+        /// </summary>
+        private unsafe void ui_naviMove()
+        {
+            // The frame is recomputed only while jpd reports false.
+            if (Module1.jpd(FFTCtrl) == false)
+            {
+                naviUpdate();
+            }
+        }
+
+        /// <summary>
+        /// ナビゲーションエリア再計算 X座標/Y座標/幅/高さ
+        /// </summary>
+        private unsafe void setNaviPosition()
+        {
+            // 回転の方向
+            switch (Module1.jox(FFTCtrl))
+            {
+                // In cases 1 and 3 the X and Y of lclImageBx and dDispSize are swapped, so the
+                // frame matches the turned picture box.
+                case 0:
+                case 2:
+                    this.naviTop = FFTCtrl->lclImageBx.Y;
+                    this.naviHeight = FFTCtrl->dDispSize.Y;
+                    this.naviLeft = FFTCtrl->lclImageBx.X;
+                    this.naviWidth = FFTCtrl->dDispSize.X;
+                    break;
+                case 1:
+                case 3:
+                    this.naviTop = FFTCtrl->lclImageBx.X;
+                    this.naviHeight = FFTCtrl->dDispSize.X;
+                    this.naviLeft = FFTCtrl->lclImageBx.Y;
+                    this.naviWidth = FFTCtrl->dDispSize.Y;
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// [スレッド2] ナビゲーションUIの位置座標とサイズを設定
+        /// </summary>
+        private unsafe void setNaviUiLocate()
+        {
+            // The four borders stay hidden while they are resized and moved, so they never show in
+            // mixed old and new positions.
+            this.naviBorderTop.Visible = false;
+            this.naviBorderLeft.Visible = false;
+            this.naviBorderBottom.Visible = false;
+            this.naviBorderRight.Visible = false;
+
+            this.naviBorderTop.Width = (int)this.naviWidth;
+            this.naviBorderBottom.Width = (int)this.naviWidth;
+            this.naviBorderLeft.Height = (int)this.naviHeight;
+            this.naviBorderRight.Height = (int)this.naviHeight;
+
+            // 回転の方向
+            switch (Module1.jox(FFTCtrl))
+            {
+                case 0:
+                case 2:
+                    this.naviBorderTop.Top = (int)FFTCtrl->lclImageBx.Y;
+                    this.naviBorderLeft.Top = (int)FFTCtrl->lclImageBx.Y;
+                    // The bottom and right borders sit two pixels before the far edge, e.g. top
+                    // 100 and height 50 put the bottom border at 148.
+                    this.naviBorderBottom.Top = (int)(FFTCtrl->dDispSize.Y - 2.0 + FFTCtrl->lclImageBx.Y);
+                    this.naviBorderRight.Top = (int)FFTCtrl->lclImageBx.Y;
+                    this.naviBorderTop.Left = (int)FFTCtrl->lclImageBx.X;
+                    this.naviBorderLeft.Left = (int)FFTCtrl->lclImageBx.X;
+                    this.naviBorderBottom.Left = (int)FFTCtrl->lclImageBx.X;
+                    this.naviBorderRight.Left = (int)(FFTCtrl->dDispSize.X - 2.0 + FFTCtrl->lclImageBx.X);
+                    break;
+                case 1:
+                case 3:
+                    this.naviBorderTop.Top = (int)FFTCtrl->lclImageBx.X;
+                    this.naviBorderLeft.Top = (int)FFTCtrl->lclImageBx.X;
+                    this.naviBorderBottom.Top = (int)(FFTCtrl->dDispSize.X - 2.0 + FFTCtrl->lclImageBx.X);
+                    this.naviBorderRight.Top = (int)FFTCtrl->lclImageBx.X;
+                    this.naviBorderTop.Left = (int)FFTCtrl->lclImageBx.Y;
+                    this.naviBorderLeft.Left = (int)FFTCtrl->lclImageBx.Y;
+                    this.naviBorderBottom.Left = (int)FFTCtrl->lclImageBx.Y;
+                    this.naviBorderRight.Left = (int)(FFTCtrl->dDispSize.Y - 2.0 + FFTCtrl->lclImageBx.Y);
+                    break;
+            }
+
+            this.naviBorderTop.Visible = true;
+            this.naviBorderLeft.Visible = true;
+            this.naviBorderBottom.Visible = true;
+            this.naviBorderRight.Visible = true;
+
+            // Sets isShow again so mouse dragging works after every relayout.
+            showNavi(true);
+        }
+
+        /// <summary>
+        /// フォーカスポイントの位置座標を設定
+        /// </summary>
+        private unsafe void setFocusPointPosition()
+        {
+            // 回転の方向
+            switch (Module1.jox(FFTCtrl))
+            {
+                // Maps the screen movement into the turned image. Case 1 sends (dx, dy) as (-dy,
+                // dx), case 2 as (-dx, -dy), case 3 as (dy, -dx). For example, a move of (5, 0)
+                // becomes (0, 5) in case 1.
+                case 0:
+                    Module1.jpt(FFTCtrl, displayPointMoveX, displayPointMoveY);
+                    break;
+                case 1:
+                    Module1.jpt(FFTCtrl, (-1) * displayPointMoveY, displayPointMoveX);
+                    break;
+                case 2:
+                    Module1.jpt(FFTCtrl, (-1) * displayPointMoveX, (-1) * displayPointMoveY);
+                    break;
+                case 3:
+                    Module1.jpt(FFTCtrl, displayPointMoveY, (-1) * displayPointMoveX);
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// isShow mirrors the border visibility and gates all frame dragging.
+        /// </summary>
+        private void showNavi(bool sw)
+        {
+            isShow = sw;
+
+            if (sw == true)
+            {
+                naviBorderTop.Show();
+                naviBorderBottom.Show();
+                naviBorderLeft.Show();
+                naviBorderRight.Show();
+            }
+            else
+            {
+                naviBorderTop.Hide();
+                naviBorderBottom.Hide();
+                naviBorderLeft.Hide();
+                naviBorderRight.Hide();
+            }
+        }
+
+        /// <summary>
+        /// [スレッド2] ナビゲーションの拡大縮小時のUI更新
+        /// </summary>
+        private unsafe void ui_naviReSize()
+        {
+            moveZoomSlider(FFTCtrl->lClmTbCId);
+
+            // Navigate再計算
+            naviUpdate();
+        }
+
+        /// <summary>
+        /// ズームスライダーを移動する
+        /// </summary>
+        /// <param name="val"></param>
+        private unsafe void moveZoomSlider(int val)
+        {
+            // ズーム値を取得してズームスライダーを移動
+            int tmpNum = Module1.jpk(FFTCtrl);
+
+            // ズームスライダーをズーム値に合わせて移動
+            if (this.zoomSlider.Value != tmpNum)
+            {
+                this.zoomSlider.Value = tmpNum;
+            }
+        }
+
+        /// <summary>
+        /// [スレッド2] ナビゲーションの回転時のUI更新
+        /// </summary>
+        private unsafe void ui_naviRotate()
+        {
+            // Navigetion再計算
+            naviUpdate();
+
+            // The image data is shown again only when jpe returns 0.
+            if (Module1.jpe(FFTCtrl) == 0)
+            {
+                // 画像データを表示
+                showImageData();
+            }
+        }
+
+        /// <summary>
+        /// 同一シーン設定UIの更新
+        /// </summary>
+        private void ui_naviSynchronized()
+        {
+            setNaviPosition();
+            setNaviUiLocate();
+        }
+
+        private unsafe void screenImage_MouseMove(object sender, MouseEventArgs e)
+        {
+            // While dragging, the frame's corner follows the cursor minus the grab offset. A grab
+            // at (10, 5) inside the frame with the cursor at (200, 100) puts the frame at left
+            // 190, top 95. This call passes false. Only MouseUp passes true.
+            if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
+                (Module1.hkj(*(int*)((byte*)FFTCtrl + 44)) == 0) &&
+                (isDraggable == true))
+            {
+                setNaviLocate(e.Y - moveTop, e.X - moveLeft, false);
+            }
+        }
+
+        private unsafe void screenImage_MouseDown(object sender, MouseEventArgs e)
+        {
+            if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
+                (Module1.hkj(*(int*)((byte*)FFTCtrl + 44)) == 0))
+            {
+                // Edges are inclusive, so a press exactly on the border still starts a drag.
+                if ((naviTop <= e.Y) && (e.Y <= (naviHeight + naviTop)) &&
+                    (naviLeft <= e.X) && (e.X <= (naviWidth + naviLeft)))
+                {
+                    // The cursor's offset from the frame corner, kept so the frame does not jump
+                    // under the cursor.
+                    moveLeft = e.X - naviLeft;
+                    moveTop = e.Y - naviTop;
+
+                    setNaviLocate(naviTop, naviLeft, false);
+
+                    // 画面更新
+                    ui_naviUpdate();
+
+                    // Set last, so MouseMove only moves the frame after the grab offset is stored.
+                    isDraggable = true;
+                }
+            }
+        }
+
+        private unsafe void screenImage_MouseUp(object sender, MouseEventArgs e)
+        {
+            if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
+                (Module1.hkj(*(int*)((byte*)FFTCtrl + 44)) == 0) &&
+                (isDraggable == true))
+            {
+                // The only call that passes true, once per drag, at release.
+                setNaviLocate(e.Y - moveTop, e.X - moveLeft, true);
+
+                isDraggable = false;
+            }
+        }
+
+        private unsafe void screenImage_MouseLeave(object sender, EventArgs e)
+        {
+            if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
+                (Module1.hkj(*(int*)((byte*)FFTCtrl + 44)) == 0))
+            {
+                // Leaving the image ends the drag without the final true call.
+                isDraggable = false;
+            }
+        }
+
+        ///////////////////////////////////////////////////////////////////////////////////////
+        //ズームスライダー
+        ///////////////////////////////////////////////////////////////////////////////////////
+        private void zoomSlider_ValueChanged(object sender, EventArgs e)
+        {
+        }
+
+        /// <summary>
+        /// Arrow keys are swallowed, so the slider moves only by mouse or by the plus and minus
+        /// buttons.
+        /// </summary>
+        private void zoomSlider_KeyDown(object sender, KeyEventArgs e)
+        {
+            // 上下キー操作はズーム変更に影響させない
+            e.Handled = true;
+        }
+
+        /// <summary>
+        /// The value is read here on the UI thread and passed as the argument, so the worker never
+        /// touches the control. The zoom is applied on release, not while dragging.
+        /// </summary>
+        private void zoomSlider_MouseUp(object sender, MouseEventArgs e)
+        {
+            BackgroundWorker bw = new BackgroundWorker();
+
+            bw.DoWork += new DoWorkEventHandler(backgroundZoomSliderMouseUp);
+            bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundZoomSliderMouseUpComplete);
+            bw.RunWorkerAsync(this.zoomSlider.Value);
+        }
+
+        private void zoomSlider_MouseWheel(object sender, MouseEventArgs e)
+        {
+            // ズーム変更に影響させない
+            ((HandledMouseEventArgs)e).Handled = true;
+        }
+
+        private unsafe void backgroundZoomSliderMouseUp(object sender, DoWorkEventArgs e)
+        {
+            int zoomPos = (int)e.Argument;
+
+            // && binds tighter than ||. The position falls back to 1 if hkk is non-zero, or if hkj
+            // is non-zero and the focus mode is not AFZ, and only when jpe is non-zero.
+            if (Module1.jpe(FFTCtrl) != 0)
+            {
+                // フォーカス方法が「AF-S、AF-C、MF」のいずれかになってる
+                if ((Module1.hkj(m_FFCamera) != 0) && (m_FFCamera->M_PLIVESetting.u32FocusMode != (int)FF_SDK.EFFFocusMode.FF_SDK_FOCUSMODE_AFZ)
+                    || (Module1.hkk(m_FFCamera) != 0))
+                {
+                    zoomPos = 1;
+                }
+            }
+
+            // 排他処理開始
+            Module1.hjv(m_FFCamera, 105);
+
+            // 指定ズーム位置までのズームトラッキングを開始する
+            int val = Module1.jpj(FFTCtrl, zoomPos);
+
+            // ズーム値更新
+            ctrlEvent(1007, val);
+
+            // 排他処理終了
+            Module1.hjv(m_FFCamera, 106);
+        }
+
+        /// <summary>
+        /// Runs on the thread that started the worker, so the controls can be touched here.
+        /// </summary>
+        private void backgroundZoomSliderMouseUpComplete(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // Navigetionの再計算
+            naviUpdate();
+        }
+
+        ///////////////////////////////////////////////////////////////////////////////////////
+        // ズームボタン(プラスマイナス)
+        ///////////////////////////////////////////////////////////////////////////////////////
+        private void btnPlus_Click(object sender, EventArgs e)
+        {
+            int changeValue = 0;
+
+            // TrackBar.Value throws outside Minimum..Maximum, so the step is made only below the
+            // upper end.
+            if (this.zoomSlider.Maximum > this.zoomSlider.Value)
+            {
+                changeValue = this.zoomSlider.Value + 1;
+                this.zoomSlider.Value = changeValue;
+            }
+        }
+
+        private void btnMinus_Click(object sender, EventArgs e)
+        {
+            int changeValue = 0;
+
+            // Same rule at the lower end.
+            if (this.zoomSlider.Minimum < this.zoomSlider.Value)
+            {
+                changeValue = this.zoomSlider.Value - 1;
+                this.zoomSlider.Value = changeValue;
+            }
+        }
+
+        private void SubScreen_Load(object sender, EventArgs e)
+        {
+            naviUpdate();
+        }
+
+        private void InitializeComponent()
+        {
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SubScreen));
+            this.layoutBase = new System.Windows.Forms.TableLayoutPanel();
+            this.imgBase = new System.Windows.Forms.Panel();
+            this.naviBorderTop = new System.Windows.Forms.Label();
+            this.naviBorderLeft = new System.Windows.Forms.Label();
+            this.naviBorderBottom = new System.Windows.Forms.Label();
+            this.naviBorderRight = new System.Windows.Forms.Label();
+            this.screenImage = new System.Windows.Forms.PictureBox();
+            this.panelZoom = new System.Windows.Forms.Panel();
+            this.zoomSlider = new System.Windows.Forms.TrackBar();
+            this.btnPlus = new System.Windows.Forms.Button();
+            this.btnMinus = new System.Windows.Forms.Button();
+            this.layoutBase.SuspendLayout();
+            this.imgBase.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.screenImage)).BeginInit();
+            this.panelZoom.SuspendLayout();
+            ((System.ComponentModel.ISupportInitialize)(this.zoomSlider)).BeginInit();
+            this.SuspendLayout();
+            // 
+            // layoutBase
+            // 
+            resources.ApplyResources(this.layoutBase, "layoutBase");
+            this.layoutBase.BackColor = System.Drawing.Color.Transparent;
+            this.layoutBase.Controls.Add(this.imgBase, 0, 0);
+            this.layoutBase.Controls.Add(this.panelZoom, 0, 1);
+            this.layoutBase.Name = "layoutBase";
+            // 
+            // imgBase
+            // 
+            resources.ApplyResources(this.imgBase, "imgBase");
+            this.imgBase.BackColor = System.Drawing.Color.Transparent;
+            this.imgBase.Controls.Add(this.naviBorderTop);
+            this.imgBase.Controls.Add(this.naviBorderLeft);
+            this.imgBase.Controls.Add(this.naviBorderBottom);
+            this.imgBase.Controls.Add(this.naviBorderRight);
+            this.imgBase.Controls.Add(this.screenImage);
+            this.imgBase.Name = "imgBase";
+            // 
+            // naviBorderTop
+            // 
+            this.naviBorderTop.BackColor = System.Drawing.Color.FromArgb(255, 154, 0);
+            this.naviBorderTop.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            resources.ApplyResources(this.naviBorderTop, "naviBorderTop");
+            this.naviBorderTop.Name = "naviBorderTop";
+            // 
+            // naviBorderLeft
+            // 
+            this.naviBorderLeft.BackColor = System.Drawing.Color.FromArgb(255, 154, 0);
+            this.naviBorderLeft.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            resources.ApplyResources(this.naviBorderLeft, "naviBorderLeft");
+            this.naviBorderLeft.Name = "naviBorderLeft";
+            // 
+            // naviBorderBottom
+            // 
+            this.naviBorderBottom.BackColor = System.Drawing.Color.FromArgb(255, 154, 0);
+            this.naviBorderBottom.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            resources.ApplyResources(this.naviBorderBottom, "naviBorderBottom");
+            this.naviBorderBottom.Name = "naviBorderBottom";
+            // 
+            // naviBorderRight
+            // 
+            this.naviBorderRight.BackColor = System.Drawing.Color.FromArgb(255, 154, 0);
+            this.naviBorderRight.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            resources.ApplyResources(this.naviBorderRight, "naviBorderRight");
+            this.naviBorderRight.Name = "naviBorderRight";
+            // 
+            // screenImage
+            // 
+            this.screenImage.AllowDrop = true;
+            this.screenImage.BackColor = System.Drawing.Color.Black;
+            resources.ApplyResources(this.screenImage, "screenImage");
+            this.screenImage.Name = "screenImage";
+            this.screenImage.TabStop = false;
+            this.screenImage.MouseDown += new System.Windows.Forms.MouseEventHandler(this.screenImage_MouseDown);
+            this.screenImage.MouseLeave += new System.EventHandler(this.screenImage_MouseLeave);
+            this.screenImage.MouseMove += new System.Windows.Forms.MouseEventHandler(this.screenImage_MouseMove);
+            this.screenImage.MouseUp += new System.Windows.Forms.MouseEventHandler(this.screenImage_MouseUp);
+            // 
+            // panelZoom
+            // 
+            resources.ApplyResources(this.panelZoom, "panelZoom");
+            this.panelZoom.BackColor = System.Drawing.Color.Transparent;
+            this.panelZoom.Controls.Add(this.zoomSlider);
+            this.panelZoom.Controls.Add(this.btnPlus);
+            this.panelZoom.Controls.Add(this.btnMinus);
+            this.panelZoom.Name = "panelZoom";
+            // 
+            // zoomSlider
+            // 
+            resources.ApplyResources(this.zoomSlider, "zoomSlider");
+            this.zoomSlider.BackColor = System.Drawing.Color.DimGray;
+            this.zoomSlider.LargeChange = 1;
+            this.zoomSlider.Maximum = 6;
+            this.zoomSlider.Minimum = 1;
+            this.zoomSlider.Name = "zoomSlider";
+            this.zoomSlider.TickStyle = System.Windows.Forms.TickStyle.TopLeft;
+            this.zoomSlider.Value = 1;
+            this.zoomSlider.ValueChanged += new System.EventHandler(this.zoomSlider_ValueChanged);
+            this.zoomSlider.KeyDown += new System.Windows.Forms.KeyEventHandler(this.zoomSlider_KeyDown);
+            this.zoomSlider.MouseUp += new System.Windows.Forms.MouseEventHandler(this.zoomSlider_MouseUp);
+            this.zoomSlider.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.zoomSlider_MouseWheel);
+            // 
+            // btnPlus
+            // 
+            this.btnPlus.BackColor = System.Drawing.Color.Transparent;
+            this.btnPlus.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(32, 32, 32);
+            this.btnPlus.FlatAppearance.MouseDownBackColor = System.Drawing.Color.DarkGray;
+            this.btnPlus.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Gray;
+            resources.ApplyResources(this.btnPlus, "btnPlus");
+            this.btnPlus.ForeColor = System.Drawing.Color.FromArgb(240, 240, 240);
+            this.btnPlus.Name = "btnPlus";
+            this.btnPlus.UseVisualStyleBackColor = false;
+            this.btnPlus.Click += new System.EventHandler(this.btnPlus_Click);
+            // 
+            // btnMinus
+            // 
+            this.btnMinus.BackColor = System.Drawing.Color.Transparent;
+            this.btnMinus.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(32, 32, 32);
+            this.btnMinus.FlatAppearance.MouseDownBackColor = System.Drawing.Color.DarkGray;
+            this.btnMinus.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Gray;
+            resources.ApplyResources(this.btnMinus, "btnMinus");
+            this.btnMinus.ForeColor = System.Drawing.Color.FromArgb(240, 240, 240);
+            this.btnMinus.Name = "btnMinus";
+            this.btnMinus.UseVisualStyleBackColor = false;
+            this.btnMinus.Click += new System.EventHandler(this.btnMinus_Click);
+            // 
+            // SubScreen
+            // 
+            resources.ApplyResources(this, "$this");
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Dpi;
+            this.BackColor = System.Drawing.Color.DimGray;
+            this.Controls.Add(this.layoutBase);
+            this.Name = "SubScreen";
+            this.Tag = "SubScreenTitle";
+            this.Load += new System.EventHandler(this.SubScreen_Load);
+            this.layoutBase.ResumeLayout(false);
+            this.layoutBase.PerformLayout();
+            this.imgBase.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.screenImage)).EndInit();
+            this.panelZoom.ResumeLayout(false);
+            ((System.ComponentModel.ISupportInitialize)(this.zoomSlider)).EndInit();
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
