@@ -182,13 +182,13 @@ internal partial class Module1 {
 		// The temporary wide buffer is released only after its text has been copied into dest.
 		llz(dest_base);
 	}
-	internal static unsafe FujiLRCriticalSection* InitLock(FujiLRCriticalSection* self) {
+	internal static unsafe BrilanixLRCriticalSection* InitLock(BrilanixLRCriticalSection* self) {
 		InitializeCriticalSection((_RTL_CRITICAL_SECTION*)self);
 		return self;
 	}
-	internal static unsafe void DeleteLock(FujiLRCriticalSection* self) => DeleteCriticalSection((_RTL_CRITICAL_SECTION*)self);
-	internal static unsafe void EnterLock(FujiLRCriticalSection* self) => EnterCriticalSection((_RTL_CRITICAL_SECTION*)self);
-	internal static unsafe void LeaveLock(FujiLRCriticalSection* self) => LeaveCriticalSection((_RTL_CRITICAL_SECTION*)self);
+	internal static unsafe void DeleteLock(BrilanixLRCriticalSection* self) => DeleteCriticalSection((_RTL_CRITICAL_SECTION*)self);
+	internal static unsafe void EnterLock(BrilanixLRCriticalSection* self) => EnterCriticalSection((_RTL_CRITICAL_SECTION*)self);
+	internal static unsafe void LeaveLock(BrilanixLRCriticalSection* self) => LeaveCriticalSection((_RTL_CRITICAL_SECTION*)self);
 	internal static unsafe void DestroyCapsInfo(CCapsInfo* self) => eym((std.cv*)self);
 	internal static unsafe void AppendPath(std.ch* path, std.ch* addPath) => AppendPath(path, ((uint)*((int*)addPath + 5) >= 16u) ? (sbyte*)*(int*)addPath : (sbyte*)addPath);
 	/// <summary>
@@ -375,7 +375,7 @@ internal partial class Module1 {
 			if ((nuint)llj(buffer) > (nuint)lll(buffer) || (uint)*((int*)self + 14) > (nuint)lll(buffer)) {
 				if ((uint)*((int*)self + 14) < (nuint)llj(buffer))
 					*((int*)self + 14) = (int)llj(buffer);
-				llg(buffer, llm(buffer), lll(buffer), *((int*)self + 14));
+				llg(buffer, llm(buffer), lll(buffer), (sbyte*)*((int*)self + 14));
 				return (byte)*lll(buffer);
 			}
 		}
@@ -556,8 +556,8 @@ internal partial class Module1 {
 			uint size = (uint)(end - llm(buffer));
 			DeallocateBytes(llm(buffer), size, 1u);
 		}
-		llg(buffer, 0, 0, 0);
-		lld(buffer, 0, 0);
+		llg(buffer, null, null, null);
+		lld(buffer, null, null);
 		*((int*)self + 14) = 0;
 		*((int*)self + 15) &= -2;
 	}

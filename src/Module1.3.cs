@@ -49,7 +49,7 @@ internal partial class Module1
 			// The slot count passed to the release is the capacity, (end of storage - first) / 20.
 			// For example, 200 bytes gives 10 slots of 20 bytes. An empty list (first is null)
 			// skips the release.
-			eut((void*)_Old, (uint)((((int*)self)[2] - (int)_Old) / 20), 20u);
+			DeallocateBytes((void*)_Old, (uint)((((int*)self)[2] - (int)_Old) / 20), 20u);
 			((int*)self)[0] = 0;
 			((int*)self)[1] = 0;
 			((int*)self)[2] = 0;
@@ -103,7 +103,7 @@ internal partial class Module1
 	{
 		// Releases a block of _Count 20-byte elements. The count must match the one used when it
 		// was allocated.
-		eut((void*)_Ptr, _Count, 20u);
+		DeallocateBytes((void*)_Ptr, _Count, 20u);
 	}
 
 	internal static unsafe std.sr* lud(std.sq* self)
@@ -152,7 +152,7 @@ internal partial class Module1
 
 	internal static unsafe PropertyRegister.PropertyAttr* guc(std.ss* self, uint _Count)
 	{
-		return (PropertyRegister.PropertyAttr*)eus(_Count, 20u, true);
+		return (PropertyRegister.PropertyAttr*)AllocateBytes(_Count, 20u, true);
 	}
 
 	internal static unsafe PropertyRegister.PropertyAttr** lua(std.sq* self)
@@ -173,7 +173,7 @@ internal partial class Module1
 
 	internal static unsafe void gue(std.sv* self, PropertyRegister.PropertyAttr* _Ptr, uint _Count)
 	{
-		eut((void*)_Ptr, _Count, 20u);
+		DeallocateBytes((void*)_Ptr, _Count, 20u);
 	}
 
 	internal static unsafe std.ss* lug(std.su* self)
@@ -188,7 +188,7 @@ internal partial class Module1
 
 	internal static unsafe PropertyRegister.PropertyAttr* gug(std.sv* self, uint _Count)
 	{
-		return (PropertyRegister.PropertyAttr*)eus(_Count, 20u, true);
+		return (PropertyRegister.PropertyAttr*)AllocateBytes(_Count, 20u, true);
 	}
 
 	internal static unsafe uint guh(std.sv* self)
@@ -652,7 +652,7 @@ internal partial class Module1
 	internal static unsafe void gyh(std.tv* self, std.tt* _Ptr, uint _Count)
 	{
 		// Tree nodes are 24 bytes. The count must match the allocation.
-		eut((void*)_Ptr, _Count, 24u);
+		DeallocateBytes((void*)_Ptr, _Count, 24u);
 	}
 
 	internal static unsafe uint* gyi(std.tw* self)
@@ -698,7 +698,7 @@ internal partial class Module1
 	internal static unsafe void gyn(std.tw* self)
 	{
 		// Frees the single head node stored in the first field.
-		eut(*(void**)self, 1u, 24u);
+		DeallocateBytes(*(void**)self, 1u, 24u);
 	}
 
 	internal static unsafe std.tn* gyq(std.tt* _Pnode)
@@ -829,12 +829,12 @@ internal partial class Module1
 
 	internal static unsafe void gzr(std.tz* self, std.tt* _Ptr, uint _Count)
 	{
-		eut((void*)_Ptr, _Count, 24u);
+		DeallocateBytes((void*)_Ptr, _Count, 24u);
 	}
 
 	internal static unsafe void gzs(std.tw* self, std.tt* _Pnode)
 	{
-		eut((void*)_Pnode, 1u, 24u);
+		DeallocateBytes((void*)_Pnode, 1u, 24u);
 	}
 
 	internal static unsafe std.tw* gzt(std.tw* self, ltalte* _Parg)
@@ -871,7 +871,7 @@ internal partial class Module1
 				// The next node is read before the current one is freed, because its links are
 				// gone after the release.
 				_Pnode = *(std.tt**)_Pnode;
-				eut((void*)_Rootnode, 1u, 24u);
+				DeallocateBytes((void*)_Rootnode, 1u, 24u);
 				_Rootnode = _Pnode;
 			}
 			while (*((sbyte*)_Pnode + 13) == 0);
@@ -880,12 +880,12 @@ internal partial class Module1
 
 	internal static unsafe std.tt* gzz(std.tv* self, uint _Count)
 	{
-		return (std.tt*)eus(_Count, 24u, true);
+		return (std.tt*)AllocateBytes(_Count, 24u, true);
 	}
 
 	internal static unsafe std.tt* haa(std.tz* self, uint _Count)
 	{
-		return (std.tt*)eus(_Count, 24u, true);
+		return (std.tt*)AllocateBytes(_Count, 24u, true);
 	}
 
 	internal static unsafe std.tn* hab(std.tn* _Val)
@@ -1103,12 +1103,12 @@ internal partial class Module1
 
 	internal static unsafe void hbt(std.tw* self, std.tt* _Pnode)
 	{
-		eut((void*)_Pnode, 1u, 24u);
+		DeallocateBytes((void*)_Pnode, 1u, 24u);
 	}
 
 	internal static unsafe void hbv(std.tp* self, std.tt* _Newnode)
 	{
-		eut((void*)_Newnode, 1u, 24u);
+		DeallocateBytes((void*)_Newnode, 1u, 24u);
 	}
 
 	internal static unsafe std.uf* hbx(std.uf* self, AgLuaTE** _Arg)

@@ -162,7 +162,7 @@ internal partial class Module1
 
 	unsafe internal static void her(std.vn* this_0)
 	{
-		eut((void*)*(int*)this_0, (uint)1, (uint)24);
+		DeallocateBytes((void*)*(int*)this_0, (uint)1, (uint)24);
 	}
 
 	unsafe internal static int* hes(std.vi* this_0, std.vl* _Pnode)
@@ -256,7 +256,7 @@ internal partial class Module1
 
 	unsafe internal static void hfg(std.vn* this_0, std.vl* _Pnode)
 	{
-		eut(_Pnode, (uint)1, (uint)24);
+		DeallocateBytes(_Pnode, (uint)1, (uint)24);
 	}
 
 	unsafe internal static std.vn* hfh(std.vn* this_0, std.vo* _Parg)
@@ -320,7 +320,7 @@ internal partial class Module1
 
 	unsafe internal static void hfr(std.vt* this_0, std.vl* _Ptr, uint _Count)
 	{
-		eut(_Ptr, _Count, (uint)24);
+		DeallocateBytes(_Ptr, _Count, (uint)24);
 	}
 
 	unsafe internal static uint* lut(std.vn* this_0)
@@ -386,7 +386,7 @@ internal partial class Module1
 				next = (std.vl*)*(int*)_Pnode;
 				// The link at offset 0 was read before this call, because the node's memory is
 				// released by eut.
-				eut(_Rootnode, (uint)1, (uint)24);
+				DeallocateBytes(_Rootnode, (uint)1, (uint)24);
 				_Rootnode = next;
 				_Pnode = _Rootnode;
 			}
@@ -406,7 +406,7 @@ internal partial class Module1
 
 	unsafe internal static void hgi(std.vu* this_0, std.vl* _Ptr, uint _Count)
 	{
-		eut(_Ptr, _Count, (uint)24);
+		DeallocateBytes(_Ptr, _Count, (uint)24);
 	}
 
 	/// <summary>
@@ -415,12 +415,12 @@ internal partial class Module1
 	/// </summary>
 	unsafe internal static std.vl* hgk(std.vt* this_0, uint _Count)
 	{
-		return (std.vl*)eus(_Count, (uint)24, true);
+		return (std.vl*)AllocateBytes(_Count, (uint)24, true);
 	}
 
 	unsafe internal static std.vl* hgl(std.vu* this_0, uint _Count)
 	{
-		return (std.vl*)eus(_Count, (uint)24, true);
+		return (std.vl*)AllocateBytes(_Count, (uint)24, true);
 	}
 
 	unsafe internal static std.vv* hgn(std.vg* this_0, std.vv* result, int* _Keyval)
@@ -616,12 +616,12 @@ internal partial class Module1
 
 	unsafe internal static void hid(std.vn* this_0, std.vl* _Pnode)
 	{
-		eut(_Pnode, (uint)1, (uint)24);
+		DeallocateBytes(_Pnode, (uint)1, (uint)24);
 	}
 
 	unsafe internal static void hif(std.vi* this_0, std.vl* _Newnode)
 	{
-		eut(_Newnode, (uint)1, (uint)24);
+		DeallocateBytes(_Newnode, (uint)1, (uint)24);
 	}
 
 	unsafe internal static std.wa* hih(std.wa* this_0, int* _Arg)
@@ -753,12 +753,12 @@ internal partial class Module1
 		int result;
 		CCameraData* _guard;
 		_guard = (CCameraData*)((byte*)this_0 + 24);
-		evr((BrilanixLRCriticalSection*)_guard);
+		EnterLock((BrilanixLRCriticalSection*)_guard);
 		result = *(int*)((byte*)this_0 + 20) + 1;
 		int szValue;
 		szValue = result;
 		*(int*)((byte*)this_0 + 20) = result;
-		evs((BrilanixLRCriticalSection*)_guard);
+		LeaveLock((BrilanixLRCriticalSection*)_guard);
 		return szValue;
 	}
 
@@ -772,7 +772,7 @@ internal partial class Module1
 		value = (uint)*(int*)this_0;
 		if (value != 0)
 		{
-			llz(value);
+			llz((void*)value);
 			*(int*)this_0 = 0;
 		}
 		*(int*)((byte*)this_0 + 4) = 0;
@@ -802,7 +802,7 @@ internal partial class Module1
 		CFFCamera* _guard;
 		result = 1;
 		_guard = (CFFCamera*)((byte*)this_0 + 64);
-		evr((BrilanixLRCriticalSection*)_guard);
+		EnterLock((BrilanixLRCriticalSection*)_guard);
 		if (1 == *(int*)((byte*)this_0 + 60))
 		{
 			result = 0;
@@ -811,7 +811,7 @@ internal partial class Module1
 		{
 			*(int*)((byte*)this_0 + 60) = 1;
 		}
-		evs((BrilanixLRCriticalSection*)_guard);
+		LeaveLock((BrilanixLRCriticalSection*)_guard);
 		return result;
 	}
 
@@ -819,9 +819,9 @@ internal partial class Module1
 	{
 		CFFCamera* _guard;
 		_guard = (CFFCamera*)((byte*)this_0 + 64);
-		evr((BrilanixLRCriticalSection*)_guard);
+		EnterLock((BrilanixLRCriticalSection*)_guard);
 		*(int*)((byte*)this_0 + 60) = 0;
-		evs((BrilanixLRCriticalSection*)_guard);
+		LeaveLock((BrilanixLRCriticalSection*)_guard);
 	}
 
 	/// <summary>

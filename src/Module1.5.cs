@@ -372,10 +372,10 @@ internal unsafe partial class Module1
       {
         // When hjy reports 1 and hkt returns a nonzero value, the method returns 0 without calling
         // igx.
-        int num2 = (int)hjy((int)(*(int*)((IntPtr)e + 44)), 1);
+        int num2 = (int)hjy((CFFCamera*)(*(int*)((IntPtr)e + 44)), 1);
         if(num2 == 1)
         {
-          int num3 = (int)hkt(*(int*)((IntPtr)e + 44));
+          int num3 = (int)hkt((CFFCamera*)*(int*)((IntPtr)e + 44));
           if(num3 != 0)
           {
             result = 0;
@@ -460,7 +460,7 @@ internal unsafe partial class Module1
       }
       else
       {
-        int num2 = hks(num);
+        int num2 = hks((CFFCamera*)num);
         result = num2;
       }
       return result;
@@ -468,12 +468,12 @@ internal unsafe partial class Module1
 
     internal static int jex(FFTCtrlImageQualitySettings* e)
     {
-      int num = hkt(*(int*)((IntPtr)e + 44));
+      int num = hkt((CFFCamera*)*(int*)((IntPtr)e + 44));
       int result;
       // A value is reported only while hkt returns 3; otherwise the result is 0.
       if(num == 3)
       {
-        result = hks((uint)(*(int*)((IntPtr)e + 44)));
+        result = hks((CFFCamera*)(*(int*)((IntPtr)e + 44)));
       }
       else
       {
@@ -493,7 +493,7 @@ internal unsafe partial class Module1
       }
       else
       {
-        int num2 = hlv((int)((int)num));
+        int num2 = hlv((CFFCamera*)((int)num));
         result = num2;
       }
       return result;
@@ -636,7 +636,7 @@ internal unsafe partial class Module1
     internal static bool jkm(FFTCtrlLiveview* e, int lZoomVal)
     {
       // When hkj reports nonzero, the zoom is accepted with no magnification handling.
-      uint num2 = (uint)hkj(*(int*)((IntPtr)e + 44));
+      uint num2 = (uint)hkj((CFFCamera*)*(int*)((IntPtr)e + 44));
       bool result;
       if(num2 != 0u)
       {
@@ -649,33 +649,33 @@ internal unsafe partial class Module1
         // This applies only when the current zoom is 100. The switch is made at 160 or above, or
         // at 130 or above when hlv reports nonzero. hrt(1) is paired with hrt(0) on every path
         // inside this block.
-        if(num3 == 100u && (lZoomVal >= 160 || (hlv(*(int*)((IntPtr)e + 44)) != 0 && lZoomVal >= 130)))
+        if(num3 == 100u && (lZoomVal >= 160 || (hlv((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0 && lZoomVal >= 130)))
         {
-          hrl(*(int*)((IntPtr)e + 44), 0);
-          hrt(*(int*)((IntPtr)e + 44), 1);
+          hrl((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
+          hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 1);
           // If jmc fails, the magnification is torn down via jnn and hrn(0), and false is
           // returned.
           if(!Module1.jmc(e))
           {
             Module1.jnn(e);
-            hrn(*(int*)((IntPtr)e + 44), 0);
-            hrt(*(int*)((IntPtr)e + 44), 0);
+            hrn((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
+            hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
             result = false;
           }
-          else if(*((sbyte*)e + 1048804) == 0 && hrm(*(int*)((IntPtr)e + 44)) != 0)
+          else if(*((sbyte*)e + 1048804) == 0 && hrm((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0)
           {
-            hrt(*(int*)((IntPtr)e + 44), 0);
+            hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
             result = false;
           }
           else
           {
-            hrt(*(int*)((IntPtr)e + 44), 0);
+            hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
           }
         }
         else if(lZoomVal == 100)
         {
           Module1.jnn(e);
-          hrn(*(int*)((IntPtr)e + 44), 0);
+          hrn((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
         }
       }
       return result;
@@ -683,7 +683,7 @@ internal unsafe partial class Module1
 
     internal static bool jko(FFTCtrlLiveview* e, int lZoomVal)
     {
-      uint num = (uint)hkj(*(int*)((IntPtr)e + 44));
+      uint num = (uint)hkj((CFFCamera*)*(int*)((IntPtr)e + 44));
       bool result;
       if(num != 0u)
       {
@@ -696,20 +696,20 @@ internal unsafe partial class Module1
         // Unlike jkm, this version has no 130 threshold.
         if(num2 == 100u && lZoomVal >= 160)
         {
-          if(hrm(*(int*)((IntPtr)e + 44)) == 0)
+          if(hrm((CFFCamera*)*(int*)((IntPtr)e + 44)) == 0)
           {
-            hrt(*(int*)((IntPtr)e + 44), 0);
+            hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
           }
           else
           {
-            hrt(*(int*)((IntPtr)e + 44), 0);
+            hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
             result = false;
           }
         }
         else if(lZoomVal == 100)
         {
           Module1.jnn(e);
-          hrn(*(int*)((IntPtr)e + 44), 0);
+          hrn((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
         }
       }
       return result;
@@ -728,12 +728,12 @@ internal unsafe partial class Module1
 
     internal static void jlw(FFTCtrlLiveview* e)
     {
-      hjv((int)(*(int*)((IntPtr)e + 44)), 105);
+      hjv((CFFCamera*)(*(int*)((IntPtr)e + 44)), 105);
     }
 
     internal static void jlx(FFTCtrlLiveview* e)
     {
-      hjv((int)(*(int*)((IntPtr)e + 44)), 106);
+      hjv((CFFCamera*)(*(int*)((IntPtr)e + 44)), 106);
     }
 
     internal static void jma(FFTCtrlLiveview* e)
@@ -770,11 +770,11 @@ internal unsafe partial class Module1
       if((num3 != num4 || num4 == 0))
       {
         *(int*)((IntPtr)e + 1049016) = num3;
-        uint num5 = (uint)hks((uint)(*(int*)((IntPtr)e + 44)));
+        uint num5 = (uint)hks((CFFCamera*)(*(int*)((IntPtr)e + 44)));
         // The value is pushed only when hks reports 1.
         if(num5 == 1u)
         {
-          num5 = (uint)hra((int)(*(int*)((IntPtr)e + 44)), *(int*)((IntPtr)e + 1049016));
+          num5 = (uint)hra((CFFCamera*)(*(int*)((IntPtr)e + 44)), *(int*)((IntPtr)e + 1049016));
         }
       }
     }
@@ -815,7 +815,7 @@ internal unsafe partial class Module1
     internal static int jmv(FFTCtrlLiveview* e)
     {
       FFTCtrlLiveview* ptr = (FFTCtrlLiveview*)((IntPtr)e + 1048820);
-      int num = (int)((uint)hqy((int)(*(int*)((IntPtr)e + 44)), (int*)ptr));
+      int num = (int)((uint)hqy((CFFCamera*)(*(int*)((IntPtr)e + 44)), (int*)ptr));
       // If the query fails, the cached zoom is reset to 1 before it is returned.
       if(num != 0)
       {
@@ -826,7 +826,7 @@ internal unsafe partial class Module1
 
     internal static void jmw(FFTCtrlLiveview* e, int lImageZoom)
     {
-      uint num = hqx((int)(*(int*)((IntPtr)e + 44)), lImageZoom, true, false, 10000);
+      uint num = hqx((CFFCamera*)(*(int*)((IntPtr)e + 44)), lImageZoom, true, false, 10000);
       // The cache is updated only when the camera call returns 0.
       if(num == 0u)
       {
@@ -838,14 +838,14 @@ internal unsafe partial class Module1
     {
       FFTCtrlLiveview* ptr = (FFTCtrlLiveview*)((IntPtr)e + 1048740);
       // The lock guards the handle at 1048736 so that it is released and cleared only once.
-      Module1.evr((BrilanixLRCriticalSection*)ptr);
+      Module1.EnterLock((BrilanixLRCriticalSection*)ptr);
       uint num = (uint)(*(int*)((IntPtr)e + 1048736));
       if(num != 0u)
       {
         hjl(num);
         *(int*)((IntPtr)e + 1048736) = 0;
       }
-      Module1.evs((BrilanixLRCriticalSection*)ptr);
+      Module1.LeaveLock((BrilanixLRCriticalSection*)ptr);
     }
 
     /// <summary>
@@ -909,10 +909,10 @@ internal unsafe partial class Module1
     {
       bool result = true;
       // 105 is sent before the mode is examined, so every click mode passes through it.
-      hjv((int)(*(int*)((IntPtr)e + 44)), 105);
+      hjv((CFFCamera*)(*(int*)((IntPtr)e + 44)), 105);
       if(clickMode != LiveViewDispClickOpeMode.LIVEVIEW_DISP_CLICK_OPE_MODE_LIVEVIEW_KIRINUKI)
       {
-        hrt(*(int*)((IntPtr)e + 44), 1);
+        hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 1);
         // If jmp fails, the click mode is set to NONE and false is returned.
         if(!Module1.jmp(e, (int*)((IntPtr)e + 1049064)))
         {
@@ -922,7 +922,7 @@ internal unsafe partial class Module1
       }
       else
       {
-        hqv(*(int*)((IntPtr)e + 44), 0);
+        hqv((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
       }
       return result;
     }
@@ -1086,12 +1086,12 @@ internal unsafe partial class Module1
     internal static void jpg(FFTCtrlLiveviewNav* e)
     {
       // jpg and jph must be called in pairs around the use of the shared data.
-      Module1.evr((BrilanixLRCriticalSection*)((IntPtr)Module1.jja() + 116));
+      Module1.EnterLock((BrilanixLRCriticalSection*)((IntPtr)Module1.jja() + 116));
     }
 
     internal static void jph(FFTCtrlLiveviewNav* e)
     {
-      Module1.evs((BrilanixLRCriticalSection*)((IntPtr)Module1.jja() + 116));
+      Module1.LeaveLock((BrilanixLRCriticalSection*)((IntPtr)Module1.jja() + 116));
     }
 
     internal static int jpi(FFTCtrlLiveviewNav* e)

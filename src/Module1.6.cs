@@ -1093,7 +1093,7 @@ partial class Module1
 
     internal static unsafe FFTCtrlLiveViewSwitchAndZoom* kae(FFTCtrlLiveview* e)
     {
-        return e->ctrlLiveViewSwitchAndZoom;
+        return (FFTCtrlLiveViewSwitchAndZoom*)e->ctrlLiveViewSwitchAndZoom;
     }
 
     internal static unsafe void kal(FFTCtrlTitlePain* e)
@@ -1120,7 +1120,7 @@ partial class Module1
             return 0;
         }
 
-        return hks(handle);
+        return hks((CFFCamera*)handle);
     }
 
     internal static unsafe int kaq(FFTCtrlTitlePain* e)
@@ -1138,7 +1138,7 @@ partial class Module1
         FFTController *ctrlHandle;
 
         e->isShowImage = true;
-        ctrlHandle = jja();
+        ctrlHandle = (FFTController*)jja();
         jlh(ctrlHandle);
     }
 
@@ -1147,7 +1147,7 @@ partial class Module1
         FFTController *ctrlHandle;
 
         e->isShowImage = false;
-        ctrlHandle = jja();
+        ctrlHandle = (FFTController*)jja();
         jli(ctrlHandle);
     }
 

@@ -84,7 +84,7 @@ partial class Module1
     /// </summary>
     unsafe internal static void kwe(std.aqb *e, SeqFileInfo *_Ptr, uint _Count)
     {
-        eut((void *)_Ptr, _Count, 48u);
+        DeallocateBytes((void *)_Ptr, _Count, 48u);
     }
     unsafe internal static std.aqa *lxv(std.apz *e)
     {
@@ -155,7 +155,7 @@ partial class Module1
     /// </summary>
     unsafe internal static SeqFileInfo *kwm(std.aqb *e, uint _Count)
     {
-        return (SeqFileInfo *)eus(_Count, 48u, true);
+        return (SeqFileInfo *)AllocateBytes(_Count, 48u, true);
     }
     unsafe internal static SeqFileInfo **lxs(std.apz *e)
     {
@@ -174,7 +174,7 @@ partial class Module1
     }
     unsafe internal static void kwo(std.aqe *e, SeqFileInfo *_Ptr, uint _Count)
     {
-        eut((void *)_Ptr, _Count, 48u);
+        DeallocateBytes((void *)_Ptr, _Count, 48u);
     }
     unsafe internal static std.aqb *lxy(std.aqd *e)
     {
@@ -186,7 +186,7 @@ partial class Module1
     }
     unsafe internal static SeqFileInfo *kwq(std.aqe *e, uint _Count)
     {
-        return (SeqFileInfo *)eus(_Count, 48u, true);
+        return (SeqFileInfo *)AllocateBytes(_Count, 48u, true);
     }
     unsafe internal static uint kwr(std.aqe *e)
     {
@@ -672,7 +672,7 @@ partial class Module1
     }
     unsafe internal static void kzq(std.ash *e)
     {
-        eut(*(void **)e, 1u, 24u);
+        DeallocateBytes(*(void **)e, 1u, 24u);
     }
     unsafe internal static int *kzr(std.asc *e, std.ase *_Pnode)
     {
@@ -725,7 +725,7 @@ partial class Module1
     /// </summary>
     unsafe internal static void lac(std.ash *e, std.ase *_Pnode)
     {
-        eut((void *)_Pnode, 1u, 24u);
+        DeallocateBytes((void *)_Pnode, 1u, 24u);
     }
     unsafe internal static std.ash *lad(std.ash *e, std.vo *_Parg)
     {
@@ -769,7 +769,7 @@ partial class Module1
     }
     unsafe internal static void lap(std.asm *e, std.ase *_Ptr, uint _Count)
     {
-        eut((void *)_Ptr, _Count, 24u);
+        DeallocateBytes((void *)_Ptr, _Count, 24u);
     }
     unsafe internal static std.asm *laq(std.ash *e)
     {
@@ -823,7 +823,7 @@ partial class Module1
     }
     unsafe internal static void lbc(std.asn *e, std.ase *_Ptr, uint _Count)
     {
-        eut((void *)_Ptr, _Count, 24u);
+        DeallocateBytes((void *)_Ptr, _Count, 24u);
     }
     unsafe internal static uint *lbd(std.ash *e)
     {
@@ -869,7 +869,7 @@ partial class Module1
                 // The next node is read before the current one is freed. Swapping these two lines
                 // would read freed memory.
                 _Tree = *(std.ase **)_Tree;
-                eut((void *)_Rootnode, 1u, 24u);
+                DeallocateBytes((void *)_Rootnode, 1u, 24u);
                 _Rootnode = _Tree;
             }
             while (*((sbyte *)_Tree + 13) == 0);
@@ -885,7 +885,7 @@ partial class Module1
     }
     unsafe internal static std.ase *lbt(std.asm *e, uint _Count)
     {
-        return (std.ase *)eus(_Count, 24u, true);
+        return (std.ase *)AllocateBytes(_Count, 24u, true);
     }
     unsafe internal static std.ask *lye(std.ash *e)
     {
@@ -901,7 +901,7 @@ partial class Module1
     }
     unsafe internal static std.ase *lbu(std.asn *e, uint _Count)
     {
-        return (std.ase *)eus(_Count, 24u, true);
+        return (std.ase *)AllocateBytes(_Count, 24u, true);
     }
     unsafe internal static string lbw(char *_from_object)
     {
@@ -1111,7 +1111,7 @@ partial class Module1
     }
     unsafe internal static void ldo(std.ash *e, std.ase *_Pnode)
     {
-        eut((void *)_Pnode, 1u, 24u);
+        DeallocateBytes((void *)_Pnode, 1u, 24u);
     }
     unsafe internal static std.qu *ggk(std.qb *e, std.qu *_Curpos)
     {

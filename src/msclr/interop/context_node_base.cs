@@ -116,3 +116,14 @@ namespace msclr.interop
         }
     }
 }
+
+namespace msclr.interop.details
+{
+    /// <summary>A narrow text buffer owned by a marshal context.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct tj { }
+
+    /// <summary>A wide text buffer owned by a marshal context.</summary>
+    [StructLayout(LayoutKind.Sequential, Size = 4)]
+    internal struct tk { }
+}

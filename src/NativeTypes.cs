@@ -1,0 +1,264 @@
+using System.Runtime.InteropServices;
+
+// Native types of the program, as the code reaches them: structs over raw memory in the 32-bit
+// layout that the byte offsets of Module1 read. Sizes come from the code; named fields stand
+// where code names them, at the offsets that other lines read raw.
+
+/// <summary>The module's start-up progress, kept in Module1's fixed statics.</summary>
+internal static class b
+{
+	internal enum Progress { }
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AgLuaTE { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct AgLuaTEData { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct AgLuaTENil { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct AgLuaTENumber { }
+[StructLayout(LayoutKind.Sequential, Size = 32)] internal struct AgLuaTEString { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct AgLuaTETable { }
+internal enum AgLuaTableElementType { }
+
+/// <summary>A buffer at 0, its size at 4, a counter at 20 under the lock at 24.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 48)] internal struct CCameraData { }
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct CCapsInfo { }
+[StructLayout(LayoutKind.Sequential, Size = 32)] internal struct CDownloadImageManager { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct CFFCameraDependent { }
+[StructLayout(LayoutKind.Sequential, Size = 60)] internal struct CImageItemInfo { }
+[StructLayout(LayoutKind.Sequential, Size = 40)] internal struct CapInfo { }
+/// <summary>Name pointer at 0, value at 4, the name as a string at 8.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 32)] internal struct CapsNameValue { }
+/// <summary>A registered camera event handler: callback, user parameter, and the slot's state.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct EventCallbackInfo { }
+[StructLayout(LayoutKind.Sequential, Size = 48)] internal struct SeqFileInfo { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct rq { }
+[StructLayout(LayoutKind.Sequential, Size = 64)] internal struct bytestreambuf { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ltalte { }
+internal enum backupCsType { }
+
+internal static class PropertyRegister
+{
+	[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct PropertyAttr { }
+}
+
+/// <summary>The critical section of the native layer: a Windows critical section in place.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct BrilanixLRCriticalSection { }
+
+/// <summary>Device information: product, firmware, and the added information at 512.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 768)]
+internal unsafe struct XSDK_DeviceInformation
+{
+	[FieldOffset(512)] internal fixed sbyte addinfo[256];
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 32)] internal struct _SDK_FOLDER_INFO { }
+
+internal enum LiveViewDispClickOpeMode
+{
+	LIVEVIEW_DISP_CLICK_OPE_MODE_NONE,
+	LIVEVIEW_DISP_CLICK_OPE_MODE_LIVEVIEW_KIRINUKI,
+}
+
+internal enum FFTKind
+{
+	FFT_field_232 = 232,
+	FFT_field_244 = 244,
+	FFT_field_246 = 246,
+	FFT_field_247 = 247,
+	FFT_field_248 = 248,
+	FFT_field_249 = 249,
+	FFT_field_251 = 251,
+	FFT_field_252 = 252,
+	FFT_field_488 = 488,
+}
+
+// The controls. Every one begins with FFTBase: the camera it works on sits at 44 (4 bytes, with
+// 48..51 left zero so that a named camera field reads the whole pointer), and the shown flag at 112.
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct FFTBase { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct FFTController { }
+[StructLayout(LayoutKind.Sequential, Size = 120)] internal struct FFTCtrlAFArea { }
+[StructLayout(LayoutKind.Sequential, Size = 652)] internal struct FFTCtrlCamera { }
+[StructLayout(LayoutKind.Sequential, Size = 120)] internal struct FFTCtrlFocusSetting { }
+[StructLayout(LayoutKind.Sequential, Size = 124)] internal struct FFTCtrlGuideline { }
+[StructLayout(LayoutKind.Sequential, Size = 200)] internal struct FFTCtrlGuidelineView { }
+[StructLayout(LayoutKind.Sequential, Size = 10696)] internal struct FFTCtrlHistogram { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct FFTCtrlImageInfomation { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct FFTCtrlImageQualitySettings { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct FFTCtrlMediaInfo { }
+
+[StructLayout(LayoutKind.Explicit, Size = 124)]
+internal unsafe struct FFTCtrlLiveViewSwitchAndZoom
+{
+	/// <summary>The camera that the live-view commands go to.</summary>
+	[FieldOffset(44)] internal CFFCamera* mutexHandle;
+	[FieldOffset(116)] internal bool bStartedBySwitchModule;
+}
+
+/// <summary>
+/// The live view: its lock at 116, the frame buffer at 140 (1 MB), the frame size at 1048716,
+/// the attached controls from 1048720, and its state from 1048804.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 1049088)]
+internal struct FFTCtrlLiveview
+{
+	[FieldOffset(1048728)] internal int ctrlLiveViewSwitchAndZoom;
+	[FieldOffset(1048764)] internal int liveviewStatus;
+	[FieldOffset(1048768)] internal int hostFrameWidth;
+	[FieldOffset(1048772)] internal int hostFrameHeight;
+	[FieldOffset(1048776)] internal int zoomInLens;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 188)]
+internal struct FFTCtrlLiveviewNav
+{
+	[FieldOffset(120)] internal double liveImageWidth;
+	[FieldOffset(128)] internal double liveImageHeight;
+	[FieldOffset(136)] internal double liveAreaWidth;
+	[FieldOffset(144)] internal double liveAreaHeight;
+	[FieldOffset(152)] internal double navFrameWidth;
+	[FieldOffset(160)] internal double navFrameHeight;
+	[FieldOffset(168)] internal double navPosX;
+	[FieldOffset(176)] internal double navPosY;
+	[FieldOffset(184)] internal int zoom;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 404)]
+internal unsafe struct FFTCtrlOverlaySetting
+{
+	[FieldOffset(116)] internal fixed sbyte overlayImagePath[260];
+	[FieldOffset(376)] internal bool btnGrid;
+	[FieldOffset(380)] internal int verticalNumGridSelected;
+	[FieldOffset(384)] internal int horizonNumGridSelected;
+	[FieldOffset(400)] internal bool btnCenterMark;
+}
+
+/// <summary>Time-lapse shooting: the interval, the repeat count and the ranges the panel offers.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 184)]
+internal struct FFTCtrlTimelapse
+{
+	[FieldOffset(116)] internal int timeCount_h;
+	[FieldOffset(120)] internal int timeCount_min;
+	[FieldOffset(124)] internal int timeCount_sec;
+	[FieldOffset(128)] internal int cyclicShootCount;
+	[FieldOffset(132)] internal int minValue_minText;
+	[FieldOffset(136)] internal int maxValue_minText;
+	[FieldOffset(140)] internal int minValue_secText;
+	[FieldOffset(144)] internal int maxValue_secText;
+	[FieldOffset(148)] internal int minValue_cyclicText;
+	[FieldOffset(152)] internal int maxValue_cyclicText;
+	[FieldOffset(156)] internal bool bisUsedSeqShootForIntval;
+	[FieldOffset(160)] internal int triggerStopWatchHour_1;
+	[FieldOffset(164)] internal int triggerStopWatchMin_2;
+	[FieldOffset(168)] internal FFTIntervalEvent intervalEvent;
+}
+
+/// <summary>The timer of a time-lapse: interval, repeat count, shots done, and its timer.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct FFTIntervalEvent { }
+
+[StructLayout(LayoutKind.Explicit, Size = 352)]
+internal unsafe struct FFTCtrlSequentialShooting
+{
+	[FieldOffset(44)] internal CFFCamera* sdkHandle;
+	[FieldOffset(116)] internal bool physicalShutterMode;
+	[FieldOffset(117)] internal bool isBKTmode;
+	[FieldOffset(118)] internal bool isEndPosMinus;
+	[FieldOffset(119)] internal bool isEndPosPlus;
+	[FieldOffset(120)] internal int mode;
+	[FieldOffset(124)] internal int speedType;
+	[FieldOffset(128)] internal int shootCount;
+	[FieldOffset(132)] internal int shootCountInBKT;
+	[FieldOffset(136)] internal int maxShootCountInBKT;
+	[FieldOffset(140)] internal bool isPhotoDuringBKT;
+	[FieldOffset(141)] internal bool bNowPendingShootingProc;
+	[FieldOffset(142)] internal bool isBKTshootThreadExec;
+	[FieldOffset(143)] internal bool seq_CancelShootSeq;
+	[FieldOffset(144)] internal void* bktAreaMutexHandle;
+	[FieldOffset(160)] internal FFTCtrlTimelapse timelapseShoot;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 128)]
+internal unsafe struct FFTCtrlSetUp
+{
+	[FieldOffset(44)] internal CFFCamera* sdkHandle;
+	[FieldOffset(116)] internal bool isSdCardWriteProtected;
+	[FieldOffset(120)] internal int initialAction;
+	[FieldOffset(124)] internal int initialImgSize;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 120)]
+internal struct FFTCtrlShootingSettings
+{
+	[FieldOffset(116)] internal bool isSdCardWriteProtected;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 124)]
+internal unsafe struct FFTCtrlTitlePain
+{
+	[FieldOffset(44)] internal CFFCamera* sdkHandle;
+	[FieldOffset(116)] internal int bCompareResultForSlideOpen;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 120)]
+internal struct FFTCtrlWhiteBlackWarn
+{
+	[FieldOffset(116)] internal bool isShowImage;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 120)]
+internal struct FFTWinBase
+{
+	[FieldOffset(116)] internal int ctrlObjectUniqueNumber;
+}
+
+[StructLayout(LayoutKind.Explicit, Size = 128)]
+internal struct FFTWinPane
+{
+	[FieldOffset(120)] internal int wideWidth;
+	[FieldOffset(124)] internal int narrowWidth;
+}
+
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FFTWinObject { }
+
+// Windows and C runtime types.
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct HINSTANCE__ { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct HKEY__ { }
+[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct HWND__ { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Mbstatet { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct _OVERLAPPED { }
+[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _RTL_CRITICAL_SECTION { }
+[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _SECURITY_ATTRIBUTES { }
+[StructLayout(LayoutKind.Sequential, Size = 320)] internal struct _WIN32_FIND_DATAA { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct __std_exception_data { }
+[StructLayout(LayoutKind.Sequential, Size = 32)] internal struct _iobuf { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct _s__ThrowInfo { }
+[StructLayout(LayoutKind.Sequential, Size = 48)] internal struct _stat64i32 { }
+[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _EXCEPTION_POINTERS { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct tagRECT { }
+[StructLayout(LayoutKind.Sequential, Size = 44)] internal struct tagWINDOWPLACEMENT { }
+/// <summary>The C runtime's broken-down time: nine ints from tm_sec to tm_isdst.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct tm { }
+
+/// <summary>
+/// The camera object (g_pFFCamera): the attached body at 0, the event handlers from 4, the busy
+/// flag at 60 under the lock at 64, the shooting information from 2048, the live-view settings
+/// from 3852 and the state words at 4192..4200.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 4204)]
+internal struct CFFCamera
+{
+	[FieldOffset(2048)] internal CameraInfo m_cameraInfo;
+	[FieldOffset(3852)] internal LiveViewSetting M_PLIVESetting;
+
+	internal enum eCSFunc { Backup, Restore }
+
+	[StructLayout(LayoutKind.Sequential, Size = 32)]
+	internal struct CameraInfo
+	{
+		internal int m_ISMode;
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	internal struct LiveViewSetting
+	{
+		internal int u32FocusMode;
+	}
+}
