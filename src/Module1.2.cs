@@ -145,12 +145,35 @@ internal partial class Module1 {
 		delete(_Ptr);
 	}
 	internal static unsafe std.cg* CopyTag(std.cg* self, std.cg* other) => self;
-	internal static unsafe void InitCapsInfo(CCapsInfo* self) => ewc((std.cv*)self);
+	internal static unsafe void InitCapsInfo(CCapsInfo* self) => InitCapVector((std.cv*)self);
 	internal static unsafe void CopyCapsInfo(CCapsInfo* self, CCapsInfo* source) {
-		ewc((std.cv*)self);
+		InitCapVector((std.cv*)self);
 		if (source != null)
 			ewg((std.cv*)self, (std.cv*)source);
 	}
+	/// <summary>
+	/// Copy assignment. The records are copied as plain bytes; new storage, of exactly the source's
+	/// size, is taken only when the current capacity is too small.
+	/// </summary>
+	internal static unsafe std.cv* ewg(std.cv* self, std.cv* _Right) {
+		if ((nint)self != (nint)_Right) {
+			uint count = CapVectorSize(_Right);
+			if (count > CapVectorCapacity(self)) {
+				eym(self);
+				if (107374182u < count)
+					RaiseStdError(false, "vector<T> too long");
+				CapInfo* storage = AllocateCaps((std.en*)self, count);
+				*(int*)self = (int)storage;
+				*((int*)self + 2) = (int)storage + (int)(count * 40);
+			}
+			if (count != 0)
+				memmove((void*)*(int*)self, (void*)*(int*)_Right, count * 40);
+			*((int*)self + 1) = *(int*)self + (int)(count * 40);
+		}
+		return self;
+	}
+	internal static unsafe HINSTANCE__* bls;
+	internal static unsafe HWND__* bof;
 	internal static unsafe void SetAppInstance(HINSTANCE__* hInstance) => bls = hInstance;
 	internal static unsafe HINSTANCE__* GetAppInstance() => bls;
 	internal static unsafe void SetMainWindowHandle(HWND__* hWnd) => bof = hWnd;
@@ -190,6 +213,14 @@ internal partial class Module1 {
 	internal static unsafe void EnterLock(BrilanixLRCriticalSection* self) => EnterCriticalSection((_RTL_CRITICAL_SECTION*)self);
 	internal static unsafe void LeaveLock(BrilanixLRCriticalSection* self) => LeaveCriticalSection((_RTL_CRITICAL_SECTION*)self);
 	internal static unsafe void DestroyCapsInfo(CCapsInfo* self) => eym((std.cv*)self);
+	internal static unsafe void eym(std.cv* self) {
+		if (*(int*)self != 0) {
+			DeallocateCaps((std.en*)self, (CapInfo*)*(int*)self, CapVectorCapacity(self));
+			*(int*)self = 0;
+			*((int*)self + 1) = 0;
+			*((int*)self + 2) = 0;
+		}
+	}
 	internal static unsafe void AppendPath(std.ch* path, std.ch* addPath) => AppendPath(path, ((uint)*((int*)addPath + 5) >= 16u) ? (sbyte*)*(int*)addPath : (sbyte*)addPath);
 	/// <summary>
 	/// Adds one backslash separator only when the path does not already end with one.
@@ -211,6 +242,20 @@ internal partial class Module1 {
 		std.cs* ptr = (std.cs*)((byte*)self + 96);
 		exd(ptr);
 		lla((std.dt*)ptr);
+	}
+	/// <summary>
+	/// The stream's destructor, reached through its virtual base at 96: the string buffer member
+	/// at 24 is freed and destroyed, then the input/output stream base, whose own virtual base
+	/// sits 24 bytes into it, so both are found 72 bytes before the pointer passed.
+	/// </summary>
+	internal static unsafe void exd(std.cs* self) {
+		std.dm* buffer = (std.dm*)((byte*)self - 72);
+		try {
+			FreeStreamBuffer(buffer);
+			lkz((std.ds*)buffer);
+		} finally {
+			lnm((std.dp*)((byte*)self - 72));
+		}
 	}
 	internal static unsafe bool CapIteratorNotEqual(std.ct* self, std.ct* _Right) => *(int*)self != *(int*)_Right;
 	internal static unsafe CapInfo* CapIteratorValue(std.cu* self) => (CapInfo*)*(int*)self;
@@ -256,6 +301,29 @@ internal partial class Module1 {
 		}
 		*((int*)self + 1) = *((int*)self + 1) + 40;
 	}
+	/// <summary>
+	/// Makes room for _Count more records, moving them to new storage grown by CalculateCapGrowth.
+	/// </summary>
+	internal static unsafe void eyn(std.cv* self, uint _Count) {
+		uint size = CapVectorSize(self);
+		if (CapVectorCapacity(self) - size >= _Count)
+			return;
+		if (107374182u - size < _Count)
+			RaiseStdError(false, "vector<T> too long");
+		uint capacity = CalculateCapGrowth(self, size + _Count);
+		CapInfo* storage = AllocateCaps((std.en*)self, capacity);
+		if (size != 0)
+			memmove(storage, (void*)*(int*)self, size * 40);
+		if (*(int*)self != 0)
+			DeallocateCaps((std.en*)self, (CapInfo*)*(int*)self, CapVectorCapacity(self));
+		*(int*)self = (int)storage;
+		*((int*)self + 1) = (int)storage + (int)(size * 40);
+		*((int*)self + 2) = (int)storage + (int)(capacity * 40);
+	}
+	internal static unsafe CapInfo* fir(CapInfo* self, CapInfo* _Right) {
+		memmove(self, _Right, 40u);
+		return self;
+	}
 	internal static unsafe std.cu* CapVectorEnd(std.cv* self, std.cu* result) {
 		*(int*)result = *((int*)self + 1);
 		return result;
@@ -299,6 +367,57 @@ internal partial class Module1 {
 		*((int*)self + 1) = *((int*)self + 1) + 24;
 	}
 	internal static unsafe void DestroyStringVector(std.cr* self) => eyv(self);
+	internal static unsafe void eyv(std.cr* self) {
+		int first = *(int*)self;
+		if (first != 0) {
+			for (int item = first; item != *((int*)self + 1); item += 24)
+				ezn((std.ch*)item, true, 0u);
+			DeallocateStrings((std.el*)self, (std.ch*)first, (uint)((*((int*)self + 2) - first) / 24));
+			*(int*)self = 0;
+			*((int*)self + 1) = 0;
+			*((int*)self + 2) = 0;
+		}
+	}
+	/// <summary>
+	/// Makes room for _Count more strings: capacity grows by half again (or to the needed count),
+	/// and the strings are moved, so heap text changes owner without being copied.
+	/// </summary>
+	internal static unsafe void eyw(std.cr* self, uint _Count) {
+		int first = *(int*)self;
+		uint size = (uint)((*((int*)self + 1) - first) / 24);
+		uint capacity = (uint)((*((int*)self + 2) - first) / 24);
+		if (capacity - size >= _Count)
+			return;
+		// 178956970 is uint.MaxValue divided by the 24-byte string size.
+		if (178956970u - size < _Count)
+			RaiseStdError(false, "vector<T> too long");
+		uint grown = 178956970u - (capacity >> 1) < capacity ? 0u : capacity + (capacity >> 1);
+		if (grown < size + _Count)
+			grown = size + _Count;
+		var storage = (std.ch*)AllocateBytes(grown, 24u, true);
+		for (uint i = 0; i < size; i++)
+			MoveString((std.ch*)((byte*)storage + i * 24), (std.ch*)(first + (int)(i * 24)));
+		if (first != 0)
+			DeallocateStrings((std.el*)self, (std.ch*)first, capacity);
+		*(int*)self = (int)storage;
+		*((int*)self + 1) = (int)storage + (int)(size * 24);
+		*((int*)self + 2) = (int)storage + (int)(grown * 24);
+	}
+	internal static unsafe void fif(std.fl* self, int _Ptr, std.ch* _Val) {
+		var place = (std.ch*)_Ptr;
+		if (place != null)
+			exc(place, _Val);
+	}
+	/// <summary>
+	/// Copy construction: the place becomes an empty short string, then takes the whole of _Right.
+	/// </summary>
+	internal static unsafe std.ch* exc(std.ch* self, std.ch* _Right) {
+		*((int*)self + 5) = 15;
+		*((int*)self + 4) = 0;
+		*(sbyte*)self = 0;
+		ezs(self, _Right, 0u, uint.MaxValue);
+		return self;
+	}
 	internal static unsafe std.cr* MoveStringVector(std.cr* self, std.cr* _Right) {
 		*(int*)self = *(int*)_Right;
 		*((int*)self + 1) = *((int*)_Right + 1);
@@ -324,6 +443,42 @@ internal partial class Module1 {
 		} while (*((short*)cpy) != 0);
 		return ezm(self, _Ptr, (uint)(int)((nint)((byte*)cpy - (byte*)_Ptr) >> 1));
 	}
+	/// <summary>
+	/// Wide text in place while the capacity is under 8, the small capacity being 7 characters. A
+	/// source inside the string is moved within it.
+	/// </summary>
+	internal static unsafe std.cq* ezm(std.cq* self, char* _Ptr, uint _Count) {
+		uint size = (uint)*((int*)self + 4);
+		uint capacity = (uint)*((int*)self + 5);
+		char* text = (capacity >= 8u) ? (char*)*(int*)self : (char*)self;
+		if (_Ptr != null && text <= _Ptr && _Ptr < text + size) {
+			if (size - (uint)(_Ptr - text) < _Count)
+				_Count = size - (uint)(_Ptr - text);
+		} else if (capacity < _Count) {
+			if (0x7FFFFFFEu < _Count)
+				RaiseStdError(false, "string too long");
+			if (_Count < 8u) {
+				// Only a zeroed, never constructed string gets here: its text stays inline.
+				*((int*)self + 5) = 7;
+			} else {
+				uint newCapacity = _Count | 7u;
+				if (0x7FFFFFFEu < newCapacity)
+					newCapacity = _Count;
+				else if (capacity / 2 > newCapacity / 3)
+					newCapacity = (capacity <= 0x7FFFFFFEu - capacity / 2) ? capacity + capacity / 2 : 0x7FFFFFFEu;
+				var storage = (char*)AllocateBytes(newCapacity + 1, 2u, true);
+				if (capacity >= 8u)
+					DeallocateBytes(text, capacity + 1, 2u);
+				*(int*)self = (int)storage;
+				*((int*)self + 5) = (int)newCapacity;
+				text = storage;
+			}
+		}
+		WideMove(text, _Ptr, _Count);
+		*((int*)self + 4) = (int)_Count;
+		*((short*)(text + _Count)) = 0;
+		return self;
+	}
 	internal static unsafe uint FindString(std.ch* self, sbyte* _Ptr, uint _Off) {
 		if (*_Ptr == 0)
 			return ews(self, _Ptr, _Off, 0u);
@@ -334,6 +489,23 @@ internal partial class Module1 {
 		return ews(self, _Ptr, _Off, (uint)(int)(cpy - _Ptr));
 	}
 	internal static unsafe uint FindString(std.ch* self, std.ch* _Right, uint _Off) => ews(self, ((uint)*((int*)_Right + 5) >= 16u) ? (sbyte*)*(int*)_Right : (sbyte*)_Right, _Off, (uint)*((int*)_Right + 4));
+	/// <summary>
+	/// Returns the first position at or after _Off where the _Count bytes at _Ptr occur, or
+	/// uint.MaxValue. An empty pattern is found at _Off itself while _Off is within the string.
+	/// </summary>
+	internal static unsafe uint ews(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count) {
+		uint size = (uint)*((int*)self + 4);
+		if (_Count == 0 && _Off <= size)
+			return _Off;
+		if (_Off < size && _Count <= size - _Off) {
+			sbyte* text = ((uint)*((int*)self + 5) >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self;
+			sbyte* last = text + (size - _Count);
+			for (sbyte* at = text + _Off; at <= last; at++)
+				if (*at == *_Ptr && NarrowCompare(at, _Ptr, _Count) == 0)
+					return (uint)(at - text);
+		}
+		return uint.MaxValue;
+	}
 	internal static unsafe uint StringSize(std.ch* self) => (uint)*((int*)self + 4);
 	internal static unsafe uint StringLength(std.ch* self) => (uint)*((int*)self + 4);
 	internal static unsafe std.ch* AppendCString(std.ch* self, sbyte* _Ptr) => ewy(self, _Ptr, NarrowLength(_Ptr));
@@ -346,6 +518,134 @@ internal partial class Module1 {
 		if ((nint)_Left != (nint)_Right)
 			ezs(_Left, _Right, 0u, uint.MaxValue);
 		return _Left;
+	}
+	internal static unsafe std.ch* ewy(std.ch* self, uint _Count, sbyte _Ch) {
+		uint size = (uint)*((int*)self + 4);
+		if (uint.MaxValue - size <= _Count)
+			RaiseStdError(false, "string too long");
+		if (_Count != 0 && GrowString(self, size + _Count)) {
+			sbyte* text = ((uint)*((int*)self + 5) >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self;
+			for (uint i = 0; i < _Count; i++)
+				text[size + i] = _Ch;
+			*((int*)self + 4) = (int)(size + _Count);
+			text[size + _Count] = 0;
+		}
+		return self;
+	}
+	/// <summary>
+	/// A source inside the string is kept as an offset, since growing may move the text.
+	/// </summary>
+	internal static unsafe std.ch* ewy(std.ch* self, sbyte* _Ptr, uint _Count) {
+		uint size = (uint)*((int*)self + 4);
+		sbyte* text = ((uint)*((int*)self + 5) >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self;
+		long inside = -1;
+		if (_Ptr != null && text <= _Ptr && _Ptr < text + size) {
+			inside = _Ptr - text;
+			if (size - (uint)inside < _Count)
+				_Count = size - (uint)inside;
+		}
+		if (uint.MaxValue - size <= _Count)
+			RaiseStdError(false, "string too long");
+		if (_Count != 0 && GrowString(self, size + _Count)) {
+			text = ((uint)*((int*)self + 5) >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self;
+			memmove(text + size, (inside >= 0) ? text + inside : _Ptr, _Count);
+			*((int*)self + 4) = (int)(size + _Count);
+			text[size + _Count] = 0;
+		}
+		return self;
+	}
+	internal static unsafe std.ch* ezs(std.ch* self, sbyte* _Ptr, uint _Count) {
+		sbyte* text = ((uint)*((int*)self + 5) >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self;
+		if (_Ptr != null && text <= _Ptr && _Ptr < text + *((int*)self + 4))
+			return ezs(self, self, (uint)(_Ptr - text), _Count);
+		if (GrowString(self, _Count)) {
+			text = ((uint)*((int*)self + 5) >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self;
+			memmove(text, _Ptr, _Count);
+			*((int*)self + 4) = (int)_Count;
+			text[_Count] = 0;
+		}
+		return self;
+	}
+	/// <summary>
+	/// Assigns up to _Count characters of _Right from _Roff; a position past its end is an error.
+	/// Assigning from itself keeps just that part, moved to the front.
+	/// </summary>
+	internal static unsafe std.ch* ezs(std.ch* self, std.ch* _Right, uint _Roff, uint _Count) {
+		uint size = (uint)*((int*)_Right + 4);
+		if (size < _Roff)
+			RaiseStdError(true, "invalid string position");
+		if (size - _Roff < _Count)
+			_Count = size - _Roff;
+		sbyte* source = ((uint)*((int*)_Right + 5) >= 16u) ? (sbyte*)*(int*)_Right : (sbyte*)_Right;
+		if ((nint)self == (nint)_Right || GrowString(self, _Count)) {
+			sbyte* text = ((uint)*((int*)self + 5) >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self;
+			memmove(text, source + _Roff, _Count);
+			*((int*)self + 4) = (int)_Count;
+			text[_Count] = 0;
+		}
+		return self;
+	}
+	/// <summary>
+	/// Frees heap text when _Built, keeping its first _Newsize characters, and leaves a short string
+	/// of that length.
+	/// </summary>
+	internal static unsafe void ezn(std.ch* self, bool _Built, uint _Newsize) {
+		uint capacity = (uint)*((int*)self + 5);
+		if (_Built && capacity >= 16u) {
+			var text = (sbyte*)*(int*)self;
+			if (_Newsize != 0)
+				memmove(self, text, _Newsize);
+			DeallocateChars((std.et*)self, text, capacity + 1);
+		}
+		*((int*)self + 5) = 15;
+		*((int*)self + 4) = (int)_Newsize;
+		*((sbyte*)self + _Newsize) = 0;
+	}
+	/// <summary>
+	/// Makes room for _Newsize characters, keeping the text. The new capacity is _Newsize with its
+	/// low four bits set, or half again the old capacity when that is larger. An empty request
+	/// empties the string. Returns whether _Newsize is nonzero.
+	/// </summary>
+	private static unsafe bool GrowString(std.ch* self, uint _Newsize) {
+		if (0xFFFFFFFEu < _Newsize)
+			RaiseStdError(false, "string too long");
+		uint capacity = (uint)*((int*)self + 5);
+		uint size = (uint)*((int*)self + 4);
+		if (capacity < _Newsize) {
+			uint newCapacity = _Newsize | 15u;
+			if (newCapacity < 16u) {
+				// Only a zeroed, never constructed string gets here: its text stays inline.
+				*((int*)self + 5) = 15;
+				return true;
+			}
+			if (0xFFFFFFFEu < newCapacity)
+				newCapacity = _Newsize;
+			else if (capacity / 2 > newCapacity / 3)
+				newCapacity = (capacity <= 0xFFFFFFFEu - capacity / 2) ? capacity + capacity / 2 : 0xFFFFFFFEu;
+			sbyte* text = AllocateChars((std.et*)self, newCapacity + 1);
+			if (size != 0)
+				memmove(text, (capacity >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self, size);
+			ezn(self, true, 0u);
+			*(int*)self = (int)text;
+			*((int*)self + 5) = (int)newCapacity;
+			*((int*)self + 4) = (int)size;
+			text[size] = 0;
+		} else if (_Newsize == 0) {
+			*((int*)self + 4) = 0;
+			*((capacity >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self) = 0;
+		}
+		return _Newsize != 0;
+	}
+	/// <summary>
+	/// Raises the standard library's length error, or its out-of-range error, with an ASCII message.
+	/// </summary>
+	private static unsafe void RaiseStdError(bool outOfRange, string message) {
+		fixed (byte* text = System.Text.Encoding.ASCII.GetBytes(message + "\0")) {
+			if (outOfRange)
+				llx((sbyte*)text);
+			else
+				llw((sbyte*)text);
+		}
 	}
 	/// <summary>
 	/// Self-assignment is skipped: tidying the target first would destroy the text that is about to

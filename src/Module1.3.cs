@@ -364,6 +364,32 @@ internal partial class Module1
 		_dest[_converted] = '\0';
 	}
 
+	internal static unsafe string gvr(sbyte* _from_object, uint _count)
+	{
+		uint _size = gvp(_from_object, _count);
+		if (_size > 2147483647u || _size == 0)
+		{
+			throw new System.ArgumentOutOfRangeException("Size of string exceeds INT_MAX.");
+		}
+		// The buffer slot is a full pointer wide, because gxj stores a whole pointer in it.
+		long _Slot = 0;
+		msclr.interop.details.tk* _wchar_buf = (msclr.interop.details.tk*)&_Slot;
+		gxj(_wchar_buf, _size);
+		try
+		{
+			if (gxh(_wchar_buf) == null)
+			{
+				throw new System.InsufficientMemoryException();
+			}
+			gvq(gxh(_wchar_buf), _size, _from_object, _count);
+			return new string(gxh(_wchar_buf), 0, (int)_size - 1);
+		}
+		finally
+		{
+			gxi(_wchar_buf);
+		}
+	}
+
 	internal static unsafe bool gwb(AgLuaTENil* self, AgLuaTE* _Rhs)
 	{
 		// The type tag is the second int of each element. Elements of different types are ordered
@@ -377,6 +403,20 @@ internal partial class Module1
 		// Two elements with the same tag in this class compare equal, so neither is less than the
 		// other.
 		return false;
+	}
+
+	internal static unsafe AgLuaTEString* gwc(AgLuaTEString* self, std.ch* _Value)
+	{
+		// Word 0 stands for the table of virtual functions, which nothing here reads; word 1 is
+		// the type tag.
+		((int*)self)[0] = 0;
+		((int*)self)[1] = 3;
+		std.ch* _Str = (std.ch*)((byte*)self + 8);
+		((int*)_Str)[4] = 0;
+		((int*)_Str)[5] = 15;
+		*(sbyte*)_Str = 0;
+		AssignString(_Str, _Value);
+		return self;
 	}
 
 	internal static unsafe AgLuaTE* gwf(AgLuaTEString* self)
@@ -401,6 +441,21 @@ internal partial class Module1
 			}
 		}
 		return (AgLuaTE*)_Ret;
+	}
+
+	internal static unsafe int fkz(std.ch* self, std.ch* _Right)
+	{
+		uint _Left_size = ((uint*)self)[4];
+		uint _Right_size = ((uint*)_Right)[4];
+		sbyte* _Left_ptr = ((uint*)self)[5] >= 16u ? (sbyte*)*(int*)self : (sbyte*)self;
+		sbyte* _Right_ptr = ((uint*)_Right)[5] >= 16u ? (sbyte*)*(int*)_Right : (sbyte*)_Right;
+		// The common prefix decides first; a string that is a prefix of the other sorts first.
+		int _Ans = NarrowCompare(_Left_ptr, _Right_ptr, _Left_size < _Right_size ? _Left_size : _Right_size);
+		if (_Ans != 0)
+		{
+			return _Ans;
+		}
+		return _Left_size < _Right_size ? -1 : (_Left_size > _Right_size ? 1 : 0);
 	}
 
 	internal static unsafe bool gwh(AgLuaTEString* self, AgLuaTE* _Rhs)
@@ -435,6 +490,15 @@ internal partial class Module1
 			return false;
 		}
 		return *(double*)((byte*)self + 8) < *(double*)((byte*)_Rhs + 8);
+	}
+
+	internal static unsafe AgLuaTEData* gwo(AgLuaTEData* self, int _Val1, int _Val2)
+	{
+		((int*)self)[0] = 0;
+		((int*)self)[1] = 4;
+		((int*)self)[2] = _Val1;
+		((int*)self)[3] = _Val2;
+		return self;
 	}
 
 	internal static unsafe AgLuaTE* gwr(AgLuaTEData* self)
@@ -595,6 +659,45 @@ internal partial class Module1
 		gxy(self, _Newsize, (sbyte)0);
 	}
 
+	internal static unsafe void gxy(std.ch* self, uint _Newsize, sbyte _Ch)
+	{
+		uint _Oldsize = ((uint*)self)[4];
+		uint _Oldres = ((uint*)self)[5];
+		if (_Newsize > _Oldres)
+		{
+			if (_Newsize > 4294967294u)
+			{
+				throw new System.ArgumentOutOfRangeException("_Newsize", "string too long");
+			}
+			// Grows to the size rounded up to 16n-1, or by half the old capacity when that is more.
+			uint _Newres = _Newsize | 15u;
+			if (_Newres > 4294967294u)
+			{
+				_Newres = _Newsize;
+			}
+			else if (_Oldres / 2 > _Newres / 3)
+			{
+				_Newres = _Oldres <= 4294967294u - _Oldres / 2 ? _Oldres + _Oldres / 2 : 4294967294u;
+			}
+			sbyte* _Newptr = AllocateChars((std.et*)self, _Newres + 1u);
+			sbyte* _Oldptr = _Oldres >= 16u ? (sbyte*)*(int*)self : (sbyte*)self;
+			memmove(_Newptr, _Oldptr, _Oldsize);
+			if (_Oldres >= 16u)
+			{
+				DeallocateChars((std.et*)self, _Oldptr, _Oldres + 1u);
+			}
+			*(int*)self = (int)_Newptr;
+			((uint*)self)[5] = _Newres;
+		}
+		sbyte* _Ptr = ((uint*)self)[5] >= 16u ? (sbyte*)*(int*)self : (sbyte*)self;
+		for (uint _Idx = _Oldsize; _Idx < _Newsize; ++_Idx)
+		{
+			_Ptr[_Idx] = _Ch;
+		}
+		((uint*)self)[4] = _Newsize;
+		_Ptr[_Newsize] = 0;
+	}
+
 	internal static unsafe std.tn* gxz(std.tn* _Val)
 	{
 		return _Val;
@@ -635,6 +738,35 @@ internal partial class Module1
 	internal static unsafe std.th* gxm(std.th* self)
 	{
 		gzf((std.ts*)self);
+		return self;
+	}
+
+	internal static unsafe std.ts* gzf(std.ts* self)
+	{
+		std.tt* _Ptr = (std.tt*)*(int*)self;
+		if (*gyu(_Ptr) != 0)
+		{
+			// Stepping back from the end lands on the rightmost node.
+			_Ptr = AgLuaLink(_Ptr, 8);
+		}
+		else if (*gyu(AgLuaLink(_Ptr, 0)) == 0)
+		{
+			_Ptr = AgLuaLink(_Ptr, 0);
+			while (*gyu(AgLuaLink(_Ptr, 8)) == 0)
+			{
+				_Ptr = AgLuaLink(_Ptr, 8);
+			}
+		}
+		else
+		{
+			std.tt* _Pnode;
+			while (*gyu(_Pnode = AgLuaLink(_Ptr, 4)) == 0 && _Ptr == AgLuaLink(_Pnode, 0))
+			{
+				_Ptr = _Pnode;
+			}
+			_Ptr = _Pnode;
+		}
+		*(int*)self = (int)_Ptr;
 		return self;
 	}
 
@@ -752,6 +884,27 @@ internal partial class Module1
 		return (std.tt**)*(void**)self;
 	}
 
+	internal static unsafe std.tt* hag(std.tp* self, AgLuaTE** _Keyval)
+	{
+		AgLuaTE* _Key = (AgLuaTE*)*(int*)_Keyval;
+		std.tt* _Wherenode = (std.tt*)*(int*)self;
+		std.tt* _Pnode = AgLuaLink(_Wherenode, 4);
+		// The head, the end position, is the answer when every key is less than the one sought.
+		while (*gyu(_Pnode) == 0)
+		{
+			if (AgLuaKeyLess(AgLuaNodeKey(_Pnode), _Key))
+			{
+				_Pnode = AgLuaLink(_Pnode, 8);
+			}
+			else
+			{
+				_Wherenode = _Pnode;
+				_Pnode = AgLuaLink(_Pnode, 0);
+			}
+		}
+		return _Wherenode;
+	}
+
 	internal static unsafe std.tl* gzd(std.tp* self, std.tl* _Result, AgLuaTE** _Keyval)
 	{
 		*(int*)_Result = (int)hag(self, _Keyval);
@@ -855,6 +1008,17 @@ internal partial class Module1
 		((int*)self)[0] = (int)gzx(self);
 	}
 
+	internal static unsafe std.tt* gzx(std.tw* self)
+	{
+		std.tt* _Pnode = gzz(gyl(self), 1u);
+		AgLuaSetLink(_Pnode, 0, _Pnode);
+		AgLuaSetLink(_Pnode, 4, _Pnode);
+		AgLuaSetLink(_Pnode, 8, _Pnode);
+		*gyv(_Pnode) = 1;
+		*gyu(_Pnode) = 1;
+		return _Pnode;
+	}
+
 	internal static unsafe void gzy(std.tp* self, std.tt* _Rootnode)
 	{
 		std.tt* _Pnode = _Rootnode;
@@ -907,6 +1071,53 @@ internal partial class Module1
 	{
 		hap(self, _Result, _Keyval);
 		return _Result;
+	}
+
+	internal static unsafe std.ua* hao(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
+	{
+		AgLuaTE* _Key = (AgLuaTE*)*(int*)_Keyval;
+		std.tt* _Head = (std.tt*)*(int*)self;
+		std.tt* _Pnode = AgLuaLink(_Head, 4);
+		std.tt* _Lonode = _Head;
+		std.tt* _Hinode = _Head;
+		while (*gyu(_Pnode) == 0)
+		{
+			if (AgLuaKeyLess(AgLuaNodeKey(_Pnode), _Key))
+			{
+				_Pnode = AgLuaLink(_Pnode, 8);
+			}
+			else
+			{
+				if (*gyu(_Hinode) != 0 && AgLuaKeyLess(_Key, AgLuaNodeKey(_Pnode)))
+				{
+					_Hinode = _Pnode;
+				}
+				_Lonode = _Pnode;
+				_Pnode = AgLuaLink(_Pnode, 0);
+			}
+		}
+		// The upper bound is searched on below the first greater node met, or from the root.
+		_Pnode = *gyu(_Hinode) != 0 ? AgLuaLink(_Head, 4) : AgLuaLink(_Hinode, 0);
+		while (*gyu(_Pnode) == 0)
+		{
+			if (AgLuaKeyLess(_Key, AgLuaNodeKey(_Pnode)))
+			{
+				_Hinode = _Pnode;
+				_Pnode = AgLuaLink(_Pnode, 0);
+			}
+			else
+			{
+				_Pnode = AgLuaLink(_Pnode, 8);
+			}
+		}
+		((int*)_Result)[0] = (int)_Lonode;
+		((int*)_Result)[1] = (int)_Hinode;
+		return _Result;
+	}
+
+	internal static unsafe std.ua* hap(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
+	{
+		return hao(self, _Result, _Keyval);
 	}
 
 	internal static unsafe AgLuaTE** hae(AgLuaTE** _Arg)
@@ -1024,6 +1235,11 @@ internal partial class Module1
 		return self;
 	}
 
+	internal static unsafe std.tt* hbl(std.tw* self, std.piecewise_construct_t* _Piecewise, std.ud* _Keyval, std.jb* _Tuple)
+	{
+		return AgLuaBuyNode(self, hcv(_Keyval));
+	}
+
 	internal static unsafe std.tl* hbb(std.tp* self, std.tl* _Result, std.th _Where, std.piecewise_construct_t* _Piecewise, std.ud* _Keyval, std.jb* _Tuple)
 	{
 		// The node is built with key and value before being linked in. hbm receives both the node
@@ -1031,6 +1247,236 @@ internal partial class Module1
 		std.tt* _Newnode = hbl((std.tw*)self, _Piecewise, _Keyval, _Tuple);
 		hbm(self, _Result, _Where, (std.tn*)((byte*)_Newnode + 16), _Newnode);
 		return _Result;
+	}
+
+	internal static unsafe std.tl* hbm(std.tp* self, std.tl* _Result, std.th _Where, std.tn* _Val, std.tt* _Newnode)
+	{
+		std.tt* _Head = (std.tt*)*(int*)self;
+		std.tt* _Wherenode = (std.tt*)*(int*)&_Where;
+		AgLuaTE* _Key = (AgLuaTE*)*(int*)_Val;
+		std.tt* _Node = null;
+		// The hint is used when the key fits just before or just after it; otherwise the position
+		// is searched from the root.
+		if (((int*)self)[1] == 0)
+		{
+			_Node = AgLuaInsertAt(self, true, _Head, _Newnode);
+		}
+		else if (_Wherenode == AgLuaLink(_Head, 0))
+		{
+			if (AgLuaKeyLess(_Key, AgLuaNodeKey(_Wherenode)))
+			{
+				_Node = AgLuaInsertAt(self, true, _Wherenode, _Newnode);
+			}
+		}
+		else if (_Wherenode == _Head)
+		{
+			if (AgLuaKeyLess(AgLuaNodeKey(AgLuaLink(_Head, 8)), _Key))
+			{
+				_Node = AgLuaInsertAt(self, false, AgLuaLink(_Head, 8), _Newnode);
+			}
+		}
+		else
+		{
+			int _Next = (int)_Wherenode;
+			gzf((std.ts*)&_Next);
+			std.tt* _Prev = (std.tt*)_Next;
+			_Next = (int)_Wherenode;
+			hbw((std.ts*)&_Next);
+			std.tt* _Succ = (std.tt*)_Next;
+			if (AgLuaKeyLess(_Key, AgLuaNodeKey(_Wherenode)) && AgLuaKeyLess(AgLuaNodeKey(_Prev), _Key))
+			{
+				_Node = *gyu(AgLuaLink(_Prev, 8)) != 0 ? AgLuaInsertAt(self, false, _Prev, _Newnode) : AgLuaInsertAt(self, true, _Wherenode, _Newnode);
+			}
+			else if (AgLuaKeyLess(AgLuaNodeKey(_Wherenode), _Key) && (*gyu(_Succ) != 0 || AgLuaKeyLess(_Key, AgLuaNodeKey(_Succ))))
+			{
+				_Node = *gyu(AgLuaLink(_Wherenode, 8)) != 0 ? AgLuaInsertAt(self, false, _Wherenode, _Newnode) : AgLuaInsertAt(self, true, _Succ, _Newnode);
+			}
+		}
+		if (_Node == null)
+		{
+			std.tt* _Trynode = AgLuaLink(_Head, 4);
+			std.tt* _Parent = _Head;
+			bool _Addleft = true;
+			while (*gyu(_Trynode) == 0)
+			{
+				_Parent = _Trynode;
+				_Addleft = AgLuaKeyLess(_Key, AgLuaNodeKey(_Trynode));
+				_Trynode = AgLuaLink(_Trynode, _Addleft ? 0 : 8);
+			}
+			int _Pos = (int)_Parent;
+			if (_Addleft && _Parent == AgLuaLink(_Head, 0))
+			{
+				_Node = AgLuaInsertAt(self, true, _Parent, _Newnode);
+			}
+			else
+			{
+				if (_Addleft)
+				{
+					gzf((std.ts*)&_Pos);
+				}
+				if (AgLuaKeyLess(AgLuaNodeKey((std.tt*)_Pos), _Key))
+				{
+					_Node = AgLuaInsertAt(self, _Addleft, _Parent, _Newnode);
+				}
+				else
+				{
+					// An equal key is already present: the new node is released and the position
+					// of the existing one is returned.
+					hbv(self, _Newnode);
+					_Node = (std.tt*)_Pos;
+				}
+			}
+		}
+		*(int*)_Result = (int)_Node;
+		return _Result;
+	}
+
+	/// <summary>
+	/// Links _Newnode as the left or right child of _Wherenode (the head for an empty tree), counts
+	/// it, and restores the red-black rules by recoloring and rotating up the tree.
+	/// </summary>
+	private static unsafe std.tt* AgLuaInsertAt(std.tp* self, bool _Addleft, std.tt* _Wherenode, std.tt* _Newnode)
+	{
+		std.tt* _Head = (std.tt*)*(int*)self;
+		((int*)self)[1]++;
+		AgLuaSetLink(_Newnode, 4, _Wherenode);
+		if (_Wherenode == _Head)
+		{
+			AgLuaSetLink(_Head, 4, _Newnode);
+			AgLuaSetLink(_Head, 0, _Newnode);
+			AgLuaSetLink(_Head, 8, _Newnode);
+		}
+		else if (_Addleft)
+		{
+			AgLuaSetLink(_Wherenode, 0, _Newnode);
+			if (_Wherenode == AgLuaLink(_Head, 0))
+			{
+				AgLuaSetLink(_Head, 0, _Newnode);
+			}
+		}
+		else
+		{
+			AgLuaSetLink(_Wherenode, 8, _Newnode);
+			if (_Wherenode == AgLuaLink(_Head, 8))
+			{
+				AgLuaSetLink(_Head, 8, _Newnode);
+			}
+		}
+		for (std.tt* _Pnode = _Newnode; *gyv(AgLuaLink(_Pnode, 4)) == 0; )
+		{
+			std.tt* _Parent = AgLuaLink(_Pnode, 4);
+			std.tt* _Grand = AgLuaLink(_Parent, 4);
+			// _Near is the link on the parent's own side of the grandparent, _Far the other one.
+			int _Near = _Parent == AgLuaLink(_Grand, 0) ? 0 : 8;
+			int _Far = 8 - _Near;
+			std.tt* _Uncle = AgLuaLink(_Grand, _Far);
+			if (*gyv(_Uncle) == 0)
+			{
+				*gyv(_Parent) = 1;
+				*gyv(_Uncle) = 1;
+				*gyv(_Grand) = 0;
+				_Pnode = _Grand;
+			}
+			else
+			{
+				if (_Pnode == AgLuaLink(_Parent, _Far))
+				{
+					_Pnode = _Parent;
+					AgLuaRotate(self, _Pnode, _Near, _Far);
+				}
+				*gyv(AgLuaLink(_Pnode, 4)) = 1;
+				*gyv(AgLuaLink(AgLuaLink(_Pnode, 4), 4)) = 0;
+				AgLuaRotate(self, AgLuaLink(AgLuaLink(_Pnode, 4), 4), _Far, _Near);
+			}
+		}
+		*gyv(AgLuaLink(_Head, 4)) = 1;
+		return _Newnode;
+	}
+
+	/// <summary>
+	/// Moves the child behind link _Far up into _Wherenode's place: _Near 0 and _Far 8 rotate left,
+	/// _Near 8 and _Far 0 rotate right.
+	/// </summary>
+	private static unsafe void AgLuaRotate(std.tp* self, std.tt* _Wherenode, int _Near, int _Far)
+	{
+		std.tt* _Head = (std.tt*)*(int*)self;
+		std.tt* _Pnode = AgLuaLink(_Wherenode, _Far);
+		AgLuaSetLink(_Wherenode, _Far, AgLuaLink(_Pnode, _Near));
+		if (*gyu(AgLuaLink(_Pnode, _Near)) == 0)
+		{
+			AgLuaSetLink(AgLuaLink(_Pnode, _Near), 4, _Wherenode);
+		}
+		std.tt* _Parent = AgLuaLink(_Wherenode, 4);
+		AgLuaSetLink(_Pnode, 4, _Parent);
+		if (_Wherenode == AgLuaLink(_Head, 4))
+		{
+			AgLuaSetLink(_Head, 4, _Pnode);
+		}
+		else if (_Wherenode == AgLuaLink(_Parent, 0))
+		{
+			AgLuaSetLink(_Parent, 0, _Pnode);
+		}
+		else
+		{
+			AgLuaSetLink(_Parent, 8, _Pnode);
+		}
+		AgLuaSetLink(_Pnode, _Near, _Wherenode);
+		AgLuaSetLink(_Wherenode, 4, _Pnode);
+	}
+
+	/// <summary>
+	/// Buys a red node whose left, parent and right links are the head, holding the key and a zero
+	/// mapped value.
+	/// </summary>
+	private static unsafe std.tt* AgLuaBuyNode(std.tw* self, AgLuaTE** _Keyval)
+	{
+		std.tt* _Head = (std.tt*)*(int*)self;
+		std.tt* _Pnode = gzz(gyl(self), 1u);
+		AgLuaSetLink(_Pnode, 0, _Head);
+		AgLuaSetLink(_Pnode, 4, _Head);
+		AgLuaSetLink(_Pnode, 8, _Head);
+		*gyv(_Pnode) = 0;
+		*gyu(_Pnode) = 0;
+		*(int*)((byte*)_Pnode + 16) = *(int*)_Keyval;
+		*(int*)((byte*)_Pnode + 20) = 0;
+		return _Pnode;
+	}
+
+	/// <summary>The node pointer in the 32-bit link slot at _Offset: 0 left, 4 parent, 8 right.</summary>
+	private static unsafe std.tt* AgLuaLink(std.tt* _Pnode, int _Offset)
+	{
+		return (std.tt*)*(int*)((byte*)_Pnode + _Offset);
+	}
+
+	private static unsafe void AgLuaSetLink(std.tt* _Pnode, int _Offset, std.tt* _Value)
+	{
+		*(int*)((byte*)_Pnode + _Offset) = (int)_Value;
+	}
+
+	private static unsafe AgLuaTE* AgLuaNodeKey(std.tt* _Pnode)
+	{
+		return (AgLuaTE*)*(int*)((byte*)_Pnode + 16);
+	}
+
+	/// <summary>
+	/// The key order of the element tree: the left element's own less-than, picked by its type tag
+	/// (2 number, 3 string, 4 data, 5 table; any other tag orders by tag alone).
+	/// </summary>
+	private static unsafe bool AgLuaKeyLess(AgLuaTE* _Left, AgLuaTE* _Right)
+	{
+		switch (((int*)_Left)[1])
+		{
+			case 2:
+				return gwn((AgLuaTENumber*)_Left, _Right);
+			case 3:
+				return gwh((AgLuaTEString*)_Left, _Right);
+			case 4:
+				return gwt((AgLuaTEData*)_Left, _Right);
+			case 5:
+				return gxa((AgLuaTETable*)_Left, _Right);
+			default:
+				return gwb((AgLuaTENil*)_Left, _Right);
+		}
 	}
 
 	internal static unsafe AgLuaTE** hbe(AgLuaTE** _Arg)
@@ -1042,6 +1488,11 @@ internal partial class Module1
 	{
 		*(AgLuaTE***)self = _Keyval_0;
 		return self;
+	}
+
+	internal static unsafe std.tt* hbr(std.tw* self, std.piecewise_construct_t* _Piecewise, std.ue* _Keyval, std.jb* _Tuple)
+	{
+		return AgLuaBuyNode(self, hcx(_Keyval));
 	}
 
 	internal static unsafe std.tl* hbg(std.tp* self, std.tl* _Result, std.th _Where, std.piecewise_construct_t* _Piecewise, std.ue* _Keyval, std.jb* _Tuple)
@@ -1098,6 +1549,34 @@ internal partial class Module1
 	internal static unsafe std.th* hbs(std.th* self)
 	{
 		hbw((std.ts*)self);
+		return self;
+	}
+
+	internal static unsafe std.ts* hbw(std.ts* self)
+	{
+		std.tt* _Ptr = (std.tt*)*(int*)self;
+		// The end position stays where it is.
+		if (*gyu(_Ptr) == 0)
+		{
+			std.tt* _Pnode = AgLuaLink(_Ptr, 8);
+			if (*gyu(_Pnode) == 0)
+			{
+				while (*gyu(AgLuaLink(_Pnode, 0)) == 0)
+				{
+					_Pnode = AgLuaLink(_Pnode, 0);
+				}
+				_Ptr = _Pnode;
+			}
+			else
+			{
+				while (*gyu(_Pnode = AgLuaLink(_Ptr, 4)) == 0 && _Ptr == AgLuaLink(_Pnode, 8))
+				{
+					_Ptr = _Pnode;
+				}
+				_Ptr = _Pnode;
+			}
+			*(int*)self = (int)_Ptr;
+		}
 		return self;
 	}
 

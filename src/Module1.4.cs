@@ -1,3 +1,6 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Runtime.InteropServices;
 
 internal partial class Module1
@@ -40,6 +43,19 @@ internal partial class Module1
 		{
 			hdm(this_0, (uint)1);
 		}
+	}
+
+	/// <summary>
+	/// Scalar deleting destructor. The item owns nothing that needs releasing, so bit 0 of the flags
+	/// only decides whether its 60 bytes are freed.
+	/// </summary>
+	unsafe internal static void* hdm(CImageItemInfo* this_0, uint __flags)
+	{
+		if ((__flags & 1) != 0)
+		{
+			delete(this_0, (uint)60);
+		}
+		return this_0;
 	}
 
 	/// <summary>
@@ -207,6 +223,40 @@ internal partial class Module1
 	unsafe internal static std.vh* hez(std.vh* _Val)
 	{
 		return _Val;
+	}
+
+	/// <summary>
+	/// Steps to the in-order successor: the leftmost node of the right subtree, or else the first
+	/// ancestor reached from its left side. The end (head) node stays where it is.
+	/// </summary>
+	unsafe internal static std.vk* hfa(std.vk* this_0)
+	{
+		byte* _Ptr;
+		byte* _Pnode;
+		_Ptr = (byte*)*(int*)this_0;
+		if (*(_Ptr + 13) != 0)
+		{
+			return this_0;
+		}
+		_Pnode = (byte*)*(int*)(_Ptr + 8);
+		if (*(_Pnode + 13) == 0)
+		{
+			_Ptr = _Pnode;
+			while (*((byte*)*(int*)_Ptr + 13) == 0)
+			{
+				_Ptr = (byte*)*(int*)_Ptr;
+			}
+		}
+		else
+		{
+			while (*((_Pnode = (byte*)*(int*)(_Ptr + 4)) + 13) == 0 && (int)_Ptr == *(int*)(_Pnode + 8))
+			{
+				_Ptr = _Pnode;
+			}
+			_Ptr = _Pnode;
+		}
+		*(int*)this_0 = (int)_Ptr;
+		return this_0;
 	}
 
 	unsafe internal static std.vs* hfb(std.vr* this_0)
@@ -410,6 +460,22 @@ internal partial class Module1
 	}
 
 	/// <summary>
+	/// Builds the head node: its three links point to itself, it is black (1 at offset 12) and it is
+	/// the nil node (1 at offset 13).
+	/// </summary>
+	unsafe internal static int hgj(std.vn* this_0)
+	{
+		std.vl* _Pnode;
+		_Pnode = hgk((std.vt*)this_0, (uint)1);
+		*(int*)_Pnode = (int)_Pnode;
+		*(int*)((byte*)_Pnode + 4) = (int)_Pnode;
+		*(int*)((byte*)_Pnode + 8) = (int)_Pnode;
+		*(sbyte*)((byte*)_Pnode + 12) = 1;
+		*(sbyte*)((byte*)_Pnode + 13) = 1;
+		return (int)_Pnode;
+	}
+
+	/// <summary>
 	/// Allocates _Count nodes of 24 bytes each through eus. Every release in this file passes the
 	/// same size of 24.
 	/// </summary>
@@ -432,6 +498,76 @@ internal partial class Module1
 	unsafe internal static std.vh* hgo(std.vh* _Val)
 	{
 		return _Val;
+	}
+
+	/// <summary>
+	/// Equal range of _Keyval: the first node not below the key and the first node above it, the
+	/// head standing for the end.
+	/// </summary>
+	unsafe internal static std.vp* hgp(std.vi* this_0, std.vp* result, int* _Keyval)
+	{
+		byte* _Pnode;
+		byte* _Lonode;
+		byte* _Hinode;
+		_Lonode = (byte*)*(int*)this_0;
+		_Hinode = _Lonode;
+		_Pnode = (byte*)*(int*)(_Lonode + 4);
+		while (*(_Pnode + 13) == 0)
+		{
+			if (hgy(this_0, hes(this_0, (std.vl*)_Pnode), _Keyval))
+			{
+				_Pnode = (byte*)*(int*)(_Pnode + 8);
+			}
+			else
+			{
+				if (*(_Hinode + 13) != 0 && hgy(this_0, _Keyval, hes(this_0, (std.vl*)_Pnode)))
+				{
+					_Hinode = _Pnode;
+				}
+				_Lonode = _Pnode;
+				_Pnode = (byte*)*(int*)_Pnode;
+			}
+		}
+		_Pnode = *(_Hinode + 13) != 0 ? (byte*)*(int*)(*(int*)this_0 + 4) : (byte*)*(int*)_Hinode;
+		while (*(_Pnode + 13) == 0)
+		{
+			if (hgy(this_0, _Keyval, hes(this_0, (std.vl*)_Pnode)))
+			{
+				_Hinode = _Pnode;
+				_Pnode = (byte*)*(int*)_Pnode;
+			}
+			else
+			{
+				_Pnode = (byte*)*(int*)(_Pnode + 8);
+			}
+		}
+		*(int*)result = (int)_Lonode;
+		*(int*)((byte*)result + 4) = (int)_Hinode;
+		return result;
+	}
+
+	/// <summary>
+	/// Lower bound: the first node whose key is not below _Keyval, or the head when there is none.
+	/// </summary>
+	unsafe internal static int hgq(std.vi* this_0, int* _Keyval)
+	{
+		byte* _Pnode;
+		int _Wherenode;
+		_Wherenode = *(int*)this_0;
+		_Pnode = (byte*)*(int*)(_Wherenode + 4);
+		while (*(_Pnode + 13) == 0)
+		{
+			if (hgy(this_0, hes(this_0, (std.vl*)_Pnode), _Keyval))
+			{
+				_Pnode = (byte*)*(int*)(_Pnode + 8);
+			}
+			else
+			{
+				_Wherenode = (int)_Pnode;
+				_Pnode = (byte*)*(int*)_Pnode;
+			}
+		}
+		return _Wherenode;
 	}
 
 	unsafe internal static std.vh* hgr(std.vh* _Val)
@@ -489,6 +625,40 @@ internal partial class Module1
 	unsafe internal static std.vo* luy(std.vr* this_0)
 	{
 		return (std.vo*)this_0;
+	}
+
+	/// <summary>
+	/// Finds _Keyval, or inserts it with a zero value at the lower bound. The word at offset 0 of
+	/// result is the node, the byte at offset 4 is 1 when the node was inserted. The tuple keeps the
+	/// key's address in a 32-bit slot, so it refers to a native copy of the key, not to _Keyval,
+	/// which may lie on the stack.
+	/// </summary>
+	unsafe internal static std.vv* hha(std.vg* this_0, std.vv* result, int* _Keyval)
+	{
+		std.vd _Where;
+		hew((std.vi*)this_0, &_Where, _Keyval);
+		if (*(int*)&_Where == *(int*)this_0 || hgy((std.vi*)this_0, _Keyval, hes((std.vi*)this_0, (std.vl*)*(int*)&_Where)))
+		{
+			std.piecewise_construct_t _Tag;
+			std.vz _Val1;
+			std.jb _Val2;
+			std.ve _Hint;
+			int* _Key;
+			_Key = (int*)@new((uint)4);
+			*_Key = *_Keyval;
+			hhx(&_Val1, _Key);
+			*(int*)&_Hint = *(int*)&_Where;
+			hhp((std.vi*)this_0, &_Where, _Hint, &_Tag, &_Val1, &_Val2);
+			delete(_Key, (uint)4);
+			*(int*)result = *(int*)&_Where;
+			*((byte*)result + 4) = 1;
+		}
+		else
+		{
+			*(int*)result = *(int*)&_Where;
+			*((byte*)result + 4) = 0;
+		}
+		return result;
 	}
 
 	unsafe internal static void hhc(std.vu* _Al, std.vl** _Ptr)
@@ -603,6 +773,219 @@ internal partial class Module1
 		return _Val;
 	}
 
+	/// <summary>
+	/// A red node whose links point at the head, keyed by the int the tuple refers to, with its
+	/// value word zeroed.
+	/// </summary>
+	unsafe internal static std.vl* hhz(std.vn* this_0, std.piecewise_construct_t* _Tag, std.vz* _Val1, std.jb* _Val2)
+	{
+		std.vl* _Pnode;
+		_Pnode = hgk((std.vt*)this_0, (uint)1);
+		*(int*)_Pnode = *(int*)this_0;
+		*(int*)((byte*)_Pnode + 4) = *(int*)this_0;
+		*(int*)((byte*)_Pnode + 8) = *(int*)this_0;
+		*(sbyte*)((byte*)_Pnode + 12) = 0;
+		*(sbyte*)((byte*)_Pnode + 13) = 0;
+		*(int*)((byte*)_Pnode + 16) = *hiy(_Val1);
+		*(int*)((byte*)_Pnode + 20) = 0;
+		return _Pnode;
+	}
+
+	/// <summary>
+	/// Links _Newnode in by its key, next to _Where when the hint fits, else by a search from the
+	/// root, then rebalances. When the key is already present the new node is freed and result
+	/// holds the existing node.
+	/// </summary>
+	unsafe internal static std.vd* hia(std.vi* this_0, std.vd* result, std.ve _Where, std.vh* _Val, std.vl* _Newnode)
+	{
+		byte* head;
+		byte* where;
+		byte* _Next;
+		byte* _Trynode;
+		int* key;
+		bool _Addleft;
+		head = (byte*)*(int*)this_0;
+		where = (byte*)*(int*)&_Where;
+		key = hfk(this_0, _Val);
+		if (*(int*)((byte*)this_0 + 4) == 0)
+		{
+			*(int*)result = InsertAt(this_0, true, head, (byte*)_Newnode);
+			return result;
+		}
+		if ((int)where == *(int*)head)
+		{
+			if (hgy(this_0, key, hes(this_0, (std.vl*)where)))
+			{
+				*(int*)result = InsertAt(this_0, true, where, (byte*)_Newnode);
+				return result;
+			}
+		}
+		else if (where == head)
+		{
+			_Next = (byte*)*(int*)(head + 8);
+			if (hgy(this_0, hes(this_0, (std.vl*)_Next), key))
+			{
+				*(int*)result = InsertAt(this_0, false, _Next, (byte*)_Newnode);
+				return result;
+			}
+		}
+		else if (hgy(this_0, key, hes(this_0, (std.vl*)where)) && hgy(this_0, hes(this_0, (std.vl*)(_Next = Step(where, false))), key))
+		{
+			if (*((byte*)*(int*)(_Next + 8) + 13) != 0)
+			{
+				*(int*)result = InsertAt(this_0, false, _Next, (byte*)_Newnode);
+			}
+			else
+			{
+				*(int*)result = InsertAt(this_0, true, where, (byte*)_Newnode);
+			}
+			return result;
+		}
+		else if (hgy(this_0, hes(this_0, (std.vl*)where), key) && ((_Next = Step(where, true)) == head || hgy(this_0, key, hes(this_0, (std.vl*)_Next))))
+		{
+			if (*((byte*)*(int*)(where + 8) + 13) != 0)
+			{
+				*(int*)result = InsertAt(this_0, false, where, (byte*)_Newnode);
+			}
+			else
+			{
+				*(int*)result = InsertAt(this_0, true, _Next, (byte*)_Newnode);
+			}
+			return result;
+		}
+		_Addleft = true;
+		where = head;
+		_Trynode = (byte*)*(int*)(head + 4);
+		while (*(_Trynode + 13) == 0)
+		{
+			where = _Trynode;
+			_Addleft = hgy(this_0, key, hes(this_0, (std.vl*)_Trynode));
+			_Trynode = (byte*)*(int*)(_Trynode + (_Addleft ? 0 : 8));
+		}
+		_Next = where;
+		if (_Addleft)
+		{
+			if ((int)where == *(int*)head)
+			{
+				*(int*)result = InsertAt(this_0, true, where, (byte*)_Newnode);
+				return result;
+			}
+			_Next = Step(where, false);
+		}
+		if (hgy(this_0, hes(this_0, (std.vl*)_Next), key))
+		{
+			*(int*)result = InsertAt(this_0, _Addleft, where, (byte*)_Newnode);
+			return result;
+		}
+		hif(this_0, _Newnode);
+		*(int*)result = (int)_Next;
+		return result;
+
+		static byte* Step(byte* node, bool forward)
+		{
+			std.vk it;
+			*(int*)&it = (int)node;
+			if (forward)
+			{
+				hfa(&it);
+			}
+			else
+			{
+				hig(&it);
+			}
+			return (byte*)*(int*)&it;
+		}
+
+		// Moves the child at offset down of w into w's place; w becomes its child at offset up.
+		static void Rotate(byte* head, byte* w, int down, int up)
+		{
+			byte* p = (byte*)*(int*)(w + down);
+			byte* inner = (byte*)*(int*)(p + up);
+			byte* parent = (byte*)*(int*)(w + 4);
+			*(int*)(w + down) = (int)inner;
+			if (*(inner + 13) == 0)
+			{
+				*(int*)(inner + 4) = (int)w;
+			}
+			*(int*)(p + 4) = (int)parent;
+			if (parent == head)
+			{
+				*(int*)(head + 4) = (int)p;
+			}
+			else if (*(int*)parent == (int)w)
+			{
+				*(int*)parent = (int)p;
+			}
+			else
+			{
+				*(int*)(parent + 8) = (int)p;
+			}
+			*(int*)(p + up) = (int)w;
+			*(int*)(w + 4) = (int)p;
+		}
+
+		static int InsertAt(std.vi* tree, bool addLeft, byte* at, byte* node)
+		{
+			byte* head = (byte*)*(int*)tree;
+			byte* pnode;
+			byte* gp;
+			byte* uncle;
+			int side;
+			*(int*)((byte*)tree + 4) += 1;
+			*(int*)(node + 4) = (int)at;
+			if (at == head)
+			{
+				*(int*)(head + 4) = (int)node;
+				*(int*)head = (int)node;
+				*(int*)(head + 8) = (int)node;
+			}
+			else if (addLeft)
+			{
+				*(int*)at = (int)node;
+				if (*(int*)head == (int)at)
+				{
+					*(int*)head = (int)node;
+				}
+			}
+			else
+			{
+				*(int*)(at + 8) = (int)node;
+				if (*(int*)(head + 8) == (int)at)
+				{
+					*(int*)(head + 8) = (int)node;
+				}
+			}
+			pnode = node;
+			while (*((byte*)*(int*)(pnode + 4) + 12) == 0)
+			{
+				gp = (byte*)*(int*)((byte*)*(int*)(pnode + 4) + 4);
+				side = *(int*)(pnode + 4) == *(int*)gp ? 0 : 8;
+				uncle = (byte*)*(int*)(gp + 8 - side);
+				if (*(uncle + 12) == 0)
+				{
+					*((byte*)*(int*)(pnode + 4) + 12) = 1;
+					*(uncle + 12) = 1;
+					*(gp + 12) = 0;
+					pnode = gp;
+				}
+				else
+				{
+					if (*(int*)((byte*)*(int*)(pnode + 4) + 8 - side) == (int)pnode)
+					{
+						pnode = (byte*)*(int*)(pnode + 4);
+						Rotate(head, pnode, 8 - side, side);
+					}
+					*((byte*)*(int*)(pnode + 4) + 12) = 1;
+					gp = (byte*)*(int*)((byte*)*(int*)(pnode + 4) + 4);
+					*(gp + 12) = 0;
+					Rotate(head, gp, side, 8 - side);
+				}
+			}
+			*((byte*)*(int*)(head + 4) + 12) = 1;
+			return (int)node;
+		}
+	}
+
 	unsafe internal static std.vd* hib(std.vd* _Val)
 	{
 		return _Val;
@@ -622,6 +1005,39 @@ internal partial class Module1
 	unsafe internal static void hif(std.vi* this_0, std.vl* _Newnode)
 	{
 		DeallocateBytes(_Newnode, (uint)1, (uint)24);
+	}
+
+	/// <summary>
+	/// Steps to the in-order predecessor. The end (head) node moves to the rightmost node, and the
+	/// first node moves to the head.
+	/// </summary>
+	unsafe internal static std.vk* hig(std.vk* this_0)
+	{
+		byte* _Ptr;
+		byte* _Pnode;
+		_Ptr = (byte*)*(int*)this_0;
+		if (*(_Ptr + 13) != 0)
+		{
+			_Ptr = (byte*)*(int*)(_Ptr + 8);
+		}
+		else if (*((byte*)*(int*)_Ptr + 13) == 0)
+		{
+			_Ptr = (byte*)*(int*)_Ptr;
+			while (*((byte*)*(int*)(_Ptr + 8) + 13) == 0)
+			{
+				_Ptr = (byte*)*(int*)(_Ptr + 8);
+			}
+		}
+		else
+		{
+			while (*((_Pnode = (byte*)*(int*)(_Ptr + 4)) + 13) == 0 && (int)_Ptr == *(int*)_Pnode)
+			{
+				_Ptr = _Pnode;
+			}
+			_Ptr = _Pnode;
+		}
+		*(int*)this_0 = (int)_Ptr;
+		return this_0;
 	}
 
 	unsafe internal static std.wa* hih(std.wa* this_0, int* _Arg)
@@ -990,7 +1406,7 @@ internal partial class Module1
 	{
 		*(int*)this_0 = *(int*)other;
 		*(int*)((byte*)this_0 + 4) = *(int*)((byte*)other + 4);
-		lpz((std.ch*)((byte*)this_0 + 8), (std.ch*)((byte*)other + 8));
+		exc((std.ch*)((byte*)this_0 + 8), (std.ch*)((byte*)other + 8));
 		return this_0;
 	}
 
@@ -1002,7 +1418,7 @@ internal partial class Module1
 	{
 		*(int*)this_0 = *(int*)other;
 		*(int*)((byte*)this_0 + 4) = *(int*)((byte*)other + 4);
-		exa((std.ch*)((byte*)this_0 + 8), (std.ch*)((byte*)other + 8));
+		exc((std.ch*)((byte*)this_0 + 8), (std.ch*)((byte*)other + 8));
 		return this_0;
 	}
 
@@ -1052,6 +1468,416 @@ internal partial class Module1
 	unsafe internal static bool hsh(CFFCamera* this_0)
 	{
 		return *(byte*)((byte*)this_0 + 4200) != 0;
+	}
+
+	/// <summary>
+	/// The one camera object of the program, created at its start; hjh returns it.
+	/// </summary>
+	internal static unsafe CFFCamera* g_pFFCamera;
+
+	/// <summary>
+	/// The event types that a registered handler receives: a body connected, disconnected, an
+	/// image captured, a property changed.
+	/// </summary>
+	internal const int CameraEventConnected = 100;
+	internal const int CameraEventDisconnected = 101;
+	internal const int CameraEventImageCaptured = 102;
+	internal const int CameraEventPropertyChanged = 103;
+
+	private unsafe delegate int CameraEventHandler(void* hCamera, int eventType, uint userParam);
+
+	private static readonly List<KeyValuePair<IntPtr, uint>> cameraHandlers = new List<KeyValuePair<IntPtr, uint>>();
+
+	/// <summary>The folder that captured images are written to.</summary>
+	internal static string cameraSaveFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), "tether_dravonor");
+
+	/// <summary>
+	/// Builds the camera object: its lock, and a session with the body that is attached (the
+	/// handle at 4192, 0 when none). The body's events reach the registered handlers.
+	/// </summary>
+	unsafe internal static CFFCamera* NewCamera()
+	{
+		CFFCamera* this_0 = (CFFCamera*)@new((uint)sizeof(CFFCamera));
+		InitLock((BrilanixLRCriticalSection*)((byte*)this_0 + 64));
+		int handle = CameraBody.Open();
+		*(int*)((byte*)this_0 + 4192) = handle;
+		*(byte*)this_0 = 1;
+		CameraBody body = CameraBody.Of(handle);
+		if (body != null)
+		{
+			IntPtr camera = (IntPtr)this_0;
+			body.Notify += (evt, param) => SendCameraEvent((CFFCamera*)camera, evt, param);
+			UpdateCameraState(this_0, body);
+		}
+		return this_0;
+	}
+
+	unsafe private static CameraBody BodyOf(CFFCamera* this_0)
+	{
+		CameraBody body = CameraBody.Of(*(int*)((byte*)this_0 + 4192));
+		return body != null && body.Connected ? body : null;
+	}
+
+	/// <summary>
+	/// Reads what the program keeps of the body: the priority mode at 2200 and the function mask
+	/// of the model at 100 (the dependent part at 88).
+	/// </summary>
+	unsafe private static void UpdateCameraState(CFFCamera* this_0, CameraBody body)
+	{
+		*(int*)((byte*)this_0 + 2200) = body.Get(BodyProp.PriorityMode);
+		*(uint*)((byte*)this_0 + 100) = body.Kind.Functions;
+	}
+
+	unsafe private static void SendCameraEvent(CFFCamera* this_0, BodyEvent evt, int param)
+	{
+		int eventType;
+		switch (evt)
+		{
+			case BodyEvent.Connected:
+				UpdateCameraState(this_0, CameraBody.Of(*(int*)((byte*)this_0 + 4192)));
+				eventType = CameraEventConnected;
+				break;
+			case BodyEvent.Disconnected:
+				eventType = CameraEventDisconnected;
+				break;
+			case BodyEvent.ImageCaptured:
+				eventType = CameraEventImageCaptured;
+				break;
+			default:
+				if (param == (int)BodyProp.PriorityMode)
+					*(int*)((byte*)this_0 + 2200) = CameraBody.Of(*(int*)((byte*)this_0 + 4192)).Get(BodyProp.PriorityMode);
+				eventType = CameraEventPropertyChanged;
+				break;
+		}
+		KeyValuePair<IntPtr, uint>[] handlers;
+		lock (cameraHandlers)
+			handlers = cameraHandlers.ToArray();
+		foreach (KeyValuePair<IntPtr, uint> handler in handlers)
+			Marshal.GetDelegateForFunctionPointer<CameraEventHandler>(handler.Key)(this_0, eventType, handler.Value);
+	}
+
+	/// <summary>
+	/// Registers a handler, a function pointer taking (camera, event type, userParam).
+	/// </summary>
+	unsafe internal static void AddCameraEventHandler(CFFCamera* this_0, void* callback, uint userParam)
+	{
+		lock (cameraHandlers)
+			cameraHandlers.Add(new KeyValuePair<IntPtr, uint>((IntPtr)callback, userParam));
+	}
+
+	/// <summary>
+	/// Removes a handler that AddCameraEventHandler registered; one that is not there is ignored.
+	/// </summary>
+	unsafe internal static void hka(CFFCamera* this_0, void* callback)
+	{
+		lock (cameraHandlers)
+			cameraHandlers.RemoveAll(h => h.Key == (IntPtr)callback);
+	}
+
+	/// <summary>
+	/// 1 while a body is connected, otherwise 0.
+	/// </summary>
+	unsafe internal static int hks(CFFCamera* this_0)
+	{
+		return BodyOf(this_0) != null ? 1 : 0;
+	}
+
+	/// <summary>
+	/// The series of the connected model: 0 for the current one, which offers every function.
+	/// </summary>
+	unsafe internal static int hkt(CFFCamera* this_0)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body != null ? body.Kind.Series : 0;
+	}
+
+	/// <summary>
+	/// 1 while the body shoots movies, when focus areas and magnified zoom do not apply.
+	/// </summary>
+	unsafe internal static int hkj(CFFCamera* this_0)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body != null ? body.Get(BodyProp.MovieMode) : 0;
+	}
+
+	/// <summary>
+	/// 1 when the model magnifies live view in finer steps, so that zooming starts at 130.
+	/// </summary>
+	unsafe internal static int hlv(CFFCamera* this_0)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body != null && body.Kind.HighMagnification ? 1 : 0;
+	}
+
+	/// <summary>
+	/// 1 when the model offers the function bit dwFunction, otherwise 0.
+	/// </summary>
+	unsafe internal static int hjy(CFFCamera* this_0, uint dwFunction)
+	{
+		return BodyOf(this_0) != null && hjc((CFFCameraDependent*)((byte*)this_0 + 88), dwFunction) ? 1 : 0;
+	}
+
+	/// <summary>
+	/// The priority mode: 1 when the body's own controls lead, 2 when the computer does. A
+	/// nonzero bUpdate reads it from the body again; otherwise the value kept at 2200 is returned.
+	/// Without a body the result is 0.
+	/// </summary>
+	unsafe internal static int hlt(CFFCamera* this_0, int bUpdate)
+	{
+		CameraBody body = BodyOf(this_0);
+		if (body == null)
+			return 0;
+		if (bUpdate != 0)
+			*(int*)((byte*)this_0 + 2200) = body.Get(BodyProp.PriorityMode);
+		return *(int*)((byte*)this_0 + 2200);
+	}
+
+	/// <summary>
+	/// 1 when the body keeps the RAW file on its card (media record 2), otherwise 0.
+	/// </summary>
+	unsafe internal static int hmh(CFFCamera* this_0)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body != null && body.Get(BodyProp.MediaRecord) == 2 ? 1 : 0;
+	}
+
+	/// <summary>
+	/// 1 when the body keeps the JPEG file on its card (media record 3), otherwise 0.
+	/// </summary>
+	unsafe internal static int hmi(CFFCamera* this_0)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body != null && body.Get(BodyProp.MediaRecord) == 3 ? 1 : 0;
+	}
+
+	/// <summary>
+	/// Sends a command to the camera. 105 begins exclusive use of the camera, waiting while
+	/// another holder has it (the flag of hkn), and 106 ends it (hko). 0x200E turns the
+	/// body's focus check over. Returns 0, or 1 for a command the camera does not know.
+	/// </summary>
+	unsafe internal static int hjv(CFFCamera* this_0, int command)
+	{
+		switch (command)
+		{
+			case 105:
+				while (hkn(this_0) == 0)
+					System.Threading.Thread.Sleep(10);
+				return 0;
+			case 106:
+				hko(this_0);
+				return 0;
+			case 0x200E:
+				return hrn(this_0, hrm(this_0));
+			default:
+				return 1;
+		}
+	}
+
+	/// <summary>
+	/// The number of card slots the setup panel works with: 2 with a connected body, else 0.
+	/// </summary>
+	unsafe internal static int hkv(CFFCamera* this_0)
+	{
+		return BodyOf(this_0) != null ? 2 : 0;
+	}
+
+	/// <summary>
+	/// Fills the device information: product name at 0, firmware at 256, added information at
+	/// 512. Returns 0, or 1 without a body.
+	/// </summary>
+	unsafe internal static int hlq(CFFCamera* this_0, XSDK_DeviceInformation* deviceInfo)
+	{
+		CameraBody body = BodyOf(this_0);
+		if (body == null)
+			return 1;
+		CopyNarrow((sbyte*)deviceInfo, body.Kind.Product);
+		CopyNarrow((sbyte*)deviceInfo + 256, body.Kind.Firmware);
+		CopyNarrow(deviceInfo->addinfo, "series " + body.Kind.Series);
+		return 0;
+	}
+
+	unsafe private static void CopyNarrow(sbyte* dest, string text)
+	{
+		int i = 0;
+		for (; i < text.Length && i < 255; i++)
+			dest[i] = (sbyte)text[i];
+		dest[i] = 0;
+	}
+
+	/// <summary>
+	/// Shows (1) or hides (0) the focus frame in the body's live view. Returns 0 or the body's error.
+	/// </summary>
+	unsafe internal static int hrl(CFFCamera* this_0, int bShow)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body != null ? body.Set(BodyProp.AFFrame, bShow) : 1;
+	}
+
+	/// <summary>
+	/// Turns the body's focus check (magnified live view) on (1) or off (0). Returns 0 or the
+	/// body's error.
+	/// </summary>
+	unsafe internal static int hrn(CFFCamera* this_0, int bOn)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body != null ? body.Set(BodyProp.FocusCheck, bOn) : 1;
+	}
+
+	/// <summary>
+	/// 1 while the body's focus check is off, as it is when the body refused to magnify.
+	/// </summary>
+	unsafe internal static int hrm(CFFCamera* this_0)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body == null || body.Get(BodyProp.FocusCheck) == 0 ? 1 : 0;
+	}
+
+	/// <summary>
+	/// Sets how a click on the live view works on the body (0 focus point, 1 cut-out). Returns 0
+	/// or the body's error.
+	/// </summary>
+	unsafe internal static int hqv(CFFCamera* this_0, int mode)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body != null ? body.Set(BodyProp.ClickMode, mode) : 1;
+	}
+
+	/// <summary>
+	/// Sets the zoom of the body's live-view image. With bWait the call returns once the body
+	/// has taken it or timeout milliseconds passed. Returns 0 on success, else the body's error
+	/// (0x102 on time-out).
+	/// </summary>
+	unsafe internal static uint hqx(CFFCamera* this_0, int zoom, bool bWait, bool bNotify, int timeout)
+	{
+		CameraBody body = BodyOf(this_0);
+		if (body == null)
+			return 1;
+		uint result = (uint)body.Set(BodyProp.LiveViewZoom, zoom);
+		if (result == 0 && bWait && body.Get(BodyProp.LiveViewZoom) != zoom)
+			result = 0x102;
+		return result;
+	}
+
+	/// <summary>
+	/// Reads the zoom of the body's live-view image into *pZoom. Returns 0, or 1 without a body.
+	/// </summary>
+	unsafe internal static int hqy(CFFCamera* this_0, int* pZoom)
+	{
+		CameraBody body = BodyOf(this_0);
+		if (body == null)
+			return 1;
+		*pZoom = body.Get(BodyProp.LiveViewZoom);
+		return 0;
+	}
+
+	/// <summary>
+	/// Waits up to timeout milliseconds for exclusive use of the camera to end. Returns 0 when it
+	/// is free (the live view can go on as it was), 0x102 when it stayed taken.
+	/// </summary>
+	unsafe internal static int hqu(CFFCamera* this_0, int timeout)
+	{
+		for (int waited = 0; ; waited += 10)
+		{
+			if (hkn(this_0) != 0)
+			{
+				hko(this_0);
+				return 0;
+			}
+			if (waited >= timeout)
+				return 0x102;
+			System.Threading.Thread.Sleep(10);
+		}
+	}
+
+	/// <summary>
+	/// Sets the size of the live-view frames the body sends (1 large, 2 medium, 3 small). Returns
+	/// 0 or the body's error.
+	/// </summary>
+	unsafe internal static int hra(CFFCamera* this_0, int sizeMode)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body != null ? body.Set(BodyProp.LiveViewSize, sizeMode) : 1;
+	}
+
+	/// <summary>
+	/// The shots taken, and the shots taken plus those the card still holds.
+	/// </summary>
+	unsafe internal static void hrv(CFFCamera* this_0, int* plShootNum, int* plTotalNum)
+	{
+		CameraBody body = BodyOf(this_0);
+		*plShootNum = body != null ? body.Get(BodyProp.ShotsTaken) : 0;
+		*plTotalNum = body != null ? *plShootNum + body.Get(BodyProp.ShotsRemaining) : 0;
+	}
+
+	/// <summary>
+	/// The card's folders: their number and the current one's index. With pFolderInfo, the folder
+	/// at lPriorityIndex is written there (its number at 0 and name at 4). Returns 0, or 1
+	/// without a body or for an index out of range.
+	/// </summary>
+	unsafe internal static int hrw(CFFCamera* this_0, int* plNumFolders, int* plCurrentFolderIndex, int lPriorityIndex, _SDK_FOLDER_INFO* pFolderInfo)
+	{
+		CameraBody body = BodyOf(this_0);
+		if (body == null)
+			return 1;
+		*plNumFolders = body.Folders.Count;
+		*plCurrentFolderIndex = body.Get(BodyProp.CurrentFolder);
+		if (pFolderInfo != null)
+		{
+			if (lPriorityIndex < 0 || lPriorityIndex >= body.Folders.Count)
+				return 1;
+			string name = body.Folders[lPriorityIndex];
+			*(int*)pFolderInfo = int.Parse(name.Substring(0, 3));
+			CopyNarrow((sbyte*)pFolderInfo + 4, name);
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// Saves the body's settings to the backup file, or restores them from it. The result, 0 or 1
+	/// on failure, is kept at 4200.
+	/// </summary>
+	unsafe internal static void hsa(CFFCamera* this_0, CFFCamera.eCSFunc func, backupCsType type)
+	{
+		CameraBody body = BodyOf(this_0);
+		bool done = body != null && (func == CFFCamera.eCSFunc.Backup ? body.SaveSettings(cameraBackupFile) : body.LoadSettings(cameraBackupFile));
+		*(byte*)((byte*)this_0 + 4200) = done ? (byte)0 : (byte)1;
+	}
+
+	/// <summary>The file that hsa saves the settings to and restores them from.</summary>
+	internal static string cameraBackupFile;
+
+	/// <summary>
+	/// Ends the session with the body.
+	/// </summary>
+	internal static void khy(int hCamera)
+	{
+		CameraBody.Close(hCamera);
+	}
+
+	/// <summary>
+	/// Takes a picture and writes it to cameraSaveFolder; returns the file's path, or null
+	/// without a body.
+	/// </summary>
+	unsafe internal static string ReleaseShutter(CFFCamera* this_0)
+	{
+		CameraBody body = BodyOf(this_0);
+		byte[] image = body?.Release();
+		if (image == null)
+			return null;
+		Directory.CreateDirectory(cameraSaveFolder);
+		string path = Path.Combine(cameraSaveFolder, string.Format("IMG_{0:D4}.JPG", body.Get(BodyProp.ShotsTaken)));
+		File.WriteAllBytes(path, image);
+		return path;
+	}
+
+	/// <summary>
+	/// Releases a frame's data: frees its buffer (hjn), its lock at 24, and the object itself.
+	/// </summary>
+	unsafe internal static void hjl(CCameraData* this_0)
+	{
+		hjn(this_0);
+		DeleteLock((BrilanixLRCriticalSection*)((byte*)this_0 + 24));
+		delete((void*)this_0, (uint)sizeof(CCameraData));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1132,6 +1958,23 @@ internal partial class Module1
 		return this_0;
 	}
 
+	/// <summary>
+	/// Frees the storage of capacity (end - first) / 12 elements and clears the three words. The
+	/// elements need no destruction.
+	/// </summary>
+	unsafe internal static void hvh(std.xg* this_0)
+	{
+		int first;
+		first = *(int*)this_0;
+		if (first != 0)
+		{
+			DeallocateBytes((void*)first, (uint)((*(int*)((byte*)this_0 + 8) - first) / 12), (uint)12);
+			*(int*)this_0 = 0;
+			*(int*)((byte*)this_0 + 4) = 0;
+			*(int*)((byte*)this_0 + 8) = 0;
+		}
+	}
+
 	[return: MarshalAs(UnmanagedType.U1)]
 	unsafe internal static bool htd(std.rf* _Left, std.rf* _Right)
 	{
@@ -1164,6 +2007,78 @@ internal partial class Module1
 		return this_0;
 	}
 
+	/// <summary>
+	/// Copy assignment of a set of strings (40-byte nodes, string at 16): every node of this set is
+	/// freed, then _Right's tree is copied node by node with the same shape and colours.
+	/// </summary>
+	unsafe internal static std.qz* hvt(std.qz* this_0, std.qz* _Right)
+	{
+		byte* head;
+		byte* root;
+		byte* node;
+		if (this_0 == _Right)
+		{
+			return this_0;
+		}
+		head = (byte*)*(int*)this_0;
+		Erase((byte*)*(int*)(head + 4));
+		*(int*)(head + 4) = (int)head;
+		*(int*)head = (int)head;
+		*(int*)(head + 8) = (int)head;
+		*(int*)((byte*)this_0 + 4) = 0;
+		root = Copy((byte*)*(int*)(*(int*)_Right + 4), head, head);
+		*(int*)(head + 4) = (int)root;
+		*(int*)((byte*)this_0 + 4) = *(int*)((byte*)_Right + 4);
+		if (*(root + 13) == 0)
+		{
+			node = root;
+			while (*((byte*)*(int*)node + 13) == 0)
+			{
+				node = (byte*)*(int*)node;
+			}
+			*(int*)head = (int)node;
+			node = root;
+			while (*((byte*)*(int*)(node + 8) + 13) == 0)
+			{
+				node = (byte*)*(int*)(node + 8);
+			}
+			*(int*)(head + 8) = (int)node;
+		}
+		return this_0;
+
+		static void Erase(byte* node)
+		{
+			byte* next;
+			while (*(node + 13) == 0)
+			{
+				Erase((byte*)*(int*)(node + 8));
+				next = (byte*)*(int*)node;
+				ezn((std.ch*)(node + 16), true, (uint)0);
+				DeallocateBytes(node, (uint)1, (uint)40);
+				node = next;
+			}
+		}
+
+		static byte* Copy(byte* src, byte* parent, byte* head)
+		{
+			byte* node;
+			if (*(src + 13) != 0)
+			{
+				return head;
+			}
+			node = (byte*)AllocateBytes((uint)1, (uint)40, true);
+			*(int*)node = (int)head;
+			*(int*)(node + 8) = (int)head;
+			*(int*)(node + 4) = (int)parent;
+			*(node + 12) = *(src + 12);
+			*(node + 13) = 0;
+			exc((std.ch*)(node + 16), (std.ch*)(src + 16));
+			*(int*)node = (int)Copy((byte*)*(int*)src, node, head);
+			*(int*)(node + 8) = (int)Copy((byte*)*(int*)(src + 8), node, head);
+			return node;
+		}
+	}
+
 	unsafe internal static std.qd* htm(std.qd* this_0)
 	{
 		*(int*)this_0 = 0;
@@ -1172,9 +2087,33 @@ internal partial class Module1
 		return this_0;
 	}
 
+	/// <summary>
+	/// Head node of the set of strings: 40 bytes like its nodes, links to itself, black, nil.
+	/// </summary>
+	unsafe internal static int hym(std.rh* this_0)
+	{
+		byte* _Pnode;
+		_Pnode = (byte*)AllocateBytes((uint)1, (uint)40, true);
+		*(int*)_Pnode = (int)_Pnode;
+		*(int*)(_Pnode + 4) = (int)_Pnode;
+		*(int*)(_Pnode + 8) = (int)_Pnode;
+		*(_Pnode + 12) = 1;
+		*(_Pnode + 13) = 1;
+		return (int)_Pnode;
+	}
+
 	unsafe internal static std.qe* htn(std.qe* this_0)
 	{
 		gil((std.qq*)this_0);
+		return this_0;
+	}
+
+	/// <summary>
+	/// Base constructor: the pointer word starts null, as in ggt.
+	/// </summary>
+	unsafe internal static std.qq* gil(std.qq* this_0)
+	{
+		*(int*)this_0 = 0;
 		return this_0;
 	}
 
@@ -1190,6 +2129,21 @@ internal partial class Module1
 		*(int*)((byte*)this_0 + 4) = 0;
 		*(int*)this_0 = hyp((std.xw*)this_0);
 		return this_0;
+	}
+
+	/// <summary>
+	/// Head node for the 24-byte xq nodes: links to itself, black, nil.
+	/// </summary>
+	unsafe internal static int hyp(std.xw* this_0)
+	{
+		byte* _Pnode;
+		_Pnode = (byte*)AllocateBytes((uint)1, (uint)24, true);
+		*(int*)_Pnode = (int)_Pnode;
+		*(int*)(_Pnode + 4) = (int)_Pnode;
+		*(int*)(_Pnode + 8) = (int)_Pnode;
+		*(_Pnode + 12) = 1;
+		*(_Pnode + 13) = 1;
+		return (int)_Pnode;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -1282,6 +2236,11 @@ internal partial class Module1
 		return hue(this_0, _Ptr, _Off, length);
 	}
 
+	unsafe internal static uint hue(std.ch* this_0, sbyte* _Ptr, uint _Off, uint _Count)
+	{
+		return ews(this_0, _Ptr, _Off, _Count);
+	}
+
 	unsafe internal static std.ch* hug(std.ch* _Val)
 	{
 		return _Val;
@@ -1372,6 +2331,16 @@ internal partial class Module1
 	unsafe internal static std.xi* hso(std.xi* this_0)
 	{
 		hxk((std.xp*)this_0);
+		return this_0;
+	}
+
+	/// <summary>
+	/// The xq nodes are tree nodes (the iterator's value sits at 16), so this is the same in-order
+	/// step as hfa.
+	/// </summary>
+	unsafe internal static std.xp* hxk(std.xp* this_0)
+	{
+		hfa((std.vk*)this_0);
 		return this_0;
 	}
 

@@ -842,7 +842,7 @@ internal unsafe partial class Module1
       uint num = (uint)(*(int*)((IntPtr)e + 1048736));
       if(num != 0u)
       {
-        hjl(num);
+        hjl((CCameraData*)num);
         *(int*)((IntPtr)e + 1048736) = 0;
       }
       Module1.LeaveLock((BrilanixLRCriticalSection*)ptr);

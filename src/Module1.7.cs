@@ -197,6 +197,114 @@ partial class Module1
         return lxz(_Istr, _Str);
     }
     /// <summary>
+    /// Reads one word into _Str: the sentry skips leading white space, then characters are appended
+    /// until white space, end of file, or the field width, which is then reset to 0. Reading
+    /// nothing sets failbit. basic_ios is a virtual base, found through the vbtable at offset 0.
+    /// </summary>
+    unsafe internal static std.dr *lxz(std.dr *_Istr, std.ch *_Str)
+    {
+        std.dt *_Ios = (std.dt *)((byte *)_Istr + *(int *)(*(int *)_Istr + 4));
+        int _State = 0;
+        bool _Changed = false;
+        // The sentry holds the buffer's lock (vtable slots 1 and 2) until the stream state is set.
+        std.ds *_Lockbuf = llt(_Ios);
+        if (_Lockbuf != null)
+        {
+            ((delegate* unmanaged[Thiscall]<std.ds *, void>)(void *)*(int *)(*(int *)_Lockbuf + 4))(_Lockbuf);
+        }
+        try
+        {
+            if (llu(_Istr, false))
+            {
+                std.cm *_Ctype_fac = lxzCtype((std.ios_base *)_Ios);
+                *(uint *)((byte *)_Str + 16) = 0;
+                *(*(uint *)((byte *)_Str + 20) >= 16u ? (sbyte *)*(int *)_Str : (sbyte *)_Str) = 0;
+                try
+                {
+                    long _Width = lmi((std.ios_base *)_Ios);
+                    uint _Size = 0 < _Width && (uint)_Width < 4294967294u ? (uint)_Width : 4294967294u;
+                    int _Meta = llr(llt(_Ios));
+                    for (; 0 < _Size; --_Size, _Meta = lls(llt(_Ios)))
+                    {
+                        if (_Meta == -1)
+                        {
+                            _State |= 1;
+                            break;
+                        }
+                        // 72 is ctype_base::space.
+                        if (lmv(_Ctype_fac, 72, (sbyte)_Meta))
+                        {
+                            break;
+                        }
+                        AppendOperator(_Str, (sbyte)_Meta);
+                        _Changed = true;
+                    }
+                }
+                catch
+                {
+                    // badbit goes into the state at offset 8; the exception leaves only when the
+                    // exception mask at offset 12 asks for badbit.
+                    *(int *)((byte *)_Ios + 8) |= 4;
+                    if ((*(int *)((byte *)_Ios + 12) & 4) != 0)
+                    {
+                        throw;
+                    }
+                }
+            }
+            lmi((std.ios_base *)_Ios, 0L);
+            if (!_Changed)
+            {
+                _State |= 2;
+            }
+            llp(_Ios, _State, false);
+        }
+        finally
+        {
+            if (_Lockbuf != null)
+            {
+                ((delegate* unmanaged[Thiscall]<std.ds *, void>)(void *)*(int *)(*(int *)_Lockbuf + 8))(_Lockbuf);
+            }
+        }
+        return _Istr;
+    }
+    private static readonly object lxzCtypeLock = new object();
+    private static int lxzCtypeFacet;
+    /// <summary>
+    /// use_facet of the char ctype for the stream's locale. The facet is made once by _Getcat and
+    /// kept for the life of the process; the locale copy from getloc is released again.
+    /// </summary>
+    unsafe private static std.cm *lxzCtype(std.ios_base *_Ios)
+    {
+        std.locale _Loc;
+        lmy(_Ios, &_Loc);
+        try
+        {
+            lock (lxzCtypeLock)
+            {
+                if (lxzCtypeFacet == 0)
+                {
+                    std.locale.facet *_Psave = null;
+                    if (lmw(&_Psave, &_Loc) == uint.MaxValue)
+                    {
+                        throw new InvalidCastException("bad cast");
+                    }
+                    lxzCtypeFacet = (int)_Psave;
+                }
+            }
+        }
+        finally
+        {
+            // ~locale: the count at offset 4 drops, and at 0 the scalar deleting destructor
+            // (vtable slot 0, flag 1) frees the implementation.
+            std.locale._Locimp *_Imp = (std.locale._Locimp *)*(int *)&_Loc;
+            if (_Imp != null && System.Threading.Interlocked.Decrement(ref *(int *)((byte *)_Imp + 4)) == 0)
+            {
+                ((delegate* unmanaged[Thiscall]<std.locale._Locimp *, uint, void *>)(void *)*(int *)*(int *)_Imp)(_Imp, 1u);
+            }
+        }
+        return (std.cm *)lxzCtypeFacet;
+    }
+    /// <summary>
     /// Copies the 48-byte records in [_First, _Last) to _Dest and returns the end of what was
     /// written. An empty range returns _Dest untouched. Each record holds two strings, at offsets 0
     /// and 24.
@@ -213,8 +321,8 @@ partial class Module1
             int _Off = (int)((byte *)_First - (byte *)_Dest);
             do
             {
-                lpz((std.ch *)_Next, (std.ch *)_Next1);
-                lpz((std.ch *)((byte *)_Next + 24), (std.ch *)((byte *)_Next + _Off + 24));
+                exc((std.ch *)_Next, (std.ch *)_Next1);
+                exc((std.ch *)((byte *)_Next + 24), (std.ch *)((byte *)_Next + _Off + 24));
                 _Next = (SeqFileInfo *)((byte *)_Next + 48);
                 _Next1 = (SeqFileInfo *)((byte *)_Next1 + 48);
             }
@@ -228,6 +336,24 @@ partial class Module1
     }
     unsafe internal static SeqFileInfo *kww(SeqFileInfo *_Ptr)
     {
+        return _Ptr;
+    }
+    /// <summary>
+    /// Copy-constructs the record at _Ptr from *_Val: the strings at 0 and 24. If the second copy
+    /// throws, the first is destroyed again.
+    /// </summary>
+    unsafe internal static SeqFileInfo *ktm(SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    {
+        exc((std.ch *)_Ptr, (std.ch *)_Val);
+        try
+        {
+            exc((std.ch *)((byte *)_Ptr + 24), (std.ch *)((byte *)_Val + 24));
+        }
+        catch
+        {
+            ezn((std.ch *)_Ptr, true, 0u);
+            throw;
+        }
         return _Ptr;
     }
     /// <summary>
@@ -318,6 +444,28 @@ partial class Module1
     {
         return kxo(_First, _Last, _Ptr, (std.aqb *)e);
     }
+    /// <summary>
+    /// Moves the records in [_First, _Last) into the raw storage at _Ptr and returns the end of
+    /// what was built. If a move throws, the records built so far are destroyed again.
+    /// </summary>
+    unsafe internal static SeqFileInfo *kxo(SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Ptr, std.aqb *_Al)
+    {
+        SeqFileInfo *_Next = _Ptr;
+        try
+        {
+            for (; _First != _Last; _First = (SeqFileInfo *)((byte *)_First + 48))
+            {
+                kya(_Al, _Next, _First);
+                _Next = (SeqFileInfo *)((byte *)_Next + 48);
+            }
+        }
+        catch
+        {
+            kxc(_Ptr, _Next, _Al);
+            throw;
+        }
+        return _Next;
+    }
     unsafe internal static std.aqa *kxe(std.aqa *e)
     {
         *(int *)e = 0;
@@ -333,6 +481,94 @@ partial class Module1
     {
         return ffv(e, _Off, _Right, 0u, uint.MaxValue);
     }
+    /// <summary>
+    /// Inserts at _Off up to _Count characters of _Right taken from _Roff. Growth follows the
+    /// string rule: the new size rounded up to 15 mod 16, or half again the old capacity if that
+    /// is more. _Right may be this same string.
+    /// </summary>
+    unsafe internal static std.ch *ffv(std.ch *e, uint _Off, std.ch *_Right, uint _Roff, uint _Count)
+    {
+        uint _Mysize = *(uint *)((byte *)e + 16);
+        uint _Rsize = *(uint *)((byte *)_Right + 16);
+        if (_Mysize < _Off || _Rsize < _Roff)
+        {
+            fixed (byte *_Msg = System.Text.Encoding.ASCII.GetBytes("invalid string position\0"))
+            {
+                llx((sbyte *)_Msg);
+            }
+        }
+        if (_Rsize - _Roff < _Count)
+        {
+            _Count = _Rsize - _Roff;
+        }
+        if (uint.MaxValue - _Mysize <= _Count)
+        {
+            fixed (byte *_Msg = System.Text.Encoding.ASCII.GetBytes("string too long\0"))
+            {
+                llw((sbyte *)_Msg);
+            }
+        }
+        if (_Count == 0)
+        {
+            return e;
+        }
+        uint _Num = _Mysize + _Count;
+        uint _Myres = *(uint *)((byte *)e + 20);
+        if (_Myres < _Num)
+        {
+            uint _Newres = _Num | 15u;
+            if (_Newres < 16u)
+            {
+                // Only a zeroed, never constructed string gets here: its text stays inline.
+                *(uint *)((byte *)e + 20) = 15u;
+            }
+            else
+            {
+                if (4294967294u < _Newres)
+                {
+                    _Newres = _Num;
+                }
+                else if (_Myres / 2 > _Newres / 3)
+                {
+                    _Newres = _Myres <= 4294967294u - _Myres / 2 ? _Myres + _Myres / 2 : 4294967294u;
+                }
+                sbyte *_Ptr = AllocateChars((std.et *)e, _Newres + 1);
+                sbyte *_Old = _Myres >= 16u ? (sbyte *)*(int *)e : (sbyte *)e;
+                memmove(_Ptr, _Old, _Mysize + 1);
+                if (_Myres >= 16u)
+                {
+                    DeallocateChars((std.et *)e, _Old, _Myres + 1);
+                }
+                *(int *)e = (int)_Ptr;
+                *(uint *)((byte *)e + 20) = _Newres;
+            }
+        }
+        sbyte *_Data = *(uint *)((byte *)e + 20) >= 16u ? (sbyte *)*(int *)e : (sbyte *)e;
+        memmove(_Data + _Off + _Count, _Data + _Off, _Mysize - _Off);
+        if (e != _Right)
+        {
+            sbyte *_Src = *(uint *)((byte *)_Right + 20) >= 16u ? (sbyte *)*(int *)_Right : (sbyte *)_Right;
+            memmove(_Data + _Off, _Src + _Roff, _Count);
+        }
+        else if (_Roff + _Count <= _Off)
+        {
+            memmove(_Data + _Off, _Data + _Roff, _Count);
+        }
+        else if (_Off <= _Roff)
+        {
+            memmove(_Data + _Off, _Data + _Roff + _Count, _Count);
+        }
+        else
+        {
+            // The hole split the source: its front stayed put, its back moved up by _Count.
+            uint _Front = _Off - _Roff;
+            memmove(_Data + _Off, _Data + _Roff, _Front);
+            memmove(_Data + _Off + _Front, _Data + _Off + _Count, _Count - _Front);
+        }
+        *(uint *)((byte *)e + 16) = _Num;
+        _Data[_Num] = 0;
+        return e;
+    }
     unsafe internal static std.aqe *kxg(std.aqe *e)
     {
         return e;
@@ -343,8 +579,8 @@ partial class Module1
         {
             do
             {
-                lpz((std.ch *)_Dest, (std.ch *)_First);
-                lpz((std.ch *)((byte *)_Dest + 24), (std.ch *)((byte *)_First + 24));
+                exc((std.ch *)_Dest, (std.ch *)_First);
+                exc((std.ch *)((byte *)_Dest + 24), (std.ch *)((byte *)_First + 24));
                 _Dest = (SeqFileInfo *)((byte *)_Dest + 48);
                 _First = (SeqFileInfo *)((byte *)_First + 48);
             }
@@ -422,8 +658,8 @@ partial class Module1
     }
     unsafe internal static SeqFileInfo *kxp(SeqFileInfo *_Next, SeqFileInfo *_Val)
     {
-        lpz((std.ch *)_Next, (std.ch *)_Val);
-        lpz((std.ch *)((byte *)_Next + 24), (std.ch *)((byte *)_Val + 24));
+        exc((std.ch *)_Next, (std.ch *)_Val);
+        exc((std.ch *)((byte *)_Next + 24), (std.ch *)((byte *)_Val + 24));
         return _Next;
     }
     unsafe internal static SeqFileInfo *kxq(SeqFileInfo *_Arg)
@@ -499,12 +735,35 @@ partial class Module1
     {
         kyb(_Ptr, 0u);
     }
+    /// <summary>
+    /// Destroys the record: the string at 24, then the one at 0. Bit 0 of _Flags also frees the
+    /// record itself.
+    /// </summary>
+    unsafe internal static void *kyb(SeqFileInfo *_Ptr, uint _Flags)
+    {
+        ezn((std.ch *)((byte *)_Ptr + 24), true, 0u);
+        ezn((std.ch *)_Ptr, true, 0u);
+        if ((_Flags & 1u) != 0)
+        {
+            delete((void *)_Ptr);
+        }
+        return _Ptr;
+    }
     unsafe internal static void kya(std.aqb *e, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
     {
         if (_Ptr != null)
         {
             lya(_Ptr, _Other);
         }
+    }
+    /// <summary>
+    /// Move-constructs the record at _Ptr from *_Other; both strings of _Other are left empty.
+    /// </summary>
+    unsafe internal static SeqFileInfo *lya(SeqFileInfo *_Ptr, SeqFileInfo *_Other)
+    {
+        MoveString((std.ch *)_Ptr, (std.ch *)_Other);
+        MoveString((std.ch *)((byte *)_Ptr + 24), (std.ch *)((byte *)_Other + 24));
+        return _Ptr;
     }
     unsafe internal static SeqFileInfo *kyc(SeqFileInfo *_Arg)
     {
@@ -683,6 +942,27 @@ partial class Module1
         *(std.ase **)_WhereArg = lcb(e, _Keyval);
         return _WhereArg;
     }
+    /// <summary>
+    /// The first node whose key is not less than *_Keyval, or the head node when there is none.
+    /// </summary>
+    unsafe internal static std.ase *lcb(std.asc *e, int *_Keyval)
+    {
+        std.ase *_Wherenode = (std.ase *)*(int *)e;
+        std.ase *_Pnode = (std.ase *)*(int *)((byte *)_Wherenode + 4);
+        while (*((sbyte *)_Pnode + 13) == 0)
+        {
+            if (lcj(e, kzr(e, _Pnode), _Keyval))
+            {
+                _Pnode = (std.ase *)*(int *)((byte *)_Pnode + 8);
+            }
+            else
+            {
+                _Wherenode = _Pnode;
+                _Pnode = (std.ase *)*(int *)_Pnode;
+            }
+        }
+        return _Wherenode;
+    }
     unsafe internal static std.asf *kzu(std.asc *e, std.asf *_WhereArg)
     {
         *(int *)_WhereArg = *(int *)e;
@@ -733,6 +1013,19 @@ partial class Module1
         *(int *)((byte *)e + 4) = 0;
         *(std.ase **)e = lbe(e);
         return e;
+    }
+    /// <summary>
+    /// A new head node: its left, parent and right links point to itself, black, and marked nil.
+    /// </summary>
+    unsafe internal static std.ase *lbe(std.ash *e)
+    {
+        std.ase *_Pnode = lbt(laq(e), 1u);
+        *(int *)_Pnode = (int)_Pnode;
+        *(int *)((byte *)_Pnode + 4) = (int)_Pnode;
+        *(int *)((byte *)_Pnode + 8) = (int)_Pnode;
+        *((byte *)_Pnode + 12) = 1;
+        *((byte *)_Pnode + 13) = 1;
+        return _Pnode;
     }
     unsafe internal static std.asg *lae(std.ase *_Pnode)
     {
@@ -807,6 +1100,63 @@ partial class Module1
     unsafe internal static std.asa *lal(std.asa *e)
     {
         lbo((std.asd *)e);
+        return e;
+    }
+    /// <summary>
+    /// Steps to the in-order successor. The head node (end) does not move.
+    /// </summary>
+    unsafe internal static std.asd *lbo(std.asd *e)
+    {
+        std.ase *_Ptr = (std.ase *)*(int *)e;
+        if (*((sbyte *)_Ptr + 13) != 0)
+        {
+            return e;
+        }
+        std.ase *_Pnode = (std.ase *)*(int *)((byte *)_Ptr + 8);
+        if (*((sbyte *)_Pnode + 13) == 0)
+        {
+            while (*((sbyte *)*(int *)_Pnode + 13) == 0)
+            {
+                _Pnode = (std.ase *)*(int *)_Pnode;
+            }
+        }
+        else
+        {
+            while (*((sbyte *)(_Pnode = (std.ase *)*(int *)((byte *)_Ptr + 4)) + 13) == 0 && _Ptr == (std.ase *)*(int *)((byte *)_Pnode + 8))
+            {
+                _Ptr = _Pnode;
+            }
+        }
+        *(int *)e = (int)_Pnode;
+        return e;
+    }
+    /// <summary>
+    /// Steps to the in-order predecessor. From the head node (end) it goes to the rightmost node.
+    /// </summary>
+    unsafe internal static std.asd *lcz(std.asd *e)
+    {
+        std.ase *_Ptr = (std.ase *)*(int *)e;
+        std.ase *_Pnode;
+        if (*((sbyte *)_Ptr + 13) != 0)
+        {
+            _Pnode = (std.ase *)*(int *)((byte *)_Ptr + 8);
+        }
+        else if (*((sbyte *)*(int *)_Ptr + 13) == 0)
+        {
+            _Pnode = (std.ase *)*(int *)_Ptr;
+            while (*((sbyte *)*(int *)((byte *)_Pnode + 8) + 13) == 0)
+            {
+                _Pnode = (std.ase *)*(int *)((byte *)_Pnode + 8);
+            }
+        }
+        else
+        {
+            while (*((sbyte *)(_Pnode = (std.ase *)*(int *)((byte *)_Ptr + 4)) + 13) == 0 && _Ptr == (std.ase *)*(int *)_Pnode)
+            {
+                _Ptr = _Pnode;
+            }
+        }
+        *(int *)e = (int)_Pnode;
         return e;
     }
     unsafe internal static std.ase **laz(std.ase *_Pnode)
@@ -946,6 +1296,138 @@ partial class Module1
         std._Nil _Leavealone = new std._Nil();
         lcn(e, _Newnode, false, _Val, _Leavealone);
         return _Newnode;
+    }
+    /// <summary>
+    /// Inserts _Val unless its key is already there. _Result gets the node holding the key and
+    /// whether it was inserted. _Leftish sends an equal key left while searching; a _Nil _Node
+    /// means the node is bought from _Val only when it is inserted.
+    /// </summary>
+    unsafe internal static std.aso *lcn(std.asc *e, std.aso *_Result, bool _Leftish, std.asg *_Val, std._Nil _Node)
+    {
+        std.ase *_Head = (std.ase *)*(int *)e;
+        std.ase *_Trynode = (std.ase *)*(int *)((byte *)_Head + 4);
+        std.ase *_Wherenode = _Head;
+        bool _Addleft = true;
+        while (*((sbyte *)_Trynode + 13) == 0)
+        {
+            _Wherenode = _Trynode;
+            _Addleft = _Leftish ? !lcj(e, kzr(e, _Trynode), laf(e, _Val)) : lcj(e, laf(e, _Val), kzr(e, _Trynode));
+            _Trynode = (std.ase *)*(int *)((byte *)_Trynode + (_Addleft ? 0 : 8));
+        }
+        // The key is new when the node before the insertion place (if any) has a smaller key.
+        if (!_Addleft || _Wherenode != (std.ase *)*(int *)_Head)
+        {
+            std.asf _Where;
+            *(int *)&_Where = (int)_Wherenode;
+            if (_Addleft)
+            {
+                lct(&_Where);
+            }
+            if (!lcj(e, kzr(e, (std.ase *)*(int *)&_Where), laf(e, _Val)))
+            {
+                *(int *)_Result = *(int *)&_Where;
+                *((byte *)_Result + 4) = 0;
+                return _Result;
+            }
+        }
+        if (ldg(e) - 1u <= *(uint *)((byte *)e + 4))
+        {
+            fixed (byte *_Msg = System.Text.Encoding.ASCII.GetBytes("map/set<T> too long\0"))
+            {
+                llw((sbyte *)_Msg);
+            }
+        }
+        std.ase *_Newnode = ldk(e, _Node, _Val);
+        *(uint *)((byte *)e + 4) += 1u;
+        *(int *)((byte *)_Newnode + 4) = (int)_Wherenode;
+        if (_Wherenode == _Head)
+        {
+            *(int *)_Head = (int)_Newnode;
+            *(int *)((byte *)_Head + 4) = (int)_Newnode;
+            *(int *)((byte *)_Head + 8) = (int)_Newnode;
+        }
+        else if (_Addleft)
+        {
+            *(int *)_Wherenode = (int)_Newnode;
+            if (_Wherenode == (std.ase *)*(int *)_Head)
+            {
+                *(int *)_Head = (int)_Newnode;
+            }
+        }
+        else
+        {
+            *(int *)((byte *)_Wherenode + 8) = (int)_Newnode;
+            if (_Wherenode == (std.ase *)*(int *)((byte *)_Head + 8))
+            {
+                *(int *)((byte *)_Head + 8) = (int)_Newnode;
+            }
+        }
+        std.ase *_Pnode = _Newnode;
+        std.ase *_Parent;
+        while (*((byte *)(_Parent = (std.ase *)*(int *)((byte *)_Pnode + 4)) + 12) == 0)
+        {
+            std.ase *_Grand = (std.ase *)*(int *)((byte *)_Parent + 4);
+            bool _Leftside = _Parent == (std.ase *)*(int *)_Grand;
+            std.ase *_Uncle = (std.ase *)*(int *)((byte *)_Grand + (_Leftside ? 8 : 0));
+            if (*((byte *)_Uncle + 12) == 0)
+            {
+                // Red parent and red uncle: both turn black and the red moves up to the grandparent.
+                *((byte *)_Parent + 12) = 1;
+                *((byte *)_Uncle + 12) = 1;
+                *((byte *)_Grand + 12) = 0;
+                _Pnode = _Grand;
+            }
+            else
+            {
+                if (_Pnode == (std.ase *)*(int *)((byte *)_Parent + (_Leftside ? 8 : 0)))
+                {
+                    _Pnode = _Parent;
+                    lcnRotate(e, _Pnode, _Leftside);
+                }
+                _Parent = (std.ase *)*(int *)((byte *)_Pnode + 4);
+                _Grand = (std.ase *)*(int *)((byte *)_Parent + 4);
+                *((byte *)_Parent + 12) = 1;
+                *((byte *)_Grand + 12) = 0;
+                lcnRotate(e, _Grand, !_Leftside);
+            }
+        }
+        *((byte *)*(int *)((byte *)_Head + 4) + 12) = 1;
+        *(int *)_Result = (int)_Newnode;
+        *((byte *)_Result + 4) = 1;
+        return _Result;
+    }
+    /// <summary>
+    /// Rotates at _Wherenode: with _Toleft its right child rises into its place, otherwise its
+    /// left child does.
+    /// </summary>
+    unsafe private static void lcnRotate(std.asc *e, std.ase *_Wherenode, bool _Toleft)
+    {
+        int _Up = _Toleft ? 8 : 0;
+        int _Down = 8 - _Up;
+        std.ase *_Head = (std.ase *)*(int *)e;
+        std.ase *_Pnode = (std.ase *)*(int *)((byte *)_Wherenode + _Up);
+        std.ase *_Inner = (std.ase *)*(int *)((byte *)_Pnode + _Down);
+        *(int *)((byte *)_Wherenode + _Up) = (int)_Inner;
+        if (*((sbyte *)_Inner + 13) == 0)
+        {
+            *(int *)((byte *)_Inner + 4) = (int)_Wherenode;
+        }
+        std.ase *_Parent = (std.ase *)*(int *)((byte *)_Wherenode + 4);
+        *(int *)((byte *)_Pnode + 4) = (int)_Parent;
+        if (_Wherenode == (std.ase *)*(int *)((byte *)_Head + 4))
+        {
+            *(int *)((byte *)_Head + 4) = (int)_Pnode;
+        }
+        else if (_Wherenode == (std.ase *)*(int *)_Parent)
+        {
+            *(int *)_Parent = (int)_Pnode;
+        }
+        else
+        {
+            *(int *)((byte *)_Parent + 8) = (int)_Pnode;
+        }
+        *(int *)((byte *)_Pnode + _Down) = (int)_Wherenode;
+        *(int *)((byte *)_Wherenode + 4) = (int)_Pnode;
     }
     unsafe internal static std.asg *lcc(std.asg *_Val)
     {
@@ -1100,6 +1582,22 @@ partial class Module1
     unsafe internal static std.ase *ldk(std.asc *e, std._Nil __unnamed000, std.asg *_Val)
     {
         return ldn((std.ash *)e, _Val);
+    }
+    /// <summary>
+    /// A new red node holding a copy of the pair *_Val at offset 16, its links pointing to the head.
+    /// </summary>
+    unsafe internal static std.ase *ldn(std.ash *e, std.asg *_Val)
+    {
+        std.ase *_Pnode = lbt(laq(e), 1u);
+        int _Head = *(int *)e;
+        *(int *)_Pnode = _Head;
+        *(int *)((byte *)_Pnode + 4) = _Head;
+        *(int *)((byte *)_Pnode + 8) = _Head;
+        *((byte *)_Pnode + 12) = 0;
+        *((byte *)_Pnode + 13) = 0;
+        *(int *)((byte *)_Pnode + 16) = *(int *)_Val;
+        *(int *)((byte *)_Pnode + 20) = *(int *)((byte *)_Val + 4);
+        return _Pnode;
     }
     unsafe internal static std.asf *ldl(std.asf *_Arg)
     {

@@ -1,0 +1,220 @@
+// Stand-in for the camera body and the maker's SDK that reaches it over USB, neither of which can
+// be had here. It simulates one body: the properties the program reads and sets with the values
+// each allows, a release that returns an image made from the current settings, live-view frames
+// made as images, the card's folders, and the events the program reacts to (connected,
+// disconnected, image captured, property changed).
+// Which body is attached is a setting: the environment variable TETHER_CAMERA names a model of
+// Models, or "none" for no camera; without it a connected "full" body offers every setting.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+
+internal enum BodyProp
+{
+	PriorityMode, MediaRecord, ImageQuality, LiveViewSize, LiveViewZoom, FocusCheck, AFFrame,
+	ClickMode, MovieMode, ShotsTaken, ShotsRemaining, CurrentFolder,
+}
+
+internal enum BodyEvent { Connected, Disconnected, ImageCaptured, PropertyChanged }
+
+internal sealed class CameraBody
+{
+	/// <summary>A kind of body: its series, the functions it offers (bit mask) and its features.</summary>
+	internal sealed class Model
+	{
+		internal string Name, Product, Firmware;
+		internal int Series;
+		internal uint Functions;
+		internal bool HighMagnification;
+	}
+
+	internal static readonly Model[] Models =
+	{
+		new Model { Name = "full", Product = "TD-1", Firmware = "2.10", Series = 0, Functions = 0xFFFFFFFF, HighMagnification = true },
+		new Model { Name = "classic", Product = "TD-C", Firmware = "1.02", Series = 1, Functions = 0x0000000F, HighMagnification = false },
+	};
+
+	private static readonly List<CameraBody> sessions = new List<CameraBody>();
+
+	internal readonly Model Kind;
+	internal bool Connected { get; private set; }
+	internal event Action<BodyEvent, int> Notify;
+	internal readonly List<string> Folders = new List<string> { "100_TETH", "101_TETH" };
+
+	private readonly Dictionary<BodyProp, int> values = new Dictionary<BodyProp, int>();
+	private readonly Dictionary<BodyProp, int[]> allowed = new Dictionary<BodyProp, int[]>();
+	private int frameNumber;
+
+	private CameraBody(Model kind)
+	{
+		Kind = kind;
+		Allow(BodyProp.PriorityMode, 2, 1, 2);
+		Allow(BodyProp.MediaRecord, 1, 1, 2, 3);
+		Allow(BodyProp.ImageQuality, 2, 1, 2, 3, 4, 5, 6, 7);
+		Allow(BodyProp.LiveViewSize, 1, 1, 2, 3);
+		Allow(BodyProp.LiveViewZoom, 1, 1, 2, 4, 8);
+		Allow(BodyProp.FocusCheck, 0, 0, 1);
+		Allow(BodyProp.AFFrame, 1, 0, 1);
+		Allow(BodyProp.ClickMode, 0, 0, 1);
+		Allow(BodyProp.MovieMode, 0, 0, 1);
+		Allow(BodyProp.ShotsTaken, 0);
+		Allow(BodyProp.ShotsRemaining, 999);
+		Allow(BodyProp.CurrentFolder, 0, 0, 1);
+	}
+
+	private void Allow(BodyProp prop, int value, params int[] values)
+	{
+		this.values[prop] = value;
+		allowed[prop] = values;
+	}
+
+	/// <summary>
+	/// Opens a session with the body that the setting names and returns its handle, or 0 when no
+	/// camera is attached.
+	/// </summary>
+	internal static int Open()
+	{
+		string name = Environment.GetEnvironmentVariable("TETHER_CAMERA") ?? "full";
+		Model kind = Models.FirstOrDefault(m => m.Name == name);
+		if (kind == null)
+			return 0;
+		var body = new CameraBody(kind) { Connected = true };
+		lock (sessions)
+		{
+			sessions.Add(body);
+			return sessions.Count;
+		}
+	}
+
+	internal static CameraBody Of(int handle)
+	{
+		lock (sessions)
+			return handle > 0 && handle <= sessions.Count ? sessions[handle - 1] : null;
+	}
+
+	internal static void Close(int handle)
+	{
+		CameraBody body = Of(handle);
+		if (body != null)
+			body.Connected = false;
+	}
+
+	/// <summary>The cable is plugged in.</summary>
+	internal void Connect()
+	{
+		Connected = true;
+		Notify?.Invoke(BodyEvent.Connected, 0);
+	}
+
+	/// <summary>The cable is pulled out.</summary>
+	internal void Disconnect()
+	{
+		Connected = false;
+		Notify?.Invoke(BodyEvent.Disconnected, 0);
+	}
+
+	internal int Get(BodyProp prop)
+	{
+		lock (values)
+			return values[prop];
+	}
+
+	internal int[] Allowed(BodyProp prop) => (int[])allowed[prop].Clone();
+
+	/// <summary>
+	/// Sets a property: 0 on success, 1 when the body is not connected, 2 when the body does not
+	/// allow the value. A change is told to the program.
+	/// </summary>
+	internal int Set(BodyProp prop, int value)
+	{
+		if (!Connected)
+			return 1;
+		if (allowed[prop].Length > 0 && Array.IndexOf(allowed[prop], value) < 0)
+			return 2;
+		bool changed;
+		lock (values)
+		{
+			changed = values[prop] != value;
+			values[prop] = value;
+		}
+		if (changed)
+			Notify?.Invoke(BodyEvent.PropertyChanged, (int)prop);
+		return 0;
+	}
+
+	/// <summary>Takes a picture: a JPEG made from the current settings, told as captured.</summary>
+	internal byte[] Release()
+	{
+		if (!Connected)
+			return null;
+		int shot;
+		lock (values)
+		{
+			shot = ++values[BodyProp.ShotsTaken];
+			values[BodyProp.ShotsRemaining] = Math.Max(0, values[BodyProp.ShotsRemaining] - 1);
+		}
+		byte[] image = Picture(1024, 768, "#" + shot);
+		Notify?.Invoke(BodyEvent.ImageCaptured, shot);
+		return image;
+	}
+
+	/// <summary>The next live-view frame, a JPEG whose size follows LiveViewSize (1 large .. 3 small).</summary>
+	internal byte[] LiveViewFrame()
+	{
+		if (!Connected)
+			return null;
+		int scale = 1 << (Get(BodyProp.LiveViewSize) - 1);
+		return Picture(640 / scale, 480 / scale, "LV " + ++frameNumber + " x" + Get(BodyProp.LiveViewZoom));
+	}
+
+	private byte[] Picture(int width, int height, string caption)
+	{
+		using (var bitmap = new Bitmap(width, height))
+		using (Graphics g = Graphics.FromImage(bitmap))
+		using (var font = new Font(FontFamily.GenericSansSerif, Math.Max(8, height / 24)))
+		using (var stream = new MemoryStream())
+		{
+			for (int y = 0; y < height; y += 8)
+			{
+				int level = 40 + 180 * y / height;
+				using (var brush = new SolidBrush(Color.FromArgb(level, level, 255 - level)))
+					g.FillRectangle(brush, 0, y, width, 8);
+			}
+			string settings = string.Join(" ", values.Select(v => v.Key + "=" + v.Value));
+			g.DrawString(Kind.Product + " " + caption + "\n" + settings, font, Brushes.White, new RectangleF(4, 4, width - 8, height - 8));
+			bitmap.Save(stream, ImageFormat.Jpeg);
+			return stream.ToArray();
+		}
+	}
+
+	/// <summary>Writes the body's settings to a file; false when the body is not connected.</summary>
+	internal bool SaveSettings(string path)
+	{
+		if (!Connected)
+			return false;
+		lock (values)
+			File.WriteAllLines(path, values.Select(v => v.Key + "=" + v.Value));
+		return true;
+	}
+
+	/// <summary>Reads settings written by SaveSettings back; false when the file is not such a file.</summary>
+	internal bool LoadSettings(string path)
+	{
+		if (!Connected || !File.Exists(path))
+			return false;
+		var read = new Dictionary<BodyProp, int>();
+		foreach (string line in File.ReadAllLines(path))
+		{
+			string[] pair = line.Split('=');
+			if (pair.Length != 2 || !Enum.TryParse(pair[0], out BodyProp prop) || !int.TryParse(pair[1], out int value))
+				return false;
+			read[prop] = value;
+		}
+		foreach (var v in read)
+			Set(v.Key, v.Value);
+		return true;
+	}
+}
