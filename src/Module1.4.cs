@@ -1484,16 +1484,14 @@ internal partial class Module1
 	internal const int CameraEventImageCaptured = 102;
 	internal const int CameraEventPropertyChanged = 103;
 
-	private unsafe delegate int CameraEventHandler(void* hCamera, int eventType, uint userParam);
-
-	private static readonly List<KeyValuePair<IntPtr, uint>> cameraHandlers = new List<KeyValuePair<IntPtr, uint>>();
+	private static readonly List<Tuple<IntPtr, IntPtr, uint>> cameraHandlers = new List<Tuple<IntPtr, IntPtr, uint>>();
 
 	/// <summary>The folder that captured images are written to.</summary>
 	internal static string cameraSaveFolder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.MyPictures), "tether_dravonor");
 
 	/// <summary>
-	/// Builds the camera object: its lock, and a session with the body that is attached (the
-	/// handle at 4192, 0 when none). The body's events reach the registered handlers.
+	/// Builds the camera object: its lock, and a session on the port that a body is plugged
+	/// into (the handle at 4192). The body's events reach the registered handlers.
 	/// </summary>
 	unsafe internal static CFFCamera* NewCamera()
 	{
@@ -1507,7 +1505,8 @@ internal partial class Module1
 		{
 			IntPtr camera = (IntPtr)this_0;
 			body.Notify += (evt, param) => SendCameraEvent((CFFCamera*)camera, evt, param);
-			UpdateCameraState(this_0, body);
+			if (body.Connected)
+				UpdateCameraState(this_0, body);
 		}
 		return this_0;
 	}
@@ -1541,6 +1540,7 @@ internal partial class Module1
 				eventType = CameraEventDisconnected;
 				break;
 			case BodyEvent.ImageCaptured:
+				SaveCapturedImage(CameraBody.Of(*(int*)((byte*)this_0 + 4192)), param);
 				eventType = CameraEventImageCaptured;
 				break;
 			default:
@@ -1549,11 +1549,11 @@ internal partial class Module1
 				eventType = CameraEventPropertyChanged;
 				break;
 		}
-		KeyValuePair<IntPtr, uint>[] handlers;
+		Tuple<IntPtr, IntPtr, uint>[] handlers;
 		lock (cameraHandlers)
-			handlers = cameraHandlers.ToArray();
-		foreach (KeyValuePair<IntPtr, uint> handler in handlers)
-			Marshal.GetDelegateForFunctionPointer<CameraEventHandler>(handler.Key)(this_0, eventType, handler.Value);
+			handlers = cameraHandlers.FindAll(h => h.Item1 == (IntPtr)this_0).ToArray();
+		foreach (Tuple<IntPtr, IntPtr, uint> handler in handlers)
+			((delegate* unmanaged[Cdecl]<void*, int, uint, int>)handler.Item2)(this_0, eventType, handler.Item3);
 	}
 
 	/// <summary>
@@ -1562,7 +1562,7 @@ internal partial class Module1
 	unsafe internal static void AddCameraEventHandler(CFFCamera* this_0, void* callback, uint userParam)
 	{
 		lock (cameraHandlers)
-			cameraHandlers.Add(new KeyValuePair<IntPtr, uint>((IntPtr)callback, userParam));
+			cameraHandlers.Add(Tuple.Create((IntPtr)this_0, (IntPtr)callback, userParam));
 	}
 
 	/// <summary>
@@ -1571,7 +1571,7 @@ internal partial class Module1
 	unsafe internal static void hka(CFFCamera* this_0, void* callback)
 	{
 		lock (cameraHandlers)
-			cameraHandlers.RemoveAll(h => h.Key == (IntPtr)callback);
+			cameraHandlers.RemoveAll(h => h.Item1 == (IntPtr)this_0 && h.Item2 == (IntPtr)callback);
 	}
 
 	/// <summary>
@@ -1855,19 +1855,27 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Takes a picture and writes it to cameraSaveFolder; returns the file's path, or null
-	/// without a body.
+	/// Takes a picture; the image reaches cameraSaveFolder through the captured event. Returns the
+	/// file's path, or null without a body.
 	/// </summary>
 	unsafe internal static string ReleaseShutter(CFFCamera* this_0)
 	{
 		CameraBody body = BodyOf(this_0);
-		byte[] image = body?.Release();
-		if (image == null)
-			return null;
+		return body != null && body.Release() != 0 ? cameraLastImage : null;
+	}
+
+	/// <summary>The file that the last captured image was written to.</summary>
+	internal static string cameraLastImage;
+
+	/// <summary>
+	/// Downloads a captured image from the body into cameraSaveFolder.
+	/// </summary>
+	private static void SaveCapturedImage(CameraBody body, int shot)
+	{
 		Directory.CreateDirectory(cameraSaveFolder);
-		string path = Path.Combine(cameraSaveFolder, string.Format("IMG_{0:D4}.JPG", body.Get(BodyProp.ShotsTaken)));
-		File.WriteAllBytes(path, image);
-		return path;
+		string path = Path.Combine(cameraSaveFolder, string.Format("IMG_{0:D4}.JPG", shot));
+		File.WriteAllBytes(path, body.LastImage);
+		cameraLastImage = path;
 	}
 
 	/// <summary>

@@ -404,6 +404,24 @@ internal unsafe partial class Module1
       Module1.jed(e);
     }
 
+    /// <summary>
+    /// Empties the three texts of the image information (copyright 1 and 2, the comment), the
+    /// wide strings at 116, 140 and 164.
+    /// </summary>
+    internal static void jed(FFTCtrlImageInfomation* e)
+    {
+      char empty = '\0';
+      for(int offset = 116; offset <= 164; offset += 24)
+      {
+        std.cq* text = (std.cq*)((IntPtr)e + offset);
+        if(*(int*)((IntPtr)text + 20) < 7)
+        {
+          *(int*)((IntPtr)text + 20) = 7;
+        }
+        Module1.AssignWideCString(text, &empty);
+      }
+    }
+
     internal static void jea(FFTCtrlImageInfomation* e, std.qd* pKeyMap)
     {
     }
@@ -573,6 +591,288 @@ internal unsafe partial class Module1
       return Module1.g_pFFTCtrlLiveview;
     }
 
+    internal static FFTCtrlLiveview* g_pFFTCtrlLiveview;
+
+    private static int liveViewGeneration;
+
+    /// <summary>
+    /// Builds the shared live view: the camera of the program, the frame lock at 116 and the lock at
+    /// 1048740 of the held frame data, no attached controls, the state defaults of jnm and zoom 100.
+    /// </summary>
+    internal static FFTCtrlLiveview* jjb(FFTCtrlLiveview* e)
+    {
+      Module1.igu((FFTBase*)e);
+      Module1.InitLock((BrilanixLRCriticalSection*)((IntPtr)e + 116));
+      *(int*)((IntPtr)e + 1048716) = 0;
+      *(int*)((IntPtr)e + 1048720) = 0;
+      *(int*)((IntPtr)e + 1048724) = 0;
+      *(int*)((IntPtr)e + 1048728) = 0;
+      *(int*)((IntPtr)e + 1048732) = 0;
+      *(int*)((IntPtr)e + 1048736) = 0;
+      Module1.InitLock((BrilanixLRCriticalSection*)((IntPtr)e + 1048740));
+      *(int*)((IntPtr)e + 1048764) = 0;
+      *(int*)((IntPtr)e + 1048768) = 0;
+      *(int*)((IntPtr)e + 1048772) = 0;
+      *(int*)((IntPtr)e + 1048776) = 0;
+      *(int*)((IntPtr)e + 1048788) = 0;
+      *(int*)((IntPtr)e + 1048792) = 0;
+      *(int*)((IntPtr)e + 1048796) = 0;
+      *(int*)((IntPtr)e + 1048800) = 0;
+      Module1.jnm(e);
+      *(int*)((IntPtr)e + 1048880) = 100;
+      *(int*)((IntPtr)e + 1049044) = 0;
+      *(int*)((IntPtr)e + 1049064) = 0;
+      *((sbyte*)e + 1049072) = 0;
+      return e;
+    }
+
+    /// <summary>
+    /// Starts the live view: a background thread takes the body's frames until it is stopped.
+    /// Returns 0 when it runs (also when it already ran), 1 without a connected body. With bResume 0
+    /// the zoom is set back to 100 and the last frame is dropped.
+    /// </summary>
+    internal static int jji(FFTCtrlLiveview* e, int bResume)
+    {
+      if(hks((CFFCamera*)*(int*)((IntPtr)e + 44)) != 1)
+      {
+        return 1;
+      }
+      if(*(int*)((IntPtr)e + 1048764) == 1)
+      {
+        return 0;
+      }
+      if(bResume == 0)
+      {
+        Module1.jkk(e, 100, true, true, false);
+        Module1.EnterLock((BrilanixLRCriticalSection*)((IntPtr)e + 116));
+        *(int*)((IntPtr)e + 1048716) = 0;
+        *(int*)((IntPtr)e + 1048960) = 0;
+        Module1.LeaveLock((BrilanixLRCriticalSection*)((IntPtr)e + 116));
+      }
+      *(int*)((IntPtr)e + 1048764) = 1;
+      int generation = System.Threading.Interlocked.Increment(ref Module1.liveViewGeneration);
+      IntPtr param = (IntPtr)e;
+      System.Threading.Thread thread = new System.Threading.Thread(() => Module1.LiveView_ThreadExec((FFTCtrlLiveview*)param, generation));
+      thread.IsBackground = true;
+      thread.Start();
+      Module1.LiveView_SendEvent(e, 1002, 1, true);
+      return 0;
+    }
+
+    /// <summary>
+    /// The frame loop of a started live view: about every 100 ms the body's next frame (a JPEG) is
+    /// kept in the held frame data at 1048736 (its buffer, of the capacity at 8, is kept from frame
+    /// to frame, and its counter numbers the frames) and copied into the buffer at 140 with its
+    /// pixel size at 1048944. An attached histogram gets the counts of luminance, red, green, blue
+    /// and the three colours together, the peak of each at 10384, the pixel count at 10424, the
+    /// mean of each at 10520, and the pixel under the focus point. The loop ends when its
+    /// generation is over; a body that gives no frame stops the live view.
+    /// </summary>
+    private static uint LiveView_ThreadExec(FFTCtrlLiveview* e, int generation)
+    {
+      while(System.Threading.Volatile.Read(ref Module1.liveViewGeneration) == generation)
+      {
+        CFFCamera* camera = (CFFCamera*)*(int*)((IntPtr)e + 44);
+        CameraBody body = camera != null ? CameraBody.Of(*(int*)((byte*)camera + 4192)) : null;
+        byte[] frame = body != null ? body.LiveViewFrame() : null;
+        if(frame == null)
+        {
+          if(System.Threading.Volatile.Read(ref Module1.liveViewGeneration) == generation)
+          {
+            Module1.jjj(e, 1, 0, 0, 0);
+            Module1.LiveView_SendEvent(e, 1004, 0, true);
+          }
+          break;
+        }
+        int length = frame.Length;
+        int width = 0;
+        int height = 0;
+        FFTCtrlHistogram* histogram = Module1.jiv(e);
+        try
+        {
+          using(System.IO.MemoryStream stream = new System.IO.MemoryStream(frame))
+          using(System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(stream))
+          {
+            width = bitmap.Width;
+            height = bitmap.Height;
+            if(histogram != null)
+            {
+              System.Drawing.Imaging.BitmapData bits = bitmap.LockBits(new System.Drawing.Rectangle(0, 0, width, height), System.Drawing.Imaging.ImageLockMode.ReadOnly, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+              try
+              {
+                long[] counts = new long[1280];
+                for(int y = 0; y < height; y++)
+                {
+                  byte* pixel = (byte*)bits.Scan0 + y * bits.Stride;
+                  for(int x = 0; x < width; x++)
+                  {
+                    int blue = pixel[0];
+                    int green = pixel[1];
+                    int red = pixel[2];
+                    counts[(green * 5866 + red * 2989 + blue * 1145) / 10000]++;
+                    counts[256 + red]++;
+                    counts[512 + green]++;
+                    counts[768 + blue]++;
+                    counts[1024 + red]++;
+                    counts[1024 + green]++;
+                    counts[1024 + blue]++;
+                    pixel += 3;
+                  }
+                }
+                Module1.jdh(histogram);
+                long* table = (long*)((IntPtr)histogram + 120);
+                for(int k = 0; k < 5; k++)
+                {
+                  long peak = 0L;
+                  long sum = 0L;
+                  long total = 0L;
+                  for(int i = 0; i < 256; i++)
+                  {
+                    long count = counts[k * 256 + i];
+                    table[k * 256 + i] = count;
+                    if(count > peak)
+                    {
+                      peak = count;
+                    }
+                    sum += count * i;
+                    total += count;
+                  }
+                  *(long*)((IntPtr)histogram + 10384 + k * 8) = peak;
+                  *(double*)((IntPtr)histogram + 10520 + k * 8) = total != 0L ? (double)sum / total : 0;
+                }
+                *(long*)((IntPtr)histogram + 10424) = (long)width * height;
+                int rangeX = Module1.joe(e);
+                int rangeY = Module1.joh(e);
+                int posX = rangeX > 0 ? (int)((long)(*(int*)((IntPtr)e + 1048976) + rangeX / 2) * width / rangeX) : width / 2;
+                int posY = rangeY > 0 ? (int)((long)(*(int*)((IntPtr)e + 1048980) + rangeY / 2) * height / rangeY) : height / 2;
+                posX = Math.Max(0, Math.Min(width - 1, posX));
+                posY = Math.Max(0, Math.Min(height - 1, posY));
+                Module1.jdp(histogram, (byte*)bits.Scan0, (uint)width, (uint)height, (uint)bits.Stride, (uint)posX, (uint)posY, 4);
+              }
+              finally
+              {
+                bitmap.UnlockBits(bits);
+              }
+            }
+          }
+        }
+        catch(ArgumentException)
+        {
+          width = 0;
+          height = 0;
+        }
+        int frameNumber = 0;
+        Module1.EnterLock((BrilanixLRCriticalSection*)((IntPtr)e + 1048740));
+        if(System.Threading.Volatile.Read(ref Module1.liveViewGeneration) == generation)
+        {
+          CCameraData* data = (CCameraData*)*(int*)((IntPtr)e + 1048736);
+          if(data == null)
+          {
+            data = (CCameraData*)Module1.@new((uint)sizeof(CCameraData));
+            Module1.InitLock((BrilanixLRCriticalSection*)((byte*)data + 24));
+            *(int*)((IntPtr)e + 1048736) = (int)data;
+          }
+          if(*(int*)((byte*)data + 8) < length)
+          {
+            Module1.hjn(data);
+            uint capacity = ((uint)length + 65535u) & ~65535u;
+            *(int*)data = (int)Module1.llv(capacity);
+            *(int*)((byte*)data + 8) = (int)capacity;
+          }
+          fixed(byte* src = frame)
+          {
+            Module1.memmove((void*)*(int*)data, src, (uint)length);
+          }
+          *(int*)((byte*)data + 4) = length;
+          frameNumber = Module1.hjk(data);
+        }
+        Module1.LeaveLock((BrilanixLRCriticalSection*)((IntPtr)e + 1048740));
+        bool stored = false;
+        Module1.EnterLock((BrilanixLRCriticalSection*)((IntPtr)e + 116));
+        if(System.Threading.Volatile.Read(ref Module1.liveViewGeneration) == generation && length <= 1048576)
+        {
+          fixed(byte* src = frame)
+          {
+            Module1.memmove((byte*)e + 140, src, (uint)length);
+          }
+          *(int*)((IntPtr)e + 1048716) = length;
+          *(int*)((IntPtr)e + 1048944) = width;
+          *(int*)((IntPtr)e + 1048948) = height;
+          *(int*)((IntPtr)e + 1048960) = frameNumber;
+          stored = true;
+        }
+        Module1.LeaveLock((BrilanixLRCriticalSection*)((IntPtr)e + 116));
+        if(stored)
+        {
+          if(histogram != null && width > 0)
+          {
+            Module1.ihf((FFTBase*)histogram);
+          }
+          Module1.LiveView_SendEvent(e, 1001, frameNumber, true);
+        }
+        System.Threading.Thread.Sleep(100);
+      }
+      return 0;
+    }
+
+    /// <summary>
+    /// Tells the live view's handler of an event and, with bAttached, the attached navigator and
+    /// zoom control too. The events: 1001 a new frame is in the buffer (lParam1 its number), 1002
+    /// started, 1003 stopped (lParam1 the reason), 1004 the body is gone, 1006 the focus point
+    /// moved, 1007 the zoom changed (lParam1 the zoom), 1008 an assist display changed (lParam1 the
+    /// kind), 1009 the zoomed area moved, 1010 the click mode changed (lParam1 the mode), 1011 the
+    /// magnified focus check went on (lParam1 1) or off (0).
+    /// </summary>
+    private static void LiveView_SendEvent(FFTCtrlLiveview* e, int eventType, int lParam1, bool bAttached)
+    {
+      Module1.SendControlEvent((FFTBase*)e, eventType, lParam1, null);
+      if(bAttached)
+      {
+        uint nav = (uint)(*(int*)((IntPtr)e + 1048724));
+        if(nav != 0u)
+        {
+          Module1.SendControlEvent((FFTBase*)nav, eventType, lParam1, null);
+        }
+        uint zoomControl = (uint)(*(int*)((IntPtr)e + 1048728));
+        if(zoomControl != 0u)
+        {
+          Module1.SendControlEvent((FFTBase*)zoomControl, eventType, lParam1, null);
+        }
+      }
+    }
+
+    /// <summary>
+    /// Interrupts the live view: with bStop the frame thread ends, the zoom goes back to 100 and the
+    /// held frame data is released; with bSendEvent the controls are told (1003, lReason); with
+    /// bRestart it is started again, keeping its last frame.
+    /// </summary>
+    internal static void jjj(FFTCtrlLiveview* e, int bStop, int bSendEvent, int lReason, int bRestart)
+    {
+      if(bStop != 0 && *(int*)((IntPtr)e + 1048764) == 1)
+      {
+        *(int*)((IntPtr)e + 1048764) = 0;
+        System.Threading.Interlocked.Increment(ref Module1.liveViewGeneration);
+        Module1.jkk(e, 100, true, true, bSendEvent != 0);
+        Module1.jnb(e);
+      }
+      if(bSendEvent != 0)
+      {
+        Module1.LiveView_SendEvent(e, 1003, lReason, true);
+      }
+      if(bRestart != 0)
+      {
+        Module1.jji(e, 1);
+      }
+    }
+
+    /// <summary>
+    /// 1 while a frame is in the buffer, so that the image's place in a frame can be worked out.
+    /// </summary>
+    internal static int jjk(FFTCtrlLiveview* e)
+    {
+      return *(int*)((IntPtr)e + 1048716) > 0 ? 1 : 0;
+    }
+
     internal static void jjl(FFTCtrlLiveview* e, FFTCtrlHistogram* pFFTCtrlHistogram)
     {
       *(int*)((IntPtr)e + 1048720) = (int)pFFTCtrlHistogram;
@@ -615,12 +915,87 @@ internal unsafe partial class Module1
       *(int*)((IntPtr)e + 1048800) = (int)pFFTCtrlSequentialShooting;
     }
 
+    /// <summary>
+    /// The overlay image's path changed: the flag at 1048808 tells whether one is set.
+    /// </summary>
+    internal static void jjt(FFTCtrlLiveview* e)
+    {
+      uint overlay = (uint)(*(int*)((IntPtr)e + 1048732));
+      *((sbyte*)e + 1048808) = (sbyte)((overlay != 0u && *((sbyte*)overlay + 116) != 0) ? 1 : 0);
+      Module1.LiveView_SendEvent(e, 1008, 4, false);
+    }
+
+    internal static void jju(FFTCtrlLiveview* e)
+    {
+      *((sbyte*)e + 1048809) = 1;
+      Module1.LiveView_SendEvent(e, 1008, 5, false);
+    }
+
+    internal static void jjv(FFTCtrlLiveview* e)
+    {
+      *((sbyte*)e + 1048809) = 0;
+      Module1.LiveView_SendEvent(e, 1008, 5, false);
+    }
+
+    internal static void jkb(FFTCtrlLiveview* e)
+    {
+      Module1.LiveView_SendEvent(e, 1008, 7, false);
+    }
+
+    /// <summary>
+    /// With bCreateNew, a copy of the latest frame that the caller frees with jke (null when there is
+    /// none); its block is rounded up to 4 KB so that freed blocks are used again. Without it, the
+    /// shared buffer itself, to be read under jpg/jph and never freed. *pSize gets the frame's size.
+    /// </summary>
+    internal static byte* jkc(FFTCtrlLiveview* e, int* pSize, int bCreateNew)
+    {
+      FFTCtrlLiveview* ptr = (FFTCtrlLiveview*)((IntPtr)e + 116);
+      Module1.EnterLock((BrilanixLRCriticalSection*)ptr);
+      int size = *(int*)((IntPtr)e + 1048716);
+      byte* result;
+      if(bCreateNew == 0)
+      {
+        result = (byte*)e + 140;
+      }
+      else if(size <= 0)
+      {
+        result = null;
+      }
+      else
+      {
+        result = (byte*)Module1.llv(((uint)size + 4095u) & ~4095u);
+        Module1.memmove((void*)result, (void*)((byte*)e + 140), (uint)size);
+      }
+      if(pSize != null)
+      {
+        *pSize = size;
+      }
+      Module1.LeaveLock((BrilanixLRCriticalSection*)ptr);
+      return result;
+    }
+
+    /// <summary>
+    /// The number of the latest frame, counting from 1 after a start; 0 before the first.
+    /// </summary>
+    internal static int jkd(FFTCtrlLiveview* e)
+    {
+      return *(int*)((IntPtr)e + 1048960);
+    }
     internal static void jke(FFTCtrlLiveview* e, byte* pData)
     {
       if(pData != null)
       {
         Module1.llz((void*)pData);
       }
+    }
+
+    internal static int jkf(FFTCtrlLiveview* e)
+    {
+      FFTCtrlLiveview* ptr = (FFTCtrlLiveview*)((IntPtr)e + 116);
+      Module1.EnterLock((BrilanixLRCriticalSection*)ptr);
+      int size = *(int*)((IntPtr)e + 1048716);
+      Module1.LeaveLock((BrilanixLRCriticalSection*)ptr);
+      return size;
     }
 
     internal static void jkh(FFTCtrlLiveview* e, double width, double height)
@@ -631,6 +1006,101 @@ internal unsafe partial class Module1
       // the size saved at 1048928.
       Module1.jki(e, width, height);
       Module1.jkr(e, *(double*)((IntPtr)e + 1048928), *(double*)((IntPtr)e + 1048936));
+    }
+
+    /// <summary>
+    /// Lays the image out in a display of width x height: the display size at 1048768, the fitted
+    /// image's left, top, width and height at 1048896..1048920, and the frame size that suits the
+    /// width is asked of the body (jme).
+    /// </summary>
+    internal static void jki(FFTCtrlLiveview* e, double width, double height)
+    {
+      *(int*)((IntPtr)e + 1048768) = (int)width;
+      *(int*)((IntPtr)e + 1048772) = (int)height;
+      double imageWidth;
+      double imageHeight;
+      if(!Module1.jnd(e, width, height, &imageWidth, &imageHeight))
+      {
+        imageWidth = 0;
+        imageHeight = 0;
+      }
+      *(double*)((IntPtr)e + 1048896) = (width - imageWidth) * 0.5;
+      *(double*)((IntPtr)e + 1048904) = (height - imageHeight) * 0.5;
+      *(double*)((IntPtr)e + 1048912) = imageWidth;
+      *(double*)((IntPtr)e + 1048920) = imageHeight;
+      if(width >= 1.0)
+      {
+        Module1.jme(e, (uint)width, (uint)height);
+      }
+    }
+
+    internal static int jkj(FFTCtrlLiveview* e)
+    {
+      return *(int*)((IntPtr)e + 1048764);
+    }
+
+    /// <summary>
+    /// Sets the zoom (100 = none; lower values read as 100). With bApply a change goes through jkm,
+    /// which switches the body's magnified focus check, and a refused zoom leaves the old one; while
+    /// the focus check is on, the body magnifies by 1, 2, 4 or 8 and the rest is done on the image.
+    /// The zoomed area keeps its centre. With bUpdateNav the navigator takes the zoom; with
+    /// bSendEvent a change is told (1007).
+    /// </summary>
+    internal static void jkk(FFTCtrlLiveview* e, int lZoomVal, bool bApply, bool bUpdateNav, bool bSendEvent)
+    {
+      if(lZoomVal < 100)
+      {
+        lZoomVal = 100;
+      }
+      int oldZoom = *(int*)((IntPtr)e + 1048880);
+      if(oldZoom < 100)
+      {
+        oldZoom = 100;
+      }
+      if(bApply && lZoomVal != oldZoom)
+      {
+        if(!Module1.jkm(e, lZoomVal))
+        {
+          lZoomVal = oldZoom;
+        }
+        else
+        {
+          int bodyZoom = 1;
+          if(*((sbyte*)e + 1048804) != 0)
+          {
+            int factor = lZoomVal / 100;
+            bodyZoom = factor >= 8 ? 8 : (factor >= 4 ? 4 : (factor >= 2 ? 2 : 1));
+          }
+          CFFCamera* camera = (CFFCamera*)*(int*)((IntPtr)e + 44);
+          if(hks(camera) == 1 && hkj(camera) == 0 && *(int*)((IntPtr)e + 1048820) != bodyZoom)
+          {
+            Module1.jmw(e, bodyZoom);
+          }
+        }
+      }
+      double oldSpan = 100.0 / oldZoom;
+      double newSpan = 100.0 / lZoomVal;
+      double rateY = *(double*)((IntPtr)e + 1048928) + (oldSpan - newSpan) * 0.5;
+      double rateX = *(double*)((IntPtr)e + 1048936) + (oldSpan - newSpan) * 0.5;
+      *(int*)((IntPtr)e + 1048880) = lZoomVal;
+      Module1.jkr(e, rateY, rateX);
+      uint nav = (uint)(*(int*)((IntPtr)e + 1048724));
+      if(bUpdateNav && nav != 0u)
+      {
+        Module1.jpq((FFTCtrlLiveviewNav*)nav, lZoomVal);
+      }
+      if(bSendEvent && lZoomVal != oldZoom)
+      {
+        Module1.LiveView_SendEvent(e, 1007, lZoomVal, true);
+      }
+    }
+
+    /// <summary>
+    /// The zoom that the navigator sets; the navigator takes it back with bUpdateNav.
+    /// </summary>
+    internal static void jkl(FFTCtrlLiveview* e, int lZoomVal, bool bSendEvent, bool bUpdateNav)
+    {
+      Module1.jkk(e, lZoomVal, true, bUpdateNav, bSendEvent);
     }
 
     internal static bool jkm(FFTCtrlLiveview* e, int lZoomVal)
@@ -715,15 +1185,193 @@ internal unsafe partial class Module1
       return result;
     }
 
+    internal static void jkp(FFTCtrlLiveview* e, int lZoomVal, bool bUpdateNav, bool bSendEvent)
+    {
+      Module1.jkk(e, lZoomVal, true, bUpdateNav, bSendEvent);
+    }
+
+    /// <summary>
+    /// Places the zoomed area: its top and left as fractions of the image, kept inside the image
+    /// (0 .. 1 - 100/zoom) at 1048928 (top) and 1048936 (left).
+    /// </summary>
+    internal static void jkr(FFTCtrlLiveview* e, double rateY, double rateX)
+    {
+      int zoom = *(int*)((IntPtr)e + 1048880);
+      double maxRate = zoom > 100 ? 1.0 - 100.0 / zoom : 0;
+      if(!(rateY > 0))
+      {
+        rateY = 0;
+      }
+      else if(rateY > maxRate)
+      {
+        rateY = maxRate;
+      }
+      if(!(rateX > 0))
+      {
+        rateX = 0;
+      }
+      else if(rateX > maxRate)
+      {
+        rateX = maxRate;
+      }
+      *(double*)((IntPtr)e + 1048928) = rateY;
+      *(double*)((IntPtr)e + 1048936) = rateX;
+      Module1.LiveView_SendEvent(e, 1009, 0, false);
+    }
+
+    /// <summary>
+    /// The zooms of the zoom slider's positions 1..6; a model that magnifies finely starts at 130.
+    /// </summary>
+    private static readonly int[] liveViewZoomSteps = { 100, 160, 200, 300, 400, 800 };
+
+    private static readonly int[] liveViewZoomStepsFine = { 100, 130, 200, 300, 400, 800 };
+
+    internal static int jks(FFTCtrlLiveview* e)
+    {
+      return Module1.liveViewZoomSteps.Length;
+    }
+
+    /// <summary>
+    /// Applies the zoom of a slider position and returns the zoom in effect afterwards.
+    /// </summary>
+    internal static int jkt(FFTCtrlLiveview* e, int pos)
+    {
+      int[] steps = hlv((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0 ? Module1.liveViewZoomStepsFine : Module1.liveViewZoomSteps;
+      pos = Math.Max(1, Math.Min(steps.Length, pos));
+      Module1.jkk(e, steps[pos - 1], true, false, true);
+      return *(int*)((IntPtr)e + 1048880);
+    }
+
+    /// <summary>
+    /// The slider position of the current zoom: the highest step not above it.
+    /// </summary>
+    internal static int jku(FFTCtrlLiveview* e)
+    {
+      int[] steps = hlv((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0 ? Module1.liveViewZoomStepsFine : Module1.liveViewZoomSteps;
+      int zoom = *(int*)((IntPtr)e + 1048880);
+      int pos = 1;
+      for(int i = 1; i < steps.Length; i++)
+      {
+        if(steps[i] <= zoom)
+        {
+          pos = i + 1;
+        }
+      }
+      return pos;
+    }
+
+    internal static void jkw(FFTCtrlLiveview* e)
+    {
+      *((sbyte*)e + 1048810) = 1;
+      Module1.LiveView_SendEvent(e, 1008, 6, false);
+    }
+
+    internal static void jkx(FFTCtrlLiveview* e)
+    {
+      *((sbyte*)e + 1048810) = 0;
+      Module1.LiveView_SendEvent(e, 1008, 6, false);
+    }
+
     internal static void jla(FFTCtrlLiveview* e)
     {
       *((sbyte*)e + 1048805) = 0;
       *((sbyte*)e + 1048804) = 0;
     }
 
+    /// <summary>
+    /// The assist displays keep their state in flags: guideline 1048806, white/black warning
+    /// 1048807, overlay image 1048808, grid 1048809, centre mark 1048810. A change is told with 1008
+    /// and its kind: 1 guideline, 2 guideline colour, 3 white/black warning, 4 overlay image, 5 grid,
+    /// 6 centre mark, 7 grid counts.
+    /// </summary>
+    internal static void jle(FFTCtrlLiveview* e)
+    {
+      *((sbyte*)e + 1048806) = 1;
+      Module1.LiveView_SendEvent(e, 1008, 1, false);
+    }
+
+    internal static void jlf(FFTCtrlLiveview* e)
+    {
+      *((sbyte*)e + 1048806) = 0;
+      Module1.LiveView_SendEvent(e, 1008, 1, false);
+    }
+
+    internal static void jlg(FFTCtrlLiveview* e)
+    {
+      Module1.LiveView_SendEvent(e, 1008, 2, false);
+    }
+
+    internal static void jlh(FFTController* e)
+    {
+      *((sbyte*)e + 1048807) = 1;
+      Module1.LiveView_SendEvent((FFTCtrlLiveview*)e, 1008, 3, false);
+    }
+
+    internal static void jli(FFTController* e)
+    {
+      *((sbyte*)e + 1048807) = 0;
+      Module1.LiveView_SendEvent((FFTCtrlLiveview*)e, 1008, 3, false);
+    }
+
+    /// <summary>
+    /// Stops the live view and tells the controls (1003). A live view that the switch module did not
+    /// start (bStartedBySwitchModule false) is left running.
+    /// </summary>
+    internal static void jll(FFTCtrlLiveview* e, bool bStartedBySwitchModule)
+    {
+      if(*(int*)((IntPtr)e + 1048764) == 1 && bStartedBySwitchModule)
+      {
+        Module1.jjj(e, 1, 1, 0, 0);
+      }
+    }
+
+    /// <summary>
+    /// Tells the controls the live view's state: stopped (1003) or running (1002), with lStatus.
+    /// </summary>
+    internal static void jlm(FFTCtrlLiveview* e, int lStatus, bool bStopped)
+    {
+      Module1.LiveView_SendEvent(e, bStopped ? 1003 : 1002, lStatus, true);
+    }
+
     internal static int jln(FFTCtrlLiveview* e)
     {
       return *(int*)((IntPtr)e + 1049044);
+    }
+
+    internal static int jlp(FFTCtrlLiveview* e)
+    {
+      return *(int*)((IntPtr)e + 1048976);
+    }
+
+    internal static int jlq(FFTCtrlLiveview* e)
+    {
+      return *(int*)((IntPtr)e + 1048980);
+    }
+
+    /// <summary>
+    /// Moves the focus point (1048976, 1048980) by x, y, or to x, y with bAbsolute. Each coordinate
+    /// stays within the allowed movement (jml) or, when none is set, the half extent (joc/jod).
+    /// </summary>
+    internal static void jlv(FFTCtrlLiveview* e, int x, int y, bool bAbsolute, bool bSendEvent)
+    {
+      int newX = bAbsolute ? x : *(int*)((IntPtr)e + 1048976) + x;
+      int newY = bAbsolute ? y : *(int*)((IntPtr)e + 1048980) + y;
+      int limitX = Module1.jok(e) > 0 ? Module1.jok(e) : Module1.jof(e);
+      int limitY = Module1.jol(e) > 0 ? Module1.jol(e) : Module1.joi(e);
+      if(limitX > 0)
+      {
+        newX = Math.Max(-limitX, Math.Min(limitX, newX));
+      }
+      if(limitY > 0)
+      {
+        newY = Math.Max(-limitY, Math.Min(limitY, newY));
+      }
+      *(int*)((IntPtr)e + 1048976) = newX;
+      *(int*)((IntPtr)e + 1048980) = newY;
+      if(bSendEvent)
+      {
+        Module1.LiveView_SendEvent(e, 1006, newX, false);
+      }
     }
 
     internal static void jlw(FFTCtrlLiveview* e)
@@ -743,6 +1391,29 @@ internal unsafe partial class Module1
       {
         jpr(num);
       }
+    }
+
+    /// <summary>
+    /// Turns the body's magnified focus check on and records it at 1048804. True when it is on.
+    /// </summary>
+    internal static bool jmc(FFTCtrlLiveview* e)
+    {
+      CFFCamera* camera = (CFFCamera*)*(int*)((IntPtr)e + 44);
+      if(hks(camera) != 1)
+      {
+        return false;
+      }
+      if(*((sbyte*)e + 1048804) != 0)
+      {
+        return true;
+      }
+      if(hrn(camera, 1) != 0)
+      {
+        return false;
+      }
+      *((sbyte*)e + 1048804) = 1;
+      Module1.LiveView_SendEvent(e, 1011, 1, true);
+      return true;
     }
 
     internal static void jme(FFTCtrlLiveview* e, uint liveviewWidth, uint liveviewHeight)
@@ -812,6 +1483,22 @@ internal unsafe partial class Module1
       *(int*)((IntPtr)e + 1049024) = allowMovePointY;
     }
 
+    /// <summary>
+    /// Reads the body's click operation into *pClickMode and ends the busy status. False without a
+    /// body.
+    /// </summary>
+    internal static bool jmp(FFTCtrlLiveview* e, int* pClickMode)
+    {
+      CFFCamera* camera = (CFFCamera*)*(int*)((IntPtr)e + 44);
+      CameraBody body = hks(camera) == 1 ? CameraBody.Of(*(int*)((byte*)camera + 4192)) : null;
+      if(body != null)
+      {
+        *pClickMode = body.Get(BodyProp.ClickMode);
+      }
+      hrt(camera, 0);
+      return body != null;
+    }
+
     internal static int jmv(FFTCtrlLiveview* e)
     {
       FFTCtrlLiveview* ptr = (FFTCtrlLiveview*)((IntPtr)e + 1048820);
@@ -834,6 +1521,42 @@ internal unsafe partial class Module1
       }
     }
 
+    /// <summary>
+    /// Where to draw the live image in a frame of frameWidth x frameHeight: the fitted image scaled
+    /// by the zoom left to do on the image, shifted so that the zoomed area fills the fitted place
+    /// (centred while the body magnifies). Returns 0, or 1 when nothing can be placed.
+    /// </summary>
+    internal static int jmy(FFTCtrlLiveview* e, float frameWidth, float frameHeight, float* pTransX, float* pTransY, float* pTransW, float* pTransH)
+    {
+      double imageWidth;
+      double imageHeight;
+      if(!Module1.jnd(e, frameWidth, frameHeight, &imageWidth, &imageHeight))
+      {
+        return 1;
+      }
+      double scale = *(int*)((IntPtr)e + 1048880) / 100.0;
+      double rateX = *(double*)((IntPtr)e + 1048936);
+      double rateY = *(double*)((IntPtr)e + 1048928);
+      if(*((sbyte*)e + 1048804) != 0)
+      {
+        int bodyZoom = *(int*)((IntPtr)e + 1048820);
+        scale = Math.Max(1.0, bodyZoom > 1 ? scale / bodyZoom : scale);
+        rateX = (1.0 - 1.0 / scale) * 0.5;
+        rateY = rateX;
+      }
+      if(scale < 1.0)
+      {
+        scale = 1.0;
+      }
+      double width = imageWidth * scale;
+      double height = imageHeight * scale;
+      *pTransX = (float)((frameWidth - imageWidth) * 0.5 - rateX * width);
+      *pTransY = (float)((frameHeight - imageHeight) * 0.5 - rateY * height);
+      *pTransW = (float)width;
+      *pTransH = (float)height;
+      return 0;
+    }
+
     internal static void jnb(FFTCtrlLiveview* e)
     {
       FFTCtrlLiveview* ptr = (FFTCtrlLiveview*)((IntPtr)e + 1048740);
@@ -846,6 +1569,40 @@ internal unsafe partial class Module1
         *(int*)((IntPtr)e + 1048736) = 0;
       }
       Module1.LeaveLock((BrilanixLRCriticalSection*)ptr);
+    }
+
+    /// <summary>
+    /// The size of the image fitted into a frame, keeping the aspect of the frames (their pixel size
+    /// at 1048944, or 4:3 before the first). False for an empty frame.
+    /// </summary>
+    internal static bool jnd(FFTCtrlLiveview* e, double frameWidth, double frameHeight, double* pImageWidth, double* pImageHeight)
+    {
+      if(!(frameWidth > 0) || !(frameHeight > 0))
+      {
+        return false;
+      }
+      double aspect;
+      int width = *(int*)((IntPtr)e + 1048944);
+      int height = *(int*)((IntPtr)e + 1048948);
+      if(width > 0 && height > 0)
+      {
+        aspect = (double)width / height;
+      }
+      else
+      {
+        aspect = *(float*)((IntPtr)e + 1048968) / *(float*)((IntPtr)e + 1048972);
+      }
+      if(frameWidth / frameHeight > aspect)
+      {
+        *pImageHeight = frameHeight;
+        *pImageWidth = frameHeight * aspect;
+      }
+      else
+      {
+        *pImageWidth = frameWidth;
+        *pImageHeight = frameWidth / aspect;
+      }
+      return true;
     }
 
     /// <summary>
@@ -905,6 +1662,25 @@ internal unsafe partial class Module1
       *(int*)((IntPtr)e + 1049024) = 0;
     }
 
+    /// <summary>
+    /// Ends the magnified focus check that jmc recorded: the body's focus frame is shown again and
+    /// its image zoom goes back to 1. The caller turns the focus check off (hrn).
+    /// </summary>
+    internal static void jnn(FFTCtrlLiveview* e)
+    {
+      if(*((sbyte*)e + 1048804) != 0)
+      {
+        *((sbyte*)e + 1048804) = 0;
+        CFFCamera* camera = (CFFCamera*)*(int*)((IntPtr)e + 44);
+        hrl(camera, 1);
+        if(*(int*)((IntPtr)e + 1048820) > 1)
+        {
+          Module1.jmw(e, 1);
+        }
+        Module1.LiveView_SendEvent(e, 1011, 0, true);
+      }
+    }
+
     internal static bool jnp(FFTCtrlLiveview* e, LiveViewDispClickOpeMode clickMode)
     {
       bool result = true;
@@ -925,6 +1701,16 @@ internal unsafe partial class Module1
         hqv((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
       }
       return result;
+    }
+
+    internal static void jnq(FFTCtrlLiveview* e, LiveViewDispClickOpeMode clickMode, bool bSendEvent)
+    {
+      *(int*)((IntPtr)e + 1049064) = (int)clickMode;
+      hqv((CFFCamera*)*(int*)((IntPtr)e + 44), (int)clickMode);
+      if(bSendEvent)
+      {
+        Module1.LiveView_SendEvent(e, 1010, (int)clickMode, false);
+      }
     }
 
     internal static void joc(FFTCtrlLiveview* e, int width)

@@ -33,6 +33,34 @@ partial class Module1
         jpr(e);
     }
 
+    /// <summary>
+    /// Works the navigator's frame out again from the shared live view: the image fitted into the
+    /// navigator's area (the whole area while no frame is there), the frame that size divided by the
+    /// navigator's zoom, placed at the zoomed area's top and left. No event is sent.
+    /// </summary>
+    internal static unsafe void jpr(FFTCtrlLiveviewNav* e)
+    {
+        FFTCtrlLiveview* liveview = jja();
+        double imageWidth = e->liveImageWidth;
+        double imageHeight = e->liveImageHeight;
+
+        if (jjk(liveview) == 0 || !jnd(liveview, e->liveImageWidth, e->liveImageHeight, &imageWidth, &imageHeight)) {
+            imageWidth = e->liveImageWidth;
+            imageHeight = e->liveImageHeight;
+        }
+
+        double zoomRate = (e->zoom < 100 ? 100 : e->zoom) / 100.0;
+        e->navFrameWidth = imageWidth / zoomRate;
+        e->navFrameHeight = imageHeight / zoomRate;
+        e->navPosX = (e->liveImageWidth - imageWidth) * 0.5 + *(double*) ((byte*) liveview + 1048936) * imageWidth;
+        e->navPosY = (e->liveImageHeight - imageHeight) * 0.5 + *(double*) ((byte*) liveview + 1048928) * imageHeight;
+    }
+
+    internal static unsafe void jpr(uint e)
+    {
+        jpr((FFTCtrlLiveviewNav*) e);
+    }
+
     internal static unsafe void jpt(FFTCtrlLiveviewNav* e, int x, int y)
     {
         jlv(jja(), x, y, false, true);
@@ -438,6 +466,34 @@ partial class Module1
     }
 
     /// <summary>
+    /// Records the lens position that the control knows (at 344, where the last focus bracket left
+    /// it) as the minus (152) or plus (156) end, and turns that end on. Returns 0, or 0x811 without
+    /// a connected body.
+    /// </summary>
+    internal static unsafe int jtu(FFTCtrlSequentialShooting* e, FocusBKT_End_Position endPosition)
+    {
+        if (hks(e->sdkHandle) != 1)
+        {
+            return 0x811;
+        }
+
+        int focusPosition = *(int*) ((byte*) e + 344);
+
+        if (endPosition == FocusBKT_End_Position.Minus)
+        {
+            *(int*) ((byte*) e + 152) = focusPosition;
+            e->isEndPosMinus = true;
+        }
+        else
+        {
+            *(int*) ((byte*) e + 156) = focusPosition;
+            e->isEndPosPlus = true;
+        }
+
+        return 0;
+    }
+
+    /// <summary>
     /// A stored count of 0 means no count has been chosen yet, so the maximum is reported. When hkt
     /// returns non-zero the result is always 0.
     /// </summary>
@@ -502,7 +558,7 @@ partial class Module1
         {
             if (e->bNowPendingShootingProc == false)
             {
-                iya(iur(), 0);
+                iya(iur(), null);
             }
             else
             {
@@ -536,6 +592,29 @@ partial class Module1
         }
     }
 
+    /// <summary>
+    /// Starts a bracket sequence on a background thread, unless one is running. The sequence's mutex
+    /// is made on first use.
+    /// </summary>
+    internal static unsafe void jue(FFTCtrlSequentialShooting* e)
+    {
+        if (e->isBKTshootThreadExec != false)
+        {
+            return;
+        }
+
+        if (e->bktAreaMutexHandle == null)
+        {
+            e->bktAreaMutexHandle = CreateMutexW(null, 0, null);
+        }
+
+        e->seq_CancelShootSeq = false;
+        IntPtr param = (IntPtr) e;
+        System.Threading.Thread thread = new System.Threading.Thread(() => BKTShoot_ThreadExec((void*) param));
+        thread.IsBackground = true;
+        thread.Start();
+    }
+
     internal static unsafe uint BKTShoot_ThreadExec(void* lpvParam)
     {
         FFTCtrlSequentialShooting* e = (FFTCtrlSequentialShooting*) lpvParam;
@@ -554,6 +633,63 @@ partial class Module1
     internal static unsafe void juf(FFTCtrlSequentialShooting* e)
     {
         e->seq_CancelShootSeq = true;
+    }
+
+    /// <summary>
+    /// Shoots the bracket until it is done or cancelled. In BKT mode it is a focus bracket of
+    /// shootCountInBKT pictures (0: the maximum), the lens position at 344 going in even steps from
+    /// the minus end to the plus end (an end that is off is the current position). Otherwise it is
+    /// an exposure bracket of shootCount pictures, the offset of each (in steps, as juj counts them:
+    /// mode 0 starts with the centre shot) at 348. Each picture is told to the handler (event 3,
+    /// lParam1 the pictures taken); a failed release ends the sequence.
+    /// </summary>
+    internal static unsafe void juh(FFTCtrlSequentialShooting* e)
+    {
+        ixp(iur(), 1);
+        bool isFocusBKT = e->isBKTmode != false;
+        int shootCount = isFocusBKT ? (e->shootCountInBKT != 0 ? e->shootCountInBKT : e->maxShootCountInBKT) : e->shootCount;
+        int* focusPosition = (int*) ((byte*) e + 344);
+        int* exposureOffset = (int*) ((byte*) e + 348);
+        int from = e->isEndPosMinus != false ? *(int*) ((byte*) e + 152) : *focusPosition;
+        int to = e->isEndPosPlus != false ? *(int*) ((byte*) e + 156) : *focusPosition;
+        int pitch = e->speedType == 1 ? 2 : (e->speedType == 2 ? 3 : 1);
+
+        if (e->mode == 2)
+        {
+            pitch = -pitch;
+        }
+
+        int centerIndex = (int) System.Math.Ceiling(shootCount * 0.5);
+        int i = 0;
+
+        while (i < shootCount && e->seq_CancelShootSeq == false)
+        {
+            if (isFocusBKT)
+            {
+                *focusPosition = shootCount > 1 ? from + (to - from) * i / (shootCount - 1) : from;
+            }
+            else
+            {
+                int step = i + 1;
+
+                if (e->mode == 0)
+                {
+                    step = i == 0 ? centerIndex : (i < centerIndex ? i : i + 1);
+                }
+
+                *exposureOffset = (step - centerIndex) * pitch;
+            }
+
+            if (ReleaseShutter(e->sdkHandle) == null)
+            {
+                break;
+            }
+
+            i = i + 1;
+            SendControlEvent((FFTBase*) e, 3, i, null);
+        }
+
+        *exposureOffset = 0;
     }
 
     /// <summary>
@@ -887,6 +1023,22 @@ partial class Module1
     }
 
     /// <summary>
+    /// A pending time-lapse (nonzero) takes the body's shutter button; otherwise plain shooting has
+    /// it back.
+    /// </summary>
+    internal static unsafe void jys(FFTCtrlTimelapse* e, int bPending)
+    {
+        if (bPending != 0)
+        {
+            iya(iur(), (FFTController*) e);
+        }
+        else
+        {
+            iya(iur(), null);
+        }
+    }
+
+    /// <summary>
     /// Priority mode 1 returns 0. Any other mode calls igx but still returns 1, whatever igx
     /// returns.
     /// </summary>
@@ -1093,7 +1245,18 @@ partial class Module1
 
     internal static unsafe FFTCtrlLiveViewSwitchAndZoom* kae(FFTCtrlLiveview* e)
     {
-        return (FFTCtrlLiveViewSwitchAndZoom*)e->ctrlLiveViewSwitchAndZoom;
+        return e->ctrlLiveViewSwitchAndZoom;
+    }
+
+    /// <summary>
+    /// Builds the title pane (the camera's name, priority mode and shot count above a panel) over
+    /// the program's camera.
+    /// </summary>
+    internal static unsafe FFTCtrlTitlePain* kaf(FFTCtrlTitlePain* e)
+    {
+        igu((FFTBase*) e);
+        e->bCompareResultForSlideOpen = 0;
+        return e;
     }
 
     internal static unsafe void kal(FFTCtrlTitlePain* e)
@@ -1160,6 +1323,17 @@ partial class Module1
         int uniqueNumber_2 = uniqueNumber_1;
         e->ctrlObjectUniqueNumber = uniqueNumber_1;
         return uniqueNumber_2;
+    }
+
+    /// <summary>
+    /// Releases a window object made with @new; a null one is left alone.
+    /// </summary>
+    internal static unsafe void kbj(FFTWinBase* e)
+    {
+        if (e != null)
+        {
+            delete((void*) e);
+        }
     }
 
     internal static unsafe void kbn(FFTWinPane* e, int winSizeMode)
@@ -1262,5 +1436,118 @@ partial class Module1
     internal static unsafe FFTWinObject** kcj(std.akf *e)
     {
         return (FFTWinObject**) ((byte*) e + 0x4);
+    }
+
+    /// <summary>
+    /// Frees the vector's storage (8-byte elements) and leaves it empty.
+    /// </summary>
+    internal static unsafe void kcq(std.akd* e)
+    {
+        uint first = (uint) *(int *)e;
+
+        if (first != 0)
+        {
+            uint capacity = (uint) (*(int *)((byte *)e + 8) - (int) first) / 8u;
+            DeallocateBytes((void*) first, capacity, 8u);
+            *(int *)e = 0;
+            *(int *)((byte *)e + 4) = 0;
+            *(int *)((byte *)e + 8) = 0;
+        }
+    }
+
+    private static readonly System.Collections.Generic.Dictionary<int, System.Threading.Timer> intervalTimers = new System.Collections.Generic.Dictionary<int, System.Threading.Timer>();
+
+    private static int lastIntervalTimer;
+
+    /// <summary>
+    /// Starts the interval timer: one picture at once and then one every hour:min:sec (at least a
+    /// second), repeatCount pictures in all (0: until kpn). The event holds the interval in seconds
+    /// at 0, the repeat count at 4, the pictures taken at 8 and the number of its timer in
+    /// intervalTimers at 12 (0 when stopped). A failed release ends it.
+    /// </summary>
+    internal static unsafe void kpm(FFTIntervalEvent* e, int hour, int min, int sec, int repeatCount)
+    {
+        kpn(e);
+        int interval = hour * 3600 + min * 60 + sec;
+
+        if (interval <= 0)
+        {
+            interval = 1;
+        }
+
+        *(int*) e = interval;
+        *(int*) ((byte*) e + 4) = repeatCount;
+        *(int*) ((byte*) e + 8) = 0;
+        IntPtr param = (IntPtr) e;
+        object busy = new object();
+        int number;
+        System.Threading.Timer timer;
+
+        lock (intervalTimers)
+        {
+            number = ++lastIntervalTimer;
+            timer = new System.Threading.Timer(state =>
+            {
+                if (!System.Threading.Monitor.TryEnter(busy))
+                {
+                    return;
+                }
+
+                try
+                {
+                    FFTIntervalEvent* intervalEvent = (FFTIntervalEvent*) param;
+
+                    if (*(int*) ((byte*) intervalEvent + 12) != number)
+                    {
+                        return;
+                    }
+
+                    string path = ReleaseShutter(hjh());
+                    int shots = path != null ? ++*(int*) ((byte*) intervalEvent + 8) : 0;
+                    int repeat = *(int*) ((byte*) intervalEvent + 4);
+
+                    if (path == null || (repeat != 0 && shots >= repeat))
+                    {
+                        kpn(intervalEvent);
+                    }
+                }
+                finally
+                {
+                    System.Threading.Monitor.Exit(busy);
+                }
+            });
+            intervalTimers[number] = timer;
+        }
+
+        *(int*) ((byte*) e + 12) = number;
+        ixp(iur(), 2);
+        timer.Change(0, interval * 1000);
+    }
+
+    internal static unsafe void kpn(FFTIntervalEvent* e)
+    {
+        int number = System.Threading.Interlocked.Exchange(ref *(int*) ((byte*) e + 12), 0);
+
+        if (number == 0)
+        {
+            return;
+        }
+
+        System.Threading.Timer timer;
+
+        lock (intervalTimers)
+        {
+            if (intervalTimers.TryGetValue(number, out timer))
+            {
+                intervalTimers.Remove(number);
+            }
+        }
+
+        if (timer != null)
+        {
+            timer.Dispose();
+        }
+
+        ixp(iur(), 0);
     }
 }

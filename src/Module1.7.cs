@@ -1215,10 +1215,10 @@ partial class Module1
             {
                 // Recurses into the link at offset 8 but walks the link at offset 0 in a loop, so
                 // stack depth grows only with chains of offset-8 links.
-                lbn(e, *(std.ase **)((byte *)_Tree + 8));
+                lbn(e, (std.ase *)*(int *)((byte *)_Tree + 8));
                 // The next node is read before the current one is freed. Swapping these two lines
                 // would read freed memory.
-                _Tree = *(std.ase **)_Tree;
+                _Tree = (std.ase *)*(int *)_Tree;
                 DeallocateBytes((void *)_Rootnode, 1u, 24u);
                 _Rootnode = _Tree;
             }
@@ -1429,6 +1429,93 @@ partial class Module1
         *(int *)((byte *)_Pnode + _Down) = (int)_Wherenode;
         *(int *)((byte *)_Wherenode + 4) = (int)_Pnode;
     }
+    // FFTContainerDetailSettings, the list of setting kinds that the camera offers: the camera at
+    // 44, the map of FFTKind to each kind's control (0 until one is attached) at 48, the
+    // container's handler at 96 and 100.
+
+    /// <summary>
+    /// Builds the container over the program's camera and fills it with what the camera offers.
+    /// </summary>
+    unsafe internal static FFTContainerDetailSettings *irl(FFTContainerDetailSettings *e)
+    {
+        *(int *)((byte *)e + 44) = (int)hjh();
+        kzl((std.aru *)((byte *)e + 48));
+        *(int *)((byte *)e + 96) = 0;
+        *(int *)((byte *)e + 100) = 0;
+        ilj((FFTContainerDataSource *)e);
+        return e;
+    }
+
+    /// <summary>
+    /// The setting kinds and the function of the model that each needs (0: every connected model).
+    /// </summary>
+    private static readonly int[,] detailSettingKinds =
+    {
+        { (int)FFTKind.FFT_field_244, 0 }, { (int)FFTKind.FFT_field_232, 0 }, { (int)FFTKind.FFT_field_488, 0x10 },
+        { (int)FFTKind.FFT_field_251, 0x20 }, { (int)FFTKind.FFT_field_247, 0 }, { (int)FFTKind.FFT_field_248, 0x40 },
+        { (int)FFTKind.FFT_field_249, 0 }, { (int)FFTKind.FFT_field_252, 0 }, { (int)FFTKind.FFT_field_246, 0 },
+    };
+
+    /// <summary>
+    /// Makes the list again from the camera: empty without a connected body, else every kind whose
+    /// function the model offers. The controls already attached to kinds that stay are kept. The
+    /// container's handler is told.
+    /// </summary>
+    unsafe internal static void ilj(FFTContainerDataSource *e)
+    {
+        std.asc *map = (std.asc *)((byte *)e + 48);
+        CFFCamera *camera = (CFFCamera *)*(int *)((byte *)e + 44);
+        var kept = new System.Collections.Generic.Dictionary<int, int>();
+        std.ase *head = (std.ase *)*(int *)map;
+        for (std.ase *node = (std.ase *)*(int *)head; node != head; )
+        {
+            kept[*(int *)((byte *)node + 16)] = *(int *)((byte *)node + 20);
+            std.asd it;
+            *(int *)&it = (int)node;
+            lbo(&it);
+            node = (std.ase *)*(int *)&it;
+        }
+        lbn(map, (std.ase *)*(int *)((byte *)head + 4));
+        *(int *)head = (int)head;
+        *(int *)((byte *)head + 4) = (int)head;
+        *(int *)((byte *)head + 8) = (int)head;
+        *(int *)((byte *)map + 4) = 0;
+        if (hks(camera) != 0)
+        {
+            for (int i = 0; i < detailSettingKinds.GetLength(0); i++)
+            {
+                if (detailSettingKinds[i, 1] != 0 && hjy(camera, (uint)detailSettingKinds[i, 1]) == 0)
+                {
+                    continue;
+                }
+                FFTKind kind = (FFTKind)detailSettingKinds[i, 0];
+                int control;
+                kept.TryGetValue((int)kind, out control);
+                std.asg pair;
+                std.aso result;
+                lbx(&pair, &kind, &control);
+                lby(map, &result, &pair);
+            }
+        }
+        SendControlEvent((FFTBase *)e, 1, *(int *)((byte *)map + 4), null);
+    }
+
+    /// <summary>
+    /// The slot of a setting kind in the list (the control attached to it), or null when the camera
+    /// does not offer it.
+    /// </summary>
+    unsafe internal static int *search_kvL(FFTContainerDataSource *e, FFTKind kind)
+    {
+        std.asc *map = (std.asc *)((byte *)e + 48);
+        int key = (int)kind;
+        std.ase *node = lcb(map, &key);
+        if (node == (std.ase *)*(int *)map || *(int *)((byte *)node + 16) != key)
+        {
+            return null;
+        }
+        return (int *)((byte *)node + 20);
+    }
+
     unsafe internal static std.asg *lcc(std.asg *_Val)
     {
         return _Val;

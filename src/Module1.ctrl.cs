@@ -1,13 +1,10 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 
 partial class Module1
 {
     // FFTBase, the base of every control: the camera it works on at 44, its handler (a number in
-    // controlHandlers, 0 for none) at 104 and the handler's parameter at 108, the shown flag at 112.
-
-    internal unsafe delegate int ControlEventHandler(int eventType, void* userParam, int lParam1, void* lParam2);
+    // controlHandlers, 0 for none) at 96 and the handler's parameter at 100, the shown flag at 112.
 
     private static readonly List<IntPtr> controlHandlers = new List<IntPtr>();
 
@@ -26,8 +23,8 @@ partial class Module1
                 slot = controlHandlers.Count;
             }
         }
-        *(int*)((IntPtr)e + 104) = slot;
-        *(int*)((IntPtr)e + 108) = (int)userParam;
+        *(int*)((IntPtr)e + 96) = slot;
+        *(int*)((IntPtr)e + 100) = (int)userParam;
     }
 
     /// <summary>
@@ -35,13 +32,13 @@ partial class Module1
     /// </summary>
     internal static unsafe int SendControlEvent(FFTBase* e, int eventType, int lParam1, void* lParam2)
     {
-        int slot = *(int*)((IntPtr)e + 104);
+        int slot = *(int*)((IntPtr)e + 96);
         if (slot == 0)
             return 0;
         IntPtr callback;
         lock (controlHandlers)
             callback = controlHandlers[slot - 1];
-        return Marshal.GetDelegateForFunctionPointer<ControlEventHandler>(callback)(eventType, (void*)*(int*)((IntPtr)e + 108), lParam1, lParam2);
+        return ((delegate* unmanaged[Cdecl]<int, void*, int, void*, int>)callback)(eventType, (void*)*(int*)((IntPtr)e + 100), lParam1, lParam2);
     }
 
     /// <summary>
@@ -51,8 +48,8 @@ partial class Module1
     {
         *(int*)((IntPtr)e + 44) = (int)hjh();
         *(int*)((IntPtr)e + 48) = 0;
-        *(int*)((IntPtr)e + 104) = 0;
-        *(int*)((IntPtr)e + 108) = 0;
+        *(int*)((IntPtr)e + 96) = 0;
+        *(int*)((IntPtr)e + 100) = 0;
         *((byte*)e + 112) = 0;
     }
 

@@ -81,7 +81,8 @@ internal enum FFTKind
 [StructLayout(LayoutKind.Sequential, Size = 124)] internal struct FFTCtrlGuideline { }
 [StructLayout(LayoutKind.Sequential, Size = 200)] internal struct FFTCtrlGuidelineView { }
 [StructLayout(LayoutKind.Sequential, Size = 10696)] internal struct FFTCtrlHistogram { }
-[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct FFTCtrlImageInfomation { }
+/// <summary>The image information: copyright 1, copyright 2 and the comment, wide strings at 116, 140, 164.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 188)] internal struct FFTCtrlImageInfomation { }
 [StructLayout(LayoutKind.Sequential, Size = 116)] internal struct FFTCtrlImageQualitySettings { }
 [StructLayout(LayoutKind.Sequential, Size = 116)] internal struct FFTCtrlMediaInfo { }
 
@@ -94,17 +95,25 @@ internal unsafe struct FFTCtrlLiveViewSwitchAndZoom
 }
 
 /// <summary>
-/// The live view: its lock at 116, the frame buffer at 140 (1 MB), the frame size at 1048716,
-/// the attached controls from 1048720, and its state from 1048804.
+/// The live view, an object of 1049088 bytes made by jja: its lock at 116, the frame buffer at
+/// 140 (1 MB), the frame size at 1048716, the attached controls from 1048720, its state from
+/// 1048764. Mono loads no value type of that size, so the struct stands for its start and the
+/// named values are read at their offsets.
 /// </summary>
-[StructLayout(LayoutKind.Explicit, Size = 1049088)]
-internal struct FFTCtrlLiveview
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+internal unsafe struct FFTCtrlLiveview
 {
-	[FieldOffset(1048728)] internal int ctrlLiveViewSwitchAndZoom;
-	[FieldOffset(1048764)] internal int liveviewStatus;
-	[FieldOffset(1048768)] internal int hostFrameWidth;
-	[FieldOffset(1048772)] internal int hostFrameHeight;
-	[FieldOffset(1048776)] internal int zoomInLens;
+	private int Read(int offset)
+	{
+		fixed (FFTCtrlLiveview* e = &this)
+			return *(int*)((byte*)e + offset);
+	}
+
+	internal FFTCtrlLiveViewSwitchAndZoom* ctrlLiveViewSwitchAndZoom => (FFTCtrlLiveViewSwitchAndZoom*)Read(1048728);
+	internal int liveviewStatus => Read(1048764);
+	internal int hostFrameWidth => Read(1048768);
+	internal int hostFrameHeight => Read(1048772);
+	internal int zoomInLens => Read(1048820);
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 188)]
@@ -154,6 +163,15 @@ internal struct FFTCtrlTimelapse
 /// <summary>The timer of a time-lapse: interval, repeat count, shots done, and its timer.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct FFTIntervalEvent { }
 
+/// <summary>The two end positions of a focus bracket.</summary>
+internal enum FocusBKT_End_Position
+{
+	Minus,
+	Plus,
+	FOCUSBKT_END_START = Minus,
+	FOCUSBKT_END_INF = Plus,
+}
+
 [StructLayout(LayoutKind.Explicit, Size = 352)]
 internal unsafe struct FFTCtrlSequentialShooting
 {
@@ -191,7 +209,7 @@ internal struct FFTCtrlShootingSettings
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 124)]
-internal unsafe struct FFTCtrlTitlePain
+public unsafe struct FFTCtrlTitlePain
 {
 	[FieldOffset(44)] internal CFFCamera* sdkHandle;
 	[FieldOffset(116)] internal int bCompareResultForSlideOpen;
@@ -217,6 +235,11 @@ internal struct FFTWinPane
 }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct FFTWinObject { }
+
+/// <summary>A container of controls: the camera at 44, the map of kinds to controls at 48, its handler at 96.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 108)] public struct FFTContainerDataSource { }
+/// <summary>The list of setting kinds that the camera offers, made by irl.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 108)] public struct FFTContainerDetailSettings { }
 
 // Windows and C runtime types.
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct HINSTANCE__ { }

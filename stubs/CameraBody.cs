@@ -3,14 +3,17 @@
 // each allows, a release that returns an image made from the current settings, live-view frames
 // made as images, the card's folders, and the events the program reacts to (connected,
 // disconnected, image captured, property changed).
-// Which body is attached is a setting: the environment variable TETHER_CAMERA names a model of
-// Models, or "none" for no camera; without it a connected "full" body offers every setting.
+// Which body is attached is a setting: the file that TETHER_CAMERA_FILE names, else the
+// environment variable TETHER_CAMERA, holds a model of Models or "none" for no camera; without
+// either a "full" body, which offers every setting, is connected. The file is read again every
+// second, so writing another name into it plugs a body in or pulls it out during a run.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
+using System.Threading;
 
 internal enum BodyProp
 {
@@ -39,7 +42,7 @@ internal sealed class CameraBody
 
 	private static readonly List<CameraBody> sessions = new List<CameraBody>();
 
-	internal readonly Model Kind;
+	internal Model Kind { get; private set; }
 	internal bool Connected { get; private set; }
 	internal event Action<BodyEvent, int> Notify;
 	internal readonly List<string> Folders = new List<string> { "100_TETH", "101_TETH" };
@@ -48,9 +51,10 @@ internal sealed class CameraBody
 	private readonly Dictionary<BodyProp, int[]> allowed = new Dictionary<BodyProp, int[]>();
 	private int frameNumber;
 
-	private CameraBody(Model kind)
+	private Timer watch;
+
+	private CameraBody()
 	{
-		Kind = kind;
 		Allow(BodyProp.PriorityMode, 2, 1, 2);
 		Allow(BodyProp.MediaRecord, 1, 1, 2, 3);
 		Allow(BodyProp.ImageQuality, 2, 1, 2, 3, 4, 5, 6, 7);
@@ -71,22 +75,48 @@ internal sealed class CameraBody
 		allowed[prop] = values;
 	}
 
+	private static Model AttachedModel()
+	{
+		string file = Environment.GetEnvironmentVariable("TETHER_CAMERA_FILE");
+		string name = file != null && File.Exists(file) ? File.ReadAllText(file).Trim() : Environment.GetEnvironmentVariable("TETHER_CAMERA") ?? "full";
+		return Models.FirstOrDefault(m => m.Name == name);
+	}
+
 	/// <summary>
-	/// Opens a session with the body that the setting names and returns its handle, or 0 when no
-	/// camera is attached.
+	/// Opens a session on the port that a body is plugged into and returns its handle. The body
+	/// that the setting names is connected at once; its arrival is told half a second later, as a
+	/// device arrives. With TETHER_CAMERA_FILE the setting is watched.
 	/// </summary>
 	internal static int Open()
 	{
-		string name = Environment.GetEnvironmentVariable("TETHER_CAMERA") ?? "full";
-		Model kind = Models.FirstOrDefault(m => m.Name == name);
-		if (kind == null)
-			return 0;
-		var body = new CameraBody(kind) { Connected = true };
+		var body = new CameraBody { Kind = AttachedModel() };
+		body.Connected = body.Kind != null;
+		int delay = body.Connected ? 500 : Timeout.Infinite;
+		int period = Environment.GetEnvironmentVariable("TETHER_CAMERA_FILE") != null ? 1000 : Timeout.Infinite;
+		body.watch = new Timer(_ => body.Follow(), null, delay, period);
 		lock (sessions)
 		{
 			sessions.Add(body);
 			return sessions.Count;
 		}
+	}
+
+	private bool told;
+
+	/// <summary>
+	/// Tells the arrival of the body, then plugs in or pulls out a body as the setting says.
+	/// </summary>
+	private void Follow()
+	{
+		Model attached = AttachedModel();
+		if (told && attached == Kind && (attached != null) == Connected)
+			return;
+		if (attached != Kind && Connected)
+			Disconnect();
+		Kind = attached;
+		told = true;
+		if (Kind != null)
+			Connect();
 	}
 
 	internal static CameraBody Of(int handle)
@@ -99,10 +129,13 @@ internal sealed class CameraBody
 	{
 		CameraBody body = Of(handle);
 		if (body != null)
+		{
+			body.watch.Dispose();
 			body.Connected = false;
+		}
 	}
 
-	/// <summary>The cable is plugged in.</summary>
+	/// <summary>The cable is plugged in (the arrival is told again when it already was).</summary>
 	internal void Connect()
 	{
 		Connected = true;
@@ -145,20 +178,26 @@ internal sealed class CameraBody
 		return 0;
 	}
 
-	/// <summary>Takes a picture: a JPEG made from the current settings, told as captured.</summary>
-	internal byte[] Release()
+	/// <summary>The image of the last shot, which the program downloads when told of it.</summary>
+	internal byte[] LastImage { get; private set; }
+
+	/// <summary>
+	/// Takes a picture (the shutter button): a JPEG made from the current settings, told as
+	/// captured. Returns the shot's number, 0 when the body is not connected.
+	/// </summary>
+	internal int Release()
 	{
 		if (!Connected)
-			return null;
+			return 0;
 		int shot;
 		lock (values)
 		{
 			shot = ++values[BodyProp.ShotsTaken];
 			values[BodyProp.ShotsRemaining] = Math.Max(0, values[BodyProp.ShotsRemaining] - 1);
 		}
-		byte[] image = Picture(1024, 768, "#" + shot);
+		LastImage = Picture(1024, 768, "#" + shot);
 		Notify?.Invoke(BodyEvent.ImageCaptured, shot);
-		return image;
+		return shot;
 	}
 
 	/// <summary>The next live-view frame, a JPEG whose size follows LiveViewSize (1 large .. 3 small).</summary>

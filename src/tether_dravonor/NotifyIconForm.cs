@@ -417,6 +417,121 @@ namespace tether_dravonor
 		}
 
 		/// <summary>
+		/// The camera handler, kept here so that the function pointer m_CameraCB stays valid.
+		/// </summary>
+		private FFCameraDelegate m_CameraDelegate;
+		private IntPtr m_CameraCB;
+
+		/// <summary>
+		/// カメラハンドラ設定
+		/// </summary>
+		unsafe private void SetFFCameraFunc()
+		{
+			m_CameraDelegate = new FFCameraDelegate(CameraEvent);
+			m_CameraCB = Marshal.GetFunctionPointerForDelegate(m_CameraDelegate);
+			Module1.AddCameraEventHandler(m_FFCamera, (void *)m_CameraCB, 0);
+		}
+
+		/// <summary>
+		/// Camera events arrive on the camera's thread; the popup, the panel and the icon are
+		/// changed on the form's thread.
+		/// </summary>
+		unsafe private int CameraEvent(void *hCamera, int eventType, uint userParam)
+		{
+			if (!IsHandleCreated)
+			{
+				return 0;
+			}
+			if (eventType == Module1.CameraEventConnected)
+			{
+				BeginInvoke(new ShowNotificationDialogDelegate(ShowNotificationDialog));
+				BeginInvoke(new MethodInvoker(ShowControlPanel));
+			}
+			else if (eventType == Module1.CameraEventDisconnected)
+			{
+				BeginInvoke(new HideNotificationDialogDelegate(HideNotificationDialog));
+				BeginInvoke(new MethodInvoker(CloseControlPanels));
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// The icon of the connection state: notifyIcon1's while a camera is connected, otherwise
+		/// notifyIcon2's.
+		/// </summary>
+		unsafe private void UpdateIcon()
+		{
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(NotifyIconForm));
+			notifyIcon1.Icon = (Icon)resources.GetObject(Module1.hks(m_FFCamera) != 0 ? "notifyIcon1.Icon" : "notifyIcon2.Icon");
+		}
+
+		/// <summary>
+		/// Opens the control panel that suits the connected camera: the Pro panel when the
+		/// computer leads the shooting (priority mode 2), the standard one when the camera does.
+		/// </summary>
+		unsafe private void ShowControlPanel()
+		{
+			UpdateIcon();
+			if (Module1.hks(m_FFCamera) == 0)
+			{
+				return;
+			}
+			CloseControlPanels();
+			if (Module1.hlt(m_FFCamera, 1) == 2)
+			{
+				m_ProControlPanel = new ProControlPanel();
+				m_ProControlPanel.Show();
+			}
+			else
+			{
+				m_StdControlPanel = new StdControlPanel();
+				m_StdControlPanel.Show();
+			}
+		}
+
+		/// <summary>
+		/// Closes and disposes an open control panel, as the form does when it closes.
+		/// </summary>
+		private void CloseControlPanels()
+		{
+			UpdateIcon();
+			if (m_ProControlPanel != null)
+			{
+				if (m_ProControlPanel.Visible)
+				{
+					m_ProControlPanel.Close();
+				}
+				m_ProControlPanel.Dispose();
+				m_ProControlPanel = null;
+			}
+			if (m_StdControlPanel != null)
+			{
+				if (m_StdControlPanel.Visible)
+				{
+					m_StdControlPanel.Close();
+				}
+				m_StdControlPanel.Dispose();
+				m_StdControlPanel = null;
+			}
+		}
+
+		/// <summary>
+		/// A press on the tray icon dismisses the notification popup.
+		/// </summary>
+		private void notifyIcon1_MouseDown(object sender, MouseEventArgs e)
+		{
+			HideNotificationDialog();
+		}
+
+		/// <summary>
+		/// 終了: the program's quit path.
+		/// </summary>
+		private void ToolStripMenuItem1_Click(object sender, System.EventArgs e)
+		{
+			Module1.ShutdownCallback();
+		}
+
+		/// <summary>
 		/// カメライベント
 		/// </summary>
 		unsafe private delegate int FFCameraDelegate(void *hCamera, int eventType, uint userParam);

@@ -1635,5 +1635,149 @@ namespace tether_dravonor
 		private void textBox_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e) {
 			e.Handled = true;
 		}
+
+		// The address shown until the user gives one: this computer.
+		private const String DefaultIPAddress = "127.0.0.1";
+
+		/// <summary>
+		/// Every shortcut box. Each is kept in Preferences under its Name less "textBox".
+		/// </summary>
+		private TextBox[] ShortcutBoxes() {
+			return new TextBox[] {
+				textBoxShooting, textBoxMFm3, textBoxMFm2, textBoxMFm1, textBoxAF, textBoxMFp1, textBoxMFp2,
+				textBoxMFp3, textBoxPcCamera, textBoxExposureP, textBoxExposureM,
+				textBoxZoomIn, textBoxZoomOut, textBoxZoomX1, textBoxZoomX1_6, textBoxZoomX2_5, textBoxZoomX4,
+				textBoxZoomX6, textBoxZoomX8, textBoxZoomX10, textBoxZoomX16, textBoxZoomX24,
+				textBoxAreaMoveUp, textBoxAreaMoveDown, textBoxAreaMoveLeft, textBoxAreaMoveRight,
+				textBoxHandTool, textBoxFitOnScreen, textBoxRightRotate, textBoxLiveviewPreview
+			};
+		}
+		private static String ShortcutName(TextBox box) {
+			return box.Name.Substring("textBox".Length);
+		}
+
+		/// <summary>
+		/// Shows the saved preferences in the controls. The address box, which InitializeComponent
+		/// declares but does not build, is made here beside the IP choice.
+		/// </summary>
+		private void SettingsDialog_Load(object sender, System.EventArgs e) {
+			if (ipAddressTextBox == null) {
+				ComponentResourceManager resources = new ComponentResourceManager(typeof(SettingsDialog));
+				ipAddressTextBox = new IPAddressTextBox();
+				resources.ApplyResources(ipAddressTextBox, "ipAddressTextBox");
+				ipAddressTextBox.Name = "ipAddressTextBox";
+				panel_Local_IP.Controls.Add(ipAddressTextBox);
+			}
+
+			// Connection: USB, Wi-Fi or both, never neither.
+			checkBoxUSB.Checked = Preferences.GetBool("USB", true);
+			checkBoxWiFi.Checked = Preferences.GetBool("WiFi", false);
+			if (checkBoxUSB.Checked == false && checkBoxWiFi.Checked == false) {
+				checkBoxUSB.Checked = true;
+			}
+			bool ip = Preferences.Get("Network", "Local") == "IP";
+			radioButtonLocal.Checked = !ip;
+			radioButtonIP.Checked = ip;
+			ipAddressTextBox.Text = Preferences.Get("IPAddress", DefaultIPAddress);
+			if (!IPAddressTextBox.IsAddress(ipAddressTextBox.Text)) {
+				ipAddressTextBox.Text = DefaultIPAddress;
+			}
+			radioButtonGrp1_CheckedChanged();
+
+			// Transfer: at least one type. Both boxes are enabled first, so that the rule of
+			// TransferCheckBoxCheckedChanged starts again from the values read.
+			bool jpeg = Preferences.GetBool("TransferJPEG", true);
+			bool raw = Preferences.GetBool("TransferRAW", false);
+			checkBoxTransferJPEG.Enabled = true;
+			checkBoxTransferRAW.Enabled = true;
+			checkBoxTransferJPEG.Checked = jpeg || !raw;
+			checkBoxTransferRAW.Checked = raw;
+			TransferCheckBoxCheckedChanged();
+			checkBoxCardJPEG.Checked = Preferences.GetBool("CardJPEG", false);
+			checkBoxCardRAW.Checked = Preferences.GetBool("CardRAW", false);
+
+			// Save location
+			checkBoxSavePC.Checked = Preferences.GetBool("SaveToPC", true);
+			textBoxFolderPath.Text = Preferences.Get("SaveFolder", Module1.cameraSaveFolder);
+
+			bool rgb = Preferences.Get("Histogram", "Luminance") == "RGB";
+			radioBtnRGBLevel.Checked = rgb;
+			radioBtnLuminance.Checked = !rgb;
+
+			String click = Preferences.Get("ClickAction", "Focus");
+			radioButtonShoot.Checked = click == "Shoot";
+			radioButtonFocusAreaMove.Checked = click == "FocusAreaMove";
+			radioButtonFocus.Checked = !radioButtonShoot.Checked && !radioButtonFocusAreaMove.Checked;
+
+			bool light = Preferences.Get("BackgroundColor", "DarkGray") == "LightGray";
+			radioButtonLightGray.Checked = light;
+			radioButtonDarkGray.Checked = !light;
+
+			foreach (TextBox box in ShortcutBoxes()) {
+				box.Text = Preferences.GetShortcut(ShortcutName(box));
+				box.ForeColor = SystemColors.WindowText;
+			}
+		}
+
+		/// <summary>
+		/// Keeps what the controls show, in Preferences and its file, points the camera's saving
+		/// at the chosen folder when saving to the PC, and closes.
+		/// </summary>
+		private void buttonOK_Click(object sender, System.EventArgs e) {
+			Preferences.Set("USB", checkBoxUSB.Checked);
+			Preferences.Set("WiFi", checkBoxWiFi.Checked);
+			Preferences.Set("Network", radioButtonIP.Checked ? "IP" : "Local");
+			if (ipAddressTextBox != null && IPAddressTextBox.IsAddress(ipAddressTextBox.Text)) {
+				Preferences.Set("IPAddress", ipAddressTextBox.Text);
+			}
+
+			Preferences.Set("TransferJPEG", checkBoxTransferJPEG.Checked);
+			Preferences.Set("TransferRAW", checkBoxTransferRAW.Checked);
+			Preferences.Set("CardJPEG", checkBoxCardJPEG.Checked);
+			Preferences.Set("CardRAW", checkBoxCardRAW.Checked);
+
+			String folder = textBoxFolderPath.Text.Trim();
+			Preferences.Set("SaveToPC", checkBoxSavePC.Checked);
+			if (folder.Length != 0) {
+				Preferences.Set("SaveFolder", folder);
+				if (checkBoxSavePC.Checked) {
+					Module1.cameraSaveFolder = folder;
+				}
+			}
+
+			Preferences.Set("Histogram", radioBtnRGBLevel.Checked ? "RGB" : "Luminance");
+			Preferences.Set("ClickAction", radioButtonShoot.Checked ? "Shoot" : radioButtonFocusAreaMove.Checked ? "FocusAreaMove" : "Focus");
+			Preferences.Set("BackgroundColor", radioButtonLightGray.Checked ? "LightGray" : "DarkGray");
+
+			foreach (TextBox box in ShortcutBoxes()) {
+				Preferences.Set("Shortcut." + ShortcutName(box), box.Text);
+			}
+
+			try {
+				Preferences.Save();
+			} catch (Exception ex) when (ex is System.IO.IOException || ex is UnauthorizedAccessException) {
+				// The values still hold for this run.
+				MessageBox.Show(this, "The preferences could not be written to " + Preferences.FilePath + ":\n" + ex.Message, Text);
+			}
+			DialogResult = DialogResult.OK;
+			Close();
+		}
+
+		/// <summary>
+		/// Closes without keeping anything: the edits lived only in the controls.
+		/// </summary>
+		private void buttonCancel_Click(object sender, System.EventArgs e) {
+			Close();
+		}
+
+		/// <summary>
+		/// Puts the default labels back in every shortcut box; OK keeps them.
+		/// </summary>
+		private void buttonResetShortcuts_Click(object sender, System.EventArgs e) {
+			foreach (TextBox box in ShortcutBoxes()) {
+				box.Text = Preferences.DefaultShortcuts[ShortcutName(box)];
+				box.ForeColor = SystemColors.WindowText;
+			}
+		}
 	}
 }

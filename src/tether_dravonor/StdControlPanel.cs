@@ -467,6 +467,170 @@ namespace tether_dravonor
 			}
 		}
 
+		private FFCameraDelegate m_CameraDelegate;
+		private IntPtr m_CameraCB;
+		private CtrlTitlePainDelegate m_CtrlTitlePainDelegate;
+		private CtrlTitlePainDelegate m_DetailSettingsDelegate;
+
+		/// <summary>
+		/// ユーザ設定値の読込: the background that Settings chose.
+		/// </summary>
+		private void ReadPreferenceSettings()
+		{
+			BackColor = Preferences.BackgroundColor;
+		}
+
+		/// <summary>
+		/// The panel opens where it was last closed.
+		/// </summary>
+		private void LoadSettings()
+		{
+			Point location;
+			if (Preferences.TryGetPoint("StdControlPanel.Location", out location))
+			{
+				StartPosition = FormStartPosition.Manual;
+				Location = location;
+			}
+		}
+
+		private void SaveSettings()
+		{
+			Preferences.SetPoint("StdControlPanel.Location", Location);
+			Preferences.Save();
+		}
+
+		/// <summary>
+		/// The title pane tells of changes to what it shows: the camera information is shown again.
+		/// </summary>
+		unsafe private void SetCtrlTitlePainFunc()
+		{
+			m_CtrlTitlePainDelegate = new CtrlTitlePainDelegate(CtrlTitlePainEvent);
+			Module1.SetControlHandler((FFTBase*)m_CtrlTitlePain, (void*)Marshal.GetFunctionPointerForDelegate(m_CtrlTitlePainDelegate), null);
+		}
+
+		unsafe private int CtrlTitlePainEvent(int eventType, void* userParam, int lParam1, void* lParam2)
+		{
+			BeginInvoke(new UpdateCameraConnectDelegate(UpdateCameraConnect), eventType);
+			return 0;
+		}
+
+		unsafe private void RegisterDetailSettingsFunc()
+		{
+			m_DetailSettingsDelegate = new CtrlTitlePainDelegate(DetailSettingsEvent);
+			Module1.SetControlHandler((FFTBase*)m_DetailSettings, (void*)Marshal.GetFunctionPointerForDelegate(m_DetailSettingsDelegate), null);
+		}
+
+		unsafe private void UnRegisterDetailSettingsFunc()
+		{
+			Module1.SetControlHandler((FFTBase*)m_DetailSettings, null, null);
+		}
+
+		/// <summary>
+		/// The list of settings that the camera offers changed: the camera's state is read again.
+		/// </summary>
+		unsafe private int DetailSettingsEvent(int eventType, void* userParam, int lParam1, void* lParam2)
+		{
+			if (IsHandleCreated)
+			{
+				BeginInvoke(new MethodInvoker(UpdateReferenceCameraPropKeys));
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// カメラハンドラ設定
+		/// </summary>
+		unsafe private void SetFFCameraFunc()
+		{
+			m_CameraDelegate = new FFCameraDelegate(CameraEvent);
+			m_CameraCB = Marshal.GetFunctionPointerForDelegate(m_CameraDelegate);
+			Module1.AddCameraEventHandler(m_FFCamera, (void*)m_CameraCB, 0);
+			m_bAddCameraDelegate = true;
+		}
+
+		/// <summary>
+		/// Camera events arrive on the camera's thread and are handled on the form's.
+		/// </summary>
+		unsafe private int CameraEvent(void* hCamera, int eventType, uint userParam)
+		{
+			if (!m_bAddCameraDelegate || !IsHandleCreated)
+			{
+				return 0;
+			}
+			if (eventType == Module1.CameraEventImageCaptured)
+			{
+				BeginInvoke(new ImageCapturedDelegate(ImageCaptured));
+				BeginInvoke(new UpdateBufferCapacityDelegate(UpdateBufferCapacity));
+			}
+			else if (eventType == Module1.CameraEventPropertyChanged)
+			{
+				BeginInvoke(new SetPriorityModeDelegate(SetPriorityMode), Module1.hlt(m_FFCamera, 0));
+				BeginInvoke(new ReloadDetailSettingsDelegate(ReloadDetailSettings));
+			}
+			else
+			{
+				BeginInvoke(new ReadPreferenceSettingsDelegate(ReadPreferenceSettings));
+				BeginInvoke(new UpdateCameraConnectDelegate(UpdateCameraConnect), eventType);
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// 撮影完了: the last shot's thumbnail.
+		/// </summary>
+		private void ImageCaptured()
+		{
+			string path = Module1.cameraLastImage;
+			if (path == null || !System.IO.File.Exists(path))
+			{
+				return;
+			}
+			imageDisplayClear();
+			using (Image image = Image.FromFile(path))
+			{
+				pictureBoxThumbnail.Image = new Bitmap(image, pictureBoxThumbnail.Size);
+			}
+		}
+
+		/// <summary>
+		/// バッファの空き枚数: the bar shows the shots left of all the card holds.
+		/// </summary>
+		unsafe private void UpdateBufferCapacity()
+		{
+			int shootNum, totalNum;
+			Module1.kat(m_CtrlTitlePain, &shootNum, &totalNum);
+			progressBarImageBuffer.Maximum = Math.Max(totalNum, 1);
+			progressBarImageBuffer.Value = Math.Max(totalNum - shootNum, 0);
+		}
+
+		/// <summary>
+		/// カメラ接続状態: the camera's name and firmware while one is connected.
+		/// </summary>
+		unsafe private void UpdateCameraConnect(int eventType)
+		{
+			XSDK_DeviceInformation info;
+			if (Module1.kap(m_CtrlTitlePain) != 0 && Module1.kao(m_CtrlTitlePain, &info) == 0)
+			{
+				lblCameraInfo.Text = new string((sbyte*)&info) + " " + new string((sbyte*)&info + 256);
+				UpdateReferenceCameraPropKeys();
+			}
+			else
+			{
+				lblCameraInfo.Text = "";
+				imageDisplayClear();
+			}
+		}
+
+		/// <summary>
+		/// Reads again what the panel shows of the camera: the priority mode and the card's room.
+		/// </summary>
+		unsafe private void UpdateReferenceCameraPropKeys()
+		{
+			m_lastPriorityMode = Module1.kan(m_CtrlTitlePain);
+			SetPriorityMode(m_lastPriorityMode);
+			UpdateBufferCapacity();
+		}
+
 		/// <summary>
 		/// ControlTitlePainイベント
 		/// </summary>

@@ -1,0 +1,189 @@
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using System.Runtime.InteropServices;
+
+namespace tether_dravonor
+{
+	/// <summary>
+	/// The control panel for shooting led by the computer: the camera's name above the list of
+	/// setting panels that the camera offers, which follows the camera.
+	/// </summary>
+	public partial class ProControlPanel : System.Windows.Forms.Form
+	{
+		private unsafe CFFCamera* m_FFCamera;
+		public unsafe FFTContainerDetailSettings* m_DetailSettings;
+		public unsafe FFTCtrlTitlePain* m_CtrlTitlePain;
+		private bool m_bFormMove;
+		private int m_iFormX;
+		private int m_iFormY;
+		private FFCameraDelegate m_CameraDelegate;
+		private IntPtr m_CameraCB;
+		private CtrlTitlePainDelegate m_DetailSettingsDelegate;
+		private System.Windows.Forms.Panel panelBase;
+		private System.Windows.Forms.Label lblCameraInfo;
+		private System.Windows.Forms.Button buttonFormMinimize;
+		private System.Windows.Forms.Button buttonFormClose;
+		private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelSettings;
+
+		public ProControlPanel()
+		{
+			InitializeComponent();
+		}
+
+		private void InitializeComponent()
+		{
+			ComponentResourceManager resources = new ComponentResourceManager(typeof(ProControlPanel));
+			this.panelBase = new System.Windows.Forms.Panel();
+			this.lblCameraInfo = new System.Windows.Forms.Label();
+			this.buttonFormMinimize = new System.Windows.Forms.Button();
+			this.buttonFormClose = new System.Windows.Forms.Button();
+			this.flowLayoutPanelSettings = new System.Windows.Forms.FlowLayoutPanel();
+			this.panelBase.SuspendLayout();
+			this.SuspendLayout();
+			resources.ApplyResources(this.panelBase, "panelBase");
+			this.panelBase.Controls.Add(this.buttonFormClose);
+			this.panelBase.Controls.Add(this.buttonFormMinimize);
+			this.panelBase.Controls.Add(this.lblCameraInfo);
+			this.panelBase.Name = "panelBase";
+			this.panelBase.MouseDown += new MouseEventHandler(this.panelBase_MouseDown);
+			this.panelBase.MouseMove += new MouseEventHandler(this.panelBase_MouseMove);
+			this.panelBase.MouseUp += new MouseEventHandler(this.panelBase_MouseUp);
+			resources.ApplyResources(this.lblCameraInfo, "lblCameraInfo");
+			this.lblCameraInfo.Name = "lblCameraInfo";
+			resources.ApplyResources(this.buttonFormMinimize, "buttonFormMinimize");
+			this.buttonFormMinimize.Name = "buttonFormMinimize";
+			this.buttonFormMinimize.Click += new EventHandler(this.buttonFormMinimize_Click);
+			resources.ApplyResources(this.buttonFormClose, "buttonFormClose");
+			this.buttonFormClose.Name = "buttonFormClose";
+			this.buttonFormClose.Click += new EventHandler(this.buttonFormClose_Click);
+			resources.ApplyResources(this.flowLayoutPanelSettings, "flowLayoutPanelSettings");
+			this.flowLayoutPanelSettings.FlowDirection = FlowDirection.TopDown;
+			this.flowLayoutPanelSettings.WrapContents = false;
+			this.flowLayoutPanelSettings.Name = "flowLayoutPanelSettings";
+			resources.ApplyResources(this, "$this");
+			this.BackColor = Color.FromArgb(80, 80, 80);
+			this.ForeColor = Color.White;
+			this.FormBorderStyle = FormBorderStyle.None;
+			this.Controls.Add(this.flowLayoutPanelSettings);
+			this.Controls.Add(this.panelBase);
+			this.Name = "ProControlPanel";
+			this.Load += new EventHandler(this.ProControlPanel_Load);
+			this.FormClosed += new FormClosedEventHandler(this.ProControlPanel_Closed);
+			this.panelBase.ResumeLayout(false);
+			this.ResumeLayout(false);
+		}
+
+		/// <summary>
+		/// Takes the camera, builds the title pane and the list of what the camera offers, and
+		/// registers the handlers.
+		/// </summary>
+		unsafe private void ProControlPanel_Load(object sender, EventArgs e)
+		{
+			m_FFCamera = Module1.hjh();
+			m_DetailSettings = Module1.irl((FFTContainerDetailSettings*)Module1.@new(108u));
+			m_CtrlTitlePain = Module1.kaf((FFTCtrlTitlePain*)Module1.@new(124u));
+			BackColor = Preferences.BackgroundColor;
+			Point location;
+			if (Preferences.TryGetPoint("ProControlPanel.Location", out location))
+			{
+				Location = location;
+			}
+			m_DetailSettingsDelegate = new CtrlTitlePainDelegate(DetailSettingsEvent);
+			Module1.SetControlHandler((FFTBase*)m_DetailSettings, (void*)Marshal.GetFunctionPointerForDelegate(m_DetailSettingsDelegate), null);
+			m_CameraDelegate = new FFCameraDelegate(CameraEvent);
+			m_CameraCB = Marshal.GetFunctionPointerForDelegate(m_CameraDelegate);
+			Module1.AddCameraEventHandler(m_FFCamera, (void*)m_CameraCB, 0);
+			UpdateCameraInfo();
+			ReloadDetailSettings();
+		}
+
+		unsafe private void ProControlPanel_Closed(object sender, FormClosedEventArgs e)
+		{
+			Preferences.SetPoint("ProControlPanel.Location", Location);
+			Preferences.Save();
+			Module1.hka(m_FFCamera, (void*)m_CameraCB);
+			Module1.SetControlHandler((FFTBase*)m_DetailSettings, null, null);
+			Module1.igv((FFTBase*)m_DetailSettings);
+			Module1.igv((FFTBase*)m_CtrlTitlePain);
+			m_DetailSettings = null;
+			m_CtrlTitlePain = null;
+		}
+
+		/// <summary>
+		/// Camera events arrive on the camera's thread: a change of the camera's state makes the
+		/// list follow it, on the form's thread.
+		/// </summary>
+		unsafe private int CameraEvent(void* hCamera, int eventType, uint userParam)
+		{
+			if (IsHandleCreated && eventType != Module1.CameraEventImageCaptured)
+			{
+				BeginInvoke(new MethodInvoker(UpdateCameraInfo));
+				BeginInvoke(new MethodInvoker(() => Module1.ilj((FFTContainerDataSource*)m_DetailSettings)));
+			}
+			return 0;
+		}
+
+		unsafe private int DetailSettingsEvent(int eventType, void* userParam, int lParam1, void* lParam2)
+		{
+			if (IsHandleCreated)
+			{
+				BeginInvoke(new MethodInvoker(ReloadDetailSettings));
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// The list of setting panels, as the camera offers them.
+		/// </summary>
+		unsafe private void ReloadDetailSettings()
+		{
+			if (m_DetailSettings == null)
+			{
+				return;
+			}
+		}
+
+		unsafe private void UpdateCameraInfo()
+		{
+			XSDK_DeviceInformation info;
+			lblCameraInfo.Text = Module1.kap(m_CtrlTitlePain) != 0 && Module1.kao(m_CtrlTitlePain, &info) == 0
+				? new string((sbyte*)&info) + " " + new string((sbyte*)&info + 256) : "";
+		}
+
+		private void panelBase_MouseDown(object sender, MouseEventArgs e)
+		{
+			m_bFormMove = true;
+			m_iFormX = e.Location.X;
+			m_iFormY = e.Location.Y;
+		}
+
+		private void panelBase_MouseMove(object sender, MouseEventArgs e)
+		{
+			if (m_bFormMove)
+			{
+				Left += e.Location.X - m_iFormX;
+				Top += e.Location.Y - m_iFormY;
+			}
+		}
+
+		private void panelBase_MouseUp(object sender, MouseEventArgs e)
+		{
+			m_bFormMove = false;
+		}
+
+		private void buttonFormClose_Click(object sender, EventArgs e)
+		{
+			Close();
+		}
+
+		private void buttonFormMinimize_Click(object sender, EventArgs e)
+		{
+			WindowState = FormWindowState.Minimized;
+		}
+
+		unsafe private delegate int FFCameraDelegate(void* hCamera, int eventType, uint userParam);
+		unsafe private delegate int CtrlTitlePainDelegate(int eventType, void* userParam, int lParam1, void* lParam2);
+	}
+}
