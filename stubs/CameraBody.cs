@@ -91,9 +91,8 @@ internal sealed class CameraBody
 	{
 		var body = new CameraBody { Kind = AttachedModel() };
 		body.Connected = body.Kind != null;
-		int delay = body.Connected ? 500 : Timeout.Infinite;
 		int period = Environment.GetEnvironmentVariable("TETHER_CAMERA_FILE") != null ? 1000 : Timeout.Infinite;
-		body.watch = new Timer(_ => body.Follow(), null, delay, period);
+		body.watch = new Timer(_ => body.Follow(), null, body.Connected || period > 0 ? 500 : Timeout.Infinite, period);
 		lock (sessions)
 		{
 			sessions.Add(body);
@@ -104,17 +103,24 @@ internal sealed class CameraBody
 	private bool told;
 
 	/// <summary>
-	/// Tells the arrival of the body, then plugs in or pulls out a body as the setting says.
+	/// Tells the arrival of the body; later calls plug in or pull out a body as the watched file
+	/// says.
 	/// </summary>
 	private void Follow()
 	{
-		Model attached = AttachedModel();
-		if (told && attached == Kind && (attached != null) == Connected)
+		if (!told)
+		{
+			told = true;
+			if (Kind != null)
+				Connect();
 			return;
-		if (attached != Kind && Connected)
+		}
+		Model attached = AttachedModel();
+		if (attached == Kind && (attached != null) == Connected)
+			return;
+		if (Connected)
 			Disconnect();
 		Kind = attached;
-		told = true;
 		if (Kind != null)
 			Connect();
 	}

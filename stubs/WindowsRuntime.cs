@@ -96,9 +96,20 @@ internal partial class Module1
 
 	internal static unsafe void llz(void* p0, uint p1) => delete(p0);
 
+	/// <summary>Copies p2 bytes; when the ranges overlap with p0 above p1 it copies from the end.</summary>
 	internal static unsafe void* memmove(void* p0, void* p1, uint p2)
 	{
-		Buffer.MemoryCopy(p1, p0, p2, p2);
+		byte* dest = (byte*)p0, src = (byte*)p1;
+		if (dest > src && dest < src + p2)
+		{
+			for (uint i = p2; i > 0; i--)
+				dest[i - 1] = src[i - 1];
+		}
+		else
+		{
+			for (uint i = 0; i < p2; i++)
+				dest[i] = src[i];
+		}
 		return p0;
 	}
 

@@ -1,0 +1,185 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Xunit;
+
+/// <summary>The camera object over the stand-in body, and the native controls over it.</summary>
+public unsafe class CameraTests
+{
+	private delegate int Handler(void* hCamera, int eventType, uint userParam);
+
+	private readonly List<int> events = new List<int>();
+	private readonly Handler handler;
+	private readonly IntPtr callback;
+
+	public CameraTests()
+	{
+		handler = (camera, eventType, user) => { lock (events) events.Add(eventType); return 0; };
+		callback = Marshal.GetFunctionPointerForDelegate(handler);
+	}
+
+	/// <summary>A camera whose body has told its arrival, with this test's handler on it.</summary>
+	private CFFCamera* Camera(string model = "full")
+	{
+		Environment.SetEnvironmentVariable("TETHER_CAMERA", model);
+		CFFCamera* camera = Module1.NewCamera();
+		Environment.SetEnvironmentVariable("TETHER_CAMERA", null);
+		Thread.Sleep(700);
+		Module1.AddCameraEventHandler(camera, (void*)callback, 0);
+		return camera;
+	}
+
+	private static CameraBody Body(CFFCamera* camera) => CameraBody.Of(*(int*)((byte*)camera + 4192));
+
+	[Fact]
+	public void TheCameraReportsTheBodyAndFollowsAPropertySetOnIt()
+	{
+		CFFCamera* camera = Camera();
+		Assert.Equal(1, Module1.hks(camera));
+		Assert.Equal(2, Module1.hlt(camera, 0));
+		Assert.Equal(0, Body(camera).Set(BodyProp.PriorityMode, 1));
+		Assert.Equal(new[] { Module1.CameraEventPropertyChanged }, events);
+		Assert.Equal(1, Module1.hlt(camera, 0));
+		Assert.Equal(2, Body(camera).Set(BodyProp.PriorityMode, 5));
+	}
+
+	[Fact]
+	public void UnpluggingAndPluggingReachTheHandlerUntilItIsRemoved()
+	{
+		CFFCamera* camera = Camera();
+		Body(camera).Disconnect();
+		Assert.Equal(0, Module1.hks(camera));
+		Body(camera).Connect();
+		Module1.hka(camera, (void*)callback);
+		Body(camera).Disconnect();
+		Assert.Equal(new[] { Module1.CameraEventDisconnected, Module1.CameraEventConnected }, events);
+	}
+
+	[Fact]
+	public void WithoutABodyTheCameraIsNotConnected()
+	{
+		CFFCamera* camera = Camera("none");
+		Assert.Equal(0, Module1.hks(camera));
+		Assert.Equal(0, Module1.hlt(camera, 1));
+		Assert.Null(Module1.ReleaseShutter(camera));
+	}
+
+	[Fact]
+	public void AReleaseWritesTheImageToTheSaveFolder()
+	{
+		CFFCamera* camera = Camera();
+		string saved = Module1.cameraSaveFolder;
+		Module1.cameraSaveFolder = Path.Combine(Path.GetTempPath(), "shots-" + Guid.NewGuid().ToString("N"));
+		try
+		{
+			string path = Module1.ReleaseShutter(camera);
+			Assert.Equal(Module1.cameraSaveFolder, Path.GetDirectoryName(path));
+			byte[] jpeg = File.ReadAllBytes(path);
+			Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { jpeg[0], jpeg[1] });
+			Assert.Equal(new[] { Module1.CameraEventImageCaptured }, events);
+			int shot, total;
+			Module1.hrv(camera, &shot, &total);
+			Assert.Equal(1, shot);
+			Assert.Equal(999, total);
+		}
+		finally
+		{
+			Directory.Delete(Module1.cameraSaveFolder, true);
+			Module1.cameraSaveFolder = saved;
+		}
+	}
+
+	[Fact]
+	public void ExclusiveUseMakesTheNextHolderWait()
+	{
+		CFFCamera* camera = Camera();
+		Module1.hjv(camera, 105);
+		var other = System.Threading.Tasks.Task.Run(() => Module1.hjv(camera, 105));
+		Assert.False(other.Wait(100));
+		Assert.Equal(0x102, Module1.hqu(camera, 50));
+		Module1.hjv(camera, 106);
+		Assert.True(other.Wait(2000));
+		Module1.hjv(camera, 106);
+		Assert.Equal(0, Module1.hqu(camera, 50));
+		Assert.Equal(1, Module1.hjv(camera, 7));
+	}
+
+	[Fact]
+	public void TheListOfSettingsFollowsWhatTheModelOffers()
+	{
+		CFFCamera* saved = Module1.g_pFFCamera;
+		try
+		{
+			Module1.g_pFFCamera = Camera();
+			var full = Module1.irl((FFTContainerDetailSettings*)Module1.@new(108));
+			Module1.g_pFFCamera = Camera("classic");
+			var classic = Module1.irl((FFTContainerDetailSettings*)Module1.@new(108));
+			Assert.True(Module1.search_kvL((FFTContainerDataSource*)full, FFTKind.FFT_field_248) != null);
+			Assert.True(Module1.search_kvL((FFTContainerDataSource*)classic, FFTKind.FFT_field_248) == null);
+			Assert.True(Module1.search_kvL((FFTContainerDataSource*)classic, FFTKind.FFT_field_247) != null);
+			*Module1.search_kvL((FFTContainerDataSource*)full, FFTKind.FFT_field_247) = 1234;
+			Body(Module1.g_pFFCamera).Disconnect();
+			Module1.ilj((FFTContainerDataSource*)classic);
+			Assert.True(Module1.search_kvL((FFTContainerDataSource*)classic, FFTKind.FFT_field_247) == null);
+			Module1.ilj((FFTContainerDataSource*)full);
+			Assert.Equal(1234, *Module1.search_kvL((FFTContainerDataSource*)full, FFTKind.FFT_field_247));
+		}
+		finally
+		{
+			Module1.g_pFFCamera = saved;
+		}
+	}
+
+	[Fact]
+	public void SettingsAreBackedUpAndRestored()
+	{
+		CFFCamera* camera = Camera();
+		Module1.cameraBackupFile = Path.GetTempFileName();
+		Body(camera).Set(BodyProp.MediaRecord, 3);
+		Module1.hsb(camera, default(backupCsType));
+		Assert.False(Module1.hsh(camera));
+		Body(camera).Set(BodyProp.MediaRecord, 1);
+		Module1.hsc(camera, default(backupCsType));
+		Assert.Equal(1, Module1.hmi(camera));
+		File.WriteAllText(Module1.cameraBackupFile, "not settings");
+		Module1.hsc(camera, default(backupCsType));
+		Assert.True(Module1.hsh(camera));
+		File.Delete(Module1.cameraBackupFile);
+	}
+
+	[Fact]
+	public void TheLiveViewDeliversTheBodysFrames()
+	{
+		if (Module1.g_pFFCamera == null)
+			Module1.g_pFFCamera = Camera();
+		FFTCtrlLiveview* liveView = Module1.jja();
+		Assert.Equal(0, Module1.jji(liveView, 0));
+		for (int i = 0; i < 50 && Module1.jjk(liveView) == 0; i++)
+			Thread.Sleep(50);
+		int size;
+		byte* frame = Module1.jkc(liveView, &size, 1);
+		Assert.True(size > 2 && frame[0] == 0xFF && frame[1] == 0xD8);
+		Module1.jke(liveView, frame);
+		Module1.jjj(liveView, 1, 1, 0, 0);
+		Assert.Equal(0, Module1.jkj(liveView));
+	}
+
+	[Fact]
+	public void ATimeLapseControlKeepsItsIntervalInRange()
+	{
+		var timelapse = (FFTCtrlTimelapse*)Module1.@new((uint)sizeof(FFTCtrlTimelapse));
+		Module1.igu((FFTBase*)timelapse);
+		Module1.jzv(timelapse, 0);
+		Module1.jzw(timelapse, 0);
+		Assert.Equal(1, Module1.jzt(timelapse));
+		int min, max;
+		Module1.jzd(timelapse, &min, &max);
+		Assert.Equal(1, min);
+		Module1.jzv(timelapse, 24);
+		Assert.Equal(0, Module1.jzs(timelapse));
+		Module1.jzc(timelapse, &min, &max);
+		Assert.Equal(0, max);
+	}
+}

@@ -1,0 +1,74 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using tether_dravonor;
+using Xunit;
+
+[Collection("Preferences")]
+public unsafe class TrayTests : IDisposable
+{
+	private readonly CFFCamera* saved = Module1.g_pFFCamera;
+	private readonly string path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+
+	public TrayTests()
+	{
+		Preferences.FilePath = path;
+		Module1.g_pFFCamera = Module1.NewCamera();
+		Thread.Sleep(700);
+	}
+
+	public void Dispose()
+	{
+		Module1.g_pFFCamera = saved;
+		File.Delete(path);
+	}
+
+	private static T Field<T>(object form, string name) where T : class
+	{
+		return (T)form.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+	}
+
+	/// <summary>Runs the form's messages until the condition holds or a second passed.</summary>
+	private static bool Until(Func<bool> condition)
+	{
+		for (int i = 0; i < 100 && !condition(); i++)
+		{
+			Application.DoEvents();
+			Thread.Sleep(10);
+		}
+		return condition();
+	}
+
+	[Fact]
+	public void AConnectShowsThePopupAndThePanelThatSuitsTheCameraAndADisconnectClosesThem()
+	{
+		CameraBody body = CameraBody.Of(*(int*)((byte*)Module1.g_pFFCamera + 4192));
+		using (var form = new NotifyIconForm())
+		{
+			form.Show();
+			body.Connect();
+			Assert.True(Until(() => Field<ProControlPanel>(form, "m_ProControlPanel") != null));
+			Assert.True(Field<NotificationDialog>(form, "m_NotificationDialog").Visible);
+			body.Set(BodyProp.PriorityMode, 1);
+			body.Disconnect();
+			Assert.True(Until(() => Field<ProControlPanel>(form, "m_ProControlPanel") == null));
+			Assert.False(Field<NotificationDialog>(form, "m_NotificationDialog").Visible);
+
+			body.Connect();
+			Assert.True(Until(() => Field<StdControlPanel>(form, "m_StdControlPanel") != null));
+			Assert.Null(Field<ProControlPanel>(form, "m_ProControlPanel"));
+		}
+	}
+
+	[Fact]
+	public void TheSettingsItemOpensTheSettings()
+	{
+		using (var form = new NotifyIconForm())
+		{
+			Field<ToolStripMenuItem>(form, "ToolStripMenuItem2").PerformClick();
+			Assert.True(Field<SettingsDialog>(form, "m_SettingsDialog").Visible);
+		}
+	}
+}
