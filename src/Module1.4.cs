@@ -1504,7 +1504,7 @@ internal partial class Module1
 		if (body != null)
 		{
 			IntPtr camera = (IntPtr)this_0;
-			body.Notify += (evt, param) => SendCameraEvent((CFFCamera*)camera, evt, param);
+			body.Notify += (evt, shot, prop) => SendCameraEvent((CFFCamera*)camera, evt, shot, prop);
 			if (body.Connected)
 				UpdateCameraState(this_0, body);
 		}
@@ -1523,11 +1523,29 @@ internal partial class Module1
 	/// </summary>
 	unsafe private static void UpdateCameraState(CFFCamera* this_0, CameraBody body)
 	{
-		*(int*)((byte*)this_0 + 2200) = body.Get(BodyProp.PriorityMode);
+		foreach (KeyValuePair<string, int> kept in cameraKeptProperties)
+			UpdateCameraState(this_0, body, kept.Key);
 		*(uint*)((byte*)this_0 + 100) = body.Kind.Functions;
 	}
 
-	unsafe private static void SendCameraEvent(CFFCamera* this_0, BodyEvent evt, int param)
+	/// <summary>
+	/// The properties whose values the camera object keeps, at these offsets: the priority mode,
+	/// the image stabilisation mode (m_cameraInfo.m_ISMode), the focus mode
+	/// (M_PLIVESetting.u32FocusMode) and the focus area's size.
+	/// </summary>
+	private static readonly Dictionary<string, int> cameraKeptProperties = new Dictionary<string, int>
+	{
+		{ BodyProp.PriorityMode, 2200 }, { "ISMode", 2048 }, { "FocusMode", 3852 }, { "FocusAreaSize", 3864 },
+	};
+
+	unsafe private static void UpdateCameraState(CFFCamera* this_0, CameraBody body, string prop)
+	{
+		int offset;
+		if (cameraKeptProperties.TryGetValue(prop, out offset) && body.Allowed(prop) != null)
+			*(int*)((byte*)this_0 + offset) = body.Get(prop);
+	}
+
+	unsafe private static void SendCameraEvent(CFFCamera* this_0, BodyEvent evt, int shot, string prop)
 	{
 		int eventType;
 		switch (evt)
@@ -1540,12 +1558,11 @@ internal partial class Module1
 				eventType = CameraEventDisconnected;
 				break;
 			case BodyEvent.ImageCaptured:
-				SaveCapturedImage(CameraBody.Of(*(int*)((byte*)this_0 + 4192)), param);
+				SaveCapturedImage(CameraBody.Of(*(int*)((byte*)this_0 + 4192)), shot);
 				eventType = CameraEventImageCaptured;
 				break;
 			default:
-				if (param == (int)BodyProp.PriorityMode)
-					*(int*)((byte*)this_0 + 2200) = CameraBody.Of(*(int*)((byte*)this_0 + 4192)).Get(BodyProp.PriorityMode);
+				UpdateCameraState(this_0, CameraBody.Of(*(int*)((byte*)this_0 + 4192)), prop);
 				eventType = CameraEventPropertyChanged;
 				break;
 		}
@@ -1630,6 +1647,36 @@ internal partial class Module1
 		if (bUpdate != 0)
 			*(int*)((byte*)this_0 + 2200) = body.Get(BodyProp.PriorityMode);
 		return *(int*)((byte*)this_0 + 2200);
+	}
+
+	/// <summary>
+	/// A property of the connected body (the names are BodyProp's), or -1 without a body.
+	/// </summary>
+	unsafe internal static int CameraGet(CFFCamera* this_0, string prop)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body != null ? body.Get(prop) : -1;
+	}
+
+	/// <summary>
+	/// Sets a property of the body: 0, or 1 without a body, 2 for a value that it does not allow.
+	/// </summary>
+	unsafe internal static int CameraSet(CFFCamera* this_0, string prop, int value)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body != null ? body.Set(prop, value) : 1;
+	}
+
+	/// <summary>
+	/// The values that the body allows for a property, into caps (none without a body).
+	/// </summary>
+	unsafe internal static void CameraAllowed(CFFCamera* this_0, string prop, CrCapability* caps)
+	{
+		CameraBody body = BodyOf(this_0);
+		int[] allowed = body?.Allowed(prop) ?? new int[0];
+		caps->count = Math.Min(allowed.Length, 64);
+		for (int i = 0; i < caps->count; i++)
+			caps->values[i] = allowed[i];
 	}
 
 	/// <summary>

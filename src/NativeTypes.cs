@@ -45,12 +45,12 @@ internal static class PropertyRegister
 
 /// <summary>Device information: product, firmware, and the added information at 512.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 768)]
-internal unsafe struct XSDK_DeviceInformation
+public unsafe struct XSDK_DeviceInformation
 {
 	[FieldOffset(512)] internal fixed sbyte addinfo[256];
 }
 
-[StructLayout(LayoutKind.Sequential, Size = 32)] internal struct _SDK_FOLDER_INFO { }
+[StructLayout(LayoutKind.Sequential, Size = 32)] public struct _SDK_FOLDER_INFO { }
 
 internal enum LiveViewDispClickOpeMode
 {
@@ -58,7 +58,7 @@ internal enum LiveViewDispClickOpeMode
 	LIVEVIEW_DISP_CLICK_OPE_MODE_LIVEVIEW_KIRINUKI,
 }
 
-internal enum FFTKind
+public enum FFTKind
 {
 	FFT_field_232 = 232,
 	FFT_field_244 = 244,
@@ -73,21 +73,21 @@ internal enum FFTKind
 
 // The controls. Every one begins with FFTBase: the camera it works on sits at 44 (4 bytes, with
 // 48..51 left zero so that a named camera field reads the whole pointer), and the shown flag at 112.
-[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct FFTBase { }
-[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct FFTController { }
-[StructLayout(LayoutKind.Sequential, Size = 120)] internal struct FFTCtrlAFArea { }
-[StructLayout(LayoutKind.Sequential, Size = 652)] internal struct FFTCtrlCamera { }
-[StructLayout(LayoutKind.Sequential, Size = 120)] internal struct FFTCtrlFocusSetting { }
-[StructLayout(LayoutKind.Sequential, Size = 124)] internal struct FFTCtrlGuideline { }
-[StructLayout(LayoutKind.Sequential, Size = 200)] internal struct FFTCtrlGuidelineView { }
-[StructLayout(LayoutKind.Sequential, Size = 10696)] internal struct FFTCtrlHistogram { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] public struct FFTBase { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] public struct FFTController { }
+[StructLayout(LayoutKind.Sequential, Size = 120)] public struct FFTCtrlAFArea { }
+[StructLayout(LayoutKind.Sequential, Size = 652)] public struct FFTCtrlCamera { }
+[StructLayout(LayoutKind.Sequential, Size = 120)] public struct FFTCtrlFocusSetting { }
+[StructLayout(LayoutKind.Sequential, Size = 124)] public struct FFTCtrlGuideline { }
+[StructLayout(LayoutKind.Sequential, Size = 200)] public struct FFTCtrlGuidelineView { }
+[StructLayout(LayoutKind.Sequential, Size = 10696)] public struct FFTCtrlHistogram { }
 /// <summary>The image information: copyright 1, copyright 2 and the comment, wide strings at 116, 140, 164.</summary>
-[StructLayout(LayoutKind.Sequential, Size = 188)] internal struct FFTCtrlImageInfomation { }
-[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct FFTCtrlImageQualitySettings { }
-[StructLayout(LayoutKind.Sequential, Size = 116)] internal struct FFTCtrlMediaInfo { }
+[StructLayout(LayoutKind.Sequential, Size = 188)] public struct FFTCtrlImageInfomation { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] public struct FFTCtrlImageQualitySettings { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] public struct FFTCtrlMediaInfo { }
 
 [StructLayout(LayoutKind.Explicit, Size = 124)]
-internal unsafe struct FFTCtrlLiveViewSwitchAndZoom
+public unsafe struct FFTCtrlLiveViewSwitchAndZoom
 {
 	/// <summary>The camera that the live-view commands go to.</summary>
 	[FieldOffset(44)] internal CFFCamera* mutexHandle;
@@ -101,7 +101,7 @@ internal unsafe struct FFTCtrlLiveViewSwitchAndZoom
 /// named values are read at their offsets.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal unsafe struct FFTCtrlLiveview
+public unsafe struct FFTCtrlLiveview
 {
 	private int Read(int offset)
 	{
@@ -117,7 +117,7 @@ internal unsafe struct FFTCtrlLiveview
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 188)]
-internal struct FFTCtrlLiveviewNav
+public struct FFTCtrlLiveviewNav
 {
 	[FieldOffset(120)] internal double liveImageWidth;
 	[FieldOffset(128)] internal double liveImageHeight;
@@ -131,7 +131,7 @@ internal struct FFTCtrlLiveviewNav
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 404)]
-internal unsafe struct FFTCtrlOverlaySetting
+public unsafe struct FFTCtrlOverlaySetting
 {
 	[FieldOffset(116)] internal fixed sbyte overlayImagePath[260];
 	[FieldOffset(376)] internal bool btnGrid;
@@ -142,7 +142,7 @@ internal unsafe struct FFTCtrlOverlaySetting
 
 /// <summary>Time-lapse shooting: the interval, the repeat count and the ranges the panel offers.</summary>
 [StructLayout(LayoutKind.Explicit, Size = 184)]
-internal struct FFTCtrlTimelapse
+public struct FFTCtrlTimelapse
 {
 	[FieldOffset(116)] internal int timeCount_h;
 	[FieldOffset(120)] internal int timeCount_min;
@@ -161,10 +161,10 @@ internal struct FFTCtrlTimelapse
 }
 
 /// <summary>The timer of a time-lapse: interval, repeat count, shots done, and its timer.</summary>
-[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct FFTIntervalEvent { }
+[StructLayout(LayoutKind.Sequential, Size = 16)] public struct FFTIntervalEvent { }
 
 /// <summary>The two end positions of a focus bracket.</summary>
-internal enum FocusBKT_End_Position
+public enum FocusBKT_End_Position
 {
 	Minus,
 	Plus,
@@ -173,7 +173,7 @@ internal enum FocusBKT_End_Position
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 352)]
-internal unsafe struct FFTCtrlSequentialShooting
+public unsafe struct FFTCtrlSequentialShooting
 {
 	[FieldOffset(44)] internal CFFCamera* sdkHandle;
 	[FieldOffset(116)] internal bool physicalShutterMode;
@@ -194,7 +194,7 @@ internal unsafe struct FFTCtrlSequentialShooting
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 128)]
-internal unsafe struct FFTCtrlSetUp
+public unsafe struct FFTCtrlSetUp
 {
 	[FieldOffset(44)] internal CFFCamera* sdkHandle;
 	[FieldOffset(116)] internal bool isSdCardWriteProtected;
@@ -203,7 +203,7 @@ internal unsafe struct FFTCtrlSetUp
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 120)]
-internal struct FFTCtrlShootingSettings
+public struct FFTCtrlShootingSettings
 {
 	[FieldOffset(116)] internal bool isSdCardWriteProtected;
 }
@@ -216,19 +216,19 @@ public unsafe struct FFTCtrlTitlePain
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 120)]
-internal struct FFTCtrlWhiteBlackWarn
+public struct FFTCtrlWhiteBlackWarn
 {
 	[FieldOffset(116)] internal bool isShowImage;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 120)]
-internal struct FFTWinBase
+public struct FFTWinBase
 {
 	[FieldOffset(116)] internal int ctrlObjectUniqueNumber;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 128)]
-internal struct FFTWinPane
+public struct FFTWinPane
 {
 	[FieldOffset(120)] internal int wideWidth;
 	[FieldOffset(124)] internal int narrowWidth;
@@ -240,6 +240,14 @@ internal struct FFTWinPane
 [StructLayout(LayoutKind.Sequential, Size = 108)] public struct FFTContainerDataSource { }
 /// <summary>The list of setting kinds that the camera offers, made by irl.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 108)] public struct FFTContainerDetailSettings { }
+
+/// <summary>The values that the camera allows for a setting: their number, then the values.</summary>
+[StructLayout(LayoutKind.Sequential)]
+public unsafe struct CrCapability
+{
+	internal int count;
+	internal fixed int values[64];
+}
 
 // Windows and C runtime types.
 [StructLayout(LayoutKind.Sequential, Size = 4)] internal struct HINSTANCE__ { }
@@ -258,7 +266,7 @@ internal struct FFTWinPane
 [StructLayout(LayoutKind.Sequential, Size = 16)] internal struct tagRECT { }
 [StructLayout(LayoutKind.Sequential, Size = 44)] internal struct tagWINDOWPLACEMENT { }
 /// <summary>The C runtime's broken-down time: nine ints from tm_sec to tm_isdst.</summary>
-[StructLayout(LayoutKind.Sequential, Size = 36)] internal struct tm { }
+[StructLayout(LayoutKind.Sequential, Size = 36)] public struct tm { }
 
 /// <summary>
 /// The camera object (g_pFFCamera): the attached body at 0, the event handlers from 4, the busy
@@ -266,7 +274,7 @@ internal struct FFTWinPane
 /// from 3852 and the state words at 4192..4200.
 /// </summary>
 [StructLayout(LayoutKind.Explicit, Size = 4204)]
-internal struct CFFCamera
+public struct CFFCamera
 {
 	[FieldOffset(2048)] internal CameraInfo m_cameraInfo;
 	[FieldOffset(3852)] internal LiveViewSetting M_PLIVESetting;

@@ -15,15 +15,21 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 
-internal enum BodyProp
+/// <summary>
+/// The names of the body's properties. Each part of CameraBody (one file a group of settings)
+/// names the properties it simulates here and declares them.
+/// </summary>
+internal static partial class BodyProp
 {
-	PriorityMode, MediaRecord, ImageQuality, LiveViewSize, LiveViewZoom, FocusCheck, AFFrame,
-	ClickMode, MovieMode, ShotsTaken, ShotsRemaining, CurrentFolder,
+	internal const string PriorityMode = "PriorityMode", MediaRecord = "MediaRecord", ImageQuality = "ImageQuality",
+		LiveViewSize = "LiveViewSize", LiveViewZoom = "LiveViewZoom", FocusCheck = "FocusCheck", AFFrame = "AFFrame",
+		ClickMode = "ClickMode", MovieMode = "MovieMode", ShotsTaken = "ShotsTaken", ShotsRemaining = "ShotsRemaining",
+		CurrentFolder = "CurrentFolder";
 }
 
 internal enum BodyEvent { Connected, Disconnected, ImageCaptured, PropertyChanged }
 
-internal sealed class CameraBody
+internal sealed partial class CameraBody
 {
 	/// <summary>A kind of body: its series, the functions it offers (bit mask) and its features.</summary>
 	internal sealed class Model
@@ -44,35 +50,49 @@ internal sealed class CameraBody
 
 	internal Model Kind { get; private set; }
 	internal bool Connected { get; private set; }
-	internal event Action<BodyEvent, int> Notify;
+	/// <summary>An event, with the shot's number (image captured) or the property's name (changed).</summary>
+	internal event Action<BodyEvent, int, string> Notify;
 	internal readonly List<string> Folders = new List<string> { "100_TETH", "101_TETH" };
 
-	private readonly Dictionary<BodyProp, int> values = new Dictionary<BodyProp, int>();
-	private readonly Dictionary<BodyProp, int[]> allowed = new Dictionary<BodyProp, int[]>();
+	private readonly Dictionary<string, int> values = new Dictionary<string, int>();
 	private int frameNumber;
 
 	private Timer watch;
 
-	private CameraBody()
+	/// <summary>
+	/// Each property's value on a new body, then the values it allows (none listed: any value).
+	/// The parts fill it from their static fields through Declare.
+	/// </summary>
+	private static Dictionary<string, int[]> declared;
+
+	private static string Declare(string prop, int value, params int[] allowed)
 	{
-		Allow(BodyProp.PriorityMode, 2, 1, 2);
-		Allow(BodyProp.MediaRecord, 1, 1, 2, 3);
-		Allow(BodyProp.ImageQuality, 2, 1, 2, 3, 4, 5, 6, 7);
-		Allow(BodyProp.LiveViewSize, 1, 1, 2, 3);
-		Allow(BodyProp.LiveViewZoom, 1, 1, 2, 4, 8);
-		Allow(BodyProp.FocusCheck, 0, 0, 1);
-		Allow(BodyProp.AFFrame, 1, 0, 1);
-		Allow(BodyProp.ClickMode, 0, 0, 1);
-		Allow(BodyProp.MovieMode, 0, 0, 1);
-		Allow(BodyProp.ShotsTaken, 0);
-		Allow(BodyProp.ShotsRemaining, 999);
-		Allow(BodyProp.CurrentFolder, 0, 0, 1);
+		if (declared == null)
+			declared = new Dictionary<string, int[]>();
+		declared[prop] = new[] { value }.Concat(allowed).ToArray();
+		return prop;
 	}
 
-	private void Allow(BodyProp prop, int value, params int[] values)
+	private static readonly string[] declaredHere =
 	{
-		this.values[prop] = value;
-		allowed[prop] = values;
+		Declare(BodyProp.PriorityMode, 2, 1, 2),
+		Declare(BodyProp.MediaRecord, 1, 1, 2, 3),
+		Declare(BodyProp.ImageQuality, 2, 1, 2, 3, 4, 5, 6, 7),
+		Declare(BodyProp.LiveViewSize, 1, 1, 2, 3),
+		Declare(BodyProp.LiveViewZoom, 1, 1, 2, 4, 8),
+		Declare(BodyProp.FocusCheck, 0, 0, 1),
+		Declare(BodyProp.AFFrame, 1, 0, 1),
+		Declare(BodyProp.ClickMode, 0, 0, 1),
+		Declare(BodyProp.MovieMode, 0, 0, 1),
+		Declare(BodyProp.ShotsTaken, 0),
+		Declare(BodyProp.ShotsRemaining, 999),
+		Declare(BodyProp.CurrentFolder, 0, 0, 1),
+	};
+
+	private CameraBody()
+	{
+		foreach (var prop in declared)
+			values[prop.Key] = prop.Value[0];
 	}
 
 	private static Model AttachedModel()
@@ -145,33 +165,34 @@ internal sealed class CameraBody
 	internal void Connect()
 	{
 		Connected = true;
-		Notify?.Invoke(BodyEvent.Connected, 0);
+		Notify?.Invoke(BodyEvent.Connected, 0, null);
 	}
 
 	/// <summary>The cable is pulled out.</summary>
 	internal void Disconnect()
 	{
 		Connected = false;
-		Notify?.Invoke(BodyEvent.Disconnected, 0);
+		Notify?.Invoke(BodyEvent.Disconnected, 0, null);
 	}
 
-	internal int Get(BodyProp prop)
+	internal int Get(string prop)
 	{
 		lock (values)
 			return values[prop];
 	}
 
-	internal int[] Allowed(BodyProp prop) => (int[])allowed[prop].Clone();
+	/// <summary>The values a property allows (empty: any), or null for a property the body lacks.</summary>
+	internal int[] Allowed(string prop) => declared.ContainsKey(prop) ? declared[prop].Skip(1).ToArray() : null;
 
 	/// <summary>
 	/// Sets a property: 0 on success, 1 when the body is not connected, 2 when the body does not
 	/// allow the value. A change is told to the program.
 	/// </summary>
-	internal int Set(BodyProp prop, int value)
+	internal int Set(string prop, int value)
 	{
 		if (!Connected)
 			return 1;
-		if (allowed[prop].Length > 0 && Array.IndexOf(allowed[prop], value) < 0)
+		if (declared[prop].Length > 1 && Array.IndexOf(declared[prop], value, 1) < 0)
 			return 2;
 		bool changed;
 		lock (values)
@@ -180,7 +201,7 @@ internal sealed class CameraBody
 			values[prop] = value;
 		}
 		if (changed)
-			Notify?.Invoke(BodyEvent.PropertyChanged, (int)prop);
+			Notify?.Invoke(BodyEvent.PropertyChanged, 0, prop);
 		return 0;
 	}
 
@@ -202,7 +223,7 @@ internal sealed class CameraBody
 			values[BodyProp.ShotsRemaining] = Math.Max(0, values[BodyProp.ShotsRemaining] - 1);
 		}
 		LastImage = Picture(1024, 768, "#" + shot);
-		Notify?.Invoke(BodyEvent.ImageCaptured, shot);
+		Notify?.Invoke(BodyEvent.ImageCaptured, shot, null);
 		return shot;
 	}
 
@@ -250,13 +271,13 @@ internal sealed class CameraBody
 	{
 		if (!Connected || !File.Exists(path))
 			return false;
-		var read = new Dictionary<BodyProp, int>();
+		var read = new Dictionary<string, int>();
 		foreach (string line in File.ReadAllLines(path))
 		{
 			string[] pair = line.Split('=');
-			if (pair.Length != 2 || !Enum.TryParse(pair[0], out BodyProp prop) || !int.TryParse(pair[1], out int value))
+			if (pair.Length != 2 || !declared.ContainsKey(pair[0]) || !int.TryParse(pair[1], out int value))
 				return false;
-			read[prop] = value;
+			read[pair[0]] = value;
 		}
 		foreach (var v in read)
 			Set(v.Key, v.Value);

@@ -13,7 +13,7 @@ using System.Reflection;
 [assembly: System.Reflection.AssemblyCompanyAttribute("tether_dravonor")]
 [assembly: System.Reflection.AssemblyConfigurationAttribute("Debug")]
 [assembly: System.Reflection.AssemblyFileVersionAttribute("1.0.0.0")]
-[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+b54fb3b467e598d27d122f6d825289ff3b5962e2")]
+[assembly: System.Reflection.AssemblyInformationalVersionAttribute("1.0.0+b14a054b42df097af319e0c8810d0e717fc090ee")]
 [assembly: System.Reflection.AssemblyProductAttribute("tether_dravonor")]
 [assembly: System.Reflection.AssemblyTitleAttribute("tether_dravonor")]
 [assembly: System.Reflection.AssemblyVersionAttribute("1.0.0.0")]
