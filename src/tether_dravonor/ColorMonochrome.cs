@@ -280,60 +280,6 @@ namespace tether_dravonor
         }
     }
     
-    public class ContextMenuStripEx : ContextMenuStrip
-    {
-        public void ChangeSelectionEx(ToolStripItem item)
-        {
-            Type st = typeof(ToolStripDropDownMenu);
-            System.Reflection.MethodInfo mi = st.GetMethod("ChangeSelection", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(ToolStripItem) }, null);
-            // Calls a non-public framework method through reflection. If the method is not found,
-            // nothing happens.
-            if (mi != null) mi.Invoke(this, new object[] { item });
-        }
-
-        public void PerformScroll(bool up, int count)
-        {
-            Type st = typeof(ToolStripDropDownMenu);
-
-            string name;
-
-            if (up == true) name = "upScrollButton";
-            else name = "downScrollButton";
-
-            System.Reflection.FieldInfo fi = st.GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.GetField);
-
-            if (fi != null)
-            {
-                ToolStripControlHost scroll = fi.GetValue(this) as ToolStripControlHost;
-                System.Reflection.MethodInfo mi = st.GetMethod("ScrollInternal", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.InvokeMethod, null, new Type[] { typeof(bool) }, null);
-
-                // A count of zero or less does nothing. Each step runs only while the scroll
-                // button is visible and enabled, so scrolling stops at the end of the list.
-                if (0 < count)
-                {
-                    for (int i = count; 0 < i; i--)
-                    {
-                        if (scroll != null && scroll.Visible == true && scroll.Enabled == true && mi != null) mi.Invoke(this, new object[] { up });
-                    }
-                }
-            }
-        }
-
-        /// <summary>
-        /// Splits a wheel delta into direction and magnitude. 120 becomes up with 120, -120 becomes
-        /// down with 120, and 0 becomes down with 0. int.MinValue stays negative after negation.
-        /// </summary>
-        unsafe public void calculationMouseWheelAction(int* val, bool* direction)
-        {
-            if (0 < *val) *direction = true;
-            else
-            {
-                *direction = false;
-                *val = -*val;
-            }
-        }
-    }
-    
     public class CustomizeLabel : Label
     {
         System.ComponentModel.Container components = null;

@@ -1,6 +1,7 @@
 #pragma warning disable 1591
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 
 namespace tether_dravonor
@@ -243,6 +244,92 @@ namespace tether_dravonor
             int n = this.listScroll.Items.Count;
             for (i = 0; i < n; i++) {
                 this.listScroll.Items[i].Selected = false;
+            }
+        }
+
+        /// <summary>
+        /// The row under the pointer becomes the only selected one, as in a menu. A move event
+        /// at the point of the last one (sent when the list scrolls under a resting pointer) is
+        /// ignored, so it does not undo a selection made with the keys.
+        /// </summary>
+        private void OnListMouseMove(object sender, MouseEventArgs e)
+        {
+            Point pt = e.Location;
+            if (lastMouseMovePoint != null && (Point)lastMouseMovePoint == pt)
+            {
+                return;
+            }
+            lastMouseMovePoint = pt;
+
+            ListViewItem item = this.listScroll.GetItemAt(e.X, e.Y);
+            if (item == null || (item.Selected && this.listScroll.SelectedIndices.Count == 1))
+            {
+                return;
+            }
+            int n = this.listScroll.Items.Count;
+            for (int i = 0; i < n; i++)
+            {
+                if (this.listScroll.Items[i] != item)
+                {
+                    this.listScroll.Items[i].Selected = false;
+                }
+            }
+            item.Selected = true;
+        }
+
+        /// <summary>
+        /// Draws a row: the highlight when selected, the check mark image in the first column and
+        /// the item's name in the second. The rows have no second sub-item, so the name is drawn
+        /// with the first cell.
+        /// </summary>
+        private void OnDrawListViewSubItem(object sender, DrawListViewSubItemEventArgs e)
+        {
+            bool sel = e.Item.Selected;
+            Color fore = sel ? SystemColors.HighlightText : this.listScroll.ForeColor;
+            Rectangle rc = e.Bounds;
+            Rectangle rcText = rc;
+
+            if (e.ColumnIndex == 0)
+            {
+                // The first cell may report the whole row: keep it to its column.
+                int rowWidth = 0;
+                foreach (ColumnHeader col in this.listScroll.Columns)
+                {
+                    rowWidth += col.Width;
+                }
+                if (0 < this.listScroll.Columns.Count)
+                {
+                    rc.Width = this.listScroll.Columns[0].Width;
+                }
+                rcText = new Rectangle(rc.Right, rc.Y, Math.Max(rowWidth - rc.Width, 0), rc.Height);
+            }
+
+            using (SolidBrush back = new SolidBrush(sel ? SystemColors.Highlight : this.listScroll.BackColor))
+            {
+                e.Graphics.FillRectangle(back, rc);
+                if (e.ColumnIndex == 0 && e.Item.SubItems.Count < 2)
+                {
+                    e.Graphics.FillRectangle(back, rcText);
+                }
+            }
+
+            TextFormatFlags flags = TextFormatFlags.Left | TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix;
+            if (e.ColumnIndex == 0)
+            {
+                int img = e.Item.ImageIndex;
+                if (0 <= img && img < this.ilCheckMark.Images.Count)
+                {
+                    Size sz = this.ilCheckMark.ImageSize;
+                    this.ilCheckMark.Draw(e.Graphics, rc.X + (rc.Width - sz.Width) / 2, rc.Y + (rc.Height - sz.Height) / 2, img);
+                }
+                if (e.Item.SubItems.Count < 2)
+                {
+                    TextRenderer.DrawText(e.Graphics, e.Item.Text, this.listScroll.Font, rcText, fore, flags);
+                }
+            }
+            else
+            {
+                TextRenderer.DrawText(e.Graphics, e.SubItem.Text, this.listScroll.Font, rc, fore, flags);
             }
         }
 

@@ -72,6 +72,44 @@ namespace tether_dravonor
             return found;
         }
 
+        /// <summary>
+        /// Marks visible exactly the items whose value the capability lists and rebuilds the
+        /// visible list from them, in the order the items were added.
+        /// </summary>
+        public unsafe void SetVisible(CrCapability* caps)
+        {
+            ClearVisible();
+            if (caps == null)
+            {
+                return;
+            }
+
+            int count = Math.Min(Math.Max(caps->count, 0), 64);
+            HashSet<int> allowed = new HashSet<int>();
+            for (int i = 0; i < count; i++)
+            {
+                allowed.Add(caps->values[i]);
+            }
+
+            foreach (ScrollListItem item in m_mapItems.Values)
+            {
+                if (allowed.Contains(item.Value))
+                {
+                    item.Visible = true;
+                    m_listVisibleItems.Add(item);
+                }
+            }
+        }
+
+        public void ClearVisible()
+        {
+            foreach (ScrollListItem item in m_mapItems.Values)
+            {
+                item.Visible = false;
+            }
+            m_listVisibleItems.Clear();
+        }
+
         #region IDisposable メンバ
 
         protected virtual void Dispose(bool disposing)

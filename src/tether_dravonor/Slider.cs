@@ -86,6 +86,51 @@ namespace tether_dravonor
             ((HandledMouseEventArgs)e).Handled = true;
         }
 
+        /// <summary>
+        /// Keeps only digits (and a leading minus when the range allows negatives) and holds the
+        /// typed number in tmpNum; an empty or unfinished entry holds the current value.
+        /// </summary>
+        private void textValue_TextChanged(Object sender, EventArgs e)
+        {
+            string text = textValue.Text;
+            string digits = "";
+            foreach (char c in text)
+            {
+                if ('0' <= c && c <= '9')
+                    digits += c;
+            }
+            if (text.StartsWith("-") && trackBar.Minimum < 0)
+                digits = "-" + digits;
+            if (digits != text)
+            {
+                textValue.Text = digits;
+                textValue.SelectionStart = digits.Length;
+            }
+
+            int val;
+            if (int.TryParse(digits, out val))
+                tmpNum = val;
+            else
+                tmpNum = trackBar.Value;
+        }
+
+        /// <summary>
+        /// Leaving the box commits the typed number: inside the track bar's range it becomes the
+        /// value and FuncEvent is raised if it changed; outside it is refused and the box shows
+        /// the current value again.
+        /// </summary>
+        private void textValue_LostFocus(Object sender, EventArgs e)
+        {
+            int val = tmpNum;
+            if (textValue.Text.Length != 0 && trackBar.Minimum <= val && val <= trackBar.Maximum && val != trackBar.Value)
+            {
+                trackBar.Value = val;
+                if (FuncEvent != null)
+                    FuncEvent(this, val);
+            }
+            textValue.Text = "" + trackBar.Value;
+        }
+
         private void InitializeComponent()
         {
             this.myName = new System.Windows.Forms.Label();
