@@ -1513,6 +1513,8 @@ internal partial class Module1
 
 	unsafe private static CameraBody BodyOf(CFFCamera* this_0)
 	{
+		if (this_0 == null)
+			return null;
 		CameraBody body = CameraBody.Of(*(int*)((byte*)this_0 + 4192));
 		return body != null && body.Connected ? body : null;
 	}

@@ -633,6 +633,8 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int jji(FFTCtrlLiveview* e, int bResume)
     {
+      // The live view works on the program's camera as it is when the view starts.
+      Module1.ihc((FFTBase*)e);
       if(hks((CFFCamera*)*(int*)((IntPtr)e + 44)) != 1)
       {
         return 1;

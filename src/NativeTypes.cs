@@ -73,17 +73,24 @@ public enum FFTKind
 
 // The controls. Every one begins with FFTBase: the camera it works on sits at 44 (4 bytes, with
 // 48..51 left zero so that a named camera field reads the whole pointer), and the shown flag at 112.
-[StructLayout(LayoutKind.Sequential, Size = 116)] public struct FFTBase { }
+[StructLayout(LayoutKind.Sequential, Size = 116)] public partial struct FFTBase { }
 [StructLayout(LayoutKind.Sequential, Size = 116)] public struct FFTController { }
 [StructLayout(LayoutKind.Sequential, Size = 120)] public struct FFTCtrlAFArea { }
 [StructLayout(LayoutKind.Sequential, Size = 652)] public struct FFTCtrlCamera { }
-[StructLayout(LayoutKind.Sequential, Size = 120)] public struct FFTCtrlFocusSetting { }
+/// <summary>The focus settings: the focus area is on (the computer places it) at 116.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 120)]
+public unsafe struct FFTCtrlFocusSetting
+{
+	[FieldOffset(44)] internal CFFCamera* sdkHandle;
+	[FieldOffset(116)] internal bool isFocusAreaOn;
+}
 [StructLayout(LayoutKind.Sequential, Size = 124)] public struct FFTCtrlGuideline { }
 [StructLayout(LayoutKind.Sequential, Size = 200)] public struct FFTCtrlGuidelineView { }
 [StructLayout(LayoutKind.Sequential, Size = 10696)] public struct FFTCtrlHistogram { }
 /// <summary>The image information: copyright 1, copyright 2 and the comment, wide strings at 116, 140, 164.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 188)] public struct FFTCtrlImageInfomation { }
-[StructLayout(LayoutKind.Sequential, Size = 116)] public struct FFTCtrlImageQualitySettings { }
+/// <summary>The image quality settings: the pointer to the monochrome chart's select position at 120, the position itself at 128.</summary>
+[StructLayout(LayoutKind.Sequential, Size = 168)] public struct FFTCtrlImageQualitySettings { }
 [StructLayout(LayoutKind.Sequential, Size = 116)] public struct FFTCtrlMediaInfo { }
 
 [StructLayout(LayoutKind.Explicit, Size = 124)]
@@ -128,16 +135,25 @@ public struct FFTCtrlLiveviewNav
 	[FieldOffset(168)] internal double navPosX;
 	[FieldOffset(176)] internal double navPosY;
 	[FieldOffset(184)] internal int zoom;
+	/// <summary>The frame's place (navPosX, navPosY), its size (navFrameWidth, navFrameHeight) and the zoom, as the navigator reads them.</summary>
+	[FieldOffset(168)] internal FFTDoublePoint lclImageBx;
+	[FieldOffset(152)] internal FFTDoublePoint dDispSize;
+	[FieldOffset(184)] internal int lClmTbCId;
 }
 
-[StructLayout(LayoutKind.Explicit, Size = 404)]
+/// <summary>
+/// The overlay settings: the image's path at 116, shown at 376 (the panel reads it), the grid at
+/// 377, the hand tool at 378, the image's five adjustments at 380..396, the centre mark at 400, the
+/// grid's columns and rows at 404 and 408.
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 412)]
 public unsafe struct FFTCtrlOverlaySetting
 {
 	[FieldOffset(116)] internal fixed sbyte overlayImagePath[260];
-	[FieldOffset(376)] internal bool btnGrid;
-	[FieldOffset(380)] internal int verticalNumGridSelected;
-	[FieldOffset(384)] internal int horizonNumGridSelected;
+	[FieldOffset(377)] internal bool btnGrid;
 	[FieldOffset(400)] internal bool btnCenterMark;
+	[FieldOffset(404)] internal int verticalNumGridSelected;
+	[FieldOffset(408)] internal int horizonNumGridSelected;
 }
 
 /// <summary>Time-lapse shooting: the interval, the repeat count and the ranges the panel offers.</summary>
@@ -194,7 +210,7 @@ public unsafe struct FFTCtrlSequentialShooting
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 128)]
-public unsafe struct FFTCtrlSetUp
+public unsafe partial struct FFTCtrlSetUp
 {
 	[FieldOffset(44)] internal CFFCamera* sdkHandle;
 	[FieldOffset(116)] internal bool isSdCardWriteProtected;
@@ -287,9 +303,10 @@ public struct CFFCamera
 		internal int m_ISMode;
 	}
 
-	[StructLayout(LayoutKind.Sequential, Size = 24)]
+	[StructLayout(LayoutKind.Explicit, Size = 24)]
 	internal struct LiveViewSetting
 	{
-		internal int u32FocusMode;
+		[FieldOffset(0)] internal int u32FocusMode;
+		[FieldOffset(12)] internal int u32FocusAreaSize;
 	}
 }

@@ -46,14 +46,23 @@ public unsafe class NativeLayerTests
 		Assert.True(other.Wait(2000));
 	}
 
+	private static uint OnOtherThread(Func<uint> call)
+	{
+		uint result = 0;
+		var thread = new Thread(() => result = call());
+		thread.Start();
+		thread.Join();
+		return result;
+	}
+
 	[Fact]
 	public void AWaitOnAnOwnedMutexTimesOutUntilItIsReleased()
 	{
 		void* mutex = Module1.CreateMutexW(null, 1, null);
-		Assert.Equal(0x102u, Task.Run(() => Module1.WaitForSingleObject(mutex, 50)).Result);
-		Assert.Equal(0, Task.Run(() => Module1.ReleaseMutex(mutex)).Result);
+		Assert.Equal(0x102u, OnOtherThread(() => Module1.WaitForSingleObject(mutex, 50)));
+		Assert.Equal(0u, OnOtherThread(() => (uint)Module1.ReleaseMutex(mutex)));
 		Assert.Equal(1, Module1.ReleaseMutex(mutex));
-		Assert.Equal(0u, Task.Run(() => { uint r = Module1.WaitForSingleObject(mutex, 50); Module1.ReleaseMutex(mutex); return r; }).Result);
+		Assert.Equal(0u, OnOtherThread(() => { uint r = Module1.WaitForSingleObject(mutex, 50); Module1.ReleaseMutex(mutex); return r; }));
 	}
 
 	private static string Text(std.ch* s) => new string(*((int*)s + 5) >= 16 ? (sbyte*)*(int*)s : (sbyte*)s, 0, *((int*)s + 4));

@@ -257,6 +257,57 @@ namespace tether_dravonor
         {
             Draw();
         }
+
+        /// <summary>
+        /// Hands the dialog its control (released with the form) and the camera's tunes, which
+        /// Cancel or a close without OK sends back.
+        /// </summary>
+        unsafe public void SetCtrl(FFTCtrlImageQualitySettings* ctrl)
+        {
+            m_CtrlImageQualitySettings = ctrl;
+            ColorMonochromeSelectPosition* m_ptr = *(ColorMonochromeSelectPosition**)(((int)m_CtrlImageQualitySettings) + 120);
+            m_previousWC = m_ptr->t;
+            m_previousRG = m_ptr->lTune;
+            m_Init = true;
+        }
+
+        /// <summary>
+        /// A click on the chart picks the tunes of the step under it (warm to the right, magenta
+        /// upwards, -9..9 each) and sends them on a worker; clicks while one is sent, or off the
+        /// chart's steps, are ignored.
+        /// </summary>
+        private void pictureBox1_MouseClick(object sender, MouseEventArgs e)
+        {
+            if (m_Init == false || m_bProcessing == true) return;
+
+            int half = 9 * Module1.ChartStep + Module1.ChartStep / 2;
+            int x = e.X - Module1.ChartCentre;
+            int y = Module1.ChartCentre - e.Y;
+            if (x <= -half || half < x || y < -half || half <= y) return;
+
+            ColorMonochromeTunes tunes = new ColorMonochromeTunes();
+            tunes.lTuneWC = (int)Math.Round((double)x / Module1.ChartStep) * 10;
+            tunes.lTuneRG = (int)Math.Round((double)y / Module1.ChartStep) * 10;
+
+            m_bProcessing = true;
+            BackgroundWorker bw = new BackgroundWorker();
+            bw.DoWork += new DoWorkEventHandler(backgroundpictureBox1);
+            bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundpictureBox1Completed);
+            bw.RunWorkerAsync(tunes);
+        }
+
+        /// <summary>
+        /// OK keeps the tunes on the camera; any other close sends back the ones it had when the
+        /// dialog opened.
+        /// </summary>
+        unsafe private void ColorMonochrome_FormClosed(object sender, FormClosedEventArgs e)
+        {
+            m_bClosed = true;
+            if (m_bButtonOK == false && m_Init == true)
+            {
+                Module1.jgg(m_CtrlImageQualitySettings, m_previousWC, m_previousRG, true, false);
+            }
+        }
     
     }
     

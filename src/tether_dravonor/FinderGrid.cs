@@ -45,6 +45,66 @@ namespace tether_dravonor
 		}
 
 		/// <summary>
+		/// Shows the frame guide that the camera has: the lines' places (0 to 511 on both
+		/// sliders), whether each pair is shown, their colour and transparency.
+		/// </summary>
+		private unsafe void Draw()
+		{
+			if (cmbColor.Items.Count == 0)
+			{
+				ComponentResourceManager resources = new ComponentResourceManager(typeof(FinderGrid));
+				for (int i = 0; i < 8; i++)
+				{
+					cmbColor.Items.Add(resources.GetString("Color." + i) ?? i.ToString());
+				}
+				for (int i = 0; i <= 8; i++)
+				{
+					cmbAlpha.Items.Add(String.Format("{0} %", i * 12.5));
+				}
+			}
+			horizonSlider.Maximum = 511;
+			verticalSlider.Maximum = 511;
+			if (FFTCtrl != null)
+			{
+				m_pFrameGuideGridInfo = &FFTCtrl->gridInfo;
+				horizonSlider.Value = Math.Min(m_pFrameGuideGridInfo->horizonPos, 511);
+				verticalSlider.Value = Math.Min(m_pFrameGuideGridInfo->verticalPos, 511);
+				chkHorizon.Checked = m_pFrameGuideGridInfo->horizonOn != 0;
+				chkVertical.Checked = m_pFrameGuideGridInfo->verticalOn != 0;
+				setColorPopupButton(m_pFrameGuideGridInfo->color);
+				setAlphaPopupButton(m_pFrameGuideGridInfo->alpha);
+			}
+			else
+			{
+				setColorPopupButton(7);
+				setAlphaPopupButton(0);
+			}
+			horizonSlider.Enabled = chkHorizon.Checked;
+			verticalSlider.Enabled = chkVertical.Checked;
+			DispPos();
+		}
+
+		/// <summary>
+		/// Sends the lines, colour and transparency shown to the camera, which then shows the
+		/// lines as its frame guide.
+		/// </summary>
+		private unsafe void buttonOK_Click(object sender, EventArgs e)
+		{
+			if (FFTCtrl != null)
+			{
+				m_pFrameGuideGridInfo = &FFTCtrl->gridInfo;
+				m_pFrameGuideGridInfo->horizonOn = chkHorizon.Checked ? 1 : 0;
+				m_pFrameGuideGridInfo->horizonPos = horizonSlider.Value;
+				m_pFrameGuideGridInfo->verticalOn = chkVertical.Checked ? 1 : 0;
+				m_pFrameGuideGridInfo->verticalPos = verticalSlider.Value;
+				m_pFrameGuideGridInfo->color = Math.Max(cmbColor.SelectedIndex, 0);
+				m_pFrameGuideGridInfo->alpha = Math.Max(cmbAlpha.SelectedIndex, 0);
+				FFTCtrlFinderGridWindow.FinderGridWindow_SetFrameGuideGrid(FFTCtrl);
+			}
+			Close();
+		}
+
+		/// <summary>
 		/// 座標を描画
 		/// </summary>
 

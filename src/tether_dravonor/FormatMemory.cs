@@ -25,6 +25,18 @@ namespace tether_dravonor
 		public unsafe FFTCtrlSetUp* FFTCtrl;
 
 		/// <summary>
+		/// The set-up control and the slot (1 or 2) whose card OK formats; the message names the
+		/// slot.
+		/// </summary>
+		public unsafe void SetCtrl(FFTBase* ctrl, int slot)
+		{
+			FFTCtrl = (FFTCtrlSetUp*)ctrl;
+			memorySlotNo = slot;
+			lbl_FormatMemory.Text = String.Format(lbl_FormatMemory.Text, slot);
+			m_Init = true;
+		}
+
+		/// <summary>
 		/// OKボタンイベントハンドラ
 		/// </summary>
 		private unsafe void buttonOK_Click(object sender, EventArgs e)

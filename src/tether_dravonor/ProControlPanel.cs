@@ -18,6 +18,7 @@ namespace tether_dravonor
 		private bool m_bFormMove;
 		private int m_iFormX;
 		private int m_iFormY;
+		private SettingControls m_SettingControls;
 		private FFCameraDelegate m_CameraDelegate;
 		private IntPtr m_CameraCB;
 		private CtrlTitlePainDelegate m_DetailSettingsDelegate;
@@ -25,6 +26,7 @@ namespace tether_dravonor
 		private System.Windows.Forms.Label lblCameraInfo;
 		private System.Windows.Forms.Button buttonFormMinimize;
 		private System.Windows.Forms.Button buttonFormClose;
+		private System.Windows.Forms.Button buttonWBShift;
 		private System.Windows.Forms.FlowLayoutPanel flowLayoutPanelSettings;
 
 		public ProControlPanel()
@@ -39,11 +41,13 @@ namespace tether_dravonor
 			this.lblCameraInfo = new System.Windows.Forms.Label();
 			this.buttonFormMinimize = new System.Windows.Forms.Button();
 			this.buttonFormClose = new System.Windows.Forms.Button();
+			this.buttonWBShift = new System.Windows.Forms.Button();
 			this.flowLayoutPanelSettings = new System.Windows.Forms.FlowLayoutPanel();
 			this.panelBase.SuspendLayout();
 			this.SuspendLayout();
 			resources.ApplyResources(this.panelBase, "panelBase");
 			this.panelBase.Controls.Add(this.buttonFormClose);
+			this.panelBase.Controls.Add(this.buttonWBShift);
 			this.panelBase.Controls.Add(this.buttonFormMinimize);
 			this.panelBase.Controls.Add(this.lblCameraInfo);
 			this.panelBase.Name = "panelBase";
@@ -58,6 +62,9 @@ namespace tether_dravonor
 			resources.ApplyResources(this.buttonFormClose, "buttonFormClose");
 			this.buttonFormClose.Name = "buttonFormClose";
 			this.buttonFormClose.Click += new EventHandler(this.buttonFormClose_Click);
+			resources.ApplyResources(this.buttonWBShift, "buttonWBShift");
+			this.buttonWBShift.Name = "buttonWBShift";
+			this.buttonWBShift.Click += new EventHandler(this.buttonWBShift_Click);
 			resources.ApplyResources(this.flowLayoutPanelSettings, "flowLayoutPanelSettings");
 			this.flowLayoutPanelSettings.FlowDirection = FlowDirection.TopDown;
 			this.flowLayoutPanelSettings.WrapContents = false;
@@ -105,6 +112,10 @@ namespace tether_dravonor
 			Preferences.Save();
 			Module1.hka(m_FFCamera, (void*)m_CameraCB);
 			Module1.SetControlHandler((FFTBase*)m_DetailSettings, null, null);
+			if (m_SettingControls != null)
+			{
+				m_SettingControls.Dispose();
+			}
 			Module1.igv((FFTBase*)m_DetailSettings);
 			Module1.igv((FFTBase*)m_CtrlTitlePain);
 			m_DetailSettings = null;
@@ -112,12 +123,12 @@ namespace tether_dravonor
 		}
 
 		/// <summary>
-		/// Camera events arrive on the camera's thread: a change of the camera's state makes the
-		/// list follow it, on the form's thread.
+		/// Camera events arrive on the camera's thread: a camera that comes or goes makes the list
+		/// follow it, on the form's thread.
 		/// </summary>
 		unsafe private int CameraEvent(void* hCamera, int eventType, uint userParam)
 		{
-			if (IsHandleCreated && eventType != Module1.CameraEventImageCaptured)
+			if (IsHandleCreated && (eventType == Module1.CameraEventConnected || eventType == Module1.CameraEventDisconnected))
 			{
 				BeginInvoke(new MethodInvoker(UpdateCameraInfo));
 				BeginInvoke(new MethodInvoker(() => Module1.ilj((FFTContainerDataSource*)m_DetailSettings)));
@@ -143,6 +154,11 @@ namespace tether_dravonor
 			{
 				return;
 			}
+			if (m_SettingControls == null)
+			{
+				m_SettingControls = new SettingControls();
+			}
+			m_SettingControls.reloadData(flowLayoutPanelSettings, m_DetailSettings);
 		}
 
 		unsafe private void UpdateCameraInfo()
@@ -150,6 +166,15 @@ namespace tether_dravonor
 			XSDK_DeviceInformation info;
 			lblCameraInfo.Text = Module1.kap(m_CtrlTitlePain) != 0 && Module1.kao(m_CtrlTitlePain, &info) == 0
 				? new string((sbyte*)&info) + " " + new string((sbyte*)&info + 256) : "";
+		}
+
+		/// <summary>
+		/// Closing validates only the control being edited, as Windows does; Mono would validate
+		/// every setting panel, also those never opened.
+		/// </summary>
+		public override bool ValidateChildren()
+		{
+			return Validate();
 		}
 
 		private void panelBase_MouseDown(object sender, MouseEventArgs e)
@@ -181,6 +206,31 @@ namespace tether_dravonor
 		private void buttonFormMinimize_Click(object sender, EventArgs e)
 		{
 			WindowState = FormWindowState.Minimized;
+		}
+
+		/// <summary>
+		/// Opens the monochrome colour chart over a new image-quality control of the camera; the
+		/// dialog releases the control when it closes.
+		/// </summary>
+		public unsafe void ShowColorMonochromeDialog()
+		{
+			using (ColorMonochrome dialog = new ColorMonochrome())
+			{
+				dialog.SetCtrl(Module1.NewImageQualitySettings());
+				dialog.ShowDialog(this);
+			}
+		}
+
+		/// <summary>
+		/// Opens the white balance shift over a new camera control, which the dialog releases.
+		/// </summary>
+		unsafe private void buttonWBShift_Click(object sender, EventArgs e)
+		{
+			using (WBShift dialog = new WBShift())
+			{
+				dialog.SetCtrl(Module1.NewCtrlCamera());
+				dialog.ShowDialog(this);
+			}
 		}
 
 		unsafe private delegate int FFCameraDelegate(void* hCamera, int eventType, uint userParam);

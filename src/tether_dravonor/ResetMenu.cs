@@ -42,6 +42,22 @@ namespace tether_dravonor
             }
         }
 
+        /// <summary>
+        /// The set-up control and the reset that OK runs: 1 the shooting menu, 2 the set-up; the
+        /// message says which.
+        /// </summary>
+        public unsafe void SetCtrl(FFTBase* ctrl, int mode)
+        {
+            this.FFTCtrl = (FFTCtrlSetUp*)ctrl;
+            ResetMenu.resetMenuNo = mode;
+            string message = new ComponentResourceManager(typeof(ResetMenu)).GetString("Message." + mode);
+            if (message != null)
+            {
+                this.lbl_ResetMenu.Text = message;
+            }
+            this.m_Init = true;
+        }
+
         public static unsafe void threadCtrlEvent(object Arguments)
         {
             // Runs on a worker thread, so every UI change goes through Invoke back to the form's

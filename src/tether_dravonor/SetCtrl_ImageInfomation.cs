@@ -280,6 +280,237 @@ public partial class UiImageInfomation : System.Windows.Forms.UserControl
 			Module1.UpdateDataFromGUI( this.FFTCtrl );
 		}
 	}
+	//-----------------------------------------------------------------------------------------
+	// カメラとの同期
+	//-----------------------------------------------------------------------------------------
+	private unsafe delegate int CtrlCallBackDelegate( int eventType , void* userParam , int lParam1 , void* lParam2 );
+	private CtrlCallBackDelegate ctrlCallBack;
+	// Whether each text (copyright 1, copyright 2, comment) is switched on, and whether that was
+	// read from the camera since the last reset.
+	private bool[] textOn = new bool[ 3 ];
+	private bool textOnRead;
+	private ComponentResourceManager switchNames;
+
+	/// <summary>
+	/// Where the panel's exceptions end: written to the trace; the panel goes on.
+	/// </summary>
+	private static class ExceptionProc
+	{
+		internal static void ExceptionUpperLayer( Exception e )
+		{
+			System.Diagnostics.Trace.TraceError( e.ToString() );
+		}
+	}
+
+	/// <summary>
+	/// Makes the native control on the first call, initialises the panel once, and shows the
+	/// camera's texts. A text is on while the camera has one (read once after a reset); the
+	/// rows can be used while a body is connected, the computer has priority and nothing is
+	/// being shot.
+	/// </summary>
+	public unsafe void updateControls()
+	{
+		if( this.FFTCtrl == null )
+		{
+			this.FFTCtrl = Module1.NewImageInfomation();
+		}
+		if( initG == false )
+		{
+			initG = true;
+			ui_initialize();
+		}
+		if( Module1.hks( m_FFCamera ) == 0 || Module1.ImageInfomation_Read( this.FFTCtrl ) != 0 )
+		{
+			ui_reset();
+			return;
+		}
+		init = false;
+		TextBox[] boxes = textBoxes();
+		for( int i = 0 ; i < 3 ; i++ )
+		{
+			string text = Module1.ImageInfomation_GetText( this.FFTCtrl , i );
+			if( textOnRead == false )
+			{
+				textOn[ i ] = text != "";
+			}
+			// A text that is off keeps the box's text for when it is switched on again; a box
+			// being edited keeps the user's text.
+			if( textOn[ i ] && boxes[ i ].Focused == false )
+			{
+				boxes[ i ].Text = text;
+			}
+		}
+		textOnRead = true;
+		if( Module1.hlt( m_FFCamera , 0 ) == 1 || IsShooting() )
+		{
+			ui_disable();
+		}
+		else
+		{
+			ui_enable();
+			showSwitches();
+		}
+		init = true;
+	}
+
+	private TextBox[] textBoxes()
+	{
+		return new TextBox[] { ui_StrCopyright1 , ui_StrCopyright2 , ui_StrUserComment };
+	}
+
+	/// <summary>
+	/// Each text box is usable while its text is on; its button says whether it is on.
+	/// </summary>
+	private void showSwitches()
+	{
+		if( switchNames == null )
+		{
+			switchNames = new ComponentResourceManager( typeof( UiImageInfomation ) );
+		}
+		TextBox[] boxes = textBoxes();
+		Button[] buttons = { btnCopyright1 , btnCopyright2 , btnUserComment };
+		for( int i = 0 ; i < 3 ; i++ )
+		{
+			boxes[ i ].Enabled = textOn[ i ] && buttons[ i ].Enabled;
+			buttons[ i ].Text = switchNames.GetString( textOn[ i ] ? "Switch.On" : "Switch.Off" );
+		}
+	}
+
+	/// <summary>
+	/// Empties the texts and switches them off, disabled, until the camera's are read again.
+	/// </summary>
+	private void ui_reset()
+	{
+		bool wasInit = init;
+		init = false;
+		foreach( TextBox box in textBoxes() )
+		{
+			box.Text = "";
+		}
+		textOn = new bool[ 3 ];
+		textOnRead = false;
+		ui_disable();
+		init = wasInit;
+	}
+
+	private unsafe void setCtrlCallBackFunc()
+	{
+		ctrlCallBack = new CtrlCallBackDelegate( ctrlCallBackEvent );
+		Module1.SetControlHandler( (FFTBase*)this.FFTCtrl , (void*)Marshal.GetFunctionPointerForDelegate( ctrlCallBack ) , null );
+	}
+
+	/// <summary>
+	/// The control tells its changes on the thread that made them; the panel is refreshed on its
+	/// own thread.
+	/// </summary>
+	private unsafe int ctrlCallBackEvent( int eventType , void* userParam , int lParam1 , void* lParam2 )
+	{
+		if( IsHandleCreated )
+		{
+			BeginInvoke( new voidDelegate( updateControls ) );
+		}
+		return 0;
+	}
+
+	/// <summary>
+	/// A button switches its text on or off: the camera gets the box's text, or none.
+	/// </summary>
+	private unsafe void OnClick( object sender , EventArgs e )
+	{
+		if( init == false || this.FFTCtrl == null )
+		{
+			return;
+		}
+		int id = Module1.get_CompID( sender );
+		int index = id - ID_ui_BtnCopyright1;
+		if( index < 0 || index > 2 )
+		{
+			return;
+		}
+		bool on = !textOn[ index ];
+		TextBox box = textBoxes()[ index ];
+		textOn[ index ] = on;
+		Module1.ImageInfomation_SetText( this.FFTCtrl , index , on && IsValidText( box.Text , maxLength( index ) ) ? box.Text : "" );
+		showSwitches();
+		ctrlEvent( id , on ? 1 : 0 );
+	}
+
+	private const int MaxCopyrightLength = 32;
+	private const int MaxCommentLength = 64;
+
+	private static int maxLength( int index )
+	{
+		return index == 2 ? MaxCommentLength : MaxCopyrightLength;
+	}
+
+	/// <summary>
+	/// A copyright is up to 32, the comment up to 64 printable ASCII characters (what the image
+	/// information holds).
+	/// </summary>
+	private static bool IsValidText( string text , int maxLength )
+	{
+		if( text.Length > maxLength )
+		{
+			return false;
+		}
+		foreach( char c in text )
+		{
+			if( c < ' ' || c > '~' )
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+
+	/// <summary>
+	/// A text the camera would refuse is shown in orange while it is typed.
+	/// </summary>
+	private void text_Changed( object s , EventArgs e )
+	{
+		TextBox box = (TextBox)s;
+		int index = Array.IndexOf( textBoxes() , box );
+		box.ForeColor = IsValidText( box.Text , maxLength( index ) ) ? Color.FromArgb( 240 , 240 , 240 ) : Color.Orange;
+	}
+
+	/// <summary>
+	/// A valid text that differs from the camera's is sent to it; a text that is too long or not
+	/// printable ASCII is refused, and the box takes back the camera's text.
+	/// </summary>
+	private unsafe void validateText( TextBox box , int index )
+	{
+		if( init == false || this.FFTCtrl == null || textOn[ index ] == false )
+		{
+			return;
+		}
+		string current = Module1.ImageInfomation_GetText( this.FFTCtrl , index );
+		if( IsValidText( box.Text , maxLength( index ) ) == false )
+		{
+			box.Text = current;
+			return;
+		}
+		if( box.Text != current )
+		{
+			Module1.ImageInfomation_SetText( this.FFTCtrl , index , box.Text );
+			ctrlEvent( Module1.get_CompID( box ) , 1 );
+		}
+	}
+
+	private void textBox_StrCopyright1Validating( object sender , CancelEventArgs e )
+	{
+		validateText( ui_StrCopyright1 , 0 );
+	}
+
+	private void textBox_StrCopyright2Validating( object sender , CancelEventArgs e )
+	{
+		validateText( ui_StrCopyright2 , 1 );
+	}
+
+	private void textBox_StrUserCommentValidating( object sender , CancelEventArgs e )
+	{
+		validateText( ui_StrUserComment , 2 );
+	}
+
 //==================================================================================================
 // ImageInfomationの初期化メソッド
 //==================================================================================================

@@ -252,6 +252,41 @@ namespace tether_dravonor
         }
 
         /// <summary>
+        /// Marks the native controls of a view shown (1) or hidden (0). A view that has none yet,
+        /// because it opens for the first time, makes them first through its updateControls.
+        /// </summary>
+        private unsafe void SetShowCtrl(System.Windows.Forms.UserControl view, int show)
+        {
+            FFTBase*[] ctrls = CtrlsOf(view);
+            if (show != 0 && ctrls.Length > 0 && ctrls[0] == null)
+            {
+                UpdateControls(view);
+                ctrls = CtrlsOf(view);
+            }
+            foreach (FFTBase* ctrl in ctrls)
+            {
+                if (ctrl != null)
+                {
+                    Module1.igz(ctrl, show);
+                }
+            }
+        }
+
+        private unsafe FFTBase*[] CtrlsOf(System.Windows.Forms.UserControl view)
+        {
+            if (view == ui_Histogram) return new FFTBase*[] { (FFTBase*)ui_Histogram.FFTCtrl };
+            if (view == ui_LiveViewNav) return new FFTBase*[] { (FFTBase*)ui_LiveViewNav.FFTCtrl };
+            if (view == ui_AssistTool) return new FFTBase*[] { (FFTBase*)ui_AssistTool.ctrlOverlay, (FFTBase*)ui_AssistTool.ctrlGuideline, (FFTBase*)ui_AssistTool.ctrlWhiteBlackWarn };
+            if (view == ui_SequentialShooting) return new FFTBase*[] { (FFTBase*)ui_SequentialShooting.FFTCtrl };
+            if (view == ui_ImageQualitySettings) return new FFTBase*[] { (FFTBase*)ui_ImageQualitySettings.FFTCtrl };
+            if (view == ui_FocusSetting) return new FFTBase*[] { (FFTBase*)ui_FocusSetting.FFTCtrl };
+            if (view == ui_ShootingSettings) return new FFTBase*[] { (FFTBase*)ui_ShootingSettings.FFTCtrl };
+            if (view == ui_SetUp) return new FFTBase*[] { (FFTBase*)ui_SetUp.FFTCtrl };
+            if (view == ui_ImageInfomation) return new FFTBase*[] { (FFTBase*)ui_ImageInfomation.FFTCtrl };
+            return new FFTBase*[0];
+        }
+
+        /// <summary>
         /// Dispatch goes by reference identity against the cached views, so each cast matches the
         /// field's own type. A view that is not one of the nine is ignored.
         /// </summary>

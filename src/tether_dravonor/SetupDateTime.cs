@@ -122,6 +122,29 @@ namespace tether_dravonor
 		}
 		#endregion
 
+		/// <summary>
+		/// The set-up control that OK sends the time through.
+		/// </summary>
+		public unsafe void SetCtrl(FFTBase* ctrl)
+		{
+			FFTCtrl = (FFTCtrlSetUp*)ctrl;
+			m_Init = true;
+		}
+
+		/// <summary>
+		/// Takes the computer's local time, which OK sends, and shows it under the question.
+		/// </summary>
+		unsafe private void SetupDataTime_Load(object sender, System.EventArgs e)
+		{
+			long now = Module1.jvj(null);
+			local = Module1.jvi(&now);
+			if (local != null)
+			{
+				int* t = (int*)local;
+				lbl_SetupDateTime.Text += Environment.NewLine + String.Format("{0:D4}-{1:D2}-{2:D2} {3:D2}:{4:D2}:{5:D2}", t[5] + 1900, t[4] + 1, t[3], t[2], t[1], t[0]);
+			}
+		}
+
 		private void SetupDataTime_Shown(object sender, System.EventArgs e)
 		{
 		}

@@ -1,6 +1,10 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 
 namespace tether_dravonor
@@ -44,6 +48,11 @@ namespace tether_dravonor
         private Boolean isDraggable;
         private double moveLeft, moveTop;
         private double saveLeft, saveTop;
+
+        private bool init;
+        private CtrlCallBackDelegate ctrlCallBack;
+        private Image overlayImage;
+        private string overlayImagePath;
 
         private System.Windows.Forms.TableLayoutPanel layoutBase;
         private System.Windows.Forms.Panel imgBase;
@@ -501,13 +510,405 @@ namespace tether_dravonor
             setNaviUiLocate();
         }
 
+        /// <summary>
+        /// Makes the navigator on the first call (and starts the live view when a body is there),
+        /// then shows the latest frame with the frame of the zoomed area and the slider at the
+        /// zoom.
+        /// </summary>
+        public unsafe void updateControls()
+        {
+            if (FFTCtrl == null)
+            {
+                FFTCtrl = Module1.NewLiveviewNav();
+            }
+            if (!init)
+            {
+                init = true;
+                m_FFCamera = Module1.hjh();
+                scrWidth = imgBase.ClientSize.Width;
+                scrHeight = imgBase.ClientSize.Height;
+                // The buttons move the slider; the zoom follows as on the slider's release.
+                btnPlus.Click += new EventHandler(zoomButton_Click);
+                btnMinus.Click += new EventHandler(zoomButton_Click);
+                Disposed += new EventHandler(SubScreen_Disposed);
+                setCtrlCallBackFunc();
+                resetUI();
+            }
+
+            if (Module1.hks(m_FFCamera) != 1)
+            {
+                ui_disable_Zoom1X();
+            }
+            else
+            {
+                if (Module1.jpe(FFTCtrl) == 0)
+                {
+                    Module1.jji(Module1.jja(), 0);
+                }
+                ui_enable();
+            }
+
+            Module1.jpq(FFTCtrl, Module1.jpc(FFTCtrl));
+            moveZoomSlider(FFTCtrl->lClmTbCId);
+            ui_naviRotate();
+        }
+
+        /// <summary>
+        /// Load lays the navigator out through FFTCtrl, so a navigator shown before it was
+        /// expanded is made here first.
+        /// </summary>
+        protected override unsafe void OnLoad(EventArgs e)
+        {
+            if (FFTCtrl == null)
+            {
+                updateControls();
+            }
+            base.OnLoad(e);
+        }
+
+        private unsafe void setCtrlCallBackFunc()
+        {
+            ctrlCallBack = new CtrlCallBackDelegate(naviCtrlEvent);
+            Module1.SetControlHandler((FFTBase*)FFTCtrl, (void*)Marshal.GetFunctionPointerForDelegate(ctrlCallBack), null);
+        }
+
+        /// <summary>
+        /// The live view tells its events on its own thread; they are handled on the control's. A
+        /// frame that comes while the last one is still waiting to be shown is left out.
+        /// </summary>
+        private unsafe int naviCtrlEvent(int eventType, void* userParam, int lParam1, void* lParam2)
+        {
+            if (!IsHandleCreated || IsDisposed || Disposing)
+            {
+                return 0;
+            }
+            if (eventType == 1001)
+            {
+                if (bNaviUpdate)
+                {
+                    return 0;
+                }
+                bNaviUpdate = true;
+            }
+            try
+            {
+                BeginInvoke(new Action<int, int>(naviEvent), eventType, lParam1);
+            }
+            catch (InvalidOperationException)
+            {
+                bNaviUpdate = false;
+            }
+            return 0;
+        }
+
+        private void naviEvent(int eventType, int val)
+        {
+            if (IsDisposed)
+            {
+                return;
+            }
+            switch (eventType)
+            {
+                case 1001:
+                    bNaviUpdate = false;
+                    showImageData();
+                    break;
+                case 1002:
+                    bReceiveLiveStop = false;
+                    ui_enable();
+                    ui_naviLiveViewStart();
+                    break;
+                case 1003:
+                    bReceiveLiveStop = true;
+                    ui_naviLiveViewStopped();
+                    break;
+                case 1004:
+                    ui_disable_Zoom1X();
+                    ui_naviCameraDisconnect();
+                    break;
+                case 1007:
+                    ui_naviReSize();
+                    break;
+                case 1009:
+                    ui_naviSynchronized();
+                    break;
+                case 1011:
+                    ui_naviMove();
+                    break;
+            }
+        }
+
+        /// <summary>
+        /// The live view no longer reaches a navigator that is gone.
+        /// </summary>
+        private unsafe void SubScreen_Disposed(object sender, EventArgs e)
+        {
+            FlashFaves.FFTBase_CtrlDetach((FFTBase*)FFTCtrl);
+            if (overlayImage != null)
+            {
+                overlayImage.Dispose();
+                overlayImage = null;
+            }
+        }
+
+        private void zoomButton_Click(object sender, EventArgs e)
+        {
+            zoomSlider_MouseUp(zoomSlider, null);
+        }
+
+        /// <summary>
+        /// [UI]ナビゲーション枠の移動: the frame goes to top, left of the picture and the zoomed
+        /// area follows it; on release (bMouseUp) the controls of the live view are told where it
+        /// ended.
+        /// </summary>
+        private unsafe void setNaviLocate(double top, double left, bool bMouseUp)
+        {
+            this.naviTop = top;
+            this.naviLeft = left;
+            if (bMouseUp)
+            {
+                Module1.jpo(FFTCtrl, this.naviTop, this.naviLeft, true);
+            }
+            else
+            {
+                ctrlEvent(1005, 0);
+            }
+            setNaviPosition();
+            setNaviUiLocate();
+        }
+
+        /// <summary>
+        /// [UI]画面更新
+        /// </summary>
+        private void ui_naviUpdate()
+        {
+            naviUpdate();
+        }
+
+        /// <summary>
+        /// [UI]画像データを表示: the latest frame, turned as jox says and fitted into the picture
+        /// as the navigator's frame is, with the assist displays of the live view over it.
+        /// </summary>
+        private unsafe void showImageData()
+        {
+            int size = 0;
+            byte* data = Module1.jou(FFTCtrl, &size, 1);
+            if (data == null)
+            {
+                return;
+            }
+            byte[] jpeg = new byte[size];
+            Marshal.Copy((IntPtr)data, jpeg, 0, size);
+            Module1.jov(FFTCtrl, data);
+
+            Bitmap frame;
+            try
+            {
+                using (MemoryStream stream = new MemoryStream(jpeg))
+                using (Image decoded = Image.FromStream(stream))
+                {
+                    frame = new Bitmap(decoded);
+                }
+            }
+            catch (ArgumentException)
+            {
+                return;
+            }
+
+            FFTCtrlLiveview* liveview = Module1.jja();
+            m_ScreenImageWidth = frame.Width;
+            m_ScreenImageHeight = frame.Height;
+            if (Module1.kyz(liveview))
+            {
+                markWhiteBlack(frame);
+            }
+
+            double fitWidth = 0, fitHeight = 0;
+            if (!Module1.jqc(FFTCtrl, scrWidth, scrHeight, &fitWidth, &fitHeight))
+            {
+                fitWidth = scrWidth;
+                fitHeight = scrHeight;
+            }
+            switch (Module1.jox(FFTCtrl))
+            {
+                case 1:
+                    frame.RotateFlip(RotateFlipType.Rotate270FlipNone);
+                    break;
+                case 2:
+                    frame.RotateFlip(RotateFlipType.Rotate180FlipNone);
+                    break;
+                case 3:
+                    frame.RotateFlip(RotateFlipType.Rotate90FlipNone);
+                    break;
+            }
+            if (Module1.jox(FFTCtrl) % 2 == 1)
+            {
+                double swap = fitWidth;
+                fitWidth = fitHeight;
+                fitHeight = swap;
+            }
+
+            Bitmap screen = new Bitmap(Math.Max(1, screenImage.Width), Math.Max(1, screenImage.Height));
+            using (Graphics g = Graphics.FromImage(screen))
+            {
+                g.Clear(Color.Black);
+                RectangleF area = new RectangleF((float)((screen.Width - fitWidth) * 0.5), (float)((screen.Height - fitHeight) * 0.5), (float)fitWidth, (float)fitHeight);
+                g.DrawImage(frame, area);
+                drawAssist(g, area, liveview);
+            }
+            frame.Dispose();
+
+            Image old = screenImage.Image;
+            screenImage.Image = screen;
+            m_NavBmp = screen;
+            if (old != null)
+            {
+                old.Dispose();
+            }
+            bImageCaptured = true;
+
+            // A frame of another size is fitted otherwise, so the frame of the zoomed area follows.
+            int imageSize = (int)m_ScreenImageWidth * 65536 + (int)m_ScreenImageHeight;
+            if (imageSize != lOldImageSize)
+            {
+                lOldImageSize = imageSize;
+                naviUpdate();
+            }
+        }
+
+        /// <summary>
+        /// The white/black warning: pixels from 250 up are shown red, those up to 5 blue.
+        /// </summary>
+        private static unsafe void markWhiteBlack(Bitmap frame)
+        {
+            BitmapData bits = frame.LockBits(new Rectangle(0, 0, frame.Width, frame.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+            try
+            {
+                for (int y = 0; y < frame.Height; y++)
+                {
+                    byte* pixel = (byte*)bits.Scan0 + y * bits.Stride;
+                    for (int x = 0; x < frame.Width; x++, pixel += 4)
+                    {
+                        int luminance = (pixel[1] * 5866 + pixel[2] * 2989 + pixel[0] * 1145) / 10000;
+                        if (luminance >= 250)
+                        {
+                            pixel[0] = 0; pixel[1] = 0; pixel[2] = 255;
+                        }
+                        else if (luminance <= 5)
+                        {
+                            pixel[0] = 255; pixel[1] = 0; pixel[2] = 0;
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                frame.UnlockBits(bits);
+            }
+        }
+
+        /// <summary>
+        /// Draws the overlay image and the guideline (grid and centre mark, in its colour) that the
+        /// live view has on, over the image's area.
+        /// </summary>
+        private unsafe void drawAssist(Graphics g, RectangleF area, FFTCtrlLiveview* liveview)
+        {
+            FFTCtrlOverlaySetting* overlay = (FFTCtrlOverlaySetting*)*(int*)((byte*)liveview + 1048732);
+            if (overlay != null && Module1.kza(liveview) && Module1.kyj(overlay))
+            {
+                Image image = overlayImageOf(Module1.lbw(Module1.kyk(overlay)));
+                if (image != null)
+                {
+                    float scale = Math.Min(area.Width / image.Width, area.Height / image.Height) * Module1.kym(overlay) / 100f;
+                    float width = image.Width * scale;
+                    float height = image.Height * scale;
+                    GraphicsState state = g.Save();
+                    g.TranslateTransform(area.X + area.Width * (0.5f + Module1.kyo(overlay) / 100f), area.Y + area.Height * (0.5f + Module1.kyp(overlay) / 100f));
+                    g.RotateTransform(Module1.kyn(overlay));
+                    using (ImageAttributes attributes = new ImageAttributes())
+                    {
+                        attributes.SetColorMatrix(new ColorMatrix { Matrix33 = Module1.kyl(overlay) / 100f });
+                        g.DrawImage(image, new Rectangle((int)(-width / 2), (int)(-height / 2), (int)width, (int)height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
+                    }
+                    g.Restore(state);
+                }
+            }
+
+            FFTCtrlGuideline* guideline = (FFTCtrlGuideline*)*(int*)((byte*)liveview + 1048792);
+            if (*((byte*)liveview + 1048806) == 0)
+            {
+                return;
+            }
+            int color = guideline != null ? Module1.jcj(guideline) : 0;
+            using (Pen pen = new Pen(UiAssistTool.GuideLineColors[Math.Max(0, Math.Min(UiAssistTool.GuideLineColors.Length - 1, color))]))
+            {
+                if (overlay != null && Module1.kzb(liveview))
+                {
+                    int columns = Math.Max(1, overlay->verticalNumGridSelected);
+                    int rows = Math.Max(1, overlay->horizonNumGridSelected);
+                    for (int i = 1; i < columns; i++)
+                    {
+                        float x = area.X + area.Width * i / columns;
+                        g.DrawLine(pen, x, area.Top, x, area.Bottom);
+                    }
+                    for (int i = 1; i < rows; i++)
+                    {
+                        float y = area.Y + area.Height * i / rows;
+                        g.DrawLine(pen, area.Left, y, area.Right, y);
+                    }
+                }
+                if (Module1.kzd(liveview))
+                {
+                    float centreX = area.X + area.Width / 2;
+                    float centreY = area.Y + area.Height / 2;
+                    float arm = Math.Min(area.Width, area.Height) / 20;
+                    g.DrawLine(pen, centreX - arm, centreY, centreX + arm, centreY);
+                    g.DrawLine(pen, centreX, centreY - arm, centreX, centreY + arm);
+                }
+            }
+        }
+
+        /// <summary>
+        /// The overlay image of the path, read once and kept while the path stays; null when it
+        /// cannot be read.
+        /// </summary>
+        private Image overlayImageOf(string path)
+        {
+            if (path != overlayImagePath)
+            {
+                if (overlayImage != null)
+                {
+                    overlayImage.Dispose();
+                    overlayImage = null;
+                }
+                overlayImagePath = path;
+                try
+                {
+                    if (!string.IsNullOrEmpty(path))
+                    {
+                        using (Image read = Image.FromFile(path))
+                        {
+                            overlayImage = new Bitmap(read);
+                        }
+                    }
+                }
+                catch (Exception ex) when (ex is IOException || ex is ArgumentException || ex is OutOfMemoryException)
+                {
+                    overlayImage = null;
+                }
+            }
+            return overlayImage;
+        }
+
+        private unsafe delegate int CtrlCallBackDelegate(int eventType, void* userParam, int lParam1, void* lParam2);
+
         private unsafe void screenImage_MouseMove(object sender, MouseEventArgs e)
         {
             // While dragging, the frame's corner follows the cursor minus the grab offset. A grab
             // at (10, 5) inside the frame with the cursor at (200, 100) puts the frame at left
             // 190, top 95. This call passes false. Only MouseUp passes true.
             if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
-                (Module1.hkj(*(int*)((byte*)FFTCtrl + 44)) == 0) &&
+                (Module1.hkj((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0) &&
                 (isDraggable == true))
             {
                 setNaviLocate(e.Y - moveTop, e.X - moveLeft, false);
@@ -517,7 +918,7 @@ namespace tether_dravonor
         private unsafe void screenImage_MouseDown(object sender, MouseEventArgs e)
         {
             if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
-                (Module1.hkj(*(int*)((byte*)FFTCtrl + 44)) == 0))
+                (Module1.hkj((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0))
             {
                 // Edges are inclusive, so a press exactly on the border still starts a drag.
                 if ((naviTop <= e.Y) && (e.Y <= (naviHeight + naviTop)) &&
@@ -542,7 +943,7 @@ namespace tether_dravonor
         private unsafe void screenImage_MouseUp(object sender, MouseEventArgs e)
         {
             if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
-                (Module1.hkj(*(int*)((byte*)FFTCtrl + 44)) == 0) &&
+                (Module1.hkj((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0) &&
                 (isDraggable == true))
             {
                 // The only call that passes true, once per drag, at release.
@@ -555,7 +956,7 @@ namespace tether_dravonor
         private unsafe void screenImage_MouseLeave(object sender, EventArgs e)
         {
             if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
-                (Module1.hkj(*(int*)((byte*)FFTCtrl + 44)) == 0))
+                (Module1.hkj((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0))
             {
                 // Leaving the image ends the drag without the final true call.
                 isDraggable = false;

@@ -86,6 +86,17 @@ namespace tether_dravonor
 
 		private Container components;
 
+		/// <summary>
+		/// The guideline's colours by their number; their names are the resources
+		/// GuideLineColor0.Text and on.
+		/// </summary>
+		internal static readonly Color[] GuideLineColors = new Color[] { Color.White, Color.Black, Color.Red, Color.Lime, Color.Blue, Color.Yellow };
+
+		/// <summary>
+		/// The grids that the guideline offers: columns, rows.
+		/// </summary>
+		private static readonly int[][] guideLineGrids = new int[][] { new int[] { 3, 3 }, new int[] { 4, 4 }, new int[] { 6, 4 } };
+
 		public unsafe UiAssistTool()
 		{
 			this.ctrlOverlay = null;
@@ -136,6 +147,78 @@ namespace tether_dravonor
 				}
 				this.pictureBoxOverlayImage.Image = null;
 			}
+		}
+
+		/// <summary>
+		/// Makes the native controls on the first call, sets the panel up once, and shows the
+		/// settings of the overlay, the guideline and the white/black warning. The settings can be
+		/// used while a body is connected.
+		/// </summary>
+		public unsafe void updateControls()
+		{
+			this.createControls();
+			if (!this.init)
+			{
+				this.init = true;
+				this.initializeContextMenuStripEx();
+				this.resetUI(true);
+			}
+			this.updateUI();
+			if (Module1.hks(Module1.hjh()) == 1)
+			{
+				this.ui_enable_Overlay();
+				this.ui_enable_Guideline();
+				this.ui_enable_WhiteBlackWarn();
+			}
+			else
+			{
+				this.ui_disable_Overlay();
+				this.ui_disable_Guideline();
+				this.ui_disable_WhiteBlackWarn();
+			}
+		}
+
+		/// <summary>
+		/// The overlay, guideline and white/black warning controls, attached to the live view, and
+		/// the sliders of the overlay image's adjustments.
+		/// </summary>
+		private unsafe void createControls()
+		{
+			if (this.ctrlOverlay == null)
+			{
+				this.ctrlOverlay = Module1.NewOverlaySetting();
+				this.ctrlGuideline = Module1.NewGuideline();
+				this.ctrlWhiteBlackWarn = Module1.NewWhiteBlackWarn();
+				base.Disposed += this.UiAssistTool_Disposed;
+			}
+			if (this.Alpha == null)
+			{
+				ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(UiAssistTool));
+				this.Alpha = this.newSlider(this.panel_3, componentResourceManager.GetString("Alpha.Text"), this.ev_Alpha);
+				this.Scale = this.newSlider(this.panel_4, componentResourceManager.GetString("Scale.Text"), this.ev_Scale);
+				this.Rotete = this.newSlider(this.panel_5, componentResourceManager.GetString("Rotate.Text"), this.ev_Rotete);
+				this.Horizontal = this.newSlider(this.panel_6, componentResourceManager.GetString("Horizontal.Text"), this.ev_Horizontal);
+				this.Virtical = this.newSlider(this.panel_7, componentResourceManager.GetString("Vertical.Text"), this.ev_Virtical);
+			}
+		}
+
+		private Slider newSlider(Panel panel, string name, Slider.EventHandler handler)
+		{
+			Slider slider = new Slider();
+			slider.myName.Text = name;
+			slider.FuncEvent += handler;
+			panel.Controls.Add(slider);
+			return slider;
+		}
+
+		/// <summary>
+		/// The live view no longer reaches controls that are gone.
+		/// </summary>
+		private unsafe void UiAssistTool_Disposed(object sender, EventArgs e)
+		{
+			FlashFaves.FFTBase_CtrlDetach((FFTBase*)this.ctrlOverlay);
+			FlashFaves.FFTBase_CtrlDetach((FFTBase*)this.ctrlGuideline);
+			FlashFaves.FFTBase_CtrlDetach((FFTBase*)this.ctrlWhiteBlackWarn);
 		}
 
 		public unsafe void reflectionMainScreen()
@@ -402,6 +485,122 @@ namespace tether_dravonor
 			}
 			int evType = num;
 			this.ctrlEvent(evType, val);
+		}
+
+		/// <summary>
+		/// What the panel does to its controls: 1003 turns on and 1004 off (val 0 the overlay image,
+		/// 1 the guideline with its grid, 2 the white/black warning, 3 the hand tool), 1006 puts the
+		/// image's adjustments back, 1201..1205 set them (opacity, scale, turn, horizontal and
+		/// vertical shift), 1901 keeps the overlay image's path.
+		/// </summary>
+		private unsafe void ctrlEvent(int evType, int val)
+		{
+			this.createControls();
+			bool on = evType == 1003;
+			switch (evType)
+			{
+			case 1003:
+			case 1004:
+				switch (val)
+				{
+				case 0:
+					Module1.OverlaySetShow(this.ctrlOverlay, on);
+					this.checkBoxHandTool.Enabled = on && !string.IsNullOrEmpty(this.labelFileName.Text) && this.checkBoxOverlay.Enabled;
+					break;
+				case 1:
+					if (on)
+					{
+						Module1.jcd(this.ctrlGuideline);
+						Module1.jsg(this.ctrlOverlay);
+					}
+					else
+					{
+						Module1.jce(this.ctrlGuideline);
+						Module1.jsh(this.ctrlOverlay);
+					}
+					break;
+				case 2:
+					if (on)
+					{
+						Module1.kbd(this.ctrlWhiteBlackWarn);
+					}
+					else
+					{
+						Module1.kbe(this.ctrlWhiteBlackWarn);
+					}
+					break;
+				case 3:
+					Module1.OverlaySetHandTool(this.ctrlOverlay, on);
+					break;
+				}
+				break;
+			case 1006:
+				Module1.OverlayResetAdjust(this.ctrlOverlay);
+				break;
+			case 1201:
+			case 1202:
+			case 1203:
+			case 1204:
+			case 1205:
+				Module1.OverlaySetAdjust(this.ctrlOverlay, evType - 1201, val);
+				break;
+			case 1901:
+			{
+				// The control holds a path of up to 259 bytes; a longer one is not kept.
+				byte[] path = Encoding.Default.GetBytes(this.overlayFileName ?? string.Empty);
+				byte[] text = new byte[path.Length < 260 ? path.Length + 1 : 1];
+				if (path.Length < 260)
+				{
+					Array.Copy(path, text, path.Length);
+				}
+				fixed (byte* p = text)
+				{
+					Module1.jry(this.ctrlOverlay, (sbyte*)p);
+				}
+				break;
+			}
+			}
+		}
+
+		/// <summary>
+		/// The sliders and the hand tool show the overlay image's settings.
+		/// </summary>
+		private unsafe void updateOverlay()
+		{
+			this.createControls();
+			this.setSliderVal(this.Alpha, 0, 100, Module1.kyl(this.ctrlOverlay));
+			this.setSliderVal(this.Scale, 25, 400, Module1.kym(this.ctrlOverlay));
+			this.setSliderVal(this.Rotete, -180, 180, Module1.kyn(this.ctrlOverlay));
+			this.setSliderVal(this.Horizontal, -50, 50, Module1.kyo(this.ctrlOverlay));
+			this.setSliderVal(this.Virtical, -50, 50, Module1.kyp(this.ctrlOverlay));
+			this.checkBoxHandTool.Checked = *(byte*)((nint)this.ctrlOverlay + 378) != 0;
+		}
+
+		private unsafe void updateGuideline()
+		{
+			bool on = Module1.kyr(this.ctrlGuideline);
+			if (this.checkBoxGuideLine.Checked != on)
+			{
+				this.checkBoxGuideLine.Checked = on;
+			}
+			this.lbl_GuideLineColorValue.Text = this.guideLineColorName(Module1.jcj(this.ctrlGuideline));
+			this.lbl_GuideLineColorValue.Enabled = this.checkBoxGuideLine.Checked && this.checkBoxGuideLine.Enabled;
+			this.pictureBoxGuideLineColor.Enabled = this.lbl_GuideLineColorValue.Enabled;
+		}
+
+		private unsafe void updateWhiteBlackWarn()
+		{
+			bool on = Module1.ldz(this.ctrlWhiteBlackWarn);
+			if (this.checkBoxOverUnderExposedWarning.Checked != on)
+			{
+				this.checkBoxOverUnderExposedWarning.Checked = on;
+			}
+		}
+
+		private string guideLineColorName(int color)
+		{
+			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(UiAssistTool));
+			return componentResourceManager.GetString("GuideLineColor" + color + ".Text") ?? color.ToString();
 		}
 
 		private void InitializeComponent()
@@ -765,6 +964,87 @@ namespace tether_dravonor
 			backgroundWorker.DoWork += this.backgroundGuideLineColor;
 			backgroundWorker.RunWorkerCompleted += this.backgroundGuideLineColorCompleted;
 			backgroundWorker.RunWorkerAsync(toolStripItem.Tag);
+		}
+
+		/// <summary>
+		/// The guideline's colours (the current one checked), then its grids and the centre mark.
+		/// </summary>
+		private unsafe void contextMenuGuideLineColor_Opening(object sender, CancelEventArgs e)
+		{
+			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(UiAssistTool));
+			this.contextMenuGuideLineColor.Items.Clear();
+			int current = Module1.jcj(this.ctrlGuideline);
+			for (int color = 0; color < GuideLineColors.Length; color++)
+			{
+				ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem(this.guideLineColorName(color));
+				toolStripMenuItem.Tag = color;
+				toolStripMenuItem.Checked = color == current;
+				toolStripMenuItem.Click += this.contextMenuGuideLineColorItem_Click;
+				this.contextMenuGuideLineColor.Items.Add(toolStripMenuItem);
+			}
+			this.contextMenuGuideLineColor.Items.Add(new ToolStripSeparator());
+			foreach (int[] grid in guideLineGrids)
+			{
+				ToolStripMenuItem toolStripMenuItem2 = new ToolStripMenuItem(string.Format(componentResourceManager.GetString("Grid.Text"), grid[0], grid[1]));
+				toolStripMenuItem2.Tag = grid;
+				toolStripMenuItem2.Checked = this.ctrlOverlay->verticalNumGridSelected == grid[0] && this.ctrlOverlay->horizonNumGridSelected == grid[1];
+				toolStripMenuItem2.Click += this.contextMenuGuideLineGridItem_Click;
+				this.contextMenuGuideLineColor.Items.Add(toolStripMenuItem2);
+			}
+			this.contextMenuGuideLineColor.Items.Add(new ToolStripSeparator());
+			ToolStripMenuItem toolStripMenuItem3 = new ToolStripMenuItem(componentResourceManager.GetString("CenterMark.Text"));
+			toolStripMenuItem3.Checked = this.ctrlOverlay->btnCenterMark;
+			toolStripMenuItem3.Click += this.contextMenuGuideLineCenterMark_Click;
+			this.contextMenuGuideLineColor.Items.Add(toolStripMenuItem3);
+			e.Cancel = false;
+		}
+
+		private unsafe void contextMenuGuideLineGridItem_Click(object sender, EventArgs e)
+		{
+			int[] grid = (int[])((ToolStripItem)sender).Tag;
+			Module1.jsl(this.ctrlOverlay, grid[0], grid[1]);
+		}
+
+		private unsafe void contextMenuGuideLineCenterMark_Click(object sender, EventArgs e)
+		{
+			if (this.ctrlOverlay->btnCenterMark)
+			{
+				Module1.jsj(this.ctrlOverlay);
+			}
+			else
+			{
+				Module1.jsi(this.ctrlOverlay);
+			}
+		}
+
+		private void backgroundGuideLineColorCompleted(object sender, RunWorkerCompletedEventArgs e)
+		{
+			this.updateGuideline();
+		}
+
+		/// <summary>
+		/// The wheel steps the guideline's colour: up to the one before, down to the one after,
+		/// stopping at the ends.
+		/// </summary>
+		private unsafe void GuideLineColor_MouseWheel(object sender, MouseEventArgs e)
+		{
+			HandledMouseEventArgs handledMouseEventArgs = e as HandledMouseEventArgs;
+			if (handledMouseEventArgs != null)
+			{
+				handledMouseEventArgs.Handled = true;
+			}
+			int val = e.Delta;
+			bool up = false;
+			this.calculationMouseWheelAction(&val, &up);
+			int color = Module1.jcj(this.ctrlGuideline) + (up ? -1 : 1);
+			if (!this.pictureBoxGuideLineColor.Enabled || val == 0 || color < 0 || color >= GuideLineColors.Length)
+			{
+				return;
+			}
+			BackgroundWorker backgroundWorker = new BackgroundWorker();
+			backgroundWorker.DoWork += this.backgroundGuideLineColor;
+			backgroundWorker.RunWorkerCompleted += this.backgroundGuideLineColorCompleted;
+			backgroundWorker.RunWorkerAsync(color);
 		}
 
 		private void GuideLineColor_Click(object sender, EventArgs e)

@@ -1,7 +1,6 @@
-using MD;
-using MD.Properties;
 using System;
 using System.CodeDom.Compiler;
+using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Runtime.CompilerServices;
@@ -79,6 +78,154 @@ namespace tether_dravonor
 			this.initializeContextMenuStripEx();
 			this.ui_reset();
 			this.setCtrlCallBackFunc();
+		}
+
+		/// <summary>
+		/// Empties the values, turns the focus area box off and puts the size back to its smallest.
+		/// </summary>
+		private void ui_reset()
+		{
+			this.lbl_FocusModeValue.Text = string.Empty;
+			this.lbl_AFModeValue.Text = string.Empty;
+			this.lbl_FocusPointsValue.Text = string.Empty;
+			this.lbl_FaceDetectValue.Text = string.Empty;
+			this.lbl_FaceEyeDetectValue.Text = string.Empty;
+			this.lbl_FocusLimiterModeValue.Text = string.Empty;
+			this.changeAFAreaOff();
+			this.trackBarFocusSize.Value = this.trackBarFocusSize.Minimum;
+			this.enableFocusSize(false);
+		}
+
+		private unsafe void setCtrlCallBackFunc()
+		{
+			this.ctrlCallBack = new CtrlCallBackDelegate(this.ctrlEvent);
+			Module1.SetControlHandler((FFTBase*)this.FFTCtrl, (void*)Marshal.GetFunctionPointerForDelegate(this.ctrlCallBack), null);
+		}
+
+		/// <summary>
+		/// The control tells its changes on the thread that made them; the panel is refreshed on
+		/// its own thread.
+		/// </summary>
+		private unsafe int ctrlEvent(int eventType, void* userParam, int lParam1, void* lParam2)
+		{
+			if (base.IsHandleCreated)
+			{
+				base.BeginInvoke(new voidDelegate(this.updateControls));
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Makes the native control on the first call, initialises the panel once, and shows the
+		/// camera's focus settings. The rows can be used while a body is connected and the
+		/// computer has priority. The box follows the control's area unless one is being applied.
+		/// </summary>
+		public unsafe void updateControls()
+		{
+			if (this.FFTCtrl == null)
+			{
+				this.FFTCtrl = Module1.NewFocusSetting();
+			}
+			if (!this.init)
+			{
+				this.init = true;
+				this.ui_initialize();
+			}
+			if (Module1.hks(this.m_FFCamera) == 0)
+			{
+				this.ui_reset();
+				this.ui_disable();
+				return;
+			}
+			int focusAreaType = Module1.jac(this.FFTCtrl);
+			this.lbl_FocusModeValue.Text = this.valueText(BodyProp.FocusMode, Module1.izx(this.FFTCtrl));
+			this.lbl_AFModeValue.Text = this.valueText(BodyProp.AFMode, focusAreaType);
+			this.lbl_FocusPointsValue.Text = this.valueText(BodyProp.FocusPoints, Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FocusPoints));
+			this.lbl_FaceDetectValue.Text = this.valueText(BodyProp.FaceDetection, Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FaceDetection));
+			this.lbl_FaceEyeDetectValue.Text = this.faceEyeText(this.getFaceEyeDetect());
+			this.lbl_FocusLimiterModeValue.Text = this.valueText(BodyProp.FocusLimiter, Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FocusLimiter));
+			this.trackBarFocusSize.Value = Module1.jbi(this.FFTCtrl, focusAreaType, Module1.jbg(this.FFTCtrl));
+			if (!Module1.ent && this.ui_FocusArea.Checked != Module1.lea(this.FFTCtrl))
+			{
+				if (Module1.lea(this.FFTCtrl))
+				{
+					this.ui_FocusArea.Checked = true;
+				}
+				else
+				{
+					this.changeAFAreaOff();
+				}
+			}
+			if (Module1.hlt(this.m_FFCamera, 0) == 1)
+			{
+				this.ui_disable();
+				return;
+			}
+			this.ui_enable();
+		}
+
+		/// <summary>
+		/// The text of a value of a focus setting, from the resources ("FocusMode.2"); the number
+		/// itself when they have none.
+		/// </summary>
+		private string valueText(string prop, int value)
+		{
+			if (this.valueNames == null)
+			{
+				this.valueNames = new ComponentResourceManager(typeof(UiFocusSetting));
+			}
+			return this.valueNames.GetString(prop + "." + value) ?? value.ToString();
+		}
+
+		private unsafe int[] allowedValues(string prop)
+		{
+			CrCapability caps;
+			Module1.FocusSettingAllowed(this.FFTCtrl, prop, &caps);
+			int[] values = new int[caps.count];
+			for (int i = 0; i < caps.count; i++)
+			{
+				values[i] = caps.values[i];
+			}
+			return values;
+		}
+
+		/// <summary>
+		/// Face and eye detection as one value: the face detection in bits 4 to 7, the eye
+		/// detection in bits 0 to 3 (off when the face detection is off), as
+		/// backgroundFaceEyeDetect unpacks it.
+		/// </summary>
+		private unsafe int getFaceEyeDetect()
+		{
+			int face = Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FaceDetection);
+			int eye = face == UiFocusSetting.FaceDetectionOff ? UiFocusSetting.FaceDetectionOff : Module1.FocusSettingGet(this.FFTCtrl, BodyProp.EyeDetection);
+			return face << 4 | eye;
+		}
+
+		private int[] faceEyeValues()
+		{
+			List<int> values = new List<int>();
+			foreach (int face in this.allowedValues(BodyProp.FaceDetection))
+			{
+				if (face == UiFocusSetting.FaceDetectionOff)
+				{
+					values.Add(face << 4 | UiFocusSetting.FaceDetectionOff);
+					continue;
+				}
+				foreach (int eye in this.allowedValues(BodyProp.EyeDetection))
+				{
+					values.Add(face << 4 | eye);
+				}
+			}
+			return values.ToArray();
+		}
+
+		private string faceEyeText(int value)
+		{
+			if (value >> 4 == UiFocusSetting.FaceDetectionOff)
+			{
+				return this.valueText(BodyProp.FaceDetection, UiFocusSetting.FaceDetectionOff);
+			}
+			return this.valueText(BodyProp.EyeDetection, value & 15);
 		}
 
 		/// <summary>
@@ -939,6 +1086,92 @@ namespace tether_dravonor
 		}
 
 		/// <summary>
+		/// Fills a menu with the values, the current one checked; picking one sends it to the
+		/// camera through work on a background worker.
+		/// </summary>
+		private void fillMenu(ContextMenuStripEx menu, CancelEventArgs e, int[] values, int current, Func<int, string> text, DoWorkEventHandler work)
+		{
+			menu.Items.Clear();
+			foreach (int value in values)
+			{
+				ToolStripMenuItem item = new ToolStripMenuItem(text(value));
+				item.Checked = value == current;
+				int picked = value;
+				item.Click += (s, a) => this.sendValue(work, picked);
+				menu.Items.Add(item);
+			}
+			e.Cancel = menu.Items.Count == 0;
+		}
+
+		private void fillMenu(ContextMenuStripEx menu, CancelEventArgs e, string prop, int current, DoWorkEventHandler work)
+		{
+			this.fillMenu(menu, e, this.allowedValues(prop), current, value => this.valueText(prop, value), work);
+		}
+
+		private unsafe void contextMenuFocusMode_Opening(object sender, CancelEventArgs e)
+		{
+			this.fillMenu(this.contextMenuFocusMode, e, BodyProp.FocusMode, Module1.izx(this.FFTCtrl), this.backgroundFocusMode);
+		}
+
+		private unsafe void contextMenuAFMode_Opening(object sender, CancelEventArgs e)
+		{
+			this.fillMenu(this.contextMenuAFMode, e, BodyProp.AFMode, Module1.jac(this.FFTCtrl), this.backgroundAFMode);
+		}
+
+		private unsafe void contextMenuFocusPoints_Opening(object sender, CancelEventArgs e)
+		{
+			this.fillMenu(this.contextMenuFocusPoints, e, BodyProp.FocusPoints, Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FocusPoints), this.backgroundFocusPoints);
+		}
+
+		private unsafe void contextMenuFaceDetect_Opening(object sender, CancelEventArgs e)
+		{
+			this.fillMenu(this.contextMenuFaceDetect, e, BodyProp.FaceDetection, Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FaceDetection), this.backgroundFaceDetect);
+		}
+
+		private void contextMenuFaceEyeDetect_Opening(object sender, CancelEventArgs e)
+		{
+			this.fillMenu(this.contextMenuFaceEyeDetect, e, this.faceEyeValues(), this.getFaceEyeDetect(), this.faceEyeText, this.backgroundFaceEyeDetect);
+		}
+
+		private unsafe void contextMenuFocusLimiterMode_Opening(object sender, CancelEventArgs e)
+		{
+			this.fillMenu(this.contextMenuFocusLimiter, e, BodyProp.FocusLimiter, Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FocusLimiter), this.backgroundFocusLimiterMode);
+		}
+
+		private void sendValue(DoWorkEventHandler work, int value)
+		{
+			BackgroundWorker backgroundWorker = new BackgroundWorker();
+			backgroundWorker.DoWork += work;
+			backgroundWorker.RunWorkerAsync(value);
+		}
+
+		/// <summary>
+		/// A wheel notch on an enabled row sends the next value (down) or the previous one (up) of
+		/// the list, stopping at its ends.
+		/// </summary>
+		private unsafe void stepValue(object sender, MouseEventArgs e, int[] values, int current, DoWorkEventHandler work)
+		{
+			HandledMouseEventArgs handledMouseEventArgs = e as HandledMouseEventArgs;
+			if (handledMouseEventArgs != null)
+			{
+				handledMouseEventArgs.Handled = true;
+			}
+			int delta = e.Delta;
+			bool up = false;
+			this.calculationMouseWheelAction(&delta, &up);
+			if (delta == 0 || !((Control)sender).Enabled)
+			{
+				return;
+			}
+			int index = Array.IndexOf<int>(values, current);
+			int next = index < 0 ? (up ? values.Length - 1 : 0) : (up ? index - 1 : index + 1);
+			if (next >= 0 && next < values.Length)
+			{
+				this.sendValue(work, values[next]);
+			}
+		}
+
+		/// <summary>
 		/// Splits a wheel delta into a magnitude and a direction. Positive values are left as they
 		/// are with direction true. Zero or negative values give direction false and are negated;
 		/// for example, -120 becomes 120 with direction false.
@@ -979,6 +1212,11 @@ namespace tether_dravonor
 			this.pictureBoxFocusMode.Focus();
 		}
 
+		private unsafe void FocusMode_MouseWheel(object sender, MouseEventArgs e)
+		{
+			this.stepValue(sender, e, this.allowedValues(BodyProp.FocusMode), Module1.izx(this.FFTCtrl), this.backgroundFocusMode);
+		}
+
 		private unsafe void backgroundAFMode(object sender, DoWorkEventArgs e)
 		{
 			int value = (int)e.Argument;
@@ -994,6 +1232,11 @@ namespace tether_dravonor
 			Point position = Cursor.Position;
 			this.contextMenuAFMode.Show(position);
 			this.pictureBoxAFMode.Focus();
+		}
+
+		private unsafe void AFMode_MouseWheel(object sender, MouseEventArgs e)
+		{
+			this.stepValue(sender, e, this.allowedValues(BodyProp.AFMode), Module1.jac(this.FFTCtrl), this.backgroundAFMode);
 		}
 
 		private unsafe void backgroundFocusPoints(object sender, DoWorkEventArgs e)
@@ -1013,6 +1256,11 @@ namespace tether_dravonor
 			this.pictureBoxFocusPoints.Focus();
 		}
 
+		private unsafe void FocusPoints_MouseWheel(object sender, MouseEventArgs e)
+		{
+			this.stepValue(sender, e, this.allowedValues(BodyProp.FocusPoints), Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FocusPoints), this.backgroundFocusPoints);
+		}
+
 		private unsafe void backgroundFaceDetect(object sender, DoWorkEventArgs e)
 		{
 			int value = (int)e.Argument;
@@ -1028,6 +1276,11 @@ namespace tether_dravonor
 			Point position = Cursor.Position;
 			this.contextMenuFaceDetect.Show(position);
 			this.pictureBoxFaceDetect.Focus();
+		}
+
+		private unsafe void FaceDetect_MouseWheel(object sender, MouseEventArgs e)
+		{
+			this.stepValue(sender, e, this.allowedValues(BodyProp.FaceDetection), Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FaceDetection), this.backgroundFaceDetect);
 		}
 
 		/// <summary>
@@ -1053,6 +1306,11 @@ namespace tether_dravonor
 			this.pictureBoxFaceEyeDetect.Focus();
 		}
 
+		private void FaceEyeDetect_MouseWheel(object sender, MouseEventArgs e)
+		{
+			this.stepValue(sender, e, this.faceEyeValues(), this.getFaceEyeDetect(), this.backgroundFaceEyeDetect);
+		}
+
 		private unsafe void backgroundFocusLimiterMode(object sender, DoWorkEventArgs e)
 		{
 			int value = (int)e.Argument;
@@ -1070,6 +1328,11 @@ namespace tether_dravonor
 			this.pictureBoxFocusLimiterMode.Focus();
 		}
 
+		private unsafe void FocusLimiterMode_MouseWheel(object sender, MouseEventArgs e)
+		{
+			this.stepValue(sender, e, this.allowedValues(BodyProp.FocusLimiter), Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FocusLimiter), this.backgroundFocusLimiterMode);
+		}
+
 		/// <summary>
 		/// Raw native pointer. It is released through Module1.igv in releaseResources, so it must
 		/// not be used after Dispose.
@@ -1077,6 +1340,16 @@ namespace tether_dravonor
 		public unsafe FFTCtrlFocusSetting* FFTCtrl;
 
 		private bool init;
+
+		/// <summary>Face detection off, as the body and the face/eye value have it.</summary>
+		private const int FaceDetectionOff = 1;
+
+		private CtrlCallBackDelegate ctrlCallBack;
+
+		private ComponentResourceManager valueNames;
+
+		[UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+		private unsafe delegate int CtrlCallBackDelegate(int eventType, void* userParam, int lParam1, void* lParam2);
 
 		/// <summary>
 		/// Obtained from Module1.hjh in ui_initialize. It is null until then, and the methods that

@@ -39,6 +39,8 @@ namespace tether_dravonor
 
         private bool whiteBlackWarnShow = false;
         private Int32 dataMode = 0;
+        private CtrlCallBackDelegate ctrlCallBack;
+        private bool drawPending = false;
 
         public UiHistogram()
         {
@@ -116,13 +118,159 @@ namespace tether_dravonor
         {
         }
 
+        /// <summary>
+        /// Makes the histogram on the first call (and starts the live view when a body is there),
+        /// then shows the histogram of the latest frame.
+        /// </summary>
+        public unsafe void updateControls()
+        {
+            if (this.FFTCtrl == null)
+            {
+                this.FFTCtrl = Module1.NewHistogram();
+            }
+            if (!this.init)
+            {
+                ui_initialize();
+            }
+            if (Module1.hks(Module1.hjh()) == 1 && Module1.jkj(Module1.jja()) != 1)
+            {
+                Module1.jji(Module1.jja(), 0);
+            }
+            ui_DrawHistogram();
+        }
+
+        private unsafe void setCtrlCallBackFunc()
+        {
+            this.ctrlCallBack = new CtrlCallBackDelegate(histogramEvent);
+            Module1.SetControlHandler((FFTBase*)this.FFTCtrl, (void*)System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(this.ctrlCallBack), null);
+        }
+
+        /// <summary>
+        /// The histogram tells of new data (1) on the live view's thread; it is drawn on the
+        /// control's, and data that comes while the last is still waiting to be drawn is left out.
+        /// </summary>
+        private unsafe int histogramEvent(int eventType, void* userParam, int lParam1, void* lParam2)
+        {
+            if (eventType == 1 && !this.drawPending && this.IsHandleCreated && !this.IsDisposed && !this.Disposing)
+            {
+                this.drawPending = true;
+                try
+                {
+                    this.BeginInvoke(new MethodInvoker(ui_DrawHistogram));
+                }
+                catch (InvalidOperationException)
+                {
+                    this.drawPending = false;
+                }
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Draws the counts of the frame's levels (luminance, or red, green and blue together, as
+        /// the preferences say), each scaled to the highest, and shows the values of the pixel under
+        /// the focus point. While the white/black warning is on, the levels it marks are tinted.
+        /// </summary>
+        private unsafe void ui_DrawHistogram()
+        {
+            this.drawPending = false;
+            if (this.FFTCtrl == null || this.IsDisposed)
+            {
+                return;
+            }
+            byte* histogram = (byte*)this.FFTCtrl;
+            if (*(long*)(histogram + 10424) <= 0L)
+            {
+                ui_ClearHistogram();
+                return;
+            }
+            this.dataMode = Preferences.Get("Histogram", "Luminance") == "RGB" ? 1 : 0;
+            this.whiteBlackWarnShow = Module1.kyz(Module1.jja());
+            bool rgb = this.dataMode == 1;
+            long* table = (long*)(histogram + 120);
+            long peak = 1L;
+            for (int k = rgb ? 1 : 0; k <= (rgb ? 3 : 0); k++)
+            {
+                peak = Math.Max(peak, *(long*)(histogram + 10384 + k * 8));
+            }
+
+            int width = Math.Max(1, pictureBoxHistogram.Width);
+            int height = Math.Max(1, pictureBoxHistogram.Height);
+            // Mono shows 32-bit images with alpha in a picture box, not 24-bit ones.
+            Bitmap bitmap = new Bitmap(width, height, PixelFormat.Format32bppArgb);
+            BitmapData bits = bitmap.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
+            try
+            {
+                int[] bars = new int[4];
+                for (int x = 0; x < width; x++)
+                {
+                    int level = x * 256 / width;
+                    for (int k = 0; k < 4; k++)
+                    {
+                        bars[k] = (int)(Math.Min(table[k * 256 + level], peak) * height / peak);
+                    }
+                    byte[] back = { 0, 0, 0 };
+                    if (this.whiteBlackWarnShow && *(histogram + 10687) != 0 && level >= *(int*)(histogram + 10680))
+                    {
+                        back = new byte[] { (byte)(*(histogram + 10686) / 3), (byte)(*(histogram + 10685) / 3), (byte)(*(histogram + 10684) / 3) };
+                    }
+                    else if (this.whiteBlackWarnShow && *(histogram + 10695) != 0 && level <= *(int*)(histogram + 10688))
+                    {
+                        back = new byte[] { (byte)(*(histogram + 10694) / 3), (byte)(*(histogram + 10693) / 3), (byte)(*(histogram + 10692) / 3) };
+                    }
+                    for (int y = 0; y < height; y++)
+                    {
+                        byte* pixel = (byte*)bits.Scan0 + (height - 1 - y) * bits.Stride + x * 4;
+                        pixel[3] = 255;
+                        if (rgb)
+                        {
+                            pixel[0] = y < bars[3] ? (byte)255 : back[0];
+                            pixel[1] = y < bars[2] ? (byte)255 : back[1];
+                            pixel[2] = y < bars[1] ? (byte)255 : back[2];
+                        }
+                        else if (y < bars[0])
+                        {
+                            pixel[0] = pixel[1] = pixel[2] = 220;
+                        }
+                        else
+                        {
+                            pixel[0] = back[0];
+                            pixel[1] = back[1];
+                            pixel[2] = back[2];
+                        }
+                    }
+                }
+            }
+            finally
+            {
+                bitmap.UnlockBits(bits);
+            }
+            Image old = this.pictureBoxHistogram.Image;
+            this.pictureBoxHistogram.Image = bitmap;
+            if (old != null)
+            {
+                old.Dispose();
+            }
+
+            this.labelYValue.Text = (*(int*)(histogram + 10360)).ToString();
+            this.labelRValue.Text = (*(int*)(histogram + 10364)).ToString();
+            this.labelGValue.Text = (*(int*)(histogram + 10368)).ToString();
+            this.labelBValue.Text = (*(int*)(histogram + 10372)).ToString();
+            this.labelYValue.Show();
+            this.labelR.Visible = this.labelRValue.Visible = rgb;
+            this.labelG.Visible = this.labelGValue.Visible = rgb;
+            this.labelB.Visible = this.labelBValue.Visible = rgb;
+        }
+
+        private unsafe delegate int CtrlCallBackDelegate(int eventType, void* userParam, int lParam1, void* lParam2);
+
         // 輝度スケールを生成
         private void DrawLuminanceScale()
         {
             try
             {
                 //輝度スケール用ビットマップとGraphics
-                Bitmap bitmap = new Bitmap(pictureBoxLuminanceScale.Width, pictureBoxLuminanceScale.Height, PixelFormat.Format24bppRgb);
+                Bitmap bitmap = new Bitmap(pictureBoxLuminanceScale.Width, pictureBoxLuminanceScale.Height, PixelFormat.Format32bppArgb);
                 Graphics Graph = Graphics.FromImage(bitmap);
 
                 //グラフィック設定

@@ -35,6 +35,12 @@ namespace tether_dravonor
         private String m_SetFolderNumber;
         private String m_SetFolderName;
         private BackgroundWorker m_MenuFolderSelectBackgroundWorker;
+        private String m_sRGBName;
+        private String m_AdobeRGBName;
+        private ComponentResourceManager valueNames;
+        private unsafe delegate int CtrlCallBackDelegate(int eventType, void* userParam, int lParam1, void* lParam2);
+        private CtrlCallBackDelegate ctrlCallBack;
+        private static readonly object backupLock = new object();
 
         private System.Windows.Forms.TableLayoutPanel design_LayoutTable;
         private System.Windows.Forms.Panel panel_0;
@@ -1131,7 +1137,477 @@ namespace tether_dravonor
         }
 
 
+        /// <summary>
+        /// Makes the set-up control on the first call, initialises the panel once, and shows the
+        /// camera's set-up. The rows can be used while a body is connected, the computer has
+        /// priority and nothing is being shot.
+        /// </summary>
+        public unsafe void updateControls()
+        {
+            if (FFTCtrl == null)
+            {
+                FFTCtrl = Module1.NewSetUp();
+            }
+            if (!init)
+            {
+                ui_initialize();
+                init = true;
+            }
+            if (Module1.SetupCtrl_Update(FFTCtrl) == 0)
+            {
+                ui_reset();
+                return;
+            }
+            lbl_DispMModeValue.Text = valueText(BodyProp.DispMMode, Module1.SetupCtrl_GetDispMMode(FFTCtrl));
+            m_sRGBName = Module1.SetupCtrl_GetFileName(FFTCtrl, 1);
+            m_AdobeRGBName = Module1.SetupCtrl_GetFileName(FFTCtrl, 2);
+            // A box being edited keeps the user's text.
+            if (!textBox_sRGB.Focused)
+            {
+                textBox_sRGB.Text = m_sRGBName;
+            }
+            if (!textBox_AdobeRGB.Focused)
+            {
+                textBox_AdobeRGB.Text = m_AdobeRGBName;
+            }
+            if (Module1.hlt(m_FFCamera, 0) == 1 || IsShooting())
+            {
+                ui_disable();
+                return;
+            }
+            ui_enable();
+        }
+
+        /// <summary>
+        /// Enables the rows: a slot's format button while it holds a card that is not
+        /// write-protected (slot 2 only on a body with two), the folder rows while slot 1's card
+        /// can be written, and each set button while its box holds a valid name.
+        /// </summary>
+        unsafe void ui_enable()
+        {
+            lbl_FormatMemoryCard.Enabled = true;
+            buttonSlot1.Enabled = Module1.SetupCtrl_CardState(FFTCtrl, 1) == 1;
+            buttonSlot2.Enabled = Module1.jvu(FFTCtrl) >= 2 && Module1.SetupCtrl_CardState(FFTCtrl, 2) == 1;
+
+            lbl_DateTimeDispFormat.Enabled = true;
+            buttonDateTime.Enabled = true;
+
+            lbl_ResetSetting.Enabled = true;
+            buttonMenuReset.Enabled = true;
+            buttonSetupReset.Enabled = true;
+
+            lbl_DispMMode.Enabled = true;
+            lbl_DispMModeValue.Enabled = true;
+            pictureBoxDispMMode.Enabled = true;
+
+            lbl_FrameGuideMode.Enabled = true;
+            buttonGuideline.Enabled = true;
+
+            lbl_BackupSaveFileName.Enabled = true;
+            buttonBackup.Enabled = true;
+            buttonRestore.Enabled = true;
+
+            bool writable = !Module1.jvs(FFTCtrl) && Module1.SetupCtrl_CardState(FFTCtrl, 1) == 1;
+            lbl_SelectMediaFolder.Enabled = writable;
+            textBox_FolderNo.Enabled = writable;
+            textBox_FolderName.Enabled = writable;
+            pictureBoxFolderSelect.Enabled = writable;
+            button_FolderNameSet.Enabled = writable && IsValidName(textBox_FolderName.Text, 5);
+
+            lbl_EditFileName.Enabled = true;
+            lbl_sRGB.Enabled = true;
+            textBox_sRGB.Enabled = true;
+            button_sRGBSet.Enabled = IsValidName(textBox_sRGB.Text, 4);
+
+            lbl_AdobeRGB.Enabled = true;
+            lbl_AdobeRGB_.Enabled = true;
+            textBox_AdobeRGB.Enabled = true;
+            button_AdobeRGBSet.Enabled = IsValidName(textBox_AdobeRGB.Text, 3);
+        }
+
+        /// <summary>
+        /// Puts the page back to its state without a camera: every value empty, every row
+        /// disabled. An open dialog stays: ctrlEvent disposes it when it returns.
+        /// </summary>
+        void ui_reset()
+        {
+            lbl_DispMModeValue.Text = "";
+            textBox_FolderNo.Text = "";
+            textBox_FolderName.Text = "";
+            textBox_sRGB.Text = "";
+            textBox_AdobeRGB.Text = "";
+            m_OldFolderNumber = "";
+            m_OldFolderName = "";
+            m_SetFolderNumber = "";
+            m_SetFolderName = "";
+            m_sRGBName = "";
+            m_AdobeRGBName = "";
+            ui_disable();
+        }
+
+        unsafe void setCtrlCallBackFunc()
+        {
+            ctrlCallBack = new CtrlCallBackDelegate(ctrlCallBackEvent);
+            Module1.SetControlHandler((FFTBase*)FFTCtrl, (void*)System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(ctrlCallBack), null);
+        }
+
+        /// <summary>
+        /// The control tells its changes on the thread that made them; the page is refreshed on its
+        /// own thread.
+        /// </summary>
+        unsafe int ctrlCallBackEvent(int eventType, void* userParam, int lParam1, void* lParam2)
+        {
+            if (IsHandleCreated)
+            {
+                BeginInvoke(new voidDelegate(updateControls));
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// A file name prefix or folder name: exactly length characters of A-Z, 0-9 and "_".
+        /// </summary>
+        static bool IsValidName(string text, int length)
+        {
+            if (text == null || text.Length != length)
+            {
+                return false;
+            }
+            foreach (char c in text)
+            {
+                if (!(c >= 'A' && c <= 'Z' || c >= '0' && c <= '9' || c == '_'))
+                {
+                    return false;
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
+        /// The text of a value from the resources ("DispMMode.1"); the number itself when they have
+        /// none.
+        /// </summary>
+        string valueText(string prop, int value)
+        {
+            if (valueNames == null)
+            {
+                valueNames = new ComponentResourceManager(typeof(UiSetUp));
+            }
+            return valueNames.GetString(prop + "." + value) ?? value.ToString();
+        }
+
+        unsafe int[] dispMModeValues()
+        {
+            CrCapability caps;
+            Module1.SetupCtrl_DispMModeAllowed(FFTCtrl, &caps);
+            int[] values = new int[caps.count];
+            for (int i = 0; i < caps.count; i++)
+            {
+                values[i] = caps.values[i];
+            }
+            return values;
+        }
+
+        /// <summary>
+        /// Lists the values the camera allows, the current one checked; picking one sends it.
+        /// </summary>
+        unsafe void contextMenuDispMMode_Opening(object sender, CancelEventArgs e)
+        {
+            contextMenuDispMMode.Items.Clear();
+            if (FFTCtrl == null)
+            {
+                e.Cancel = true;
+                return;
+            }
+            int current = Module1.SetupCtrl_GetDispMMode(FFTCtrl);
+            foreach (int value in dispMModeValues())
+            {
+                ToolStripMenuItem item = new ToolStripMenuItem(valueText(BodyProp.DispMMode, value));
+                item.Tag = value;
+                item.Checked = value == current;
+                item.Click += new EventHandler(contextMenuDispMModeItem_Click);
+                contextMenuDispMMode.Items.Add(item);
+            }
+            e.Cancel = contextMenuDispMMode.Items.Count == 0;
+        }
+
+        /// <summary>
+        /// A wheel notch sends the allowed value before (up) or after (down) the current one.
+        /// </summary>
+        unsafe void DispMMode_MouseWheel(object sender, MouseEventArgs e)
+        {
+            if (FFTCtrl == null || !lbl_DispMModeValue.Enabled)
+            {
+                return;
+            }
+            int val = e.Delta;
+            bool up = false;
+            calculationMouseWheelAction(ref val, ref up);
+            int[] values = dispMModeValues();
+            int index = Array.IndexOf(values, Module1.SetupCtrl_GetDispMMode(FFTCtrl));
+            int next = up ? index - 1 : index + 1;
+            if (val == 0 || index < 0 || next < 0 || next >= values.Length)
+            {
+                return;
+            }
+            BackgroundWorker bgWorker = new BackgroundWorker();
+            bgWorker.DoWork += new DoWorkEventHandler(backgroundDispMMode);
+            bgWorker.RunWorkerAsync(values[next]);
+        }
+
+        /// <summary>
+        /// The folders on slot 1's card, as the camera lists them, and the index of the one
+        /// recorded to (-1 without a camera).
+        /// </summary>
+        unsafe System.Collections.Generic.List<objFolderName> readFolders(out int current)
+        {
+            System.Collections.Generic.List<objFolderName> folders = new System.Collections.Generic.List<objFolderName>();
+            int count = 0;
+            int index = -1;
+            current = -1;
+            if (FFTCtrl == null || Module1.jxb(FFTCtrl, &count, &index, 0, null) != 0)
+            {
+                return folders;
+            }
+            current = index;
+            _SDK_FOLDER_INFO info;
+            for (int i = 0; i < count; i++)
+            {
+                if (Module1.jxb(FFTCtrl, &count, &index, i, &info) != 0)
+                {
+                    break;
+                }
+                // The number at 0, the whole name ("100_TETH") at 4.
+                string name = new string((sbyte*)&info + 4);
+                folders.Add(new objFolderName(*(int*)&info, name.Length > 3 ? name.Substring(3) : ""));
+            }
+            return folders;
+        }
+
+        void fillFolderMenu()
+        {
+            int current;
+            System.Collections.Generic.List<objFolderName> folders = readFolders(out current);
+            contextMenuFolderSelect.Items.Clear();
+            for (int i = 0; i < folders.Count; i++)
+            {
+                ToolStripMenuItem item = new ToolStripMenuItem(folders[i].m_lFolderNumber.ToString("D3") + " " + folders[i].m_sFolderName);
+                item.Tag = folders[i];
+                item.Checked = i == current;
+                item.Click += new EventHandler(contextMenuFolderSelect_Click);
+                contextMenuFolderSelect.Items.Add(item);
+            }
+        }
+
+        /// <summary>
+        /// Lists the card's folders, the one recorded to checked; picking one records into it.
+        /// </summary>
+        void contextMenuFolderSelect_Opening(object sender, CancelEventArgs e)
+        {
+            fillFolderMenu();
+            e.Cancel = contextMenuFolderSelect.Items.Count == 0;
+        }
+
+        /// <summary>
+        /// While the menu is open the list follows the card: when the camera reports another number
+        /// of folders or another current one, the menu is filled again on the page's thread. Ends
+        /// when the menu closes.
+        /// </summary>
+        unsafe void backgroundMenuFolderSelect(object sender, DoWorkEventArgs e)
+        {
+            BackgroundWorker worker = (BackgroundWorker)sender;
+            int count = -1;
+            int index = -1;
+            if (FFTCtrl != null)
+            {
+                Module1.jxb(FFTCtrl, &count, &index, 0, null);
+            }
+            while (!worker.CancellationPending && !IsDisposed && FFTCtrl != null)
+            {
+                System.Threading.Thread.Sleep(200);
+                int newCount = -1;
+                int newIndex = -1;
+                Module1.jxb(FFTCtrl, &newCount, &newIndex, 0, null);
+                if ((newCount != count || newIndex != index) && !updateMenuFolderSelectProcessing && IsHandleCreated && !worker.CancellationPending)
+                {
+                    count = newCount;
+                    index = newIndex;
+                    updateMenuFolderSelectProcessing = true;
+                    BeginInvoke(new voidDelegate(refillFolderMenu));
+                }
+            }
+        }
+
+        void refillFolderMenu()
+        {
+            if (contextMenuFolderSelect != null && contextMenuFolderSelect.Visible)
+            {
+                fillFolderMenu();
+            }
+            updateMenuFolderSelectProcessing = false;
+        }
+
+        /// <summary>
+        /// A wheel notch records into the folder before (up) or after (down) the current one.
+        /// </summary>
+        void pictureBoxFolderSelect_MouseWheel(object sender, MouseEventArgs e)
+        {
+            if (!pictureBoxFolderSelect.Enabled)
+            {
+                return;
+            }
+            int val = e.Delta;
+            bool up = false;
+            calculationMouseWheelAction(ref val, ref up);
+            int current;
+            System.Collections.Generic.List<objFolderName> folders = readFolders(out current);
+            int next = up ? current - 1 : current + 1;
+            if (val == 0 || current < 0 || next < 0 || next >= folders.Count)
+            {
+                return;
+            }
+            ToolStripMenuItem item = new ToolStripMenuItem();
+            item.Tag = folders[next];
+            contextMenuFolderSelect_Click(item, EventArgs.Empty);
+        }
+
+        unsafe void backgroundFolderSelect(object sender, DoWorkEventArgs e)
+        {
+            e.Result = Module1.SetupCtrl_SelectFolder(FFTCtrl, ((objFolderName)e.Argument).m_lFolderNumber);
+        }
+
+        /// <summary>
+        /// Makes a folder of the name typed, with the next number, and records into it.
+        /// </summary>
+        unsafe void backgroundFolderNameSet(object sender, DoWorkEventArgs e)
+        {
+            e.Result = Module1.SetupCtrl_CreateFolder(FFTCtrl, (string)e.Argument);
+        }
+
+        unsafe void background_sRGBSet(object sender, DoWorkEventArgs e)
+        {
+            e.Result = Module1.SetupCtrl_SetFileName(FFTCtrl, 1, (string)e.Argument);
+        }
+
+        unsafe void background_AdobeRGBSet(object sender, DoWorkEventArgs e)
+        {
+            e.Result = Module1.SetupCtrl_SetFileName(FFTCtrl, 2, (string)e.Argument);
+        }
+
+        /// <summary>
+        /// The set button can be pressed only while the box holds a valid folder name.
+        /// </summary>
+        void textBox_FolderName_TextChanged(object sender, EventArgs e)
+        {
+            button_FolderNameSet.Enabled = textBox_FolderName.Enabled && IsValidName(textBox_FolderName.Text, 5);
+        }
+
+        void textBox_sRGB_TextChanged(object sender, EventArgs e)
+        {
+            button_sRGBSet.Enabled = textBox_sRGB.Enabled && IsValidName(textBox_sRGB.Text, 4);
+        }
+
+        void textBox_AdobeRGB_TextChanged(object sender, EventArgs e)
+        {
+            button_AdobeRGBSet.Enabled = textBox_AdobeRGB.Enabled && IsValidName(textBox_AdobeRGB.Text, 3);
+        }
+
+        /// <summary>
+        /// A prefix reaches the camera only through its set button and only when it is 4 (sRGB)
+        /// or 3 (AdobeRGB) characters of A-Z, 0-9 and "_". Leaving the box any other way, or with
+        /// another text, puts the camera's prefix back.
+        /// </summary>
+        void textBox_sRGB_Validating(object sender, CancelEventArgs e)
+        {
+            if (!(button_sRGBSet.ContainsFocus && IsValidName(textBox_sRGB.Text, 4)))
+            {
+                textBox_sRGB.Text = m_sRGBName;
+            }
+        }
+
+        void textBox_AdobeRGB_Validating(object sender, CancelEventArgs e)
+        {
+            if (!(button_AdobeRGBSet.ContainsFocus && IsValidName(textBox_AdobeRGB.Text, 3)))
+            {
+                textBox_AdobeRGB.Text = m_AdobeRGBName;
+            }
+        }
+
         #region Begin バックアップ復元処理
+
+        const string backupFilter = "Camera settings (*.dat)|*.dat|All files (*.*)|*.*";
+
+        /// <summary>
+        /// Asks for the file and saves the camera's settings to it.
+        /// </summary>
+        void saveBackupFile()
+        {
+            using (SaveFileDialog dialog = new SaveFileDialog())
+            {
+                dialog.Filter = backupFilter;
+                dialog.DefaultExt = "dat";
+                dialog.FileName = "camera_settings.dat";
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    startBackupSettings(dialog.FileName, CFFCamera.eCSFunc.Backup);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Asks for a file saved before and restores the camera's settings from it.
+        /// </summary>
+        void restoreBackupFile()
+        {
+            using (OpenFileDialog dialog = new OpenFileDialog())
+            {
+                dialog.Filter = backupFilter;
+                dialog.CheckFileExists = true;
+                if (dialog.ShowDialog(this) == DialogResult.OK)
+                {
+                    startBackupSettings(dialog.FileName, CFFCamera.eCSFunc.Restore);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Saves or restores on a worker thread; BackupError is shown when the camera failed.
+        /// </summary>
+        void startBackupSettings(string path, CFFCamera.eCSFunc func)
+        {
+            BackgroundWorker bgWorker = new BackgroundWorker();
+            bgWorker.DoWork += new DoWorkEventHandler(backgroundBackupSettings);
+            bgWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundBackupSettings_Complete);
+            bgWorker.RunWorkerAsync(new object[] { path, func });
+        }
+
+        /// <summary>
+        /// The result is 0, or -1 when the camera could not save or restore its settings.
+        /// </summary>
+        unsafe void backgroundBackupSettings(object sender, DoWorkEventArgs e)
+        {
+            object[] args = (object[])e.Argument;
+            bool failed;
+            lock (backupLock)
+            {
+                Module1.cameraBackupFile = (string)args[0];
+                if ((CFFCamera.eCSFunc)args[1] == CFFCamera.eCSFunc.Backup)
+                {
+                    Module1.hsb(m_FFCamera, default(backupCsType));
+                }
+                else
+                {
+                    Module1.hsc(m_FFCamera, default(backupCsType));
+                }
+                failed = Module1.hsh(m_FFCamera);
+            }
+            // Restored settings are shown again.
+            if (!failed && FFTCtrl != null)
+            {
+                Module1.ihf((FFTBase*)FFTCtrl);
+            }
+            e.Result = failed ? -1 : 0;
+        }
 
         private void backgroundBackupSettings_Complete(object sender, System.ComponentModel.RunWorkerCompletedEventArgs args)
         {

@@ -675,5 +675,212 @@ namespace tether_dravonor
 			}
 			pictureBoxCropMode.Focus();
 		}
+
+		/// <summary>
+		/// Empties the values; the rows show again what updateControls reads from the camera.
+		/// </summary>
+		private void ui_reset()
+		{
+			lbl_SportsFinderModeValue.Text = string.Empty;
+			lbl_MeteringModeValue.Text = string.Empty;
+			lbl_ISModeValue.Text = string.Empty;
+			lbl_CropModeValue.Text = string.Empty;
+		}
+
+		/// <summary>
+		/// Registers the panel's handler on its control, which then tells every change of the
+		/// camera.
+		/// </summary>
+		unsafe private void setCtrlCallBackFunc()
+		{
+			ctrlCallBack = new CtrlCallBackDelegate(ctrlEvent);
+			Module1.SetControlHandler((FFTBase*)FFTCtrl, (void*)System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(ctrlCallBack), null);
+			Module1.FollowCamera((FFTBase*)FFTCtrl);
+		}
+
+		/// <summary>
+		/// The control tells its changes on the thread that made them; the panel is refreshed on
+		/// its own thread.
+		/// </summary>
+		unsafe private int ctrlEvent(int eventType, void* userParam, int lParam1, void* lParam2)
+		{
+			try
+			{
+				if (IsHandleCreated)
+				{
+					BeginInvoke(new voidDelegate(updateControls));
+				}
+			}
+			catch (InvalidOperationException)
+			{
+				// The panel's window went away meanwhile.
+			}
+			return 0;
+		}
+
+		/// <summary>
+		/// Makes the native control on the first call, initialises the panel once, and shows the
+		/// camera's shooting settings in the rows the camera offers.
+		/// </summary>
+		unsafe public void updateControls()
+		{
+			if (FFTCtrl == null)
+			{
+				FFTCtrl = Module1.NewShootingSettings();
+			}
+			if (init == false)
+			{
+				init = true;
+				ui_initialize();
+			}
+			if (Module1.hks(m_FFCamera) == 0)
+			{
+				ui_reset();
+				ui_disable();
+				return;
+			}
+			ui_enable();
+			lbl_SportsFinderModeValue.Text = lbl_SportsFinderModeValue.Enabled ? valueText(BodyProp.SportsFinderMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.SportsFinderMode)) : string.Empty;
+			lbl_MeteringModeValue.Text = valueText(BodyProp.MeteringMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.MeteringMode));
+			lbl_ISModeValue.Text = valueText(BodyProp.ISMode, m_FFCamera->m_cameraInfo.m_ISMode);
+			lbl_CropModeValue.Text = lbl_CropModeValue.Enabled ? valueText(BodyProp.CropMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.CropMode)) : string.Empty;
+		}
+
+		/// <summary>
+		/// The text of a value of a setting, from the resources ("MeteringMode.1"); the number
+		/// itself when they have none.
+		/// </summary>
+		private string valueText(string prop, int value)
+		{
+			if (valueNames == null)
+			{
+				valueNames = new ComponentResourceManager(typeof(UiShootingSettings));
+			}
+			string text = valueNames.GetString(prop + "." + value);
+			return text != null ? text : value.ToString();
+		}
+
+		/// <summary>
+		/// The values of a setting that the camera allows and the panel offers. The stabiliser's
+		/// "none" is the body's own state (a lens without one), never offered.
+		/// </summary>
+		unsafe private int[] allowedValues(string prop)
+		{
+			CrCapability caps;
+			Module1.ShootingSettingAllowed(FFTCtrl, prop, &caps);
+			System.Collections.Generic.List<int> values = new System.Collections.Generic.List<int>();
+			for (int i = 0; i < caps.count; i++)
+			{
+				if (prop == BodyProp.ISMode && caps.values[i] == ISModeNone)
+				{
+					continue;
+				}
+				values.Add(caps.values[i]);
+			}
+			return values.ToArray();
+		}
+
+		/// <summary>
+		/// Fills a menu with the allowed values of a setting, the current one checked; picking one
+		/// sends it to the camera through work on a background worker. Without values the menu
+		/// does not open.
+		/// </summary>
+		private void fillMenu(ContextMenuStripEx menu, CancelEventArgs e, string prop, int current, DoWorkEventHandler work)
+		{
+			menu.Items.Clear();
+			foreach (int value in allowedValues(prop))
+			{
+				ToolStripMenuItem item = new ToolStripMenuItem(valueText(prop, value));
+				item.Checked = value == current;
+				int picked = value;
+				item.Click += delegate(object s, EventArgs a) { sendValue(work, picked); };
+				menu.Items.Add(item);
+			}
+			e.Cancel = menu.Items.Count == 0;
+		}
+
+		private void sendValue(DoWorkEventHandler work, int value)
+		{
+			BackgroundWorker backgroundWorker = new BackgroundWorker();
+			backgroundWorker.DoWork += work;
+			backgroundWorker.RunWorkerAsync(value);
+		}
+
+		/// <summary>
+		/// A wheel notch on an enabled row sends the next allowed value (down) or the previous one
+		/// (up), stopping at the first and the last.
+		/// </summary>
+		unsafe private void stepValue(object sender, MouseEventArgs e, string prop, int current, DoWorkEventHandler work)
+		{
+			HandledMouseEventArgs handled = e as HandledMouseEventArgs;
+			if (handled != null)
+			{
+				handled.Handled = true;
+			}
+			int delta = e.Delta;
+			bool up = false;
+			calculationMouseWheelAction(&delta, &up);
+			if (delta == 0 || ((Control)sender).Enabled == false)
+			{
+				return;
+			}
+			int[] values = allowedValues(prop);
+			int index = Array.IndexOf(values, current);
+			int next = index < 0 ? (up ? values.Length - 1 : 0) : (up ? index - 1 : index + 1);
+			if (next >= 0 && next < values.Length)
+			{
+				sendValue(work, values[next]);
+			}
+		}
+
+		unsafe private void contextMenuSportsFinderMode_Opening(object sender, CancelEventArgs e)
+		{
+			fillMenu(contextMenuSportsFinderMode, e, BodyProp.SportsFinderMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.SportsFinderMode), backgroundSportsFinderMode);
+		}
+
+		unsafe private void contextMenuMeteringMode_Opening(object sender, CancelEventArgs e)
+		{
+			fillMenu(contextMenuMeteringMode, e, BodyProp.MeteringMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.MeteringMode), backgroundMeteringMode);
+		}
+
+		unsafe private void contextMenuISMode_Opening(object sender, CancelEventArgs e)
+		{
+			fillMenu(contextMenuISMode, e, BodyProp.ISMode, m_FFCamera->m_cameraInfo.m_ISMode, backgroundISMode);
+		}
+
+		unsafe private void contextMenuCropMode_Opening(object sender, CancelEventArgs e)
+		{
+			fillMenu(contextMenuCropMode, e, BodyProp.CropMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.CropMode), backgroundCropMode);
+		}
+
+		unsafe private void SportsFinderMode_MouseWheel(object sender, MouseEventArgs e)
+		{
+			stepValue(sender, e, BodyProp.SportsFinderMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.SportsFinderMode), backgroundSportsFinderMode);
+		}
+
+		unsafe private void MeteringMode_MouseWheel(object sender, MouseEventArgs e)
+		{
+			stepValue(sender, e, BodyProp.MeteringMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.MeteringMode), backgroundMeteringMode);
+		}
+
+		unsafe private void ISMode_MouseWheel(object sender, MouseEventArgs e)
+		{
+			stepValue(sender, e, BodyProp.ISMode, m_FFCamera->m_cameraInfo.m_ISMode, backgroundISMode);
+		}
+
+		unsafe private void CropMode_MouseWheel(object sender, MouseEventArgs e)
+		{
+			stepValue(sender, e, BodyProp.CropMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.CropMode), backgroundCropMode);
+		}
+
+		/// <summary>The stabiliser mode of a lens without one, which disables its row.</summary>
+		private const int ISModeNone = 2;
+
+		private CtrlCallBackDelegate ctrlCallBack;
+
+		private ComponentResourceManager valueNames;
+
+		[System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
+		unsafe private delegate int CtrlCallBackDelegate(int eventType, void* userParam, int lParam1, void* lParam2);
 	}
 }

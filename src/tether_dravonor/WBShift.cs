@@ -426,5 +426,22 @@ namespace tether_dravonor
 			// Drawing waits until Shown, and Draw does nothing until m_Init is true.
 			this.Draw();
 		}
+
+		/// <summary>
+		/// Hands the dialog its shooting control (released with the form) and the camera's shift,
+		/// which Cancel or a close without OK sends back.
+		/// </summary>
+		public unsafe void SetCtrl(FFTCtrlCamera* ctrl)
+		{
+			this.m_CtrlCamera = ctrl;
+			int r = 0;
+			int b = 0;
+			Module1.WBShiftGet(ctrl, &r, &b);
+			this.m_Ri = r;
+			this.m_Ro = r;
+			this.m_Bi = b;
+			this.m_Bo = b;
+			this.m_Init = true;
+		}
 	}
 }

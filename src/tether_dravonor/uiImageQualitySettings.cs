@@ -2564,6 +2564,363 @@ namespace tether_dravonor {
         }
 
         /// <summary>
+        /// Empties the values and forgets the monochrome tunes; updateControls shows the camera's
+        /// again.
+        /// </summary>
+        private void ui_reset() {
+            this.lbl_ImageSizeValue.Text = string.Empty;
+            this.lbl_ImageQualityValue.Text = string.Empty;
+            this.lbl_FilmSimulationValue.Text = string.Empty;
+            this.lbl_BlackImageToneValue.Text = string.Empty;
+            this.lbl_ColorMonochromeValue.Text = string.Empty;
+            this.lbl_ColorMonochromeValue.Tag = null;
+            this.lbl_WideDynamicRangeValue.Text = string.Empty;
+            this.lbl_GrainEffectValue.Text = string.Empty;
+            this.lbl_GrainEffectSizeValue.Text = string.Empty;
+            this.lbl_ShadowingValue.Text = string.Empty;
+            this.lbl_BlueEffectValue.Text = string.Empty;
+            this.lbl_SmoothSkinEffectValue.Text = string.Empty;
+            this.lbl_HighLightToneValue.Text = string.Empty;
+            this.lbl_ShadowToneValue.Text = string.Empty;
+            this.lbl_ColorValue.Text = string.Empty;
+            this.lbl_SharpnessValue.Text = string.Empty;
+            this.lbl_NoiseReducationValue.Text = string.Empty;
+            this.lbl_ClarityValue.Text = string.Empty;
+            this.lbl_LongExposureNRValue.Text = string.Empty;
+            this.lbl_ColorSpaceValue.Text = string.Empty;
+        }
+
+        /// <summary>
+        /// Registers the panel's handler on its control, which then tells every change of the
+        /// camera.
+        /// </summary>
+        private unsafe void setCtrlCallBackFunc() {
+            this.ctrlCallBack = new CtrlCallBackDelegate(this.ctrlEvent);
+            Module1.SetControlHandler((FFTBase*)this.FFTCtrl, (void*)System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(this.ctrlCallBack), null);
+            Module1.FollowCamera((FFTBase*)this.FFTCtrl);
+        }
+
+        /// <summary>
+        /// The control tells its changes on the thread that made them; the panel is refreshed on
+        /// its own thread.
+        /// </summary>
+        private unsafe int ctrlEvent(int eventType, void* userParam, int lParam1, void* lParam2) {
+            try {
+                if (this.IsHandleCreated) {
+                    this.BeginInvoke(new voidDelegate(this.updateControls));
+                }
+            }
+            catch (InvalidOperationException) {
+                // The panel's window went away meanwhile.
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// Makes the native control on the first call, initialises the panel once, and shows the
+        /// camera's settings in the rows it offers (the rows follow the camera, as ui_enable says).
+        /// </summary>
+        public unsafe void updateControls() {
+            if (this.FFTCtrl == null) {
+                this.FFTCtrl = Module1.NewImageQualitySettings();
+            }
+            if (!this.init) {
+                this.init = true;
+                this.ui_initialize();
+            }
+            if (Module1.hks(this.m_FFCamera) == 0) {
+                this.ui_reset();
+                this.ui_disable();
+                return;
+            }
+            this.ui_enable();
+            this.showValue(this.lbl_ImageSizeValue, BodyProp.ImageSize);
+            this.showValue(this.lbl_ImageQualityValue, BodyProp.ImageQuality);
+            this.showValue(this.lbl_FilmSimulationValue, BodyProp.FilmSimulation);
+            this.showValue(this.lbl_BlackImageToneValue, BodyProp.BlackImageTone);
+            this.showValue(this.lbl_WideDynamicRangeValue, BodyProp.DynamicRange);
+            this.showValue(this.lbl_GrainEffectValue, BodyProp.GrainEffect);
+            this.showValue(this.lbl_GrainEffectSizeValue, BodyProp.GrainEffectSize);
+            this.showValue(this.lbl_ShadowingValue, BodyProp.Shadowing);
+            this.showValue(this.lbl_BlueEffectValue, BodyProp.BlueEffect);
+            this.showValue(this.lbl_SmoothSkinEffectValue, BodyProp.SmoothSkinEffect);
+            this.showValue(this.lbl_HighLightToneValue, BodyProp.HighlightTone);
+            this.showValue(this.lbl_ShadowToneValue, BodyProp.ShadowTone);
+            this.showValue(this.lbl_ColorValue, BodyProp.Color);
+            this.showValue(this.lbl_SharpnessValue, BodyProp.Sharpness);
+            this.showValue(this.lbl_NoiseReducationValue, BodyProp.NoiseReduction);
+            this.showValue(this.lbl_ClarityValue, BodyProp.Clarity);
+            this.showValue(this.lbl_LongExposureNRValue, BodyProp.LongExposureNR);
+            this.showValue(this.lbl_ColorSpaceValue, BodyProp.ColorSpace);
+
+            // The monochrome tunes are kept in the label's Tag, which the colour/monochrome worker
+            // sends before the dialog opens.
+            if (this.lbl_ColorMonochromeValue.Enabled) {
+                ColorMonochromeTunes cmt = new ColorMonochromeTunes();
+                cmt.lTuneWC = Module1.ImageQualityGet(this.FFTCtrl, BodyProp.MonochromeWC);
+                cmt.lTuneRG = Module1.ImageQualityGet(this.FFTCtrl, BodyProp.MonochromeMG);
+                this.lbl_ColorMonochromeValue.Text = "WC " + (cmt.lTuneWC / 10).ToString() + "  MG " + (cmt.lTuneRG / 10).ToString();
+                this.lbl_ColorMonochromeValue.Tag = cmt;
+            }
+            else {
+                this.lbl_ColorMonochromeValue.Text = string.Empty;
+                this.lbl_ColorMonochromeValue.Tag = null;
+            }
+        }
+
+        /// <summary>
+        /// A row shows the camera's value while it is enabled, nothing otherwise.
+        /// </summary>
+        private unsafe void showValue(Label label, string prop) {
+            label.Text = label.Enabled ? this.valueText(prop, Module1.ImageQualityGet(this.FFTCtrl, prop)) : string.Empty;
+        }
+
+        /// <summary>
+        /// The text of a value: tones and tunes in steps with their sign (15 is "+1.5"), the others
+        /// from the resources ("FilmSimulation.1"), or the number itself when they have none.
+        /// </summary>
+        private string valueText(string prop, int value) {
+            if (Array.IndexOf(UiImageQualitySettings.toneProps, prop) >= 0) {
+                string text = (value / 10.0).ToString("0.#", System.Globalization.CultureInfo.InvariantCulture);
+                return value > 0 ? "+" + text : text;
+            }
+            if (this.valueNames == null) {
+                this.valueNames = new ComponentResourceManager(typeof(UiImageQualitySettings));
+            }
+            return this.valueNames.GetString(prop + "." + value) ?? value.ToString();
+        }
+
+        private unsafe int[] allowedValues(string prop) {
+            CrCapability caps;
+            Module1.ImageQualityAllowed(this.FFTCtrl, prop, &caps);
+            int[] values = new int[caps.count];
+            for (int i = 0; i < caps.count; i++) {
+                values[i] = caps.values[i];
+            }
+            return values;
+        }
+
+        /// <summary>
+        /// Fills a menu with the allowed values of a setting, the current one checked; picking one
+        /// sends it to the camera through work on a background worker, with the argument that
+        /// argument makes of it (the value itself when null). Without values the menu does not
+        /// open.
+        /// </summary>
+        private unsafe void fillMenu(ContextMenuStripEx menu, CancelEventArgs e, string prop, DoWorkEventHandler work, Func<int, object> argument = null) {
+            int current = Module1.ImageQualityGet(this.FFTCtrl, prop);
+            menu.Items.Clear();
+            foreach (int value in this.allowedValues(prop)) {
+                ToolStripMenuItem item = new ToolStripMenuItem(this.valueText(prop, value));
+                item.Checked = value == current;
+                object picked = argument != null ? argument(value) : value;
+                item.Click += (s, a) => this.sendValue(work, picked);
+                menu.Items.Add(item);
+            }
+            e.Cancel = menu.Items.Count == 0;
+        }
+
+        private void sendValue(DoWorkEventHandler work, object argument) {
+            System.ComponentModel.BackgroundWorker bw = new System.ComponentModel.BackgroundWorker();
+            bw.DoWork += work;
+            bw.RunWorkerAsync(argument);
+        }
+
+        /// <summary>
+        /// A wheel notch on an enabled row sends the next allowed value (down) or the previous one
+        /// (up), stopping at the first and the last.
+        /// </summary>
+        private unsafe void stepValue(object sender, MouseEventArgs e, string prop, DoWorkEventHandler work, Func<int, object> argument = null) {
+            HandledMouseEventArgs handled = e as HandledMouseEventArgs;
+            if (handled != null) {
+                handled.Handled = true;
+            }
+            int delta = e.Delta;
+            bool up = false;
+            this.calculationMouseWheelAction(&delta, &up);
+            if (delta == 0 || !((Control)sender).Enabled) {
+                return;
+            }
+            int[] values = this.allowedValues(prop);
+            int index = Array.IndexOf(values, Module1.ImageQualityGet(this.FFTCtrl, prop));
+            int next = index < 0 ? (up ? values.Length - 1 : 0) : (up ? index - 1 : index + 1);
+            if (next >= 0 && next < values.Length) {
+                this.sendValue(work, argument != null ? argument(values[next]) : values[next]);
+            }
+        }
+
+        /// <summary>The grain's strength alone, as backgroundGrainEffect takes it.</summary>
+        private object grainStrength(int strength) {
+            return new int[] { strength };
+        }
+
+        /// <summary>The grain's strength as the camera has it with a new size, as backgroundGrainEffectSize takes them.</summary>
+        private unsafe object grainSize(int size) {
+            return new int[] { Module1.ImageQualityGet(this.FFTCtrl, BodyProp.GrainEffect), size };
+        }
+
+        /// <summary>
+        /// Both grain picture boxes send their wheel here: the size's steps the size, the other the
+        /// strength.
+        /// </summary>
+        private void GrainEffect_MouseWheel(object sender, MouseEventArgs e) {
+            if (sender == this.pictureBoxGrainEffectSize) {
+                this.stepValue(sender, e, BodyProp.GrainEffectSize, this.backgroundGrainEffectSize, this.grainSize);
+            }
+            else {
+                this.stepValue(sender, e, BodyProp.GrainEffect, this.backgroundGrainEffect, this.grainStrength);
+            }
+        }
+
+        private void contextMenuGrainEffect_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuGrainEffect, e, BodyProp.GrainEffect, this.backgroundGrainEffect, this.grainStrength);
+        }
+
+        private void contextMenuGrainEffectSize_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuGrainEffectSize, e, BodyProp.GrainEffectSize, this.backgroundGrainEffectSize, this.grainSize);
+        }
+
+        private void ImageSize_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.ImageSize, this.backgroundImageSize);
+        }
+
+        private void contextMenuImageSize_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuImageSize, e, BodyProp.ImageSize, this.backgroundImageSize);
+        }
+
+        private void ImageQuality_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.ImageQuality, this.backgroundImageQuality);
+        }
+
+        private void contextMenuImageQuality_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuImageQuality, e, BodyProp.ImageQuality, this.backgroundImageQuality);
+        }
+
+        private void FilmSimulation_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.FilmSimulation, this.backgroundFilmSimulation);
+        }
+
+        private void contextMenuFilmSimulation_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuFilmSimulation, e, BodyProp.FilmSimulation, this.backgroundFilmSimulation);
+        }
+
+        private void BlackImageTone_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.BlackImageTone, this.backgroundBlackImageTone);
+        }
+
+        private void contextMenuBlackImageTone_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuBlackImageTone, e, BodyProp.BlackImageTone, this.backgroundBlackImageTone);
+        }
+
+        private void WideDynamicRange_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.DynamicRange, this.backgroundWideDynamicRange);
+        }
+
+        private void contextMenuWideDynamicRange_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuWideDynamicRange, e, BodyProp.DynamicRange, this.backgroundWideDynamicRange);
+        }
+
+        private void Shadowing_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.Shadowing, this.backgroundShadowing);
+        }
+
+        private void contextMenuShadowing_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuShadowing, e, BodyProp.Shadowing, this.backgroundShadowing);
+        }
+
+        private void BlueEffect_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.BlueEffect, this.backgroundBlueEffect);
+        }
+
+        private void contextMenuBlueEffect_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuBlueEffect, e, BodyProp.BlueEffect, this.backgroundBlueEffect);
+        }
+
+        private void SmoothSkinEffect_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.SmoothSkinEffect, this.backgroundSmoothSkinEffect);
+        }
+
+        private void contextMenuSmoothSkinEffect_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuSmoothSkinEffect, e, BodyProp.SmoothSkinEffect, this.backgroundSmoothSkinEffect);
+        }
+
+        private void HighLightTone_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.HighlightTone, this.backgroundHighLightTone);
+        }
+
+        private void contextMenuHighLightTone_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuHighLightTone, e, BodyProp.HighlightTone, this.backgroundHighLightTone);
+        }
+
+        private void ShadowTone_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.ShadowTone, this.backgroundShadowTone);
+        }
+
+        private void contextMenuShadowTone_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuShadowTone, e, BodyProp.ShadowTone, this.backgroundShadowTone);
+        }
+
+        private void Color_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.Color, this.backgroundColor);
+        }
+
+        private void contextMenuColor_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuColor, e, BodyProp.Color, this.backgroundColor);
+        }
+
+        private void Sharpness_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.Sharpness, this.backgroundSharpness);
+        }
+
+        private void contextMenuSharpness_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuSharpness, e, BodyProp.Sharpness, this.backgroundSharpness);
+        }
+
+        private void NoiseReducation_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.NoiseReduction, this.backgroundNoiseReducation);
+        }
+
+        private void contextMenuNoiseReducation_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuNoiseReducation, e, BodyProp.NoiseReduction, this.backgroundNoiseReducation);
+        }
+
+        private void Clarity_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.Clarity, this.backgroundClarity);
+        }
+
+        private void contextMenuClarity_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuClarity, e, BodyProp.Clarity, this.backgroundClarity);
+        }
+
+        private void LongExposureNR_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.LongExposureNR, this.backgroundLongExposureNR);
+        }
+
+        private void contextMenuLongExposureNR_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuLongExposureNR, e, BodyProp.LongExposureNR, this.backgroundLongExposureNR);
+        }
+
+        private void ColorSpace_MouseWheel(object sender, MouseEventArgs e) {
+            this.stepValue(sender, e, BodyProp.ColorSpace, this.backgroundColorSpace);
+        }
+
+        private void contextMenuColorSpace_Opening(object sender, CancelEventArgs e) {
+            this.fillMenu(this.contextMenuColorSpace, e, BodyProp.ColorSpace, this.backgroundColorSpace);
+        }
+
+        /// <summary>The settings whose values are tones or tunes in tenths of a step.</summary>
+        private static readonly string[] toneProps = {
+            BodyProp.BlackImageTone, BodyProp.HighlightTone, BodyProp.ShadowTone, BodyProp.Color,
+            BodyProp.Sharpness, BodyProp.NoiseReduction, BodyProp.Clarity,
+        };
+
+        private CtrlCallBackDelegate ctrlCallBack;
+
+        private ComponentResourceManager valueNames;
+
+        [System.Runtime.InteropServices.UnmanagedFunctionPointer(System.Runtime.InteropServices.CallingConvention.Cdecl)]
+        private unsafe delegate int CtrlCallBackDelegate(int eventType, void* userParam, int lParam1, void* lParam2);
+
+        /// <summary>
         /// Without this attribute, the .NET 4 runtime does not run this method's exception clauses
         /// for corrupted-state exceptions such as an access violation. In that case the finally
         /// below would be skipped if releasing the native control in low() faulted.
