@@ -1,11 +1,65 @@
 /// <summary>
-/// The calls that the forms make into the native controls and the camera object. Each group of
-/// settings adds its calls in a part of its own.
+/// The calls that the forms make into the native controls and the camera object: the camera
+/// object, the shooting settings (what the camera offers, and the settings sent through the
+/// panel's control) and the set-up.
 /// </summary>
-internal static unsafe partial class Callback
+internal static unsafe class Callback
 {
 	internal static CFFCamera* CFFCamera_GetCamera()
 	{
 		return Module1.hjh();
+	}
+
+	/// <summary>
+	/// 1 when the model crops the sensor on request (function 0x10000), otherwise 0.
+	/// </summary>
+	internal static int CFFCamera_getAvailableCropMode(CFFCamera* camera)
+	{
+		return Module1.hjy(camera, 0x10000u);
+	}
+
+	/// <summary>
+	/// 1 when the model has the sports finder (function 0x20000), otherwise 0.
+	/// </summary>
+	internal static int CFFCamera_getAvailableSportsFinderMode(CFFCamera* camera)
+	{
+		return Module1.hjy(camera, 0x20000u);
+	}
+
+	internal static int FFTCtrlShootingSettings_changeMeteringMode(FFTCtrlShootingSettings* ctrl, uint meteringMode)
+	{
+		return Module1.ShootingSettingSet(ctrl, BodyProp.MeteringMode, meteringMode);
+	}
+
+	internal static int FFTCtrlShootingSettings_changeISMode(FFTCtrlShootingSettings* ctrl, uint isMode)
+	{
+		return Module1.ShootingSettingSet(ctrl, BodyProp.ISMode, isMode);
+	}
+
+	internal static int FFTCtrlShootingSettings_changeCropMode(FFTCtrlShootingSettings* ctrl, uint cropMode)
+	{
+		return Module1.ShootingSettingSet(ctrl, BodyProp.CropMode, cropMode);
+	}
+
+	internal static int FFTCtrlShootingSettings_changeSportsFinderModeInfinity(FFTCtrlShootingSettings* ctrl, uint sportsFinderMode)
+	{
+		return Module1.ShootingSettingSet(ctrl, BodyProp.SportsFinderMode, sportsFinderMode);
+	}
+
+	/// <summary>
+	/// Releases the panel's control: it stops following the camera and is freed.
+	/// </summary>
+	internal static void FFTCtrlShootingSettings_Finalize(FFTCtrlShootingSettings* ctrl)
+	{
+		CFFCtrlResource.release_Ctrl((FFTBase*)ctrl);
+	}
+
+	/// <summary>
+	/// Sets the camera's clock to the local time given (the computer's). Returns 0, else the
+	/// camera's error.
+	/// </summary>
+	internal static int FFTCtrlSetUp_changeSetupDateTime(FFTCtrlSetUp* ctrl, tm* local)
+	{
+		return Module1.SetupCtrl_ChangeSetupDateTime(ctrl, local);
 	}
 }

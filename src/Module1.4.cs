@@ -1160,6 +1160,11 @@ internal partial class Module1
 		return g_pFFCamera;
 	}
 
+	unsafe internal static CFFCamera* get_camera_inf()
+	{
+		return hjh();
+	}
+
 	/// <summary>
 	/// Increments the counter at offset 20 under the lock at offset 24. The returned value is taken
 	/// while the lock is held, so each caller gets the number its own increment produced.
@@ -1617,6 +1622,106 @@ internal partial class Module1
 	{
 		CameraBody body = BodyOf(this_0);
 		return body != null ? body.Get(BodyProp.MovieMode) : 0;
+	}
+
+	/// <summary>
+	/// 1 while the lens is set to manual focus on its own switch, otherwise 0.
+	/// </summary>
+	unsafe internal static int hkk(CFFCamera* this_0)
+	{
+		CameraBody body = BodyOf(this_0);
+		return body != null ? body.Get(BodyProp.LensManualFocus) : 0;
+	}
+
+	/// <summary>
+	/// 1 when the model has a focus limiter (function 0x80), otherwise 0.
+	/// </summary>
+	unsafe internal static int hlh(CFFCamera* this_0)
+	{
+		return hjy(this_0, 0x80u);
+	}
+
+	/// <summary>
+	/// The body's shutter button: 0 released, 1 pressed halfway, 2 pressed fully (0 without a body).
+	/// </summary>
+	unsafe internal static int ShutterButtonState(CFFCamera* this_0)
+	{
+		int state = CameraGet(this_0, BodyProp.ShutterButton);
+		return state < 0 ? 0 : state;
+	}
+
+	unsafe private delegate int ShutterButtonHandler(void* hCamera, int eventType, uint userParam);
+
+	unsafe private static readonly ShutterButtonHandler shutterButtonHandler = OnShutterButton;
+
+	private static readonly IntPtr shutterButtonCallback = System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(shutterButtonHandler);
+
+	/// <summary>The last state of each watched camera's shutter button.</summary>
+	private static readonly System.Collections.Generic.Dictionary<IntPtr, int> shutterButtons = new System.Collections.Generic.Dictionary<IntPtr, int>();
+
+	unsafe private static void WatchShutterButton(CFFCamera* this_0)
+	{
+		if (this_0 == null)
+		{
+			return;
+		}
+
+		lock (shutterButtons)
+		{
+			if (shutterButtons.ContainsKey((IntPtr)this_0))
+			{
+				return;
+			}
+
+			shutterButtons[(IntPtr)this_0] = ShutterButtonState(this_0);
+		}
+
+		AddCameraEventHandler(this_0, (void*)shutterButtonCallback, 0);
+	}
+
+	/// <summary>
+	/// A change of the shutter button is told to the sequential controls (ihf); a change to a full
+	/// press is a shot (ShutterPressed).
+	/// </summary>
+	unsafe private static int OnShutterButton(void* hCamera, int eventType, uint userParam)
+	{
+		if (eventType != CameraEventPropertyChanged)
+		{
+			return 0;
+		}
+
+		int state = ShutterButtonState((CFFCamera*)hCamera);
+		int previous;
+
+		lock (shutterButtons)
+		{
+			previous = shutterButtons[(IntPtr)hCamera];
+			shutterButtons[(IntPtr)hCamera] = state;
+		}
+
+		if (state == previous)
+		{
+			return 0;
+		}
+
+		if (state == 2)
+		{
+			ShutterPressed(iur());
+		}
+
+		IntPtr[] controls;
+
+		lock (sequentialControls)
+		{
+			controls = sequentialControls.ToArray();
+		}
+
+		foreach (IntPtr control in controls)
+		{
+			ihf((FFTBase*)control);
+		}
+
+		return 0;
 	}
 
 	/// <summary>

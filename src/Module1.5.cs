@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using FFTCamera.DeviceFunctions;
 
 internal unsafe partial class Module1
 {
@@ -9,6 +10,18 @@ internal unsafe partial class Module1
       {
         *_Ptr = *g;
       }
+    }
+
+    /// <summary>
+    /// Makes the guideline over the program's camera, off, in colour 0, and attaches it to the live
+    /// view.
+    /// </summary>
+    internal static FFTCtrlGuideline* NewGuideline()
+    {
+      FFTCtrlGuideline* e = (FFTCtrlGuideline*)Module1.@new((uint)sizeof(FFTCtrlGuideline));
+      Module1.igu((FFTBase*)e);
+      Module1.jjq(Module1.jja(), e);
+      return e;
     }
 
     /// <summary>
@@ -69,6 +82,23 @@ internal unsafe partial class Module1
     internal static bool jdc(FFTCtrlLiveview* e)
     {
       return *((sbyte*)e + 1049072) != 0;
+    }
+
+    /// <summary>
+    /// Makes the histogram over the program's camera, empty, marking from 250 up in red and up to 5
+    /// in blue, and attaches it to the live view, which fills it from each frame.
+    /// </summary>
+    internal static FFTCtrlHistogram* NewHistogram()
+    {
+      FFTCtrlHistogram* e = (FFTCtrlHistogram*)Module1.@new((uint)sizeof(FFTCtrlHistogram));
+      Module1.igu((FFTBase*)e);
+      Module1.jdh(e);
+      byte* highlight = stackalloc byte[3] { byte.MaxValue, 0, 0 };
+      byte* shadow = stackalloc byte[3] { 0, 0, byte.MaxValue };
+      Module1.jdm(e, 250u, highlight);
+      Module1.jdn(e, 5u, shadow);
+      Module1.jjl(Module1.jja(), e);
+      return e;
     }
 
     internal static void jdh(FFTCtrlHistogram* e)
@@ -348,6 +378,100 @@ internal unsafe partial class Module1
       }
     }
 
+    // FFTCtrlImageInfomation, the image information: copyright 1, copyright 2 and the comment as
+    // wide strings at 116, 140 and 164, which the body writes into each image.
+
+    /// <summary>
+    /// Makes the image information over the program's camera, with the body's texts.
+    /// </summary>
+    internal static FFTCtrlImageInfomation* NewImageInfomation()
+    {
+      FFTCtrlImageInfomation* e = (FFTCtrlImageInfomation*)@new((uint)sizeof(FFTCtrlImageInfomation));
+      igu((FFTBase*)e);
+      jed(e);
+      ImageInfomation_Read(e);
+      return e;
+    }
+
+    /// <summary>
+    /// Frees the three texts and the control.
+    /// </summary>
+    internal static void ImageInfomation__Destructor(FFTBase* e)
+    {
+      for(int offset = 116; offset <= 164; offset += 24)
+      {
+        std.cq* text = (std.cq*)((IntPtr)e + offset);
+        uint capacity = (uint)*(int*)((IntPtr)text + 20);
+        if(capacity >= 8u)
+        {
+          DeallocateBytes((void*)*(int*)text, capacity + 1, 2u);
+        }
+      }
+      igv(e);
+    }
+
+    private static readonly string[] imageInfomationTexts = { BodyProp.Copyright1, BodyProp.Copyright2, BodyProp.Comment };
+
+    /// <summary>
+    /// Text 0 (copyright 1), 1 (copyright 2) or 2 (the comment) of the control.
+    /// </summary>
+    internal static string ImageInfomation_GetText(FFTCtrlImageInfomation* e, int index)
+    {
+      std.cq* text = (std.cq*)((IntPtr)e + 116 + 24 * index);
+      char* chars = *(int*)((IntPtr)text + 20) >= 8 ? (char*)*(int*)text : (char*)text;
+      return new string(chars, 0, *(int*)((IntPtr)text + 16));
+    }
+
+    internal static void ImageInfomation_SetText(FFTCtrlImageInfomation* e, int index, string value)
+    {
+      fixed(char* chars = value ?? "")
+      {
+        AssignWideCString((std.cq*)((IntPtr)e + 116 + 24 * index), chars);
+      }
+    }
+
+    /// <summary>
+    /// Takes the body's copyright 1, copyright 2 and comment into the control. Returns 0, or 1
+    /// without a body.
+    /// </summary>
+    internal static int ImageInfomation_Read(FFTCtrlImageInfomation* e)
+    {
+      CameraBody body = BodyOf((CFFCamera*)*(int*)((IntPtr)e + 44));
+      if(body == null)
+      {
+        return 1;
+      }
+      for(int index = 0; index < 3; index++)
+      {
+        ImageInfomation_SetText(e, index, body.Text(imageInfomationTexts[index]));
+      }
+      return 0;
+    }
+
+    /// <summary>
+    /// Sends the control's three texts to the body, which writes them into the next images, and
+    /// tells the handler to update. Returns 0, else the body's error (1 no body, 2 a text it does
+    /// not take; the texts before it are taken).
+    /// </summary>
+    internal static int UpdateDataFromGUI(FFTCtrlImageInfomation* e)
+    {
+      CameraBody body = BodyOf((CFFCamera*)*(int*)((IntPtr)e + 44));
+      if(body == null)
+      {
+        return 1;
+      }
+      for(int index = 0; index < 3; index++)
+      {
+        int result = body.SetText(imageInfomationTexts[index], ImageInfomation_GetText(e, index));
+        if(result != 0)
+        {
+          return result;
+        }
+      }
+      ihf((FFTBase*)e);
+      return 0;
+    }
+
     internal static int jdw(FFTCtrlImageInfomation* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
     {
       // The byte string at offset 512 of the device information is measured here. If it is empty,
@@ -429,6 +553,96 @@ internal unsafe partial class Module1
     internal static bool jeb(FFTCtrlImageInfomation* e)
     {
       return *((sbyte*)e + 112) != 0;
+    }
+
+    // FFTCtrlImageQualitySettings, the image quality settings: the camera at 44, at 120 the pointer
+    // to the select position of the monochrome colour chart, which lies at 128. The chart is 19 by
+    // 19 steps of 15 pixels around its centre at (150, 150): warm to the right, magenta upwards.
+
+    internal const int ChartCentre = 150;
+    internal const int ChartStep = 15;
+    internal const int ChartDot = 12;
+
+    /// <summary>
+    /// Makes the image quality settings over the program's camera, its chart position on the
+    /// camera's monochrome tunes.
+    /// </summary>
+    internal static FFTCtrlImageQualitySettings* NewImageQualitySettings()
+    {
+      FFTCtrlImageQualitySettings* e = (FFTCtrlImageQualitySettings*)@new((uint)sizeof(FFTCtrlImageQualitySettings));
+      igu((FFTBase*)e);
+      *(int*)((IntPtr)e + 120) = (int)((IntPtr)e + 128);
+      int lTuneWC = ImageQualityGet(e, BodyProp.MonochromeWC);
+      int lTuneRG = ImageQualityGet(e, BodyProp.MonochromeMG);
+      jiq(e, lTuneRG == -1 ? 0 : lTuneRG, lTuneWC == -1 ? 0 : lTuneWC);
+      return e;
+    }
+
+    /// <summary>
+    /// An image quality setting of the body by its name; -1 without a body.
+    /// </summary>
+    internal static int ImageQualityGet(FFTCtrlImageQualitySettings* e, string prop)
+    {
+      return CameraGet((CFFCamera*)*(int*)((IntPtr)e + 44), prop);
+    }
+
+    /// <summary>
+    /// The values that the body allows for an image quality setting.
+    /// </summary>
+    internal static void ImageQualityAllowed(FFTCtrlImageQualitySettings* e, string prop, CrCapability* caps)
+    {
+      CameraAllowed((CFFCamera*)*(int*)((IntPtr)e + 44), prop, caps);
+    }
+
+    /// <summary>
+    /// Sets an image quality setting of the body: 0, 1 without a body, 2 for a value it does not
+    /// allow.
+    /// </summary>
+    internal static int ImageQualitySet(FFTCtrlImageQualitySettings* e, string prop, int value)
+    {
+      return CameraSet((CFFCamera*)*(int*)((IntPtr)e + 44), prop, value);
+    }
+
+    /// <summary>
+    /// Sends the monochrome colour tunes (warm/cool, magenta/green) to the body. bUpdatePosition
+    /// moves the chart's select position to them, bNotify tells the handler. Returns 0, or -1 when
+    /// the body is not there or does not take them.
+    /// </summary>
+    internal static int jgg(FFTCtrlImageQualitySettings* e, int lTuneWC, int lTuneRG, bool bUpdatePosition, bool bNotify)
+    {
+      int result = ImageQualitySet(e, BodyProp.MonochromeWC, lTuneWC);
+      if(result == 0)
+      {
+        result = ImageQualitySet(e, BodyProp.MonochromeMG, lTuneRG);
+      }
+      if(result != 0)
+      {
+        return -1;
+      }
+      if(bUpdatePosition)
+      {
+        jiq(e, lTuneRG, lTuneWC);
+      }
+      if(bNotify)
+      {
+        ihf((FFTBase*)e);
+      }
+      return 0;
+    }
+
+    /// <summary>
+    /// Places the chart's select position on the tunes: t and lTune take them, the dot is centred
+    /// on their step of the chart (tunes are in tenths of a step).
+    /// </summary>
+    internal static void jiq(FFTCtrlImageQualitySettings* e, int lTuneRG, int lTuneWC)
+    {
+      ColorMonochromeSelectPosition* p = (ColorMonochromeSelectPosition*)*(int*)((IntPtr)e + 120);
+      p->t = lTuneWC;
+      p->lTune = lTuneRG;
+      p->w = ChartCentre + lTuneWC * ChartStep / 10.0 - ChartDot / 2;
+      p->y = ChartCentre - lTuneRG * ChartStep / 10.0 - ChartDot / 2;
+      p->width = ChartDot;
+      p->height = ChartDot;
     }
 
     internal static int jev(FFTCtrlImageQualitySettings* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
@@ -1863,6 +2077,14 @@ internal unsafe partial class Module1
     internal static bool jpd(FFTCtrlLiveviewNav* e)
     {
       return *((sbyte*)Module1.jja() + 1048804) != 0;
+    }
+
+    /// <summary>
+    /// 1 while the live view runs, so that a new frame follows; 0 while it is stopped.
+    /// </summary>
+    internal static int jpe(FFTCtrlLiveviewNav* e)
+    {
+      return *(int*)((IntPtr)Module1.jja() + 1048764);
     }
 
     internal static int jpf(FFTCtrlLiveviewNav* e)

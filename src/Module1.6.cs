@@ -2,6 +2,19 @@ using System;
 
 partial class Module1
 {
+    /// <summary>
+    /// Makes the navigator over the program's camera, at the live view's zoom, and attaches it to
+    /// the live view, which tells it of frames, starts, stops and zooms.
+    /// </summary>
+    internal static unsafe FFTCtrlLiveviewNav* NewLiveviewNav()
+    {
+        FFTCtrlLiveviewNav* e = (FFTCtrlLiveviewNav*) @new((uint) sizeof(FFTCtrlLiveviewNav));
+        igu((FFTBase*) e);
+        jpq(e, jpc(e));
+        jjm(jja(), e);
+        return e;
+    }
+
     internal static unsafe void jpm(FFTCtrlLiveviewNav* e, double width, double height)
     {
         e->liveImageWidth = width;
@@ -12,6 +25,33 @@ partial class Module1
     {
         e->liveAreaWidth = width;
         e->liveAreaHeight = height;
+    }
+
+    /// <summary>
+    /// Puts the navigator's frame at top, left of the navigator's picture (turned back as jox says:
+    /// 1 and 3 swap the two) and the zoomed area with it; the frame is then worked out again, so
+    /// that it stays on the image. With bSendEvent the attached controls are told (1009).
+    /// </summary>
+    internal static unsafe void jpo(FFTCtrlLiveviewNav* e, double top, double left, bool bSendEvent)
+    {
+        switch (jox(e)) {
+            case 1:
+            case 3:
+                e->navPosX = top;
+                e->navPosY = left;
+                break;
+            default:
+                e->navPosX = left;
+                e->navPosY = top;
+                break;
+        }
+
+        jpu(e);
+        jpr(e);
+
+        if (bSendEvent) {
+            LiveView_SendEvent(jja(), 1009, 0, true);
+        }
     }
 
     internal static unsafe void jpp(FFTCtrlLiveviewNav* e, int val, bool bSendEvent)
@@ -243,6 +283,66 @@ partial class Module1
         return result;
     }
 
+    // FFTCtrlOverlaySetting, the overlay settings: the image's path at 116, shown at 376, the grid
+    // at 377, the hand tool at 378, the image's opacity, scale, turn, horizontal and vertical shift
+    // at 380..396, the centre mark at 400, the grid's columns and rows at 404 and 408.
+
+    private static readonly int[] overlayAdjustDefaults = { 50, 100, 0, 0, 0 };
+    private static readonly int[] overlayAdjustMinimums = { 0, 25, -180, -50, -50 };
+    private static readonly int[] overlayAdjustMaximums = { 100, 400, 180, 50, 50 };
+
+    /// <summary>
+    /// Makes the overlay settings over the program's camera: no image, not shown, the image as it
+    /// is at half opacity, a 3 x 3 grid without centre mark; attaches them to the live view.
+    /// </summary>
+    internal static unsafe FFTCtrlOverlaySetting* NewOverlaySetting()
+    {
+        FFTCtrlOverlaySetting* e = (FFTCtrlOverlaySetting*) @new((uint) sizeof(FFTCtrlOverlaySetting));
+        igu((FFTBase*) e);
+        e->verticalNumGridSelected = 3;
+        e->horizonNumGridSelected = 3;
+        jjn(jja(), e);
+        OverlayResetAdjust(e);
+        return e;
+    }
+
+    /// <summary>
+    /// Shows (true) or hides the overlay image in the live view.
+    /// </summary>
+    internal static unsafe void OverlaySetShow(FFTCtrlOverlaySetting* e, bool bShow)
+    {
+        *((byte*) e + 376) = bShow ? (byte) 1 : (byte) 0;
+        jjt(jja());
+    }
+
+    internal static unsafe void OverlaySetHandTool(FFTCtrlOverlaySetting* e, bool bOn)
+    {
+        *((byte*) e + 378) = bOn ? (byte) 1 : (byte) 0;
+    }
+
+    /// <summary>
+    /// Sets one of the image's adjustments (0 opacity 0..100, 1 scale 25..400 %, 2 turn -180..180
+    /// degrees, 3 and 4 horizontal and vertical shift -50..50 %), kept within its range.
+    /// </summary>
+    internal static unsafe void OverlaySetAdjust(FFTCtrlOverlaySetting* e, int index, int value)
+    {
+        if (index < 0 || index >= overlayAdjustDefaults.Length) {
+            return;
+        }
+
+        *(int*) ((byte*) e + 380 + index * 4) = Math.Max(overlayAdjustMinimums[index], Math.Min(overlayAdjustMaximums[index], value));
+        jjt(jja());
+    }
+
+    internal static unsafe void OverlayResetAdjust(FFTCtrlOverlaySetting* e)
+    {
+        for (int index = 0; index < overlayAdjustDefaults.Length; index++) {
+            *(int*) ((byte*) e + 380 + index * 4) = overlayAdjustDefaults[index];
+        }
+
+        jjt(jja());
+    }
+
     internal static unsafe void jry(FFTCtrlOverlaySetting* e, sbyte* overlayImagePath)
     {
         // Copies byte by byte up to and including the terminating zero, so the destination must
@@ -296,6 +396,136 @@ partial class Module1
         e->verticalNumGridSelected = verticalVal;
         e->horizonNumGridSelected = horizontalVal;
         jkb(jja());
+    }
+
+    // The sequential shooting control.
+
+    private static readonly System.Collections.Generic.List<IntPtr> sequentialControls = new System.Collections.Generic.List<IntPtr>();
+
+    /// <summary>
+    /// Makes the sequential shooting control over the program's camera, with its time-lapse part at
+    /// 160: no bracket or time-lapse on, an exposure bracket of 3 shots in 1/3 steps centre first, a
+    /// focus bracket of 10 shots with both ends off and the lens at the middle (2047 of 0..4096), a
+    /// time-lapse of 10 shots every 10 seconds. It is attached to the live view, and the body's
+    /// shutter button is watched (ShutterPressed).
+    /// </summary>
+    internal static unsafe FFTCtrlSequentialShooting* NewSequentialShooting()
+    {
+        FFTCtrlSequentialShooting* e = (FFTCtrlSequentialShooting*) @new((uint) sizeof(FFTCtrlSequentialShooting));
+        igu((FFTBase*) e);
+        e->mode = 0;
+        e->speedType = 0;
+        e->shootCount = 3;
+        e->shootCountInBKT = 10;
+        e->maxShootCountInBKT = 999;
+        *(int*) ((byte*) e + 152) = 0;
+        *(int*) ((byte*) e + 156) = 4096;
+        *(int*) ((byte*) e + 344) = 2047;
+
+        FFTCtrlTimelapse* timelapse = jsm(e);
+        igu((FFTBase*) timelapse);
+        timelapse->timeCount_h = 0;
+        timelapse->timeCount_min = 0;
+        timelapse->timeCount_sec = 10;
+        timelapse->cyclicShootCount = 10;
+        jza(timelapse);
+
+        jjs(jja(), e);
+
+        lock (sequentialControls)
+        {
+            sequentialControls.Add((IntPtr) e);
+        }
+
+        WatchShutterButton(e->sdkHandle);
+        return e;
+    }
+
+    /// <summary>
+    /// Ends what the control shoots (the time-lapse is stopped, a bracket series is cancelled and
+    /// waited for), gives the shutter back, detaches it from the live view and frees it.
+    /// </summary>
+    internal static unsafe void DeleteSequentialShooting(FFTCtrlSequentialShooting* e)
+    {
+        lock (sequentialControls)
+        {
+            sequentialControls.Remove((IntPtr) e);
+        }
+
+        FFTCtrlTimelapse* timelapse = jsm(e);
+        jyw(timelapse);
+        juf(e);
+
+        if (e->bktAreaMutexHandle != null && WaitForSingleObject(e->bktAreaMutexHandle, 5000) == 0)
+        {
+            ReleaseMutex(e->bktAreaMutexHandle);
+        }
+
+        FFTCtrlCamera* camera = iur();
+        int controller = *(int*) ((byte*) camera + 116);
+
+        if (controller == (int) e || controller == (int) timelapse)
+        {
+            iya(camera, null);
+        }
+
+        if (g_pFFTCtrlLiveview != null && jix(g_pFFTCtrlLiveview) == e)
+        {
+            jjs(g_pFFTCtrlLiveview, null);
+        }
+
+        igv((FFTBase*) e);
+    }
+
+    /// <summary>
+    /// Turns the focus bracket on or off; while it is on the bracket holds the shutter (jub). With
+    /// bNotify the handler is told (ihf).
+    /// </summary>
+    internal static unsafe void SetFocusBracketMode(FFTCtrlSequentialShooting* e, bool isOn, bool bNotify)
+    {
+        e->isBKTmode = isOn;
+        jub(e);
+
+        if (bNotify)
+        {
+            ihf((FFTBase*) e);
+        }
+    }
+
+    /// <summary>
+    /// An end's slider moves the lens (at 344, 0..4096); an end that is on follows it.
+    /// </summary>
+    internal static unsafe void FocusBracketSlider(FFTCtrlSequentialShooting* e, FocusBKT_End_Position endPosition, int position)
+    {
+        position = Math.Max(0, Math.Min(4096, position));
+        *(int*) ((byte*) e + 344) = position;
+
+        if (endPosition == FocusBKT_End_Position.Minus && e->isEndPosMinus != false)
+        {
+            *(int*) ((byte*) e + 152) = position;
+        }
+        else if (endPosition == FocusBKT_End_Position.Plus && e->isEndPosPlus != false)
+        {
+            *(int*) ((byte*) e + 156) = position;
+        }
+    }
+
+    /// <summary>
+    /// Where an end's slider stands: the end's position when it is on, else the lens position.
+    /// </summary>
+    internal static unsafe int FocusBracketPosition(FFTCtrlSequentialShooting* e, FocusBKT_End_Position endPosition)
+    {
+        if (endPosition == FocusBKT_End_Position.Minus && e->isEndPosMinus != false)
+        {
+            return *(int*) ((byte*) e + 152);
+        }
+
+        if (endPosition == FocusBKT_End_Position.Plus && e->isEndPosPlus != false)
+        {
+            return *(int*) ((byte*) e + 156);
+        }
+
+        return *(int*) ((byte*) e + 344);
     }
 
     internal static unsafe FFTCtrlTimelapse* jsm(FFTCtrlSequentialShooting* e)
@@ -985,6 +1215,263 @@ partial class Module1
         }
     }
 
+    // FFTCtrlSetUp, the set-up: the camera at 44, the write protection of slot 1's card at 116, and
+    // what jxd puts back after the folder menu: the live-view zoom at 120 (1: none), and at 124
+    // whether there is anything to put back.
+
+    /// <summary>
+    /// Makes the set-up over the program's camera, with the card's write protection as the body has it.
+    /// </summary>
+    internal static unsafe FFTCtrlSetUp* NewSetUp()
+    {
+        FFTCtrlSetUp* e = (FFTCtrlSetUp*)@new((uint)sizeof(FFTCtrlSetUp));
+        igu((FFTBase*)e);
+        e->initialAction = 1;
+        e->initialImgSize = 0;
+        SetupCtrl_Update(e);
+        return e;
+    }
+
+    /// <summary>
+    /// Reads the write protection of slot 1's card again. Returns 1 while a body is connected, else 0.
+    /// </summary>
+    internal static unsafe int SetupCtrl_Update(FFTCtrlSetUp* e)
+    {
+        e->isSdCardWriteProtected = CameraGet(e->sdkHandle, BodyProp.Card1) == 2;
+        return hks(e->sdkHandle);
+    }
+
+    /// <summary>
+    /// The card in slot 1 or 2: 0 none, 1 a card, 2 a write-protected card; -1 without a body.
+    /// </summary>
+    internal static unsafe int SetupCtrl_CardState(FFTCtrlSetUp* e, uint slot)
+    {
+        return CameraGet(e->sdkHandle, slot == 1 ? BodyProp.Card1 : BodyProp.Card2);
+    }
+
+    /// <summary>
+    /// What the display previews in manual exposure (1 exposure and white balance, 2 white
+    /// balance, 3 nothing); -1 without a body.
+    /// </summary>
+    internal static unsafe int SetupCtrl_GetDispMMode(FFTCtrlSetUp* e)
+    {
+        return CameraGet(e->sdkHandle, BodyProp.DispMMode);
+    }
+
+    internal static unsafe void SetupCtrl_DispMModeAllowed(FFTCtrlSetUp* e, CrCapability* caps)
+    {
+        CameraAllowed(e->sdkHandle, BodyProp.DispMMode, caps);
+    }
+
+    /// <summary>
+    /// Sets what the display previews in manual exposure and tells the handler to update. Returns 0,
+    /// 1 without a body, 2 for a value the body does not allow.
+    /// </summary>
+    internal static unsafe int jwj(FFTCtrlSetUp* e, uint dispMMode)
+    {
+        return SetupCtrl_Done(e, CameraSet(e->sdkHandle, BodyProp.DispMMode, (int)dispMMode));
+    }
+
+    /// <summary>
+    /// Formats the card in slot 1 or 2. Returns 0, else the body's error (1 no body, 2 no card, 3
+    /// write-protected).
+    /// </summary>
+    internal static unsafe int SetupCtrl_ExecFormatMemory(FFTCtrlSetUp* e, uint slot)
+    {
+        CameraBody body = BodyOf(e->sdkHandle);
+        return SetupCtrl_Done(e, body != null ? body.FormatCard((int)slot) : 1);
+    }
+
+    /// <summary>
+    /// Resets the body's settings: setUpMode 1 the shooting menu, 2 the set-up. Returns 0, else the
+    /// body's error.
+    /// </summary>
+    internal static unsafe int jvz(FFTCtrlSetUp* e, uint setUpMode)
+    {
+        CameraBody body = BodyOf(e->sdkHandle);
+        return SetupCtrl_Done(e, body != null ? body.ResetSettings((int)setUpMode) : 1);
+    }
+
+    /// <summary>
+    /// Records into the folder with that number. Returns 0, else the body's error.
+    /// </summary>
+    internal static unsafe int SetupCtrl_SelectFolder(FFTCtrlSetUp* e, int folderNumber)
+    {
+        CameraBody body = BodyOf(e->sdkHandle);
+        return SetupCtrl_Done(e, body != null ? body.SelectFolder(folderNumber) : 1);
+    }
+
+    /// <summary>
+    /// Makes a new folder of that name (5 of A-Z, 0-9, "_") and records into it. Returns 0, else the
+    /// body's error.
+    /// </summary>
+    internal static unsafe int SetupCtrl_CreateFolder(FFTCtrlSetUp* e, string name)
+    {
+        CameraBody body = BodyOf(e->sdkHandle);
+        return SetupCtrl_Done(e, body != null ? body.CreateFolder(name) : 1);
+    }
+
+    /// <summary>
+    /// The file name prefix of colour space 1 (sRGB) or 2 (AdobeRGB, after its "_"); "" without a body.
+    /// </summary>
+    internal static unsafe string SetupCtrl_GetFileName(FFTCtrlSetUp* e, int colorSpace)
+    {
+        CameraBody body = BodyOf(e->sdkHandle);
+        return body != null ? body.Text(colorSpace == 1 ? BodyProp.FileNameSRGB : BodyProp.FileNameAdobeRGB) : "";
+    }
+
+    /// <summary>
+    /// Sets the file name prefix of colour space 1 (sRGB, 4 characters) or 2 (AdobeRGB, 3). Returns
+    /// 0, 1 without a body, 2 for a prefix the body does not take.
+    /// </summary>
+    internal static unsafe int SetupCtrl_SetFileName(FFTCtrlSetUp* e, int colorSpace, string prefix)
+    {
+        CameraBody body = BodyOf(e->sdkHandle);
+        return SetupCtrl_Done(e, body != null ? body.SetText(colorSpace == 1 ? BodyProp.FileNameSRGB : BodyProp.FileNameAdobeRGB, prefix ?? "") : 1);
+    }
+
+    /// <summary>
+    /// Sets the body's clock to the broken-down local time. Returns 0, 1 without a body, 2 for a
+    /// time that is no date.
+    /// </summary>
+    internal static unsafe int SetupCtrl_ChangeSetupDateTime(FFTCtrlSetUp* e, tm* local)
+    {
+        if (local == null)
+        {
+            return 2;
+        }
+        int* t = (int*)local;
+        DateTime time;
+        try
+        {
+            time = new DateTime(t[5] + 1900, t[4] + 1, t[3], t[2], t[1], Math.Min(t[0], 59));
+        }
+        catch (ArgumentOutOfRangeException)
+        {
+            return 2;
+        }
+        int result = CameraSet(e->sdkHandle, BodyProp.Date, time.Year * 10000 + time.Month * 100 + time.Day);
+        if (result == 0)
+        {
+            result = CameraSet(e->sdkHandle, BodyProp.Time, time.Hour * 10000 + time.Minute * 100 + time.Second);
+        }
+        return SetupCtrl_Done(e, result);
+    }
+
+    /// <summary>Tells the handler to update after a change the body took; returns the result.</summary>
+    private static unsafe int SetupCtrl_Done(FFTCtrlSetUp* e, int result)
+    {
+        if (result == 0)
+        {
+            SetupCtrl_Update(e);
+            ihf((FFTBase*)e);
+        }
+        return result;
+    }
+
+    // FFTCtrlFinderGridWindow, the frame guide window: the frame guide as the body has it at 116.
+
+    internal static unsafe FFTCtrlFinderGridWindow* FinderGridWindow_Init(FFTCtrlFinderGridWindow* e)
+    {
+        igu((FFTBase*)e);
+        SDK_FrameGuideGridInfo* info = &e->gridInfo;
+        info->mode = Math.Max(0, CameraGet(e->sdkHandle, BodyProp.FrameGuideMode));
+        info->horizonOn = Math.Max(0, CameraGet(e->sdkHandle, BodyProp.FrameGuideHorizon));
+        info->horizonPos = Math.Max(0, CameraGet(e->sdkHandle, BodyProp.FrameGuideHorizonPos));
+        info->verticalOn = Math.Max(0, CameraGet(e->sdkHandle, BodyProp.FrameGuideVertical));
+        info->verticalPos = Math.Max(0, CameraGet(e->sdkHandle, BodyProp.FrameGuideVerticalPos));
+        info->color = Math.Max(0, CameraGet(e->sdkHandle, BodyProp.FrameGuideColor));
+        info->alpha = Math.Max(0, CameraGet(e->sdkHandle, BodyProp.FrameGuideAlpha));
+        return e;
+    }
+
+    /// <summary>
+    /// Sends the frame guide's lines, colour and transparency to the body and shows the lines.
+    /// Returns 0, else the body's error (1 no body, 2 a value out of range).
+    /// </summary>
+    internal static unsafe int FinderGridWindow_SetFrameGuideGrid(FFTCtrlFinderGridWindow* e)
+    {
+        SDK_FrameGuideGridInfo* info = &e->gridInfo;
+        info->mode = 0;
+        int result = CameraSet(e->sdkHandle, BodyProp.FrameGuideHorizon, info->horizonOn);
+        if (result == 0)
+        {
+            result = CameraSet(e->sdkHandle, BodyProp.FrameGuideHorizonPos, info->horizonPos);
+        }
+        if (result == 0)
+        {
+            result = CameraSet(e->sdkHandle, BodyProp.FrameGuideVertical, info->verticalOn);
+        }
+        if (result == 0)
+        {
+            result = CameraSet(e->sdkHandle, BodyProp.FrameGuideVerticalPos, info->verticalPos);
+        }
+        if (result == 0)
+        {
+            result = CameraSet(e->sdkHandle, BodyProp.FrameGuideColor, info->color);
+        }
+        if (result == 0)
+        {
+            result = CameraSet(e->sdkHandle, BodyProp.FrameGuideAlpha, info->alpha);
+        }
+        if (result == 0)
+        {
+            result = CameraSet(e->sdkHandle, BodyProp.FrameGuideMode, info->mode);
+        }
+        return result;
+    }
+
+    /// <summary>
+    /// Shows the HD (16:9) framing as the frame guide. Returns 0, else the body's error.
+    /// </summary>
+    internal static unsafe int FinderGridWindow_EnabledHDFlamingControl(FFTCtrlFinderGridWindow* e)
+    {
+        int result = CameraSet(e->sdkHandle, BodyProp.FrameGuideMode, 1);
+        if (result == 0)
+        {
+            e->gridInfo.mode = 1;
+        }
+        return result;
+    }
+
+    // FFTCtrlShootingSettings, the shooting settings (metering, image stabilisation, crop, sports
+    // finder): the camera at 44, whether the card is write protected at 116.
+
+    /// <summary>
+    /// Makes the shooting settings over the program's camera.
+    /// </summary>
+    internal static unsafe FFTCtrlShootingSettings* NewShootingSettings()
+    {
+        FFTCtrlShootingSettings* e = (FFTCtrlShootingSettings*)@new((uint)sizeof(FFTCtrlShootingSettings));
+        igu((FFTBase*)e);
+        e->isSdCardWriteProtected = false;
+        return e;
+    }
+
+    /// <summary>
+    /// A shooting setting of the body by its name; -1 without a body.
+    /// </summary>
+    internal static unsafe int ShootingSettingGet(FFTCtrlShootingSettings* e, string prop)
+    {
+        return CameraGet((CFFCamera*)*(int*)((IntPtr)e + 44), prop);
+    }
+
+    /// <summary>
+    /// The values that the body allows for a shooting setting.
+    /// </summary>
+    internal static unsafe void ShootingSettingAllowed(FFTCtrlShootingSettings* e, string prop, CrCapability* caps)
+    {
+        CameraAllowed((CFFCamera*)*(int*)((IntPtr)e + 44), prop, caps);
+    }
+
+    /// <summary>
+    /// Sets a shooting setting of the body: 0, 1 without a body, 2 for a value it does not allow.
+    /// </summary>
+    internal static unsafe int ShootingSettingSet(FFTCtrlShootingSettings* e, string prop, uint value)
+    {
+        return CameraSet((CFFCamera*)*(int*)((IntPtr)e + 44), prop, (int)value);
+    }
+
     internal static unsafe int jxq(FFTCtrlShootingSettings* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
     {
         int result;
@@ -1294,6 +1781,18 @@ partial class Module1
     internal static unsafe void kat(FFTCtrlTitlePain* e, int* plShootNum, int* plTotalNum)
     {
         hrv(e->sdkHandle, plShootNum, plTotalNum);
+    }
+
+    /// <summary>
+    /// Makes the white/black warning over the program's camera, off, and attaches it to the live
+    /// view.
+    /// </summary>
+    internal static unsafe FFTCtrlWhiteBlackWarn* NewWhiteBlackWarn()
+    {
+        FFTCtrlWhiteBlackWarn* e = (FFTCtrlWhiteBlackWarn*) @new((uint) sizeof(FFTCtrlWhiteBlackWarn));
+        igu((FFTBase*) e);
+        jjr(jja(), e);
+        return e;
     }
 
     internal static unsafe void kbd(FFTCtrlWhiteBlackWarn* e)

@@ -856,6 +856,149 @@ partial class Module1
     {
         return *((byte *)_this + 649) != 0;
     }
+    // FFTCtrlCamera, the shooting control: the controller that the body's shutter button goes
+    // to at 116 (0 for plain shooting), and what is being shot at 120: 0 nothing, 1 a bracket
+    // sequence, 2 a time-lapse, 3 a movie.
+    unsafe private static FFTCtrlCamera *g_pFFTCtrlCamera;
+    /// <summary>
+    /// The shooting control of the program, made on first use.
+    /// </summary>
+    unsafe internal static FFTCtrlCamera *iur()
+    {
+        if (g_pFFTCtrlCamera == null)
+        {
+            FFTCtrlCamera *ctrl = (FFTCtrlCamera *)@new((uint)sizeof(FFTCtrlCamera));
+            igu((FFTBase *)ctrl);
+            g_pFFTCtrlCamera = ctrl;
+        }
+        return g_pFFTCtrlCamera;
+    }
+    unsafe internal static FFTCtrlCamera *is_device_inf()
+    {
+        return iur();
+    }
+    /// <summary>
+    /// Hands the body's shutter button to a controller (a sequence or time-lapse control), or back
+    /// to plain shooting with null.
+    /// </summary>
+    unsafe internal static void iya(FFTCtrlCamera *_this, FFTController *controller)
+    {
+        *(int *)((IntPtr)_this + 116) = (int)controller;
+    }
+    /// <summary>
+    /// The shutter was pressed fully: the controller that holds it (iya) shoots its bracket series
+    /// (juc), or starts its time-lapse (jyv) unless one is being shot; without a controller one
+    /// picture is taken, unless a series is being shot.
+    /// </summary>
+    unsafe internal static void ShutterPressed(FFTCtrlCamera *_this)
+    {
+        int controller = *(int *)((byte *)_this + 116);
+        IntPtr[] controls;
+        lock (sequentialControls)
+        {
+            controls = sequentialControls.ToArray();
+        }
+        foreach (IntPtr control in controls)
+        {
+            FFTCtrlSequentialShooting *sequence = (FFTCtrlSequentialShooting *)control;
+            FFTCtrlTimelapse *timelapse = jsm(sequence);
+            if (controller == (int)sequence)
+            {
+                juc(sequence);
+                return;
+            }
+            if (controller == (int)timelapse)
+            {
+                if (kab(timelapse) && ixv(_this) == 0)
+                {
+                    jyv(timelapse);
+                }
+                return;
+            }
+        }
+        if (ixs(_this) == 0 && ixv(_this) == 0)
+        {
+            ReleaseShutter(hjh());
+        }
+    }
+    /// <summary>
+    /// Records what is being shot (0 when shooting ended) and tells the control's handler.
+    /// </summary>
+    unsafe internal static void ixp(FFTCtrlCamera *_this, int state)
+    {
+        *(int *)((IntPtr)_this + 120) = state;
+        SendControlEvent((FFTBase *)_this, 2, state, null);
+    }
+    /// <summary>1 while a bracket sequence is being shot.</summary>
+    unsafe internal static uint ixs(FFTCtrlCamera *_this)
+    {
+        return *(int *)((IntPtr)_this + 120) == 1 ? 1u : 0u;
+    }
+    /// <summary>1 while a time-lapse is being shot.</summary>
+    unsafe internal static uint ixv(FFTCtrlCamera *_this)
+    {
+        return *(int *)((IntPtr)_this + 120) == 2 ? 1u : 0u;
+    }
+    /// <summary>1 while a movie is being recorded.</summary>
+    unsafe internal static uint ixx(FFTCtrlCamera *_this)
+    {
+        return *(int *)((IntPtr)_this + 120) == 3 ? 1u : 0u;
+    }
+    /// <summary>1 while a bracket sequence is being shot.</summary>
+    unsafe internal static int is_OnlyShooting(FFTCtrlCamera *_this)
+    {
+        return (int)ixs(_this);
+    }
+    /// <summary>1 while a movie is being recorded.</summary>
+    unsafe internal static int is_OneTouchShooting(FFTCtrlCamera *_this)
+    {
+        return (int)ixx(_this);
+    }
+    /// <summary>1 while a time-lapse is being shot.</summary>
+    unsafe internal static int is_Remocon_Running(FFTCtrlCamera *_this)
+    {
+        return (int)ixv(_this);
+    }
+    // FFTCtrlCamera, the shooting control: the white balance shift.
+    /// <summary>
+    /// Makes a shooting control of its own over the program's camera, for a dialog that releases
+    /// it with igv.
+    /// </summary>
+    unsafe internal static FFTCtrlCamera *NewCtrlCamera()
+    {
+        FFTCtrlCamera *ctrl = (FFTCtrlCamera *)@new((uint)sizeof(FFTCtrlCamera));
+        igu((FFTBase *)ctrl);
+        return ctrl;
+    }
+    /// <summary>
+    /// Sets the white balance shift of red and blue (-9..9). Returns 0, 1 without a body, 2 for a
+    /// shift the body does not allow (nothing is then changed).
+    /// </summary>
+    unsafe internal static int iwc(FFTCtrlCamera *_this, int r, int b)
+    {
+        CFFCamera *camera = (CFFCamera *)*(int *)((IntPtr)_this + 44);
+        int oldR = CameraGet(camera, BodyProp.WBShiftR);
+        int result = CameraSet(camera, BodyProp.WBShiftR, r);
+        if (result == 0)
+        {
+            result = CameraSet(camera, BodyProp.WBShiftB, b);
+            if (result != 0)
+            {
+                CameraSet(camera, BodyProp.WBShiftR, oldR);
+            }
+        }
+        return result;
+    }
+    /// <summary>
+    /// The white balance shift of red and blue; 0 and 0 without a body.
+    /// </summary>
+    unsafe internal static void WBShiftGet(FFTCtrlCamera *_this, int *r, int *b)
+    {
+        CFFCamera *camera = (CFFCamera *)*(int *)((IntPtr)_this + 44);
+        bool connected = hks(camera) != 0;
+        *r = connected ? CameraGet(camera, BodyProp.WBShiftR) : 0;
+        *b = connected ? CameraGet(camera, BodyProp.WBShiftB) : 0;
+    }
     unsafe internal static void kyw(FFTCtrlAFArea *_this, float width)
     {
         *(float *)((byte *)_this + 116) = width;
@@ -1744,6 +1887,201 @@ partial class Module1
     {
         return *((byte *)_this + 116) != 0;
     }
+    // FFTCtrlFocusSetting, the focus settings: the camera at 44, the focus area's state at 116 (1
+    // while the computer places the area in live view). The AF mode is the area's type: 32771 (wide)
+    // has no size; a zone's size is its width in points (3, 5 or 7), a single point's 1 to 5. The
+    // track bar goes from 1 to 5.
+    /// <summary>
+    /// Set while a focus area is being turned on on its own thread; the panel keeps its box
+    /// checked meanwhile.
+    /// </summary>
+    internal static volatile bool ent;
+    private const int FocusAreaZone = 32770;
+    private const int FocusAreaWide = 32771;
+    /// <summary>
+    /// Makes the focus settings over the program's camera, with the area as the body has it, and
+    /// attaches them to the live view.
+    /// </summary>
+    unsafe internal static FFTCtrlFocusSetting *NewFocusSetting()
+    {
+        FFTCtrlFocusSetting *e = (FFTCtrlFocusSetting *)@new((uint)sizeof(FFTCtrlFocusSetting));
+        igu((FFTBase *)e);
+        e->isFocusAreaOn = CameraGet(e->sdkHandle, BodyProp.FocusArea) == 1;
+        jjp(jja(), e);
+        return e;
+    }
+    /// <summary>
+    /// The focus mode the camera keeps (1 manual, 2 single AF, 3 continuous AF, 4 zone AF).
+    /// </summary>
+    unsafe internal static int izx(FFTCtrlFocusSetting *_this)
+    {
+        return _this->sdkHandle->M_PLIVESetting.u32FocusMode;
+    }
+    /// <summary>
+    /// The focus area's type, the AF mode of the body; -1 without a body.
+    /// </summary>
+    unsafe internal static int jac(FFTCtrlFocusSetting *_this)
+    {
+        return CameraGet(_this->sdkHandle, BodyProp.AFMode);
+    }
+    /// <summary>
+    /// A focus setting of the body by its name; -1 without a body.
+    /// </summary>
+    unsafe internal static int FocusSettingGet(FFTCtrlFocusSetting *_this, string prop)
+    {
+        return CameraGet(_this->sdkHandle, prop);
+    }
+    /// <summary>
+    /// The values that the body allows for a focus setting.
+    /// </summary>
+    unsafe internal static void FocusSettingAllowed(FFTCtrlFocusSetting *_this, string prop, CrCapability *caps)
+    {
+        CameraAllowed(_this->sdkHandle, prop, caps);
+    }
+    /// <summary>
+    /// Sets a focus setting of the body and, when it took it, tells the handler to update.
+    /// Returns 0, 1 without a body, 2 for a value the body does not allow.
+    /// </summary>
+    unsafe private static int FocusSettingSet(FFTCtrlFocusSetting *_this, string prop, int value)
+    {
+        int result = CameraSet(_this->sdkHandle, prop, value);
+        if (result == 0)
+        {
+            ihf((FFTBase *)_this);
+        }
+        return result;
+    }
+    unsafe internal static int jab(FFTCtrlFocusSetting *_this, uint focusMode)
+    {
+        return FocusSettingSet(_this, BodyProp.FocusMode, (int)focusMode);
+    }
+    /// <summary>
+    /// Sets the AF mode. The area's size is carried over to the new type at the same track bar
+    /// position (a single point of 2 becomes a zone of 3).
+    /// </summary>
+    unsafe internal static int jag(FFTCtrlFocusSetting *_this, uint afMode)
+    {
+        int oldType = jac(_this);
+        int result = CameraSet(_this->sdkHandle, BodyProp.AFMode, (int)afMode);
+        if (result == 0)
+        {
+            int size = jbg(_this);
+            int fitted = jbg(_this, (int)afMode, jbi(_this, oldType, size));
+            if (fitted != size)
+            {
+                CameraSet(_this->sdkHandle, BodyProp.FocusAreaSize, fitted);
+            }
+            ihf((FFTBase *)_this);
+        }
+        return result;
+    }
+    unsafe internal static int jal(FFTCtrlFocusSetting *_this, uint focusPoints)
+    {
+        return FocusSettingSet(_this, BodyProp.FocusPoints, (int)focusPoints);
+    }
+    unsafe internal static int jaq(FFTCtrlFocusSetting *_this, uint eyeDetection)
+    {
+        return FocusSettingSet(_this, BodyProp.EyeDetection, (int)eyeDetection);
+    }
+    unsafe internal static int jav(FFTCtrlFocusSetting *_this, uint faceDetection)
+    {
+        return FocusSettingSet(_this, BodyProp.FaceDetection, (int)faceDetection);
+    }
+    unsafe internal static int jba(FFTCtrlFocusSetting *_this, uint focusLimiter)
+    {
+        return FocusSettingSet(_this, BodyProp.FocusLimiter, (int)focusLimiter);
+    }
+    unsafe internal static int jbf(FFTCtrlFocusSetting *_this, int focusSize)
+    {
+        return FocusSettingSet(_this, BodyProp.FocusAreaSize, focusSize);
+    }
+    /// <summary>
+    /// The focus area's size that the camera keeps.
+    /// </summary>
+    unsafe internal static int jbg(FFTCtrlFocusSetting *_this)
+    {
+        return _this->sdkHandle->M_PLIVESetting.u32FocusAreaSize;
+    }
+    /// <summary>
+    /// The size for a track bar position (clamped to 1..5) and an area type: the position itself
+    /// for a single point, 3, 5 or 7 for a zone (1-2, 3, 4-5), and the current size for a wide
+    /// area, which has none.
+    /// </summary>
+    unsafe internal static int jbg(FFTCtrlFocusSetting *_this, int focusAreaType, int trackBarValue)
+    {
+        if (focusAreaType == FocusAreaWide)
+        {
+            return jbg(_this);
+        }
+        int position = Math.Max(1, Math.Min(5, trackBarValue));
+        if (focusAreaType == FocusAreaZone)
+        {
+            return position <= 2 ? 3 : position == 3 ? 5 : 7;
+        }
+        return position;
+    }
+    /// <summary>
+    /// The track bar position (1..5) that shows a size of an area type; the inverse of jbg.
+    /// </summary>
+    unsafe internal static int jbi(FFTCtrlFocusSetting *_this, int focusAreaType, int focusSize)
+    {
+        if (focusAreaType == FocusAreaZone)
+        {
+            return focusSize <= 3 ? 1 : focusSize <= 5 ? 3 : 5;
+        }
+        return Math.Max(1, Math.Min(5, focusSize));
+    }
+    /// <summary>
+    /// Turns the focus area on: the focus mode is kept (hru) and switched from manual to single
+    /// AF, the body's area and focus frame are turned on. Does nothing when the area is on already.
+    /// Returns 0, or the body's error (the area then stays off).
+    /// </summary>
+    unsafe internal static int izq(FFTCtrlFocusSetting *_this)
+    {
+        if (_this->isFocusAreaOn)
+        {
+            return 0;
+        }
+        CFFCamera *camera = _this->sdkHandle;
+        if (hks(camera) == 0)
+        {
+            return 1;
+        }
+        hru(camera);
+        int result = izx(_this) == 1 ? CameraSet(camera, BodyProp.FocusMode, 2) : 0;
+        if (result == 0)
+        {
+            result = CameraSet(camera, BodyProp.FocusArea, 1);
+        }
+        if (result == 0)
+        {
+            result = hrl(camera, 1);
+        }
+        _this->isFocusAreaOn = result == 0;
+        ihf((FFTBase *)_this);
+        return result;
+    }
+    /// <summary>
+    /// Turns the focus area off and gives back the focus mode that izq kept. Does nothing when the
+    /// area is off. Returns 0, or the body's error.
+    /// </summary>
+    unsafe internal static int izr(FFTCtrlFocusSetting *_this)
+    {
+        if (!_this->isFocusAreaOn)
+        {
+            return 0;
+        }
+        CFFCamera *camera = _this->sdkHandle;
+        _this->isFocusAreaOn = false;
+        int result = CameraSet(camera, BodyProp.FocusArea, 0);
+        int kept = *(int *)((byte *)camera + 3876);
+        if (result == 0 && kept != 0 && kept != izx(_this))
+        {
+            result = CameraSet(camera, BodyProp.FocusMode, kept);
+        }
+        ihf((FFTBase *)_this);
+        return result;
+    }
     /// <summary>
     /// An index below 0, or at or past the item count, clears the selection to -1 instead of
     /// throwing.
@@ -1771,5 +2109,9 @@ partial class Module1
     {
         System.Windows.Forms.Control ctrl = (System.Windows.Forms.Control)s;
         return ctrl.Tag == null ? -1 : (int)ctrl.Tag;
+    }
+    internal static int get_CompID(object s)
+    {
+        return led(s);
     }
 }

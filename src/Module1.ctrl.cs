@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Runtime.InteropServices;
 
 partial class Module1
 {
@@ -97,50 +98,73 @@ partial class Module1
         SendControlEvent(e, 1, 0, null);
     }
 
-    // FFTCtrlCamera, the shooting control: the controller that the body's shutter button goes
-    // to at 116 (0 for plain shooting), and what is being shot at 120: 0 nothing, 1 a bracket
-    // sequence, 2 a time-lapse, 3 a movie.
+    // Controls that follow the camera: each property change, arrival or departure of the body is
+    // told to their handlers as an update (ihf). One camera handler per camera serves them all.
 
-    private static unsafe FFTCtrlCamera* g_pFFTCtrlCamera;
+    private static readonly Dictionary<IntPtr, List<IntPtr>> cameraFollowers = new Dictionary<IntPtr, List<IntPtr>>();
+
+    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
+    private unsafe delegate int FollowCameraDelegate(void* hCamera, int eventType, uint userParam);
+
+    private static unsafe readonly FollowCameraDelegate followCameraDelegate = FollowCameraEvent;
+    private static IntPtr followCameraCallback;
 
     /// <summary>
-    /// The shooting control of the program, made on first use.
+    /// Makes the control tell its handler of every change of its camera, until UnfollowCamera.
     /// </summary>
-    internal static unsafe FFTCtrlCamera* iur()
+    internal static unsafe void FollowCamera(FFTBase* e)
     {
-        if (g_pFFTCtrlCamera == null)
+        IntPtr camera = (IntPtr)(*(int*)((IntPtr)e + 44));
+        lock (cameraFollowers)
         {
-            FFTCtrlCamera* ctrl = (FFTCtrlCamera*)@new((uint)sizeof(FFTCtrlCamera));
-            igu((FFTBase*)ctrl);
-            g_pFFTCtrlCamera = ctrl;
+            List<IntPtr> controls;
+            if (!cameraFollowers.TryGetValue(camera, out controls))
+            {
+                controls = new List<IntPtr>();
+                cameraFollowers[camera] = controls;
+                if (followCameraCallback == IntPtr.Zero)
+                {
+                    followCameraCallback = Marshal.GetFunctionPointerForDelegate(followCameraDelegate);
+                }
+                AddCameraEventHandler((CFFCamera*)camera, (void*)followCameraCallback, 0);
+            }
+            if (!controls.Contains((IntPtr)e))
+            {
+                controls.Add((IntPtr)e);
+            }
         }
-        return g_pFFTCtrlCamera;
     }
 
     /// <summary>
-    /// Hands the body's shutter button to a controller (a sequence or time-lapse control), or back
-    /// to plain shooting with null.
+    /// The control no longer follows its camera; once this returns it is told nothing more.
     /// </summary>
-    internal static unsafe void iya(FFTCtrlCamera* e, FFTController* controller)
+    internal static unsafe void UnfollowCamera(FFTBase* e)
     {
-        *(int*)((IntPtr)e + 116) = (int)controller;
+        lock (cameraFollowers)
+        {
+            foreach (List<IntPtr> controls in cameraFollowers.Values)
+            {
+                controls.Remove((IntPtr)e);
+            }
+        }
     }
 
-    /// <summary>
-    /// Records what is being shot (0 when shooting ended) and tells the control's handler.
-    /// </summary>
-    internal static unsafe void ixp(FFTCtrlCamera* e, int state)
+    private static unsafe int FollowCameraEvent(void* hCamera, int eventType, uint userParam)
     {
-        *(int*)((IntPtr)e + 120) = state;
-        SendControlEvent((FFTBase*)e, 2, state, null);
+        if (eventType != CameraEventImageCaptured)
+        {
+            lock (cameraFollowers)
+            {
+                List<IntPtr> controls;
+                if (cameraFollowers.TryGetValue((IntPtr)(int)(long)hCamera, out controls))
+                {
+                    foreach (IntPtr control in controls)
+                    {
+                        ihf((FFTBase*)control);
+                    }
+                }
+            }
+        }
+        return 0;
     }
-
-    /// <summary>1 while a bracket sequence is being shot.</summary>
-    internal static unsafe uint ixs(FFTCtrlCamera* e) => *(int*)((IntPtr)e + 120) == 1 ? 1u : 0u;
-
-    /// <summary>1 while a time-lapse is being shot.</summary>
-    internal static unsafe uint ixv(FFTCtrlCamera* e) => *(int*)((IntPtr)e + 120) == 2 ? 1u : 0u;
-
-    /// <summary>1 while a movie is being recorded.</summary>
-    internal static unsafe uint ixx(FFTCtrlCamera* e) => *(int*)((IntPtr)e + 120) == 3 ? 1u : 0u;
 }

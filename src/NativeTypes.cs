@@ -73,7 +73,14 @@ public enum FFTKind
 
 // The controls. Every one begins with FFTBase: the camera it works on sits at 44 (4 bytes, with
 // 48..51 left zero so that a named camera field reads the whole pointer), and the shown flag at 112.
-[StructLayout(LayoutKind.Sequential, Size = 116)] public partial struct FFTBase { }
+[StructLayout(LayoutKind.Sequential, Size = 116)]
+public unsafe struct FFTBase
+{
+	/// <summary>A zeroed block for a control of size bytes.</summary>
+	internal static void* New(int size) => Module1.@new((uint)size);
+
+	internal static void FFT_Release(void* e) => Module1.igv((FFTBase*)e);
+}
 [StructLayout(LayoutKind.Sequential, Size = 116)] public struct FFTController { }
 [StructLayout(LayoutKind.Sequential, Size = 120)] public struct FFTCtrlAFArea { }
 [StructLayout(LayoutKind.Sequential, Size = 652)] public struct FFTCtrlCamera { }
@@ -91,6 +98,25 @@ public unsafe struct FFTCtrlFocusSetting
 [StructLayout(LayoutKind.Sequential, Size = 188)] public struct FFTCtrlImageInfomation { }
 /// <summary>The image quality settings: the pointer to the monochrome chart's select position at 120, the position itself at 128.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 168)] public struct FFTCtrlImageQualitySettings { }
+
+namespace FFTCamera.DeviceFunctions
+{
+	/// <summary>
+	/// The select position of the monochrome colour chart: the tunes it stands for (warm/cool t,
+	/// magenta/green lTune, in tenths of a step) and the dot drawn there (left w, top y, size).
+	/// </summary>
+	[StructLayout(LayoutKind.Explicit, Size = 40)]
+	internal struct ColorMonochromeSelectPosition
+	{
+		[FieldOffset(0)] internal int t;
+		[FieldOffset(4)] internal int lTune;
+		[FieldOffset(8)] internal double w;
+		[FieldOffset(16)] internal double y;
+		[FieldOffset(24)] internal double width;
+		[FieldOffset(32)] internal double height;
+	}
+}
+
 [StructLayout(LayoutKind.Sequential, Size = 116)] public struct FFTCtrlMediaInfo { }
 
 [StructLayout(LayoutKind.Explicit, Size = 124)]
@@ -121,6 +147,14 @@ public unsafe struct FFTCtrlLiveview
 	internal int hostFrameWidth => Read(1048768);
 	internal int hostFrameHeight => Read(1048772);
 	internal int zoomInLens => Read(1048820);
+}
+
+/// <summary>A point or size of doubles (X, Y).</summary>
+[StructLayout(LayoutKind.Sequential)]
+public struct FFTDoublePoint
+{
+	internal double X;
+	internal double Y;
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 188)]
@@ -210,12 +244,45 @@ public unsafe struct FFTCtrlSequentialShooting
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 128)]
-public unsafe partial struct FFTCtrlSetUp
+public unsafe struct FFTCtrlSetUp
 {
 	[FieldOffset(44)] internal CFFCamera* sdkHandle;
 	[FieldOffset(116)] internal bool isSdCardWriteProtected;
 	[FieldOffset(120)] internal int initialAction;
 	[FieldOffset(124)] internal int initialImgSize;
+
+	internal static int SetupCtrl_ExecFormatMemory(FFTCtrlSetUp* e, uint slot) => Module1.SetupCtrl_ExecFormatMemory(e, slot);
+}
+
+/// <summary>
+/// The frame guide of the body: its mode (0 the lines, 1 HD framing), the horizontal and the
+/// vertical pair of lines shown (1) or not and where (0 to 511), their colour (0 to 7) and
+/// transparency (0 to 8).
+/// </summary>
+[StructLayout(LayoutKind.Explicit, Size = 28)]
+public struct SDK_FrameGuideGridInfo
+{
+	[FieldOffset(0)] internal int mode;
+	[FieldOffset(4)] internal int horizonOn;
+	[FieldOffset(8)] internal int horizonPos;
+	[FieldOffset(12)] internal int verticalOn;
+	[FieldOffset(16)] internal int verticalPos;
+	[FieldOffset(20)] internal int color;
+	[FieldOffset(24)] internal int alpha;
+}
+
+/// <summary>The frame guide window's control: the camera at 44, the frame guide at 116.</summary>
+[StructLayout(LayoutKind.Explicit, Size = 144)]
+public unsafe struct FFTCtrlFinderGridWindow
+{
+	[FieldOffset(44)] internal CFFCamera* sdkHandle;
+	[FieldOffset(116)] internal SDK_FrameGuideGridInfo gridInfo;
+
+	internal static FFTCtrlFinderGridWindow* FinderGridWindow_Init(FFTCtrlFinderGridWindow* e) => Module1.FinderGridWindow_Init(e);
+
+	internal static int FinderGridWindow_EnabledHDFlamingControl(FFTCtrlFinderGridWindow* e) => Module1.FinderGridWindow_EnabledHDFlamingControl(e);
+
+	internal static int FinderGridWindow_SetFrameGuideGrid(FFTCtrlFinderGridWindow* e) => Module1.FinderGridWindow_SetFrameGuideGrid(e);
 }
 
 [StructLayout(LayoutKind.Explicit, Size = 120)]

@@ -63,6 +63,63 @@ public unsafe class TrayTests : IDisposable
 	}
 
 	[Fact]
+	public void TheProPanelListsTheSettingsThatTheCameraOffersAndTheShootingKeyShoots()
+	{
+		string saved = Module1.cameraSaveFolder;
+		Module1.cameraSaveFolder = Path.Combine(Path.GetTempPath(), "shots-" + Guid.NewGuid().ToString("N"));
+		try
+		{
+			using (var panel = new ProControlPanel())
+			{
+				panel.Show();
+				var list = Field<FlowLayoutPanel>(panel, "flowLayoutPanelSettings");
+				Assert.True(Until(() => list.Controls.Count == 9));
+				Message key = new Message();
+				typeof(ProControlPanel).GetMethod("ProcessCmdKey", BindingFlags.NonPublic | BindingFlags.Instance)
+					.Invoke(panel, new object[] { key, Keys.S });
+				Assert.Single(Directory.GetFiles(Module1.cameraSaveFolder));
+			}
+			Environment.SetEnvironmentVariable("TETHER_CAMERA", "classic");
+			Module1.g_pFFCamera = Module1.NewCamera();
+			Environment.SetEnvironmentVariable("TETHER_CAMERA", null);
+			using (var panel = new ProControlPanel())
+			{
+				panel.Show();
+				Assert.True(Until(() => Field<FlowLayoutPanel>(panel, "flowLayoutPanelSettings").Controls.Count == 6));
+			}
+		}
+		finally
+		{
+			if (Directory.Exists(Module1.cameraSaveFolder))
+				Directory.Delete(Module1.cameraSaveFolder, true);
+			Module1.cameraSaveFolder = saved;
+		}
+	}
+
+	[Fact]
+	public void TheStandardPanelShowsTheLastShot()
+	{
+		string saved = Module1.cameraSaveFolder;
+		Module1.cameraSaveFolder = Path.Combine(Path.GetTempPath(), "shots-" + Guid.NewGuid().ToString("N"));
+		try
+		{
+			using (var panel = new StdControlPanel())
+			{
+				panel.Show();
+				Assert.Null(Field<PictureBox>(panel, "pictureBoxThumbnail").Image);
+				Module1.ReleaseShutter(Module1.g_pFFCamera);
+				Assert.True(Until(() => Field<PictureBox>(panel, "pictureBoxThumbnail").Image != null));
+				Assert.Equal(998, Field<ProgressBar>(panel, "progressBarImageBuffer").Value);
+			}
+		}
+		finally
+		{
+			Directory.Delete(Module1.cameraSaveFolder, true);
+			Module1.cameraSaveFolder = saved;
+		}
+	}
+
+	[Fact]
 	public void TheSettingsItemOpensTheSettings()
 	{
 		using (var form = new NotifyIconForm())

@@ -169,6 +169,45 @@ namespace tether_dravonor
 		}
 
 		/// <summary>
+		/// The Shooting shortcut of the preferences presses the shutter, as the camera's button
+		/// does, unless a text is being typed.
+		/// </summary>
+		protected override unsafe bool ProcessCmdKey(ref Message msg, Keys keyData)
+		{
+			Control focused = this;
+			while (focused is ContainerControl && ((ContainerControl)focused).ActiveControl != null)
+			{
+				focused = ((ContainerControl)focused).ActiveControl;
+			}
+			if (!(focused is TextBoxBase) && ShortcutLabel(keyData) == Preferences.GetShortcut("Shooting"))
+			{
+				Module1.ShutterPressed(Module1.iur());
+				return true;
+			}
+			return base.ProcessCmdKey(ref msg, keyData);
+		}
+
+		/// <summary>
+		/// A key as the settings write a shortcut ("Ctrl+Shift+Alt+" before a letter, digit or
+		/// F-key); null for other keys.
+		/// </summary>
+		private static string ShortcutLabel(Keys keyData)
+		{
+			Keys key = keyData & Keys.KeyCode;
+			string name;
+			if ((key >= Keys.A && key <= Keys.Z) || (key >= Keys.F1 && key <= Keys.F12))
+				name = key.ToString();
+			else if (key >= Keys.D0 && key <= Keys.D9)
+				name = ((int)(key - Keys.D0)).ToString();
+			else if (key >= Keys.NumPad0 && key <= Keys.NumPad9)
+				name = ((int)(key - Keys.NumPad0)).ToString();
+			else
+				return null;
+			return ((keyData & Keys.Control) != 0 ? "Ctrl+" : "") + ((keyData & Keys.Shift) != 0 ? "Shift+" : "")
+				+ ((keyData & Keys.Alt) != 0 ? "Alt+" : "") + name;
+		}
+
+		/// <summary>
 		/// Closing validates only the control being edited, as Windows does; Mono would validate
 		/// every setting panel, also those never opened.
 		/// </summary>
