@@ -910,6 +910,9 @@ partial class Module1
                 *exposureOffset = (step - centerIndex) * pitch;
             }
 
+            CameraSet(e->sdkHandle, BodyProp.FocusPosition, *focusPosition);
+            CameraSet(e->sdkHandle, BodyProp.ExposureBias, *exposureOffset);
+
             if (ReleaseShutter(e->sdkHandle) == null)
             {
                 break;
@@ -920,6 +923,7 @@ partial class Module1
         }
 
         *exposureOffset = 0;
+        CameraSet(e->sdkHandle, BodyProp.ExposureBias, 0);
     }
 
     /// <summary>

@@ -243,9 +243,11 @@ internal sealed partial class CameraBody
 		using (var font = new Font(FontFamily.GenericSansSerif, Math.Max(8, height / 24)))
 		using (var stream = new MemoryStream())
 		{
+			// The exposure bias brightens or darkens the picture, one stop doubling or halving it.
+			double exposure = declared.ContainsKey("ExposureBias") ? Math.Pow(2, Get("ExposureBias") / 3.0) : 1;
 			for (int y = 0; y < height; y += 8)
 			{
-				int level = 40 + 180 * y / height;
+				int level = (int)Math.Min(255, (40 + 180 * y / height) * exposure);
 				using (var brush = new SolidBrush(Color.FromArgb(level, level, 255 - level)))
 					g.FillRectangle(brush, 0, y, width, 8);
 			}

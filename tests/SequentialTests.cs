@@ -97,6 +97,10 @@ public unsafe class SequentialTests : IDisposable
 		Assert.True(Until(() => Images == 3 && Module1.ixs(Module1.iur()) == 0));
 		Thread.Sleep(200);
 		Assert.Equal(3, Images);
+		// Each picture is shot at its own exposure: darker, centre, brighter.
+		long[] sizes = Directory.GetFiles(Module1.cameraSaveFolder).Select(f => new FileInfo(f).Length).ToArray();
+		Assert.Equal(3, sizes.Distinct().Count());
+		Assert.Equal(0, Body.Get(BodyProp.ExposureBias));
 	}
 
 	[Fact]
