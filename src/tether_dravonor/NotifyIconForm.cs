@@ -524,10 +524,12 @@ namespace tether_dravonor
 		}
 
 		/// <summary>
-		/// 終了: the program's quit path.
+		/// 終了: the form closes first, which closes the panels and takes the icon out of the
+		/// tray, then the program's quit path ends the message loops.
 		/// </summary>
 		private void ToolStripMenuItem1_Click(object sender, System.EventArgs e)
 		{
+			Close();
 			Module1.ShutdownCallback();
 		}
 

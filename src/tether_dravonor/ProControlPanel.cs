@@ -208,12 +208,12 @@ namespace tether_dravonor
 		}
 
 		/// <summary>
-		/// Closing validates only the control being edited, as Windows does; Mono would validate
-		/// every setting panel, also those never opened.
+		/// Closing the panel validates none of its settings: Mono would validate every setting
+		/// panel, also those never opened, whose handlers expect an opened panel.
 		/// </summary>
 		public override bool ValidateChildren()
 		{
-			return Validate();
+			return true;
 		}
 
 		private void panelBase_MouseDown(object sender, MouseEventArgs e)
