@@ -72,32 +72,32 @@ internal static unsafe class CFFCtrlImageQualitySettings
 
     internal static int SetImageSize(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.ImageSize, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.ImageSize, (int)value);
     }
 
     internal static int SetImageQuality(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.ImageQuality, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.ImageQuality, (int)value);
     }
 
     internal static int SetFilmSimulation(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.FilmSimulation, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.FilmSimulation, (int)value);
     }
 
     internal static int SetBlackImageTone(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.BlackImageTone, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.BlackImageTone, (int)value);
     }
 
     internal static int SetWideDynamicRange(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.DynamicRange, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.DynamicRange, (int)value);
     }
 
     internal static int SetGrainEffect(FFTCtrlImageQualitySettings* ctrl, uint strength)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.GrainEffect, (int)strength);
+        return Module1.ControlSet(ctrl, BodyProp.GrainEffect, (int)strength);
     }
 
     /// <summary>
@@ -105,63 +105,63 @@ internal static unsafe class CFFCtrlImageQualitySettings
     /// </summary>
     internal static int SetGrainEffect(FFTCtrlImageQualitySettings* ctrl, uint strength, uint size)
     {
-        int result = Module1.ImageQualitySet(ctrl, BodyProp.GrainEffect, (int)strength);
-        return result != 0 ? result : Module1.ImageQualitySet(ctrl, BodyProp.GrainEffectSize, (int)size);
+        int result = Module1.ControlSet(ctrl, BodyProp.GrainEffect, (int)strength);
+        return result != 0 ? result : Module1.ControlSet(ctrl, BodyProp.GrainEffectSize, (int)size);
     }
 
     internal static int SetShadowing(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.Shadowing, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.Shadowing, (int)value);
     }
 
     internal static int SetBlueEffect(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.BlueEffect, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.BlueEffect, (int)value);
     }
 
     internal static int SetSmoothSkinEffect(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.SmoothSkinEffect, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.SmoothSkinEffect, (int)value);
     }
 
     internal static int SetHighLightTone(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.HighlightTone, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.HighlightTone, (int)value);
     }
 
     internal static int SetShadowTone(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.ShadowTone, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.ShadowTone, (int)value);
     }
 
     internal static int SetColor(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.Color, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.Color, (int)value);
     }
 
     internal static int SetSharpness(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.Sharpness, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.Sharpness, (int)value);
     }
 
     internal static int SetNoiseReducation(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.NoiseReduction, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.NoiseReduction, (int)value);
     }
 
     internal static int SetClarity(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.Clarity, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.Clarity, (int)value);
     }
 
     internal static int SetLongExposureNR(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.LongExposureNR, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.LongExposureNR, (int)value);
     }
 
     internal static int SetColorSpace(FFTCtrlImageQualitySettings* ctrl, uint value)
     {
-        return Module1.ImageQualitySet(ctrl, BodyProp.ColorSpace, (int)value);
+        return Module1.ControlSet(ctrl, BodyProp.ColorSpace, (int)value);
     }
 
     internal static int SetMonochromeTunes(FFTCtrlImageQualitySettings* ctrl, int lTuneWC, int lTuneRG, bool bUpdatePosition, bool bNotify)

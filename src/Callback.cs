@@ -28,22 +28,22 @@ internal static unsafe class Callback
 
 	internal static int FFTCtrlShootingSettings_changeMeteringMode(FFTCtrlShootingSettings* ctrl, uint meteringMode)
 	{
-		return Module1.ShootingSettingSet(ctrl, BodyProp.MeteringMode, meteringMode);
+		return Module1.ControlSet(ctrl, BodyProp.MeteringMode, (int)meteringMode);
 	}
 
 	internal static int FFTCtrlShootingSettings_changeISMode(FFTCtrlShootingSettings* ctrl, uint isMode)
 	{
-		return Module1.ShootingSettingSet(ctrl, BodyProp.ISMode, isMode);
+		return Module1.ControlSet(ctrl, BodyProp.ISMode, (int)isMode);
 	}
 
 	internal static int FFTCtrlShootingSettings_changeCropMode(FFTCtrlShootingSettings* ctrl, uint cropMode)
 	{
-		return Module1.ShootingSettingSet(ctrl, BodyProp.CropMode, cropMode);
+		return Module1.ControlSet(ctrl, BodyProp.CropMode, (int)cropMode);
 	}
 
 	internal static int FFTCtrlShootingSettings_changeSportsFinderModeInfinity(FFTCtrlShootingSettings* ctrl, uint sportsFinderMode)
 	{
-		return Module1.ShootingSettingSet(ctrl, BodyProp.SportsFinderMode, sportsFinderMode);
+		return Module1.ControlSet(ctrl, BodyProp.SportsFinderMode, (int)sportsFinderMode);
 	}
 
 	/// <summary>

@@ -572,35 +572,10 @@ internal unsafe partial class Module1
       FFTCtrlImageQualitySettings* e = (FFTCtrlImageQualitySettings*)@new((uint)sizeof(FFTCtrlImageQualitySettings));
       igu((FFTBase*)e);
       *(int*)((IntPtr)e + 120) = (int)((IntPtr)e + 128);
-      int lTuneWC = ImageQualityGet(e, BodyProp.MonochromeWC);
-      int lTuneRG = ImageQualityGet(e, BodyProp.MonochromeMG);
+      int lTuneWC = ControlGet(e, BodyProp.MonochromeWC);
+      int lTuneRG = ControlGet(e, BodyProp.MonochromeMG);
       jiq(e, lTuneRG == -1 ? 0 : lTuneRG, lTuneWC == -1 ? 0 : lTuneWC);
       return e;
-    }
-
-    /// <summary>
-    /// An image quality setting of the body by its name; -1 without a body.
-    /// </summary>
-    internal static int ImageQualityGet(FFTCtrlImageQualitySettings* e, string prop)
-    {
-      return CameraGet((CFFCamera*)*(int*)((IntPtr)e + 44), prop);
-    }
-
-    /// <summary>
-    /// The values that the body allows for an image quality setting.
-    /// </summary>
-    internal static void ImageQualityAllowed(FFTCtrlImageQualitySettings* e, string prop, CrCapability* caps)
-    {
-      CameraAllowed((CFFCamera*)*(int*)((IntPtr)e + 44), prop, caps);
-    }
-
-    /// <summary>
-    /// Sets an image quality setting of the body: 0, 1 without a body, 2 for a value it does not
-    /// allow.
-    /// </summary>
-    internal static int ImageQualitySet(FFTCtrlImageQualitySettings* e, string prop, int value)
-    {
-      return CameraSet((CFFCamera*)*(int*)((IntPtr)e + 44), prop, value);
     }
 
     /// <summary>
@@ -610,10 +585,10 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int jgg(FFTCtrlImageQualitySettings* e, int lTuneWC, int lTuneRG, bool bUpdatePosition, bool bNotify)
     {
-      int result = ImageQualitySet(e, BodyProp.MonochromeWC, lTuneWC);
+      int result = ControlSet(e, BodyProp.MonochromeWC, lTuneWC);
       if(result == 0)
       {
-        result = ImageQualitySet(e, BodyProp.MonochromeMG, lTuneRG);
+        result = ControlSet(e, BodyProp.MonochromeMG, lTuneRG);
       }
       if(result != 0)
       {

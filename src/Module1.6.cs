@@ -1254,21 +1254,8 @@ partial class Module1
     }
 
     /// <summary>
-    /// What the display previews in manual exposure (1 exposure and white balance, 2 white
-    /// balance, 3 nothing); -1 without a body.
-    /// </summary>
-    internal static unsafe int SetupCtrl_GetDispMMode(FFTCtrlSetUp* e)
-    {
-        return CameraGet(e->sdkHandle, BodyProp.DispMMode);
-    }
-
-    internal static unsafe void SetupCtrl_DispMModeAllowed(FFTCtrlSetUp* e, CrCapability* caps)
-    {
-        CameraAllowed(e->sdkHandle, BodyProp.DispMMode, caps);
-    }
-
-    /// <summary>
-    /// Sets what the display previews in manual exposure and tells the handler to update. Returns 0,
+    /// Sets what the display previews in manual exposure (1 exposure and white balance, 2 white
+    /// balance, 3 nothing) and tells the handler to update. Returns 0,
     /// 1 without a body, 2 for a value the body does not allow.
     /// </summary>
     internal static unsafe int jwj(FFTCtrlSetUp* e, uint dispMMode)
@@ -1450,30 +1437,6 @@ partial class Module1
         igu((FFTBase*)e);
         e->isSdCardWriteProtected = false;
         return e;
-    }
-
-    /// <summary>
-    /// A shooting setting of the body by its name; -1 without a body.
-    /// </summary>
-    internal static unsafe int ShootingSettingGet(FFTCtrlShootingSettings* e, string prop)
-    {
-        return CameraGet((CFFCamera*)*(int*)((IntPtr)e + 44), prop);
-    }
-
-    /// <summary>
-    /// The values that the body allows for a shooting setting.
-    /// </summary>
-    internal static unsafe void ShootingSettingAllowed(FFTCtrlShootingSettings* e, string prop, CrCapability* caps)
-    {
-        CameraAllowed((CFFCamera*)*(int*)((IntPtr)e + 44), prop, caps);
-    }
-
-    /// <summary>
-    /// Sets a shooting setting of the body: 0, 1 without a body, 2 for a value it does not allow.
-    /// </summary>
-    internal static unsafe int ShootingSettingSet(FFTCtrlShootingSettings* e, string prop, uint value)
-    {
-        return CameraSet((CFFCamera*)*(int*)((IntPtr)e + 44), prop, (int)value);
     }
 
     internal static unsafe int jxq(FFTCtrlShootingSettings* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)

@@ -1925,20 +1925,6 @@ partial class Module1
         return CameraGet(_this->sdkHandle, BodyProp.AFMode);
     }
     /// <summary>
-    /// A focus setting of the body by its name; -1 without a body.
-    /// </summary>
-    unsafe internal static int FocusSettingGet(FFTCtrlFocusSetting *_this, string prop)
-    {
-        return CameraGet(_this->sdkHandle, prop);
-    }
-    /// <summary>
-    /// The values that the body allows for a focus setting.
-    /// </summary>
-    unsafe internal static void FocusSettingAllowed(FFTCtrlFocusSetting *_this, string prop, CrCapability *caps)
-    {
-        CameraAllowed(_this->sdkHandle, prop, caps);
-    }
-    /// <summary>
     /// Sets a focus setting of the body and, when it took it, tells the handler to update.
     /// Returns 0, 1 without a body, 2 for a value the body does not allow.
     /// </summary>

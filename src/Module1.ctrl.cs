@@ -43,6 +43,32 @@ partial class Module1
     }
 
     /// <summary>
+    /// A setting of the body that the control e (any control: its camera sits at 44) works on, by
+    /// its name; -1 without a body.
+    /// </summary>
+    internal static unsafe int ControlGet(void* e, string prop)
+    {
+        return CameraGet((CFFCamera*)*(int*)((IntPtr)e + 44), prop);
+    }
+
+    /// <summary>
+    /// The values that the body of the control's camera allows for a setting.
+    /// </summary>
+    internal static unsafe void ControlAllowed(void* e, string prop, CrCapability* caps)
+    {
+        CameraAllowed((CFFCamera*)*(int*)((IntPtr)e + 44), prop, caps);
+    }
+
+    /// <summary>
+    /// Sets a setting of the body of the control's camera: 0, 1 without a body, 2 for a value it
+    /// does not allow.
+    /// </summary>
+    internal static unsafe int ControlSet(void* e, string prop, int value)
+    {
+        return CameraSet((CFFCamera*)*(int*)((IntPtr)e + 44), prop, value);
+    }
+
+    /// <summary>
     /// Makes e a control of the program's camera: the camera at 44, no handler, not shown.
     /// </summary>
     internal static unsafe void igu(FFTBase* e)

@@ -140,10 +140,10 @@ namespace tether_dravonor
 			int focusAreaType = Module1.jac(this.FFTCtrl);
 			this.lbl_FocusModeValue.Text = this.valueText(BodyProp.FocusMode, Module1.izx(this.FFTCtrl));
 			this.lbl_AFModeValue.Text = this.valueText(BodyProp.AFMode, focusAreaType);
-			this.lbl_FocusPointsValue.Text = this.valueText(BodyProp.FocusPoints, Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FocusPoints));
-			this.lbl_FaceDetectValue.Text = this.valueText(BodyProp.FaceDetection, Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FaceDetection));
+			this.lbl_FocusPointsValue.Text = this.valueText(BodyProp.FocusPoints, Module1.ControlGet(this.FFTCtrl, BodyProp.FocusPoints));
+			this.lbl_FaceDetectValue.Text = this.valueText(BodyProp.FaceDetection, Module1.ControlGet(this.FFTCtrl, BodyProp.FaceDetection));
 			this.lbl_FaceEyeDetectValue.Text = this.faceEyeText(this.getFaceEyeDetect());
-			this.lbl_FocusLimiterModeValue.Text = this.valueText(BodyProp.FocusLimiter, Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FocusLimiter));
+			this.lbl_FocusLimiterModeValue.Text = this.valueText(BodyProp.FocusLimiter, Module1.ControlGet(this.FFTCtrl, BodyProp.FocusLimiter));
 			this.trackBarFocusSize.Value = Module1.jbi(this.FFTCtrl, focusAreaType, Module1.jbg(this.FFTCtrl));
 			if (!Module1.ent && this.ui_FocusArea.Checked != Module1.lea(this.FFTCtrl))
 			{
@@ -180,7 +180,7 @@ namespace tether_dravonor
 		private unsafe int[] allowedValues(string prop)
 		{
 			CrCapability caps;
-			Module1.FocusSettingAllowed(this.FFTCtrl, prop, &caps);
+			Module1.ControlAllowed(this.FFTCtrl, prop, &caps);
 			int[] values = new int[caps.count];
 			for (int i = 0; i < caps.count; i++)
 			{
@@ -196,8 +196,8 @@ namespace tether_dravonor
 		/// </summary>
 		private unsafe int getFaceEyeDetect()
 		{
-			int face = Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FaceDetection);
-			int eye = face == UiFocusSetting.FaceDetectionOff ? UiFocusSetting.FaceDetectionOff : Module1.FocusSettingGet(this.FFTCtrl, BodyProp.EyeDetection);
+			int face = Module1.ControlGet(this.FFTCtrl, BodyProp.FaceDetection);
+			int eye = face == UiFocusSetting.FaceDetectionOff ? UiFocusSetting.FaceDetectionOff : Module1.ControlGet(this.FFTCtrl, BodyProp.EyeDetection);
 			return face << 4 | eye;
 		}
 
@@ -1120,12 +1120,12 @@ namespace tether_dravonor
 
 		private unsafe void contextMenuFocusPoints_Opening(object sender, CancelEventArgs e)
 		{
-			this.fillMenu(this.contextMenuFocusPoints, e, BodyProp.FocusPoints, Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FocusPoints), this.backgroundFocusPoints);
+			this.fillMenu(this.contextMenuFocusPoints, e, BodyProp.FocusPoints, Module1.ControlGet(this.FFTCtrl, BodyProp.FocusPoints), this.backgroundFocusPoints);
 		}
 
 		private unsafe void contextMenuFaceDetect_Opening(object sender, CancelEventArgs e)
 		{
-			this.fillMenu(this.contextMenuFaceDetect, e, BodyProp.FaceDetection, Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FaceDetection), this.backgroundFaceDetect);
+			this.fillMenu(this.contextMenuFaceDetect, e, BodyProp.FaceDetection, Module1.ControlGet(this.FFTCtrl, BodyProp.FaceDetection), this.backgroundFaceDetect);
 		}
 
 		private void contextMenuFaceEyeDetect_Opening(object sender, CancelEventArgs e)
@@ -1135,7 +1135,7 @@ namespace tether_dravonor
 
 		private unsafe void contextMenuFocusLimiterMode_Opening(object sender, CancelEventArgs e)
 		{
-			this.fillMenu(this.contextMenuFocusLimiter, e, BodyProp.FocusLimiter, Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FocusLimiter), this.backgroundFocusLimiterMode);
+			this.fillMenu(this.contextMenuFocusLimiter, e, BodyProp.FocusLimiter, Module1.ControlGet(this.FFTCtrl, BodyProp.FocusLimiter), this.backgroundFocusLimiterMode);
 		}
 
 		private void sendValue(DoWorkEventHandler work, int value)
@@ -1258,7 +1258,7 @@ namespace tether_dravonor
 
 		private unsafe void FocusPoints_MouseWheel(object sender, MouseEventArgs e)
 		{
-			this.stepValue(sender, e, this.allowedValues(BodyProp.FocusPoints), Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FocusPoints), this.backgroundFocusPoints);
+			this.stepValue(sender, e, this.allowedValues(BodyProp.FocusPoints), Module1.ControlGet(this.FFTCtrl, BodyProp.FocusPoints), this.backgroundFocusPoints);
 		}
 
 		private unsafe void backgroundFaceDetect(object sender, DoWorkEventArgs e)
@@ -1280,7 +1280,7 @@ namespace tether_dravonor
 
 		private unsafe void FaceDetect_MouseWheel(object sender, MouseEventArgs e)
 		{
-			this.stepValue(sender, e, this.allowedValues(BodyProp.FaceDetection), Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FaceDetection), this.backgroundFaceDetect);
+			this.stepValue(sender, e, this.allowedValues(BodyProp.FaceDetection), Module1.ControlGet(this.FFTCtrl, BodyProp.FaceDetection), this.backgroundFaceDetect);
 		}
 
 		/// <summary>
@@ -1330,7 +1330,7 @@ namespace tether_dravonor
 
 		private unsafe void FocusLimiterMode_MouseWheel(object sender, MouseEventArgs e)
 		{
-			this.stepValue(sender, e, this.allowedValues(BodyProp.FocusLimiter), Module1.FocusSettingGet(this.FFTCtrl, BodyProp.FocusLimiter), this.backgroundFocusLimiterMode);
+			this.stepValue(sender, e, this.allowedValues(BodyProp.FocusLimiter), Module1.ControlGet(this.FFTCtrl, BodyProp.FocusLimiter), this.backgroundFocusLimiterMode);
 		}
 
 		/// <summary>

@@ -1158,7 +1158,7 @@ namespace tether_dravonor
                 ui_reset();
                 return;
             }
-            lbl_DispMModeValue.Text = valueText(BodyProp.DispMMode, Module1.SetupCtrl_GetDispMMode(FFTCtrl));
+            lbl_DispMModeValue.Text = valueText(BodyProp.DispMMode, Module1.ControlGet(FFTCtrl, BodyProp.DispMMode));
             m_sRGBName = Module1.SetupCtrl_GetFileName(FFTCtrl, 1);
             m_AdobeRGBName = Module1.SetupCtrl_GetFileName(FFTCtrl, 2);
             // A box being edited keeps the user's text.
@@ -1299,7 +1299,7 @@ namespace tether_dravonor
         unsafe int[] dispMModeValues()
         {
             CrCapability caps;
-            Module1.SetupCtrl_DispMModeAllowed(FFTCtrl, &caps);
+            Module1.ControlAllowed(FFTCtrl, BodyProp.DispMMode, &caps);
             int[] values = new int[caps.count];
             for (int i = 0; i < caps.count; i++)
             {
@@ -1319,7 +1319,7 @@ namespace tether_dravonor
                 e.Cancel = true;
                 return;
             }
-            int current = Module1.SetupCtrl_GetDispMMode(FFTCtrl);
+            int current = Module1.ControlGet(FFTCtrl, BodyProp.DispMMode);
             foreach (int value in dispMModeValues())
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(valueText(BodyProp.DispMMode, value));
@@ -1344,7 +1344,7 @@ namespace tether_dravonor
             bool up = false;
             calculationMouseWheelAction(ref val, ref up);
             int[] values = dispMModeValues();
-            int index = Array.IndexOf(values, Module1.SetupCtrl_GetDispMMode(FFTCtrl));
+            int index = Array.IndexOf(values, Module1.ControlGet(FFTCtrl, BodyProp.DispMMode));
             int next = up ? index - 1 : index + 1;
             if (val == 0 || index < 0 || next < 0 || next >= values.Length)
             {

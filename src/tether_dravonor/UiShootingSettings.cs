@@ -740,10 +740,10 @@ namespace tether_dravonor
 				return;
 			}
 			ui_enable();
-			lbl_SportsFinderModeValue.Text = lbl_SportsFinderModeValue.Enabled ? valueText(BodyProp.SportsFinderMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.SportsFinderMode)) : string.Empty;
-			lbl_MeteringModeValue.Text = valueText(BodyProp.MeteringMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.MeteringMode));
+			lbl_SportsFinderModeValue.Text = lbl_SportsFinderModeValue.Enabled ? valueText(BodyProp.SportsFinderMode, Module1.ControlGet(FFTCtrl, BodyProp.SportsFinderMode)) : string.Empty;
+			lbl_MeteringModeValue.Text = valueText(BodyProp.MeteringMode, Module1.ControlGet(FFTCtrl, BodyProp.MeteringMode));
 			lbl_ISModeValue.Text = valueText(BodyProp.ISMode, m_FFCamera->m_cameraInfo.m_ISMode);
-			lbl_CropModeValue.Text = lbl_CropModeValue.Enabled ? valueText(BodyProp.CropMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.CropMode)) : string.Empty;
+			lbl_CropModeValue.Text = lbl_CropModeValue.Enabled ? valueText(BodyProp.CropMode, Module1.ControlGet(FFTCtrl, BodyProp.CropMode)) : string.Empty;
 		}
 
 		/// <summary>
@@ -767,7 +767,7 @@ namespace tether_dravonor
 		unsafe private int[] allowedValues(string prop)
 		{
 			CrCapability caps;
-			Module1.ShootingSettingAllowed(FFTCtrl, prop, &caps);
+			Module1.ControlAllowed(FFTCtrl, prop, &caps);
 			System.Collections.Generic.List<int> values = new System.Collections.Generic.List<int>();
 			for (int i = 0; i < caps.count; i++)
 			{
@@ -835,12 +835,12 @@ namespace tether_dravonor
 
 		unsafe private void contextMenuSportsFinderMode_Opening(object sender, CancelEventArgs e)
 		{
-			fillMenu(contextMenuSportsFinderMode, e, BodyProp.SportsFinderMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.SportsFinderMode), backgroundSportsFinderMode);
+			fillMenu(contextMenuSportsFinderMode, e, BodyProp.SportsFinderMode, Module1.ControlGet(FFTCtrl, BodyProp.SportsFinderMode), backgroundSportsFinderMode);
 		}
 
 		unsafe private void contextMenuMeteringMode_Opening(object sender, CancelEventArgs e)
 		{
-			fillMenu(contextMenuMeteringMode, e, BodyProp.MeteringMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.MeteringMode), backgroundMeteringMode);
+			fillMenu(contextMenuMeteringMode, e, BodyProp.MeteringMode, Module1.ControlGet(FFTCtrl, BodyProp.MeteringMode), backgroundMeteringMode);
 		}
 
 		unsafe private void contextMenuISMode_Opening(object sender, CancelEventArgs e)
@@ -850,17 +850,17 @@ namespace tether_dravonor
 
 		unsafe private void contextMenuCropMode_Opening(object sender, CancelEventArgs e)
 		{
-			fillMenu(contextMenuCropMode, e, BodyProp.CropMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.CropMode), backgroundCropMode);
+			fillMenu(contextMenuCropMode, e, BodyProp.CropMode, Module1.ControlGet(FFTCtrl, BodyProp.CropMode), backgroundCropMode);
 		}
 
 		unsafe private void SportsFinderMode_MouseWheel(object sender, MouseEventArgs e)
 		{
-			stepValue(sender, e, BodyProp.SportsFinderMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.SportsFinderMode), backgroundSportsFinderMode);
+			stepValue(sender, e, BodyProp.SportsFinderMode, Module1.ControlGet(FFTCtrl, BodyProp.SportsFinderMode), backgroundSportsFinderMode);
 		}
 
 		unsafe private void MeteringMode_MouseWheel(object sender, MouseEventArgs e)
 		{
-			stepValue(sender, e, BodyProp.MeteringMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.MeteringMode), backgroundMeteringMode);
+			stepValue(sender, e, BodyProp.MeteringMode, Module1.ControlGet(FFTCtrl, BodyProp.MeteringMode), backgroundMeteringMode);
 		}
 
 		unsafe private void ISMode_MouseWheel(object sender, MouseEventArgs e)
@@ -870,7 +870,7 @@ namespace tether_dravonor
 
 		unsafe private void CropMode_MouseWheel(object sender, MouseEventArgs e)
 		{
-			stepValue(sender, e, BodyProp.CropMode, Module1.ShootingSettingGet(FFTCtrl, BodyProp.CropMode), backgroundCropMode);
+			stepValue(sender, e, BodyProp.CropMode, Module1.ControlGet(FFTCtrl, BodyProp.CropMode), backgroundCropMode);
 		}
 
 		/// <summary>The stabiliser mode of a lens without one, which disables its row.</summary>

@@ -2657,8 +2657,8 @@ namespace tether_dravonor {
             // sends before the dialog opens.
             if (this.lbl_ColorMonochromeValue.Enabled) {
                 ColorMonochromeTunes cmt = new ColorMonochromeTunes();
-                cmt.lTuneWC = Module1.ImageQualityGet(this.FFTCtrl, BodyProp.MonochromeWC);
-                cmt.lTuneRG = Module1.ImageQualityGet(this.FFTCtrl, BodyProp.MonochromeMG);
+                cmt.lTuneWC = Module1.ControlGet(this.FFTCtrl, BodyProp.MonochromeWC);
+                cmt.lTuneRG = Module1.ControlGet(this.FFTCtrl, BodyProp.MonochromeMG);
                 this.lbl_ColorMonochromeValue.Text = "WC " + (cmt.lTuneWC / 10).ToString() + "  MG " + (cmt.lTuneRG / 10).ToString();
                 this.lbl_ColorMonochromeValue.Tag = cmt;
             }
@@ -2672,7 +2672,7 @@ namespace tether_dravonor {
         /// A row shows the camera's value while it is enabled, nothing otherwise.
         /// </summary>
         private unsafe void showValue(Label label, string prop) {
-            label.Text = label.Enabled ? this.valueText(prop, Module1.ImageQualityGet(this.FFTCtrl, prop)) : string.Empty;
+            label.Text = label.Enabled ? this.valueText(prop, Module1.ControlGet(this.FFTCtrl, prop)) : string.Empty;
         }
 
         /// <summary>
@@ -2692,7 +2692,7 @@ namespace tether_dravonor {
 
         private unsafe int[] allowedValues(string prop) {
             CrCapability caps;
-            Module1.ImageQualityAllowed(this.FFTCtrl, prop, &caps);
+            Module1.ControlAllowed(this.FFTCtrl, prop, &caps);
             int[] values = new int[caps.count];
             for (int i = 0; i < caps.count; i++) {
                 values[i] = caps.values[i];
@@ -2707,7 +2707,7 @@ namespace tether_dravonor {
         /// open.
         /// </summary>
         private unsafe void fillMenu(ContextMenuStripEx menu, CancelEventArgs e, string prop, DoWorkEventHandler work, Func<int, object> argument = null) {
-            int current = Module1.ImageQualityGet(this.FFTCtrl, prop);
+            int current = Module1.ControlGet(this.FFTCtrl, prop);
             menu.Items.Clear();
             foreach (int value in this.allowedValues(prop)) {
                 ToolStripMenuItem item = new ToolStripMenuItem(this.valueText(prop, value));
@@ -2741,7 +2741,7 @@ namespace tether_dravonor {
                 return;
             }
             int[] values = this.allowedValues(prop);
-            int index = Array.IndexOf(values, Module1.ImageQualityGet(this.FFTCtrl, prop));
+            int index = Array.IndexOf(values, Module1.ControlGet(this.FFTCtrl, prop));
             int next = index < 0 ? (up ? values.Length - 1 : 0) : (up ? index - 1 : index + 1);
             if (next >= 0 && next < values.Length) {
                 this.sendValue(work, argument != null ? argument(values[next]) : values[next]);
@@ -2755,7 +2755,7 @@ namespace tether_dravonor {
 
         /// <summary>The grain's strength as the camera has it with a new size, as backgroundGrainEffectSize takes them.</summary>
         private unsafe object grainSize(int size) {
-            return new int[] { Module1.ImageQualityGet(this.FFTCtrl, BodyProp.GrainEffect), size };
+            return new int[] { Module1.ControlGet(this.FFTCtrl, BodyProp.GrainEffect), size };
         }
 
         /// <summary>
