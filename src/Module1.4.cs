@@ -1570,9 +1570,12 @@ internal partial class Module1
 				break;
 			default:
 				UpdateCameraState(this_0, CameraBody.Of(*(int*)((byte*)this_0 + 4192)), prop);
+				if (prop == BodyProp.ShutterButton)
+					OnShutterButton(this_0);
 				eventType = CameraEventPropertyChanged;
 				break;
 		}
+		FollowCameraEvent(this_0, eventType);
 		Tuple<IntPtr, IntPtr, uint>[] handlers;
 		lock (cameraHandlers)
 			handlers = cameraHandlers.FindAll(h => h.Item1 == (IntPtr)this_0).ToArray();
@@ -1650,14 +1653,8 @@ internal partial class Module1
 		return state < 0 ? 0 : state;
 	}
 
-	unsafe private delegate int ShutterButtonHandler(void* hCamera, int eventType, uint userParam);
-
-	unsafe private static readonly ShutterButtonHandler shutterButtonHandler = OnShutterButton;
-
-	private static readonly IntPtr shutterButtonCallback = System.Runtime.InteropServices.Marshal.GetFunctionPointerForDelegate(shutterButtonHandler);
-
 	/// <summary>The last state of each watched camera's shutter button.</summary>
-	private static readonly System.Collections.Generic.Dictionary<IntPtr, int> shutterButtons = new System.Collections.Generic.Dictionary<IntPtr, int>();
+	private static readonly Dictionary<IntPtr, int> shutterButtons = new Dictionary<IntPtr, int>();
 
 	unsafe private static void WatchShutterButton(CFFCamera* this_0)
 	{
@@ -1675,33 +1672,29 @@ internal partial class Module1
 
 			shutterButtons[(IntPtr)this_0] = ShutterButtonState(this_0);
 		}
-
-		AddCameraEventHandler(this_0, (void*)shutterButtonCallback, 0);
 	}
 
 	/// <summary>
-	/// A change of the shutter button is told to the sequential controls (ihf); a change to a full
-	/// press is a shot (ShutterPressed).
+	/// On a watched camera, a change of the shutter button is told to the sequential controls
+	/// (ihf); a change to a full press is a shot (ShutterPressed).
 	/// </summary>
-	unsafe private static int OnShutterButton(void* hCamera, int eventType, uint userParam)
+	unsafe private static void OnShutterButton(CFFCamera* this_0)
 	{
-		if (eventType != CameraEventPropertyChanged)
-		{
-			return 0;
-		}
-
-		int state = ShutterButtonState((CFFCamera*)hCamera);
+		int state = ShutterButtonState(this_0);
 		int previous;
 
 		lock (shutterButtons)
 		{
-			previous = shutterButtons[(IntPtr)hCamera];
-			shutterButtons[(IntPtr)hCamera] = state;
+			if (!shutterButtons.TryGetValue((IntPtr)this_0, out previous))
+			{
+				return;
+			}
+			shutterButtons[(IntPtr)this_0] = state;
 		}
 
 		if (state == previous)
 		{
-			return 0;
+			return;
 		}
 
 		if (state == 2)
@@ -1720,8 +1713,6 @@ internal partial class Module1
 		{
 			ihf((FFTBase*)control);
 		}
-
-		return 0;
 	}
 
 	/// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Runtime.InteropServices;
 
 partial class Module1
 {
@@ -125,15 +124,9 @@ partial class Module1
     }
 
     // Controls that follow the camera: each property change, arrival or departure of the body is
-    // told to their handlers as an update (ihf). One camera handler per camera serves them all.
+    // told to their handlers as an update (ihf); the camera object tells FollowCameraEvent.
 
     private static readonly Dictionary<IntPtr, List<IntPtr>> cameraFollowers = new Dictionary<IntPtr, List<IntPtr>>();
-
-    [UnmanagedFunctionPointer(CallingConvention.Cdecl)]
-    private unsafe delegate int FollowCameraDelegate(void* hCamera, int eventType, uint userParam);
-
-    private static unsafe readonly FollowCameraDelegate followCameraDelegate = FollowCameraEvent;
-    private static IntPtr followCameraCallback;
 
     /// <summary>
     /// Makes the control tell its handler of every change of its camera, until UnfollowCamera.
@@ -148,11 +141,6 @@ partial class Module1
             {
                 controls = new List<IntPtr>();
                 cameraFollowers[camera] = controls;
-                if (followCameraCallback == IntPtr.Zero)
-                {
-                    followCameraCallback = Marshal.GetFunctionPointerForDelegate(followCameraDelegate);
-                }
-                AddCameraEventHandler((CFFCamera*)camera, (void*)followCameraCallback, 0);
             }
             if (!controls.Contains((IntPtr)e))
             {
@@ -175,14 +163,14 @@ partial class Module1
         }
     }
 
-    private static unsafe int FollowCameraEvent(void* hCamera, int eventType, uint userParam)
+    private static unsafe void FollowCameraEvent(CFFCamera* camera, int eventType)
     {
         if (eventType != CameraEventImageCaptured)
         {
             lock (cameraFollowers)
             {
                 List<IntPtr> controls;
-                if (cameraFollowers.TryGetValue((IntPtr)(int)(long)hCamera, out controls))
+                if (cameraFollowers.TryGetValue((IntPtr)camera, out controls))
                 {
                     foreach (IntPtr control in controls)
                     {
@@ -191,6 +179,5 @@ partial class Module1
                 }
             }
         }
-        return 0;
     }
 }

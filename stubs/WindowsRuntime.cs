@@ -96,7 +96,10 @@ internal partial class Module1
 
 	internal static unsafe void llz(void* p0, uint p1) => delete(p0);
 
-	/// <summary>Copies p2 bytes; when the ranges overlap with p0 above p1 it copies from the end.</summary>
+	/// <summary>
+	/// Copies p2 bytes. Ranges that overlap are copied a byte at a time, from the end when p0 lies
+	/// above p1; others in one block copy (a live-view frame is a megabyte).
+	/// </summary>
 	internal static unsafe void* memmove(void* p0, void* p1, uint p2)
 	{
 		byte* dest = (byte*)p0, src = (byte*)p1;
@@ -105,10 +108,14 @@ internal partial class Module1
 			for (uint i = p2; i > 0; i--)
 				dest[i - 1] = src[i - 1];
 		}
-		else
+		else if (src > dest && src < dest + p2)
 		{
 			for (uint i = 0; i < p2; i++)
 				dest[i] = src[i];
+		}
+		else
+		{
+			Buffer.MemoryCopy(src, dest, p2, p2);
 		}
 		return p0;
 	}
