@@ -23,10 +23,7 @@ public unsafe class CameraTests
 	/// <summary>A camera whose body has told its arrival, with this test's handler on it.</summary>
 	private CFFCamera* Camera(string model = "full")
 	{
-		Environment.SetEnvironmentVariable("TETHER_CAMERA", model);
-		CFFCamera* camera = Module1.NewCamera();
-		Environment.SetEnvironmentVariable("TETHER_CAMERA", null);
-		Thread.Sleep(700);
+		CFFCamera* camera = TestSetup.ArrivedCamera(model);
 		Module1.AddCameraEventHandler(camera, (void*)callback, 0);
 		return camera;
 	}

@@ -23,9 +23,7 @@ public unsafe class FocusTests : IDisposable
 	/// <summary>The panel as expanded for the first time, over a new camera of the model.</summary>
 	private UiFocusSetting Panel(string model = "full")
 	{
-		Environment.SetEnvironmentVariable("TETHER_CAMERA", model);
-		Module1.g_pFFCamera = Module1.NewCamera();
-		Environment.SetEnvironmentVariable("TETHER_CAMERA", null);
+		Module1.g_pFFCamera = TestSetup.ArrivedCamera(model);
 		panel = new UiFocusSetting();
 		_ = panel.Handle;
 		panel.updateControls();

@@ -24,9 +24,7 @@ public unsafe class ImageQualityTests : IDisposable
 
 	private static void NewCamera(string model)
 	{
-		Environment.SetEnvironmentVariable("TETHER_CAMERA", model);
-		Module1.g_pFFCamera = Module1.NewCamera();
-		Environment.SetEnvironmentVariable("TETHER_CAMERA", null);
+		Module1.g_pFFCamera = TestSetup.ArrivedCamera(model);
 	}
 
 	/// <summary>The panel as expanded for the first time, over a new camera of the model.</summary>

@@ -34,9 +34,7 @@ public unsafe class LiveViewTests : IDisposable
 	/// <summary>The panel as expanded for the first time, over a new camera of the model.</summary>
 	private T Panel<T>(string model = "full") where T : Control, new()
 	{
-		Environment.SetEnvironmentVariable("TETHER_CAMERA", model);
-		Module1.g_pFFCamera = Module1.NewCamera();
-		Environment.SetEnvironmentVariable("TETHER_CAMERA", null);
+		Module1.g_pFFCamera = TestSetup.ArrivedCamera(model);
 		Module1.ihc((FFTBase*)Module1.jja());
 		T made = new T();
 		panel = made;

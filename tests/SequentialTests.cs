@@ -23,7 +23,7 @@ public unsafe class SequentialTests : IDisposable
 	{
 		WindowsFormsSynchronizationContext.AutoInstall = false;
 		SynchronizationContext.SetSynchronizationContext(new SynchronizationContext());
-		Module1.g_pFFCamera = Module1.NewCamera();
+		Module1.g_pFFCamera = TestSetup.ArrivedCamera();
 		Module1.cameraSaveFolder = Path.Combine(Path.GetTempPath(), "sequence-" + Guid.NewGuid().ToString("N"));
 		panel = new UiSequentialShootring();
 		panel.updateControls();

@@ -23,9 +23,7 @@ public unsafe class SetUpTests : IDisposable
 	{
 		// Worker results come back on the panel's thread, as in the program.
 		SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-		Environment.SetEnvironmentVariable("TETHER_CAMERA", "full");
-		Module1.g_pFFCamera = Module1.NewCamera();
-		Environment.SetEnvironmentVariable("TETHER_CAMERA", null);
+		Module1.g_pFFCamera = TestSetup.ArrivedCamera();
 	}
 
 	public void Dispose()

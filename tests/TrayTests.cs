@@ -15,8 +15,7 @@ public unsafe class TrayTests : IDisposable
 	public TrayTests()
 	{
 		Preferences.FilePath = path;
-		Module1.g_pFFCamera = Module1.NewCamera();
-		Thread.Sleep(700);
+		Module1.g_pFFCamera = TestSetup.ArrivedCamera();
 	}
 
 	public void Dispose()
@@ -79,9 +78,7 @@ public unsafe class TrayTests : IDisposable
 					.Invoke(panel, new object[] { key, Keys.S });
 				Assert.Single(Directory.GetFiles(Module1.cameraSaveFolder));
 			}
-			Environment.SetEnvironmentVariable("TETHER_CAMERA", "classic");
-			Module1.g_pFFCamera = Module1.NewCamera();
-			Environment.SetEnvironmentVariable("TETHER_CAMERA", null);
+			Module1.g_pFFCamera = TestSetup.ArrivedCamera("classic");
 			using (var panel = new ProControlPanel())
 			{
 				panel.Show();
