@@ -58,10 +58,10 @@ public unsafe class SetUpTests : IDisposable
 	private static void Call(object owner, string name, params object[] args) =>
 		owner.GetType().GetMethods(BindingFlags.NonPublic | BindingFlags.Instance).Single(m => m.Name == name && m.GetParameters().Length == args.Length).Invoke(owner, args);
 
-	/// <summary>Runs the messages until the condition holds or five seconds passed.</summary>
+	/// <summary>Runs the messages until the condition holds or two seconds passed.</summary>
 	private static bool Until(Func<bool> condition)
 	{
-		for (int i = 0; i < 500 && !condition(); i++)
+		for (int i = 0; i < 200 && !condition(); i++)
 		{
 			Application.DoEvents();
 			Thread.Sleep(10);

@@ -1,24 +1,9 @@
 using System;
 using System.Threading;
 
-namespace System.Runtime.CompilerServices
-{
-	[AttributeUsage(AttributeTargets.Method)]
-	internal sealed class ModuleInitializerAttribute : Attribute { }
-}
-
-/// <summary>
-/// The panels' background workers and timers run on the thread pool; enough threads are kept
-/// ready that tests running one after another never wait for the pool to grow.
-/// </summary>
+/// <summary>What the test classes share.</summary>
 internal static class TestSetup
 {
-	[System.Runtime.CompilerServices.ModuleInitializer]
-	internal static void Init()
-	{
-		ThreadPool.SetMinThreads(64, 64);
-	}
-
 	/// <summary>
 	/// A new camera object over a body of the model ("full" unless named), once the body has told
 	/// its arrival: the arrival comes half a second after the camera is made, and a test that went
