@@ -2013,12 +2013,16 @@ internal partial class Module1
 	internal static string cameraLastImage;
 
 	/// <summary>
-	/// Downloads a captured image from the body into cameraSaveFolder.
+	/// Downloads a captured image from the body into cameraSaveFolder, under the first number from
+	/// the shot's on whose file does not exist yet, so that no earlier picture is overwritten.
 	/// </summary>
 	private static void SaveCapturedImage(CameraBody body, int shot)
 	{
 		Directory.CreateDirectory(cameraSaveFolder);
-		string path = Path.Combine(cameraSaveFolder, string.Format("IMG_{0:D4}.JPG", shot));
+		string path;
+		for (int number = shot; File.Exists(path = Path.Combine(cameraSaveFolder, string.Format("IMG_{0:D4}.JPG", number))); number++)
+		{
+		}
 		File.WriteAllBytes(path, body.LastImage);
 		cameraLastImage = path;
 	}

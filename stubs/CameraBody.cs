@@ -4,9 +4,12 @@
 // made as images, the card's folders, and the events the program reacts to (connected,
 // disconnected, image captured, property changed).
 // Which body is attached is a setting: the file that TETHER_CAMERA_FILE names, else the
-// environment variable TETHER_CAMERA, holds a model of Models or "none" for no camera; without
-// either a "full" body, which offers every setting, is connected. The file is read again every
-// second, so writing another name into it plugs a body in or pulls it out during a run.
+// environment variable TETHER_CAMERA, holds "MODEL [camera] [N]": a model of Models or "none" for
+// no camera; without either a "full" body, which offers every setting, is connected. The word
+// "camera" sets the body's switch so that the camera, not the computer, leads the shooting; N
+// counts the presses of the body's own shutter button. The file is read again every second, so
+// writing another setting into it plugs a body in or pulls it out, or presses the button (each
+// rise of N is a picture), during a run.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -95,11 +98,28 @@ internal sealed partial class CameraBody
 			values[prop.Key] = prop.Value[0];
 	}
 
-	private static Model AttachedModel()
+	/// <summary>The words of the setting: the model, "camera" for the switch, the count of presses.</summary>
+	private static string[] Setting()
 	{
 		string file = Environment.GetEnvironmentVariable("TETHER_CAMERA_FILE");
-		string name = file != null && File.Exists(file) ? File.ReadAllText(file).Trim() : Environment.GetEnvironmentVariable("TETHER_CAMERA") ?? "full";
-		return Models.FirstOrDefault(m => m.Name == name);
+		string text = file != null && File.Exists(file) ? File.ReadAllText(file) : Environment.GetEnvironmentVariable("TETHER_CAMERA") ?? "full";
+		return text.Split(new[] { ' ', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+	}
+
+	private static Model AttachedModel(string[] setting) => Models.FirstOrDefault(m => m.Name == setting.FirstOrDefault());
+
+	private static int Presses(string[] setting) => int.TryParse(setting.LastOrDefault(), out int presses) ? presses : 0;
+
+	/// <summary>The body's switch (the camera leads) and the presses of its button, as last read.</summary>
+	private bool cameraLeads;
+	private int presses;
+
+	/// <summary>Sets the body's switch as the setting says: priority mode 1 when the camera leads, 2 when the computer does.</summary>
+	private void Lead(string[] setting)
+	{
+		cameraLeads = setting.Contains("camera");
+		lock (values)
+			values[BodyProp.PriorityMode] = cameraLeads ? 1 : 2;
 	}
 
 	/// <summary>
@@ -109,7 +129,9 @@ internal sealed partial class CameraBody
 	/// </summary>
 	internal static int Open()
 	{
-		var body = new CameraBody { Kind = AttachedModel() };
+		string[] setting = Setting();
+		var body = new CameraBody { Kind = AttachedModel(setting), presses = Presses(setting) };
+		body.Lead(setting);
 		body.Connected = body.Kind != null;
 		int period = Environment.GetEnvironmentVariable("TETHER_CAMERA_FILE") != null ? 1000 : Timeout.Infinite;
 		body.watch = new Timer(_ => body.Follow(), null, body.Connected || period > 0 ? 500 : Timeout.Infinite, period);
@@ -123,8 +145,8 @@ internal sealed partial class CameraBody
 	private bool told;
 
 	/// <summary>
-	/// Tells the arrival of the body; later calls plug in or pull out a body as the watched file
-	/// says.
+	/// Tells the arrival of the body; later calls plug in or pull out a body, or set its switch
+	/// (told as a new arrival), or press its shutter button, as the watched file says.
 	/// </summary>
 	private void Follow()
 	{
@@ -135,14 +157,21 @@ internal sealed partial class CameraBody
 				Connect();
 			return;
 		}
-		Model attached = AttachedModel();
-		if (attached == Kind && (attached != null) == Connected)
-			return;
-		if (Connected)
-			Disconnect();
-		Kind = attached;
-		if (Kind != null)
-			Connect();
+		string[] setting = Setting();
+		Model attached = AttachedModel(setting);
+		if (attached != Kind || (attached != null) != Connected || setting.Contains("camera") != cameraLeads)
+		{
+			if (Connected)
+				Disconnect();
+			Kind = attached;
+			Lead(setting);
+			if (Kind != null)
+				Connect();
+		}
+		int pressed = Presses(setting);
+		for (; presses < pressed; presses++)
+			Release();
+		presses = pressed;
 	}
 
 	internal static CameraBody Of(int handle)

@@ -62,6 +62,39 @@ public unsafe class TrayTests : IDisposable
 	}
 
 	[Fact]
+	public void ACameraThatArrivedBeforeTheFormGetsThePopupAndThePanel()
+	{
+		using (var form = new NotifyIconForm())
+		{
+			form.Show();
+			Assert.True(Until(() => Field<ProControlPanel>(form, "m_ProControlPanel") != null));
+			Assert.True(Field<NotificationDialog>(form, "m_NotificationDialog").Visible);
+		}
+	}
+
+	[Fact]
+	public void APictureOfANewRunOverwritesNoEarlierOne()
+	{
+		string saved = Module1.cameraSaveFolder;
+		Module1.cameraSaveFolder = Path.Combine(Path.GetTempPath(), "shots-" + Guid.NewGuid().ToString("N"));
+		try
+		{
+			string first = Module1.ReleaseShutter(Module1.g_pFFCamera);
+			byte[] firstImage = File.ReadAllBytes(first);
+			Module1.g_pFFCamera = TestSetup.ArrivedCamera();
+			Module1.CameraSet(Module1.g_pFFCamera, BodyProp.ExposureBias, 3);
+			string second = Module1.ReleaseShutter(Module1.g_pFFCamera);
+			Assert.NotEqual(first, second);
+			Assert.Equal(firstImage, File.ReadAllBytes(first));
+		}
+		finally
+		{
+			Directory.Delete(Module1.cameraSaveFolder, true);
+			Module1.cameraSaveFolder = saved;
+		}
+	}
+
+	[Fact]
 	public void TheProPanelListsTheSettingsThatTheCameraOffersAndTheShootingKeyShoots()
 	{
 		string saved = Module1.cameraSaveFolder;

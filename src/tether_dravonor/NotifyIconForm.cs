@@ -456,6 +456,19 @@ namespace tether_dravonor
 		}
 
 		/// <summary>
+		/// A camera that arrived before the handle existed, whose event CameraEvent dropped, gets
+		/// the popup and the panel of an arrival now.
+		/// </summary>
+		unsafe protected override void OnHandleCreated(EventArgs e)
+		{
+			base.OnHandleCreated(e);
+			if (Module1.hks(m_FFCamera) != 0)
+			{
+				CameraEvent(m_FFCamera, Module1.CameraEventConnected, 0);
+			}
+		}
+
+		/// <summary>
 		/// The icon of the connection state: notifyIcon1's while a camera is connected, otherwise
 		/// notifyIcon2's.
 		/// </summary>
