@@ -46,7 +46,7 @@ internal sealed partial class CameraBody
 	internal static readonly Model[] Models =
 	{
 		new Model { Name = "full", Product = "TD-1", Firmware = "2.10", Series = 0, Functions = 0xFFFFFFFF, HighMagnification = true },
-		new Model { Name = "classic", Product = "TD-C", Firmware = "1.02", Series = 1, Functions = 0x0000000F, HighMagnification = false },
+		new Model { Name = "classic", Product = "TD-C", Firmware = "1.02", Series = 1, Functions = 0x0000004F, HighMagnification = false },
 	};
 
 	private static readonly List<CameraBody> sessions = new List<CameraBody>();

@@ -113,8 +113,8 @@ public unsafe class CameraTests
 			var full = Module1.irl((FFTContainerDetailSettings*)Module1.@new(108));
 			Module1.g_pFFCamera = Camera("classic");
 			var classic = Module1.irl((FFTContainerDetailSettings*)Module1.@new(108));
-			Assert.True(Module1.search_kvL((FFTContainerDataSource*)full, FFTKind.FFT_field_248) != null);
-			Assert.True(Module1.search_kvL((FFTContainerDataSource*)classic, FFTKind.FFT_field_248) == null);
+			Assert.True(Module1.search_kvL((FFTContainerDataSource*)full, FFTKind.FFT_field_251) != null);
+			Assert.True(Module1.search_kvL((FFTContainerDataSource*)classic, FFTKind.FFT_field_251) == null);
 			Assert.True(Module1.search_kvL((FFTContainerDataSource*)classic, FFTKind.FFT_field_247) != null);
 			*Module1.search_kvL((FFTContainerDataSource*)full, FFTKind.FFT_field_247) = 1234;
 			Body(Module1.g_pFFCamera).Disconnect();

@@ -118,16 +118,28 @@ public unsafe class SetUpTests : IDisposable
 		Assert.Equal(1, Body.Get(BodyProp.CurrentFolder));
 	}
 
+	/// <summary>Types the text into the box and clicks the button, the focus moving as a user's click moves it.</summary>
+	private static void TypeAndClick(TextBox box, string text, Button button)
+	{
+		box.Focus();
+		box.Text = text;
+		button.Focus();
+		button.PerformClick();
+	}
+
 	[Fact]
-	public void TheFileNamePrefixesReachTheCamera()
+	public void TheFileNamePrefixesAndANewFoldersNameReachTheCamera()
 	{
 		UiSetUp panel = SetUp();
+		Form form = Made(new Form());
+		form.Controls.Add(panel);
+		form.Show();
 		Assert.Equal("IMG_", Field<TextBox>(panel, "textBox_sRGB").Text);
-		Field<TextBox>(panel, "textBox_sRGB").Text = "TRIP";
-		Call(panel, "button_sRGBSet_Click", null, EventArgs.Empty);
-		Field<TextBox>(panel, "textBox_AdobeRGB").Text = "TR2";
-		Call(panel, "button_AdobeRGBSet_Click", null, EventArgs.Empty);
+		TypeAndClick(Field<TextBox>(panel, "textBox_sRGB"), "TRIP", Field<Button>(panel, "button_sRGBSet"));
+		TypeAndClick(Field<TextBox>(panel, "textBox_AdobeRGB"), "TR2", Field<Button>(panel, "button_AdobeRGBSet"));
+		TypeAndClick(Field<TextBox>(panel, "textBox_FolderName"), "BIRDS", Field<Button>(panel, "button_FolderNameSet"));
 		Assert.True(Until(() => Body.Text(BodyProp.FileNameSRGB) == "TRIP" && Body.Text(BodyProp.FileNameAdobeRGB) == "TR2"));
+		Assert.True(Until(() => Body.Folders.Contains("102BIRDS")));
 	}
 
 	[Fact]
@@ -180,7 +192,7 @@ public unsafe class SetUpTests : IDisposable
 	}
 
 	[Fact]
-	public void ARestoreFromAFileThatIsNoBackupShowsBackupError()
+	public void ARestoreFromAFileThatIsNoBackupOrABackupThatCannotBeWrittenShowsBackupError()
 	{
 		UiSetUp panel = SetUp();
 		string file = Path.GetTempFileName();
@@ -189,6 +201,8 @@ public unsafe class SetUpTests : IDisposable
 		Call(panel, "startBackupSettings", file, CFFCamera.eCSFunc.Restore);
 		Assert.True(Until(() => dismissed.Count == 1));
 		File.Delete(file);
+		Call(panel, "startBackupSettings", Path.Combine(file, "backup.dat"), CFFCamera.eCSFunc.Backup);
+		Assert.True(Until(() => dismissed.Count == 2));
 	}
 
 	[Fact]

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -73,6 +74,31 @@ public unsafe class TrayTests : IDisposable
 	}
 
 	[Fact]
+	public void PullingTheCameraOutUnderASetupDialogClosesItAndPluggingItInOpensThePanelAgain()
+	{
+		CameraBody body = CameraBody.Of(*(int*)((byte*)Module1.g_pFFCamera + 4192));
+		using (var form = new NotifyIconForm())
+		using (var pull = new System.Windows.Forms.Timer { Interval = 300 })
+		using (var rescue = new System.Windows.Forms.Timer { Interval = 3000 })
+		{
+			form.Show();
+			Assert.True(Until(() => Field<ProControlPanel>(form, "m_ProControlPanel") != null));
+			UiSetUp setUp = Field<UiSetUp>(Field<SettingControls>(Field<ProControlPanel>(form, "m_ProControlPanel"), "m_SettingControls"), "ui_SetUp");
+			setUp.updateControls();
+			pull.Tick += (s, e) => { pull.Stop(); body.Disconnect(); };
+			rescue.Tick += (s, e) => { foreach (Form open in Application.OpenForms.OfType<FormatMemory>().ToArray()) open.Close(); };
+			pull.Start();
+			rescue.Start();
+			// Shows the format dialog modally, as its button does, until the disconnect closes it.
+			typeof(UiSetUp).GetMethod("ctrlEvent", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(setUp, new object[] { 3001, 1 });
+			Assert.True(setUp.IsDisposed);
+			Assert.Null(Field<ProControlPanel>(form, "m_ProControlPanel"));
+			body.Connect();
+			Assert.True(Until(() => Field<ProControlPanel>(form, "m_ProControlPanel") != null));
+		}
+	}
+
+	[Fact]
 	public void APictureOfANewRunOverwritesNoEarlierOne()
 	{
 		string saved = Module1.cameraSaveFolder;
@@ -115,7 +141,7 @@ public unsafe class TrayTests : IDisposable
 			using (var panel = new ProControlPanel())
 			{
 				panel.Show();
-				Assert.True(Until(() => Field<FlowLayoutPanel>(panel, "flowLayoutPanelSettings").Controls.Count == 6));
+				Assert.True(Until(() => Field<FlowLayoutPanel>(panel, "flowLayoutPanelSettings").Controls.Count == 7));
 			}
 		}
 		finally

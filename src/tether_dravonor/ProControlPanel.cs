@@ -123,6 +123,19 @@ namespace tether_dravonor
 		}
 
 		/// <summary>
+		/// A panel disposed without being closed is torn down as a closed one: under Mono, Close
+		/// does nothing while a modal dialog of the panel disables it.
+		/// </summary>
+		protected override unsafe void Dispose(bool disposing)
+		{
+			if (disposing && m_DetailSettings != null)
+			{
+				ProControlPanel_Closed(this, null);
+			}
+			base.Dispose(disposing);
+		}
+
+		/// <summary>
 		/// Camera events arrive on the camera's thread: a camera that comes or goes makes the list
 		/// follow it, on the form's thread.
 		/// </summary>

@@ -26,8 +26,17 @@ namespace tether_dravonor
 
         #region Dispose
 
+        /// <summary>
+        /// The panels' child windows (the setup's dialogs, the focus settings' menus) are closed
+        /// when the control panel is torn down, before the views free their native blocks.
+        /// </summary>
         protected virtual void Dispose(bool disposing)
         {
+            if (disposing)
+            {
+                ui_SetUp.close_childWindow();
+                ui_FocusSetting.close_childWindow();
+            }
         }
 
         public void Dispose()

@@ -426,7 +426,7 @@ namespace tether_dravonor
 		/// Each menu is hidden, closed, disposed and set to null. The null is what lets
 		/// initializeContextMenuStripEx and the click handlers rebuild it later.
 		/// </summary>
-		private void close_childWindow()
+		internal void close_childWindow()
 		{
 			if (this.contextMenuFocusMode != null)
 			{

@@ -470,6 +470,7 @@ namespace tether_dravonor
             this.pictureBoxFolderSelect.MouseWheel += new System.Windows.Forms.MouseEventHandler(this.pictureBoxFolderSelect_MouseWheel);
 
             this.button_FolderNameSet.AutoEllipsis = true;
+            this.button_FolderNameSet.CausesValidation = false;
             this.button_FolderNameSet.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(32, 32, 32);
             this.button_FolderNameSet.FlatAppearance.MouseDownBackColor = System.Drawing.Color.DarkGray;
             this.button_FolderNameSet.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Gray;
@@ -513,6 +514,7 @@ namespace tether_dravonor
             this.textBox_sRGB.Validating += new System.ComponentModel.CancelEventHandler(this.textBox_sRGB_Validating);
 
             this.button_sRGBSet.AutoEllipsis = true;
+            this.button_sRGBSet.CausesValidation = false;
             this.button_sRGBSet.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(32, 32, 32);
             this.button_sRGBSet.FlatAppearance.MouseDownBackColor = System.Drawing.Color.DarkGray;
             this.button_sRGBSet.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Gray;
@@ -539,6 +541,7 @@ namespace tether_dravonor
             this.textBox_AdobeRGB.Validating += new System.ComponentModel.CancelEventHandler(this.textBox_AdobeRGB_Validating);
 
             this.button_AdobeRGBSet.AutoEllipsis = true;
+            this.button_AdobeRGBSet.CausesValidation = false;
             this.button_AdobeRGBSet.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(32, 32, 32);
             this.button_AdobeRGBSet.FlatAppearance.MouseDownBackColor = System.Drawing.Color.DarkGray;
             this.button_AdobeRGBSet.FlatAppearance.MouseOverBackColor = System.Drawing.Color.Gray;
@@ -663,7 +666,7 @@ namespace tether_dravonor
         /// prefix fields and their cached values are cleared, leaving the page as it is before any
         /// camera data is loaded.
         /// </summary>
-        void close_childWindow()
+        internal void close_childWindow()
         {
             if (m_FormatMemory != null)
             {
@@ -1065,9 +1068,15 @@ namespace tether_dravonor
                 case ID_ui_FormatMemoryCard:
                     // Each dialog is shown modally and is disposed and nulled as soon as it
                     // closes, so close_childWindow only finds a dialog while one is still open.
+                    // A disconnect that tears the panel down closes the dialog through it, and
+                    // then nothing of the panel is touched after the dialog returns.
                     m_FormatMemory = new FormatMemory();
                     m_FormatMemory.SetCtrl((FFTBase*)pCtrl, val);
                     m_FormatMemory.ShowDialog(this);
+                    if (IsDisposed)
+                    {
+                        return;
+                    }
                     m_FormatMemory.Dispose();
                     m_FormatMemory = null;
                     textBox_FolderNo.Text = "";
@@ -1086,6 +1095,10 @@ namespace tether_dravonor
                     m_SetupDateTime = new SetupDateTime();
                     m_SetupDateTime.SetCtrl((FFTBase*)pCtrl);
                     m_SetupDateTime.ShowDialog(this);
+                    if (IsDisposed)
+                    {
+                        return;
+                    }
                     m_SetupDateTime.Dispose();
                     m_SetupDateTime = null;
 
@@ -1095,6 +1108,10 @@ namespace tether_dravonor
                     m_ResetMenu = new ResetMenu();
                     m_ResetMenu.SetCtrl((FFTBase*)pCtrl, val);
                     m_ResetMenu.ShowDialog(this);
+                    if (IsDisposed)
+                    {
+                        return;
+                    }
                     m_ResetMenu.Dispose();
                     m_ResetMenu = null;
 
@@ -1115,6 +1132,10 @@ namespace tether_dravonor
                     m_FinderGrid = new FinderGrid();
                     m_FinderGrid.TopMost = false;
                     m_FinderGrid.ShowDialog(this);
+                    if (IsDisposed)
+                    {
+                        return;
+                    }
                     m_FinderGrid.Dispose();
                     m_FinderGrid = null;
                     break;
@@ -1611,9 +1632,10 @@ namespace tether_dravonor
 
         private void backgroundBackupSettings_Complete(object sender, System.ComponentModel.RunWorkerCompletedEventArgs args)
         {
-            // The worker must set Result to an int; a null or other boxed type makes this cast
+            // A file that could not be written or read ends the worker with an error; otherwise
+            // the worker must set Result to an int, as a null or other boxed type makes this cast
             // throw on the UI thread.
-            if((int)args.Result == -1)
+            if(args.Error != null || (int)args.Result == -1)
             {
                 BackupError error = new BackupError();
                 error.ShowDialog(this);
