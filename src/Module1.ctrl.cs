@@ -108,6 +108,14 @@ partial class Module1
     }
 
     /// <summary>
+    /// 1 while the control is shown (igz), 0 while it is hidden or not made.
+    /// </summary>
+    internal static unsafe int ControlShown(FFTBase* e)
+    {
+        return e != null ? *((byte*)e + 112) : 0;
+    }
+
+    /// <summary>
     /// Takes the program's camera again, as after the camera object changed.
     /// </summary>
     internal static unsafe void ihc(FFTBase* e)
@@ -163,7 +171,7 @@ partial class Module1
         }
     }
 
-    private static unsafe void FollowCameraEvent(CFFCamera* camera, int eventType)
+    internal static unsafe void FollowCameraEvent(CFFCamera* camera, int eventType)
     {
         if (eventType != CameraEventImageCaptured)
         {

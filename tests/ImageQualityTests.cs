@@ -227,6 +227,7 @@ public unsafe class ImageQualityTests : IDisposable
 	public void TheMonochromeDialogKeepsTheTunesOnOkAndRestoresThemOtherwise()
 	{
 		var dialog = MonochromeDialog();
+		Assert.Same(Field<Button>(dialog, "buttonOK"), dialog.ActiveControl);
 		Click(dialog, 150 - 15, 150);
 		Assert.True(Until(() => Body.Get(BodyProp.MonochromeWC) == -10));
 		Call(dialog, "buttonOK_Click", null, EventArgs.Empty);
@@ -255,6 +256,7 @@ public unsafe class ImageQualityTests : IDisposable
 	public void TheWhiteBalanceShiftPickedOnTheGridIsKeptByOk()
 	{
 		var dialog = ShiftDialog();
+		Assert.Same(Field<Button>(dialog, "buttonOK"), dialog.ActiveControl);
 		Click(dialog, 180, 105);
 		Assert.True(Until(() => Body.Get(BodyProp.WBShiftR) == 2 && Body.Get(BodyProp.WBShiftB) == 3));
 		Assert.Equal("R   2", Text(dialog, "labelR"));

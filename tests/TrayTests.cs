@@ -175,6 +175,65 @@ public unsafe class TrayTests : IDisposable
 		}
 	}
 
+	/// <summary>A Pro panel showing its list of setting panels.</summary>
+	private static ProControlPanel ProPanel()
+	{
+		var pro = new ProControlPanel();
+		pro.Show();
+		Assert.True(Until(() => Field<FlowLayoutPanel>(pro, "flowLayoutPanelSettings").Controls.Count == 9));
+		return pro;
+	}
+
+	/// <summary>Expands or collapses the setting panel of the view of type T, as a click on its title does.</summary>
+	private static T Toggle<T>(ProControlPanel pro) where T : UserControl
+	{
+		SettingPanel panel = Field<FlowLayoutPanel>(pro, "flowLayoutPanelSettings").Controls.OfType<SettingPanel>().Single(p => p.view is T);
+		typeof(SettingPanel).GetMethod("switchChange", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(panel, new object[] { null, EventArgs.Empty });
+		return (T)panel.view;
+	}
+
+	[Fact]
+	public void TheLiveViewRunsWhileTheHistogramOrTheNavigatorIsExpanded()
+	{
+		using (ProControlPanel pro = ProPanel())
+		{
+			Toggle<UiHistogram>(pro);
+			Toggle<SubScreen>(pro);
+			Toggle<UiHistogram>(pro);
+			Assert.Equal(1, Module1.jkj(Module1.jja()));
+			Toggle<SubScreen>(pro);
+			Assert.Equal(0, Module1.jkj(Module1.jja()));
+			Toggle<SubScreen>(pro);
+			Assert.Equal(1, Module1.jkj(Module1.jja()));
+			Module1.jjj(Module1.jja(), 1, 0, 0, 0);
+		}
+	}
+
+	[Fact]
+	public void TheImageQualityPanelShowsItsValuesAfterTheWhiteBalanceShift()
+	{
+		using (ProControlPanel pro = ProPanel())
+		using (var steps = new System.Windows.Forms.Timer { Interval = 300 })
+		{
+			UiImageQualitySettings quality = Toggle<UiImageQualitySettings>(pro);
+			Assert.Equal("Standard", Field<Label>(quality, "lbl_FilmSimulationValue").Text);
+			int tick = 0;
+			steps.Tick += (s, e) =>
+			{
+				// A click in the chart while the dialog holds the panel, then OK.
+				WBShift dialog = Application.OpenForms.OfType<WBShift>().Single();
+				if (++tick == 1)
+					typeof(WBShift).GetMethod("pictureBox1_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, new MouseEventArgs(MouseButtons.Left, 1, 180, 105, 0) });
+				else
+					typeof(WBShift).GetMethod("buttonOK_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(dialog, new object[] { null, EventArgs.Empty });
+			};
+			steps.Start();
+			Field<Button>(pro, "buttonWBShift").PerformClick();
+			steps.Stop();
+			Assert.True(Until(() => Field<Label>(quality, "lbl_FilmSimulationValue").Text == "Standard"));
+		}
+	}
+
 	[Fact]
 	public void TheSettingsItemOpensTheSettings()
 	{

@@ -271,6 +271,9 @@ namespace tether_dravonor
 				dialog.SetCtrl(Module1.NewImageQualitySettings());
 				dialog.ShowDialog(this);
 			}
+			// The panels that followed the camera while the dialog held this form (which Mono
+			// disables with its labels) show its values again.
+			Module1.FollowCameraEvent(m_FFCamera, Module1.CameraEventPropertyChanged);
 		}
 
 		/// <summary>
@@ -283,6 +286,7 @@ namespace tether_dravonor
 				dialog.SetCtrl(Module1.NewCtrlCamera());
 				dialog.ShowDialog(this);
 			}
+			Module1.FollowCameraEvent(m_FFCamera, Module1.CameraEventPropertyChanged);
 		}
 
 		unsafe private delegate int FFCameraDelegate(void* hCamera, int eventType, uint userParam);

@@ -250,9 +250,15 @@ namespace tether_dravonor
         /// This mirrors PanelExpand without a refresh. Listeners again receive this object, not the
         /// panel.
         /// </summary>
-        private void PanelClosed(System.Object sender)
+        private unsafe void PanelClosed(System.Object sender)
         {
             SetShowCtrl(((SettingPanel)sender).view, 0);
+            // The live view that the histogram and the navigator start stops once neither shows.
+            if (Module1.jkj(Module1.jja()) == 1 && Module1.ControlShown((FFTBase*)ui_Histogram.FFTCtrl) == 0
+                && Module1.ControlShown((FFTBase*)ui_LiveViewNav.FFTCtrl) == 0)
+            {
+                Module1.jjj(Module1.jja(), 1, 1, 0, 0);
+            }
             SettingControls.SettingControlsClosed eventHandler = Closed;
             if (eventHandler != null)
             {

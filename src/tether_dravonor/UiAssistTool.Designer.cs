@@ -862,7 +862,7 @@ namespace tether_dravonor
 			}
 			this.openFileDialog1.InitialDirectory = this.initialDirectoryPath;
 			this.openFileDialog1.FileName = "";
-			this.openFileDialog1.Filter = "Image File|*,bmp;*.gif;*.jpg;*.jpeg;*.png;*.tif;*.tiff|All File|*.*";
+			this.openFileDialog1.Filter = "Image File|*.bmp;*.gif;*.jpg;*.jpeg;*.png;*.tif;*.tiff|All File|*.*";
 			this.openFileDialog1.FilterIndex = 1;
 			this.openFileDialog1.RestoreDirectory = true;
 			if (this.openFileDialog1.ShowDialog(this) == DialogResult.OK)
