@@ -744,9 +744,9 @@ partial class Module1
     }
 
     /// <summary>
-    /// The requested count is capped at maxShootCountInBKT. It is stored only when it is strictly
-    /// below the maximum. A request above or equal to the maximum returns the maximum and leaves
-    /// shootCountInBKT unchanged.
+    /// The requested count is capped at maxShootCountInBKT. It is stored when it is at most the
+    /// maximum. A request above the maximum returns the maximum and leaves shootCountInBKT
+    /// unchanged.
     /// </summary>
     internal static unsafe int jtw(FFTCtrlSequentialShooting* e, int iShootCnt)
     {
@@ -757,7 +757,7 @@ partial class Module1
             return maxShootCount;
         }
 
-        if (maxShootCount > iShootCnt)
+        if (maxShootCount >= iShootCnt)
         {
             e->shootCountInBKT = iShootCnt;
             return iShootCnt;

@@ -188,6 +188,8 @@ public unsafe class SequentialTests : IDisposable
 		Assert.Equal(999, Module1.jtv(panel.FFTCtrl));
 		box.Text = "7";
 		Assert.Equal(7, Module1.jtv(panel.FFTCtrl));
+		Assert.Equal(999, Module1.jtw(panel.FFTCtrl, 999));
+		Assert.Equal(999, Module1.jtv(panel.FFTCtrl));
 	}
 
 	[Fact]

@@ -274,8 +274,8 @@ namespace tether_dravonor
         }
 
         /// <summary>
-        /// Sets the focus bracket's shots, 1 up to the maximum (which the control keeps as 0), and
-        /// returns what it holds.
+        /// Sets the focus bracket's shots, 1 up to the maximum (a count above it the control keeps
+        /// as 0, which reads as the maximum), and returns what it holds.
         /// </summary>
         unsafe private int FFTCtrl_SequentialShooting_u32SetShootNo(FFTCtrlSequentialShooting* ctrl, int shootNo)
         {
