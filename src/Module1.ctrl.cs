@@ -59,12 +59,12 @@ partial class Module1
     }
 
     /// <summary>
-    /// Sets a setting of the body of the control's camera: 0, 1 without a body, 2 for a value it
-    /// does not allow.
+    /// Sets a setting of the body of the control's camera: 0, 1 without a body (or a control
+    /// already released, null), 2 for a value it does not allow.
     /// </summary>
     internal static unsafe int ControlSet(void* e, string prop, int value)
     {
-        return CameraSet((CFFCamera*)*(int*)((IntPtr)e + 44), prop, value);
+        return e != null ? CameraSet((CFFCamera*)*(int*)((IntPtr)e + 44), prop, value) : 1;
     }
 
     /// <summary>

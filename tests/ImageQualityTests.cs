@@ -128,6 +128,11 @@ public unsafe class ImageQualityTests : IDisposable
 		Pick(panel, "contextMenuFilmSimulation", "Monochrome, red filter");
 		Assert.True(Until(() => Text(panel, "lbl_FilmSimulationValue") == "Monochrome, red filter"));
 		Assert.Equal(10, Body.Get(BodyProp.FilmSimulation));
+
+		// A worker that runs once the panel is gone reaches no camera.
+		panel.Dispose();
+		Call(panel, "backgroundFilmSimulation", null, new DoWorkEventArgs(1));
+		Assert.Equal(10, Body.Get(BodyProp.FilmSimulation));
 	}
 
 	[Fact]
@@ -239,6 +244,8 @@ public unsafe class ImageQualityTests : IDisposable
 		dialog.Close();
 		Assert.Equal(40, Body.Get(BodyProp.MonochromeWC));
 		Assert.Equal(0, Body.Get(BodyProp.MonochromeMG));
+		Call(dialog, "backgroundpictureBox1", null, new DoWorkEventArgs(new ColorMonochromeTunes { lTuneWC = 10, lTuneRG = 10 }));
+		Assert.Equal(40, Body.Get(BodyProp.MonochromeWC));
 	}
 
 	private WBShift ShiftDialog(int r = 0)
@@ -274,5 +281,9 @@ public unsafe class ImageQualityTests : IDisposable
 		Call(dialog, "buttonCancel_Click", null, EventArgs.Empty);
 		Assert.Equal(-4, Body.Get(BodyProp.WBShiftR));
 		Assert.Equal(0, Body.Get(BodyProp.WBShiftB));
+
+		// A click's worker that runs only after the close keeps the first shift.
+		Call(dialog, "backgroundpictureBox1", null, new DoWorkEventArgs(null));
+		Assert.Equal(-4, Body.Get(BodyProp.WBShiftR));
 	}
 }

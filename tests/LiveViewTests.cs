@@ -97,6 +97,10 @@ public unsafe class LiveViewTests : IDisposable
 		Assert.Equal(130, Module1.jpc(navigator.FFTCtrl));
 		Assert.Equal(394 / 1.3, Field<double>("naviWidth"), 0);
 		Assert.True(Field<double>("naviLeft") > 0);
+
+		// The worker of an earlier click that comes last leaves the zoom of the latest.
+		Call("backgroundZoomSliderMouseUp", null, new DoWorkEventArgs(1));
+		Assert.Equal(130, Module1.jpc(navigator.FFTCtrl));
 	}
 
 	[Fact]
@@ -281,6 +285,19 @@ public unsafe class LiveViewTests : IDisposable
 		var screen = (PictureBox)typeof(SubScreen).GetField("screenImage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(navigator);
 		Assert.True(Until(() => screen.Image != null && ((Bitmap)screen.Image).GetPixel(197, 148).ToArgb() == Color.Red.ToArgb()));
 		navigator.Dispose();
+
+		// A palette image loads too; an error box, if one shows, is closed so that the test goes on.
+		string gif = Path.ChangeExtension(path, ".gif");
+		using (Image png = Image.FromFile(path))
+			png.Save(gif, ImageFormat.Gif);
+		using (var dismiss = new System.Windows.Forms.Timer { Interval = 500 })
+		{
+			dismiss.Tick += (s, e) => { foreach (Form open in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToArray()) open.Close(); };
+			dismiss.Start();
+			Call("pictureBoxOverlayImage_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { gif }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
+		}
+		Assert.Equal(gif, Module1.lbw(Module1.kyk(tool.ctrlOverlay)));
+		Assert.NotNull(Field<PictureBox>("pictureBoxOverlayImage").Image);
 	}
 
 	[Fact]

@@ -53,6 +53,12 @@ public unsafe class WidgetsTests
 			Assert.True(current.Selected);
 			Assert.Equal(1, current.ImageIndex);
 			Assert.Equal(0, view.Items[0].ImageIndex);
+
+			list.ListClear();
+			caps = Allowing(1);
+			list.SetCapability(&caps);
+			Assert.Equal(2, view.Columns.Count);
+			Assert.Equal(new[] { "Low" }, view.Items.Cast<ListViewItem>().Select(i => i.Text));
 		}
 	}
 
@@ -107,6 +113,28 @@ public unsafe class WidgetsTests
 			list.SelectItem(1);
 
 			Assert.Empty(Get<ListView>(list, "listScroll").Items);
+		}
+	}
+
+	[Fact]
+	public void APointOnTheRotationCentreStaysThere()
+	{
+		float x = 0, y = 0;
+		RotateHelper.RotatePositionAtDesignatedAngle(5, 7, 5, 7, 1.5f, ref x, ref y);
+		Assert.Equal(5f, x);
+		Assert.Equal(7f, y);
+	}
+
+	[Fact]
+	public void ADisabledLabelStaysBlankUntilEnabled()
+	{
+		using (CustomizeLabel label = new CustomizeLabel("value"))
+		{
+			label.Disable();
+			label.Text = "Standard";
+			Assert.Equal(string.Empty, ((Label)label).Text);
+			label.Enable();
+			Assert.Equal("Standard", ((Label)label).Text);
 		}
 	}
 

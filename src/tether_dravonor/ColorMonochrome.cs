@@ -22,6 +22,8 @@ namespace tether_dravonor
         int m_previousRG;
         bool m_bProcessing;
         bool m_bClosed;
+        // Orders the worker's camera call and redraw against the restore on close and the release.
+        readonly object m_Send = new object();
 
         public ColorMonochrome()
         {
@@ -68,7 +70,11 @@ namespace tether_dravonor
                 if (disposing)
                 {
                     if (components != null) components.Dispose();
-                    if (m_CtrlImageQualitySettings != null) Module1.igv((FFTBase*)m_CtrlImageQualitySettings);
+                    lock (m_Send)
+                    {
+                        m_bClosed = true;
+                        if (m_CtrlImageQualitySettings != null) Module1.igv((FFTBase*)m_CtrlImageQualitySettings);
+                    }
                 }
             }
             finally
@@ -88,7 +94,9 @@ namespace tether_dravonor
 
                 // Each call starts from a fresh copy of the resource image, so the previous marker
                 // is not carried over.
-                Bitmap image = new Bitmap((System.Drawing.Image)new System.ComponentModel.ComponentResourceManager(typeof(ColorMonochrome)).GetObject("pictureBox1.Image"));
+                System.Drawing.Image source = (System.Drawing.Image)new System.ComponentModel.ComponentResourceManager(typeof(ColorMonochrome)).GetObject("pictureBox1.Image");
+                Bitmap image = new Bitmap(source);
+                source.Dispose();
                 Graphics g = Graphics.FromImage(image);
                 g.InterpolationMode = InterpolationMode.High;
                 g.PixelOffsetMode = PixelOffsetMode.None;
@@ -99,11 +107,14 @@ namespace tether_dravonor
                 // pixel, so 12.5 becomes 13 and 12.4 becomes 12.
                 System.Drawing.Rectangle rect = new Rectangle((int)(m_ptr->w + 0.5), (int)(m_ptr->y + 0.5), (int)(m_ptr->width + 0.5), (int)(m_ptr->height + 0.5));
                 g.FillEllipse(brush, rect);
+                brush.Dispose();
 
                 // The Graphics is released before the bitmap is handed to the picture box.
                 if (g != null) g.Dispose();
 
+                System.Drawing.Image previous = pictureBox1.Image;
                 pictureBox1.Image = image;
+                if (previous != null) previous.Dispose();
 
                 // Integer division truncates toward zero, so 125 shows as 12 and -125 as -12.
                 int w = m_ptr->t / 10;
@@ -236,14 +247,20 @@ namespace tether_dravonor
             // throws.
             ColorMonochromeTunes tunes = (ColorMonochromeTunes)e.Argument;
 
-            // A -1 result skips both the second call and the redraw.
-            if (-1 != Module1.jgg(m_CtrlImageQualitySettings, tunes.lTuneWC, tunes.lTuneRG, true, false))
+            lock (m_Send)
             {
-                Module1.jiq(m_CtrlImageQualitySettings, tunes.lTuneRG, tunes.lTuneWC);
+                // Once the form is closed (its tunes sent back) or released, nothing is sent.
+                if (m_bClosed) return;
 
-                // Draw touches controls, so it is marshalled to the UI thread. It is skipped once
-                // the form is closed, because BeginInvoke on a disposed form throws.
-                if (m_bClosed == false) this.BeginInvoke(new voidDelegate(this.Draw));
+                // A -1 result skips both the second call and the redraw.
+                if (-1 != Module1.jgg(m_CtrlImageQualitySettings, tunes.lTuneWC, tunes.lTuneRG, true, false))
+                {
+                    Module1.jiq(m_CtrlImageQualitySettings, tunes.lTuneRG, tunes.lTuneWC);
+
+                    // Draw touches controls, so it is marshalled to the UI thread. The lock keeps
+                    // the close and the release waiting, so the form still has its handle here.
+                    if (m_bClosed == false) this.BeginInvoke(new voidDelegate(this.Draw));
+                }
             }
         }
 
@@ -302,10 +319,13 @@ namespace tether_dravonor
         /// </summary>
         unsafe private void ColorMonochrome_FormClosed(object sender, FormClosedEventArgs e)
         {
-            m_bClosed = true;
-            if (m_bButtonOK == false && m_Init == true)
+            lock (m_Send)
             {
-                Module1.jgg(m_CtrlImageQualitySettings, m_previousWC, m_previousRG, true, false);
+                m_bClosed = true;
+                if (m_bButtonOK == false && m_Init == true)
+                {
+                    Module1.jgg(m_CtrlImageQualitySettings, m_previousWC, m_previousRG, true, false);
+                }
             }
         }
     
@@ -385,7 +405,7 @@ namespace tether_dravonor
         /// </summary>
         public void Disable()
         {
-            _visiable = true;
+            _visiable = false;
             base.Text = String.Empty;
             base.Show();
         }

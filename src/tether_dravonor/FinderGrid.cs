@@ -351,7 +351,8 @@ namespace tether_dravonor
 			}
 
 			// The clean preview image is reloaded on each call, so earlier lines never build up.
-			bmp = new Bitmap((Image)new ComponentResourceManager(typeof(FinderGrid)).GetObject("imgGuidelineView.Image"));
+			using (Image source = (Image)new ComponentResourceManager(typeof(FinderGrid)).GetObject("imgGuidelineView.Image"))
+				bmp = new Bitmap(source);
 
 			g = Graphics.FromImage(bmp);
 
@@ -378,8 +379,13 @@ namespace tether_dravonor
 			{
 				g.Dispose();
 			}
+			pen.Dispose();
 
+			// The previous preview is released once the new one shows.
+			Image previous = imgGuidelineView.Image;
 			imgGuidelineView.Image = bmp;	/* プレビュー	*/
+			if (previous != null)
+				previous.Dispose();
 		}
 	}
 }

@@ -27,8 +27,9 @@ namespace tether_dravonor
 			Vector_Size = (float)Math.Sqrt((double)Y_Data * Y_Data + (double)X_Data * X_Data);
 
 			// Atan only covers -pi/2..pi/2, so the sign of X is used below to pick the quadrant.
-			// X=0 divides to plus or minus infinity, which gives plus or minus pi/2.
-			Vector_Angle = (float)Math.Atan((double)Y_Data / (double)X_Data);
+			// X=0 divides to plus or minus infinity, which gives plus or minus pi/2; a point on the
+			// centre (0/0) has no angle and takes 0.
+			Vector_Angle = (X_Data == 0f && Y_Data == 0f) ? 0f : (float)Math.Atan((double)Y_Data / (double)X_Data);
 
 			AdjustAngleFromZeroToTwoPI(ref Vector_Angle);
 

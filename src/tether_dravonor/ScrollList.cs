@@ -93,7 +93,8 @@ namespace tether_dravonor
         public void ListClear()
         {
             this.m_listSrc.ClearVisible();
-            this.listScroll.Clear();
+            // Items only: the columns stay for the rows that SetCapability adds again.
+            this.listScroll.Items.Clear();
         }
 
         public void SelectItem(int val)

@@ -99,6 +99,12 @@ namespace tether_dravonor
         {
             System.Windows.Forms.FlowLayoutPanel ui=(System.Windows.Forms.FlowLayoutPanel)Sender;
             int cnt;
+            // The panels of the last list are released; the views they held stay for the new ones.
+            foreach (SettingPanel old in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OfType<SettingPanel>(ui.Controls)))
+            {
+                old.view.Parent = null;
+                old.Dispose();
+            }
             ui.Controls.Clear();
             cnt=0;
             // A panel is added only when the camera reports this setting kind. Each call wraps the

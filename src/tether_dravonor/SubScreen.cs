@@ -52,6 +52,8 @@ namespace tether_dravonor
         private bool init;
         private CtrlCallBackDelegate ctrlCallBack;
         private Image overlayImage;
+        // The zoom position last asked for by the slider or its buttons.
+        private volatile int zoomRequest;
         private string overlayImagePath;
 
         private System.Windows.Forms.TableLayoutPanel layoutBase;
@@ -988,6 +990,7 @@ namespace tether_dravonor
         {
             BackgroundWorker bw = new BackgroundWorker();
 
+            this.zoomRequest = this.zoomSlider.Value;
             bw.DoWork += new DoWorkEventHandler(backgroundZoomSliderMouseUp);
             bw.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundZoomSliderMouseUpComplete);
             bw.RunWorkerAsync(this.zoomSlider.Value);
@@ -1018,11 +1021,16 @@ namespace tether_dravonor
             // 排他処理開始
             Module1.hjv(m_FFCamera, 105);
 
-            // 指定ズーム位置までのズームトラッキングを開始する
-            int val = Module1.jpj(FFTCtrl, zoomPos);
+            // Workers of quick clicks take their turns in any order: one whose position was
+            // asked for before the latest leaves the zoom to the latest one's worker.
+            if ((int)e.Argument == this.zoomRequest)
+            {
+                // 指定ズーム位置までのズームトラッキングを開始する
+                int val = Module1.jpj(FFTCtrl, zoomPos);
 
-            // ズーム値更新
-            ctrlEvent(1007, val);
+                // ズーム値更新
+                ctrlEvent(1007, val);
+            }
 
             // 排他処理終了
             Module1.hjv(m_FFCamera, 106);

@@ -339,7 +339,9 @@ namespace tether_dravonor
 					{
 						fileStream = File.OpenRead(imgFilePath);
 						image = Image.FromStream(fileStream);
-						bitmap = new Bitmap(image.Width, image.Height, image.PixelFormat);
+						// No Graphics can be made over an indexed format (a palette GIF, PNG or BMP),
+						// so such an image is copied into 32-bit colour.
+						bitmap = new Bitmap(image.Width, image.Height, (image.PixelFormat & global::System.Drawing.Imaging.PixelFormat.Indexed) != 0 ? global::System.Drawing.Imaging.PixelFormat.Format32bppArgb : image.PixelFormat);
 						graphics = Graphics.FromImage(bitmap);
 						graphics.InterpolationMode = global::System.Drawing.Drawing2D.InterpolationMode.High;
 						graphics.PixelOffsetMode = global::System.Drawing.Drawing2D.PixelOffsetMode.None;
@@ -353,6 +355,9 @@ namespace tether_dravonor
 					}
 					catch (Exception ex)
 					{
+						if (graphics != null) graphics.Dispose();
+						if (bitmap != null && bitmap != this.pictureBoxOverlayImage.Image) bitmap.Dispose();
+						if (image != null) image.Dispose();
 						MessageBox.Show(ex.Message);
 						this.setFileName(string.Empty);
 					}

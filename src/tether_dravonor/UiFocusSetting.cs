@@ -547,9 +547,9 @@ namespace tether_dravonor
 				}
 				else
 				{
-					this.lbl_FocusPoints.Enabled = true;
-					this.lbl_FocusPointsValue.Enabled = true;
-					this.pictureBoxFocusPoints.Enabled = true;
+					this.lbl_FocusPoints.Enabled = false;
+					this.lbl_FocusPointsValue.Enabled = false;
+					this.pictureBoxFocusPoints.Enabled = false;
 					this.lbl_FaceEyeDetect.Enabled = false;
 					this.lbl_FaceEyeDetectValue.Enabled = false;
 					this.pictureBoxFaceEyeDetect.Enabled = false;

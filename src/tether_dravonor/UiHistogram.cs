@@ -72,8 +72,10 @@ namespace tether_dravonor
                     if (this.FFTCtrl != null)
                         FlashFaves.FFTBase_CtrlRelease((FFTBase*)this.FFTCtrl);
                     // Clearing the histogram here hides the value labels and disposes the current
-                    // histogram bitmap.
+                    // histogram bitmap; the scale's bitmap goes with it.
                     ui_ClearHistogram();
+                    if (pictureBoxLuminanceScale.Image != null)
+                        pictureBoxLuminanceScale.Image.Dispose();
                 }
             }
             finally
@@ -281,9 +283,10 @@ namespace tether_dravonor
                 //輝度スケールを描画
                 for (int i = 0; i < 256; i++)
                 {
-                    // A new Pen is created for each of the 256 levels and not disposed here.
+                    // A Pen for each of the 256 levels, released once its line is drawn.
                     Pen pen = new Pen(Color.FromArgb(i, i, i));
                     Graph.DrawLine(pen, i, 0, i, pictureBoxLuminanceScale.Height);
+                    pen.Dispose();
                 }
 
                 //ピクチャボックスに表示

@@ -22,6 +22,8 @@ namespace tether_dravonor
 		private int m_Ro;
 		private int m_Bi;
 		private int m_Bo;
+		// Orders the camera calls of the click workers, the restore and the release.
+		private readonly object m_Send = new object();
 		private Button buttonOK;
 		private Button buttonCancel;
 		private PictureBox pictureBox1;
@@ -81,12 +83,16 @@ namespace tether_dravonor
 			{
 				container.Dispose();
 			}
-			FFTCtrlCamera* camera = this.m_CtrlCamera;
-			if (camera != null)
+			lock (this.m_Send)
 			{
-				// The camera object is released together with the form, so m_CtrlCamera must not
-				// be used after Dispose.
-				Module1.igv((FFTBase*)camera);
+				FFTCtrlCamera* camera = this.m_CtrlCamera;
+				if (camera != null)
+				{
+					// The camera object is released together with the form; a worker still
+					// pending finds m_CtrlCamera cleared and sends nothing.
+					this.m_CtrlCamera = null;
+					Module1.igv((FFTBase*)camera);
+				}
 			}
 		}
 
@@ -97,7 +103,9 @@ namespace tether_dravonor
 				ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(WBShift));
 				// A fresh copy of the resource image is drawn on every call, so earlier dots never
 				// build up.
-				Bitmap bitmap = new Bitmap((Image)componentResourceManager.GetObject("pictureBox1.Image"));
+				Image source = (Image)componentResourceManager.GetObject("pictureBox1.Image");
+				Bitmap bitmap = new Bitmap(source);
+				source.Dispose();
 				checked
 				{
 					Graphics graphics = null;
@@ -119,6 +127,9 @@ namespace tether_dravonor
 						// Each step is 15 pixels from the centre at 150, and B grows upward, so
 						// R=2, B=-3 gives a 12 pixel dot whose top-left corner is at (174, 189).
 						graphics.FillEllipse(brush, this.m_Ri * 15 + 150 - 6, 150 - this.m_Bi * 15 - 6, 12, 12);
+						pen.Dispose();
+						pen2.Dispose();
+						brush.Dispose();
 					}
 					finally
 					{
@@ -127,7 +138,12 @@ namespace tether_dravonor
 							graphics.Dispose();
 						}
 					}
+					Image previous = this.pictureBox1.Image;
 					this.pictureBox1.Image = bitmap;
+					if (previous != null)
+					{
+						previous.Dispose();
+					}
 					string str = "R   ";
 					string str2 = "B   ";
 					str += this.m_Ri.ToString();
@@ -220,7 +236,13 @@ namespace tether_dravonor
 
 		private unsafe void backgroundpictureBox1(object sender, DoWorkEventArgs e)
 		{
-			Module1.iwc(this.m_CtrlCamera, this.m_Ri, this.m_Bi);
+			lock (this.m_Send)
+			{
+				if (this.m_CtrlCamera != null)
+				{
+					Module1.iwc(this.m_CtrlCamera, this.m_Ri, this.m_Bi);
+				}
+			}
 		}
 
 		private void pictureBox1_MouseClick(object sender, MouseEventArgs e)
@@ -386,8 +408,8 @@ namespace tether_dravonor
 					}
 					this.Draw();
 					// The camera call runs on a worker thread so the dialog stays responsive;
-					// quick clicks can start several workers, each sending whatever m_Ri/m_Bi hold
-					// when it runs.
+					// quick clicks can start several workers, which send one at a time whatever
+					// m_Ri/m_Bi hold when each runs, so the last one sends the latest pick.
 					BackgroundWorker backgroundWorker = new BackgroundWorker();
 					backgroundWorker.DoWork += new DoWorkEventHandler(this.backgroundpictureBox1);
 					backgroundWorker.RunWorkerAsync(new object());
@@ -410,10 +432,16 @@ namespace tether_dravonor
 		private unsafe void WBShift_FormClosed(object sender, FormClosedEventArgs e)
 		{
 			// Any close other than OK, including the title bar or Escape, puts the original shift
-			// back. After the Cancel button this runs as a second restore call.
+			// back. After the Cancel button this runs as a second restore call. The pick becomes
+			// the original as well, so a worker still pending sends that too.
 			if (!this.m_bButtonOK)
 			{
-				Module1.iwc(this.m_CtrlCamera, this.m_Ro, this.m_Bo);
+				this.m_Ri = this.m_Ro;
+				this.m_Bi = this.m_Bo;
+				lock (this.m_Send)
+				{
+					Module1.iwc(this.m_CtrlCamera, this.m_Ro, this.m_Bo);
+				}
 			}
 		}
 

@@ -208,9 +208,9 @@ namespace tether_dravonor {
             // same pointer.
             FFTCtrlImageQualitySettings* fFTCtrl = this.FFTCtrl;
             if (fFTCtrl != null) {
-                // The control is released through its FFTBase base pointer. The field itself keeps
-                // its value, so FFTCtrl must not be used by anything in this class after low() has
-                // run.
+                // The control is released through its FFTBase base pointer and the field cleared,
+                // so a setting worker still running afterwards reaches no camera.
+                this.FFTCtrl = null;
                 CFFCtrlResource.release_Ctrl(((FFTBase*)fFTCtrl));
 			}
 
