@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 
 namespace tether_dravonor
 {
@@ -100,7 +101,7 @@ namespace tether_dravonor
             System.Windows.Forms.FlowLayoutPanel ui=(System.Windows.Forms.FlowLayoutPanel)Sender;
             int cnt;
             // The panels of the last list are released; the views they held stay for the new ones.
-            foreach (SettingPanel old in System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OfType<SettingPanel>(ui.Controls)))
+            foreach (SettingPanel old in ui.Controls.OfType<SettingPanel>().ToArray())
             {
                 old.view.Parent = null;
                 old.Dispose();
