@@ -305,7 +305,7 @@ public unsafe class LiveViewTests : IDisposable
 	{
 		UiAssistTool tool = Panel<UiAssistTool>();
 		Call("ev_Scale", null, 1000);
-		Call("ev_Rotete", null, -90);
+		Call("ev_Rotate", null, -90);
 		Assert.Equal(400, Module1.kym(tool.ctrlOverlay));
 		Assert.Equal(-90, Module1.kyn(tool.ctrlOverlay));
 		Field<Button>("buttonReset").PerformClick();

@@ -360,14 +360,14 @@ namespace tether_dravonor
         /// Show and Enable can restore it.
         /// </summary>
         private string _text;
-        private bool _visiable;
+        private bool _visible;
 
         public CustomizeLabel(string name)
         {
             bool success = false;
             try
             {
-                _visiable = true;
+                _visible = true;
                 _text = String.Empty;
                 this.Name = name;
                 this.BorderStyle = BorderStyle.None;
@@ -388,14 +388,14 @@ namespace tether_dravonor
 
         public new void Hide()
         {
-            _visiable = false;
+            _visible = false;
             base.Text = String.Empty;
             base.Hide();
         }
 
         public new void Show()
         {
-            _visiable = true;
+            _visible = true;
             base.Text = _text;
             base.Show();
         }
@@ -405,14 +405,14 @@ namespace tether_dravonor
         /// </summary>
         public void Disable()
         {
-            _visiable = false;
+            _visible = false;
             base.Text = String.Empty;
             base.Show();
         }
 
         public void Enable()
         {
-            _visiable = true;
+            _visible = true;
             base.Text = _text;
             base.Show();
         }
@@ -426,7 +426,7 @@ namespace tether_dravonor
             set
             {
                 _text = value;
-                if (_visiable) base.Text = value;
+                if (_visible) base.Text = value;
             }
         }
 

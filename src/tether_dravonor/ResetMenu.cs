@@ -25,17 +25,17 @@ namespace tether_dravonor
         public ResetMenu()
         {
             this.m_Init = false;
-            bool flag = false;
+            bool _initialize = false;
             try
             {
                 this.InitializeComponent();
-                flag = true;
+                _initialize = true;
             }
             finally
             {
                 // If InitializeComponent throws, the partly built form is disposed before the
                 // exception leaves the constructor.
-                if (!flag)
+                if (!_initialize)
                 {
                     base.Dispose(true);
                 }

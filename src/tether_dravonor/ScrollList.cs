@@ -213,18 +213,18 @@ namespace tether_dravonor
                 }
                 if (e.KeyCode == Keys.Down)
                 {
-                    int j_1 = i + 1;
-                    if (j_1 < this.listScroll.Items.Count)
+                    int next = i + 1;
+                    if (next < this.listScroll.Items.Count)
                     {
-                        this.listScroll.Items[j_1].Selected = true;
+                        this.listScroll.Items[next].Selected = true;
                     }
                 }
                 else if (e.KeyCode == Keys.Up)
                 {
-                    int j_1 = i - 1;
-                    if (j_1 >= 0)
+                    int previous = i - 1;
+                    if (previous >= 0)
                     {
-                        this.listScroll.Items[j_1].Selected = true;
+                        this.listScroll.Items[previous].Selected = true;
                     }
                 }
 

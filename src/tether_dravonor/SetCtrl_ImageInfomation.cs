@@ -69,7 +69,7 @@ public partial class UiImageInfomation : System.Windows.Forms.UserControl
 	static                      int     ID_ui_StrUserComment       = 3006;
 
 	private bool			init ;							// 初期化中かどうかの確認
-	private bool 			initG;							// 初期化中フラグのゲッター
+	private bool 			uiInitialized;							// ui_initialize が済んだかどうか
 
 	private unsafe CFFCamera*	m_FFCamera;					// カメラオブジェクト
 	private System.ComponentModel.Container	components;		// コンポーネント
@@ -80,7 +80,7 @@ public partial class UiImageInfomation : System.Windows.Forms.UserControl
     public UiImageInfomation()
     {
         init = false;
-        initG = false;
+        uiInitialized = false;
 
 		bool _initialize = false;
 		try
@@ -111,7 +111,7 @@ public partial class UiImageInfomation : System.Windows.Forms.UserControl
 			{
 				// Managed components are released before the native FFTCtrl destructor is called,
 				// and base.Dispose still runs if either step throws.
-				lpc();
+				releaseResources();
 			}
 			finally
 			{
@@ -124,7 +124,7 @@ public partial class UiImageInfomation : System.Windows.Forms.UserControl
 		}
 	}
 
-	private unsafe void lpc()
+	private unsafe void releaseResources()
 	{
 		Container container = this.components;
 		if (container != null)
@@ -314,9 +314,9 @@ public partial class UiImageInfomation : System.Windows.Forms.UserControl
 		{
 			this.FFTCtrl = Module1.NewImageInfomation();
 		}
-		if( initG == false )
+		if( uiInitialized == false )
 		{
-			initG = true;
+			uiInitialized = true;
 			ui_initialize();
 		}
 		if( Module1.hks( m_FFCamera ) == 0 || Module1.ImageInfomation_Read( this.FFTCtrl ) != 0 )

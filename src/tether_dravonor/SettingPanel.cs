@@ -33,7 +33,7 @@ namespace tether_dravonor
         /// True means expanded; it starts false, so a panel built with a view opens collapsed and
         /// raises Closed once.
         /// </summary>
-        private bool showSwith = false;
+        private bool showSwitch = false;
         
 
 		public SettingPanel( UserControl ui ) : this()
@@ -247,7 +247,7 @@ namespace tether_dravonor
         /// </summary>
         public void openShow()
         {
-            showSwith = true;
+            showSwitch = true;
             changeShow();
         }
 
@@ -255,7 +255,7 @@ namespace tether_dravonor
         {
             //サイズ
             {
-                if (showSwith)
+                if (showSwitch)
                 {
                     // Listeners are notified before the arrow and content visibility change, so a
                     // handler sees the old layout.
@@ -279,8 +279,8 @@ namespace tether_dravonor
         /// </summary>
         void switchChange(object sender, EventArgs e)
         {
-            bool b = !showSwith;
-            showSwith = b;
+            bool b = !showSwitch;
+            showSwitch = b;
             changeShow();
         }
 

@@ -117,20 +117,20 @@ namespace tether_dravonor
 		/// </summary>
 		public SettingsDialog()
 		{
-			// flag is set only after InitializeComponent returns. If it throws, the finally block
+			// _initialize is set only after InitializeComponent returns. If it throws, the finally block
 			// disposes the partly built form instead of leaking its controls.
-			bool flag = false;
+			bool _initialize = false;
 			try
 			{
 				InitializeComponent();
 				Font font = this.Font;
 				this.Font = font;
-				flag = true;
+				_initialize = true;
 				return;
 			}
 			finally
 			{
-				if (flag == false)
+				if (_initialize == false)
 				{
 					base.Dispose(true);
 				}

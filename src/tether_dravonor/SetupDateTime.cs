@@ -7,7 +7,7 @@ using System.Runtime.ExceptionServices;
 namespace tether_dravonor
 {
 	/// <summary>
-	/// Summary description for SetupDataTime.
+	/// Summary description for SetupDateTime.
 	/// </summary>
 	public partial class SetupDateTime : System.Windows.Forms.Form
 	{
@@ -114,8 +114,8 @@ namespace tether_dravonor
 			this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedToolWindow;
 			this.Name = "SetupDateTime";
 			this.ShowInTaskbar = false;
-			this.Load += new System.EventHandler(this.SetupDataTime_Load);
-			this.Shown += new System.EventHandler(this.SetupDataTime_Shown);
+			this.Load += new System.EventHandler(this.SetupDateTime_Load);
+			this.Shown += new System.EventHandler(this.SetupDateTime_Shown);
 			this.ResumeLayout(false);
 			this.PerformLayout();
 
@@ -134,7 +134,7 @@ namespace tether_dravonor
 		/// <summary>
 		/// Takes the computer's local time, which OK sends, and shows it under the question.
 		/// </summary>
-		unsafe private void SetupDataTime_Load(object sender, System.EventArgs e)
+		unsafe private void SetupDateTime_Load(object sender, System.EventArgs e)
 		{
 			long now = Module1.jvj(null);
 			local = Module1.jvi(&now);
@@ -145,7 +145,7 @@ namespace tether_dravonor
 			}
 		}
 
-		private void SetupDataTime_Shown(object sender, System.EventArgs e)
+		private void SetupDateTime_Shown(object sender, System.EventArgs e)
 		{
 		}
 

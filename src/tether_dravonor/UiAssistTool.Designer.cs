@@ -30,11 +30,11 @@ namespace tether_dravonor
 
 		private Slider Scale;
 
-		private Slider Rotete;
+		private Slider Rotate;
 
 		private Slider Horizontal;
 
-		private Slider Virtical;
+		private Slider Vertical;
 
 		private TableLayoutPanel tableLayoutPanel1;
 
@@ -196,9 +196,9 @@ namespace tether_dravonor
 				ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(UiAssistTool));
 				this.Alpha = this.newSlider(this.panel_3, componentResourceManager.GetString("Alpha.Text"), this.ev_Alpha);
 				this.Scale = this.newSlider(this.panel_4, componentResourceManager.GetString("Scale.Text"), this.ev_Scale);
-				this.Rotete = this.newSlider(this.panel_5, componentResourceManager.GetString("Rotate.Text"), this.ev_Rotete);
+				this.Rotate = this.newSlider(this.panel_5, componentResourceManager.GetString("Rotate.Text"), this.ev_Rotate);
 				this.Horizontal = this.newSlider(this.panel_6, componentResourceManager.GetString("Horizontal.Text"), this.ev_Horizontal);
-				this.Virtical = this.newSlider(this.panel_7, componentResourceManager.GetString("Vertical.Text"), this.ev_Virtical);
+				this.Vertical = this.newSlider(this.panel_7, componentResourceManager.GetString("Vertical.Text"), this.ev_Vertical);
 			}
 		}
 
@@ -248,9 +248,9 @@ namespace tether_dravonor
 			this.buttonReset.Enabled = true;
 			this.Alpha.Enabled = true;
 			this.Scale.Enabled = true;
-			this.Rotete.Enabled = true;
+			this.Rotate.Enabled = true;
 			this.Horizontal.Enabled = true;
-			this.Virtical.Enabled = true;
+			this.Vertical.Enabled = true;
 			this.lbl_GuideLineColorValue.Enabled = this.checkBoxGuideLine.Checked;
 			this.pictureBoxGuideLineColor.Enabled = this.checkBoxGuideLine.Checked;
 		}
@@ -279,9 +279,9 @@ namespace tether_dravonor
 			this.buttonReset.Enabled = false;
 			this.Alpha.Enabled = false;
 			this.Scale.Enabled = false;
-			this.Rotete.Enabled = false;
+			this.Rotate.Enabled = false;
 			this.Horizontal.Enabled = false;
-			this.Virtical.Enabled = false;
+			this.Vertical.Enabled = false;
 			this.lbl_GuideLineColorValue.Enabled = false;
 			this.pictureBoxGuideLineColor.Enabled = false;
 		}
@@ -376,23 +376,23 @@ namespace tether_dravonor
 		private void setFileName(string imgFilePath)
 		{
 			this.overlayFileName = imgFilePath;
-			int num;
+			int kept;
 			string text = imgFilePath;
 			int byteCount = Encoding.GetEncoding(Encoding.Default.CodePage).GetByteCount(imgFilePath);
-			num = 24;
+			kept = 24;
 			if (byteCount != imgFilePath.Length)
 			{
-				num = 24 - (byteCount - imgFilePath.Length) / 2;
-				if (num < 1)
+				kept = 24 - (byteCount - imgFilePath.Length) / 2;
+				if (kept < 1)
 				{
-					num = 1;
+					kept = 1;
 				}
 			}
-			if (imgFilePath.Length > num << 1)
+			if (imgFilePath.Length > kept << 1)
 			{
-				string text2 = imgFilePath.Substring(0, num);
-				string text3 = imgFilePath.Substring(imgFilePath.Length - num, num);
-				text = text2 + "..." + text3;
+				string head = imgFilePath.Substring(0, kept);
+				string tail = imgFilePath.Substring(imgFilePath.Length - kept, kept);
+				text = head + "..." + tail;
 			}
 			this.labelFileName.Text = text;
 			if (string.IsNullOrEmpty(text))
@@ -411,9 +411,9 @@ namespace tether_dravonor
 		{
 			this.setSliderValReset(this.Alpha, 0, 100, 50, isInitialize);
 			this.setSliderValReset(this.Scale, 25, 400, 100, isInitialize);
-			this.setSliderValReset(this.Rotete, -180, 180, 0, isInitialize);
+			this.setSliderValReset(this.Rotate, -180, 180, 0, isInitialize);
 			this.setSliderValReset(this.Horizontal, -50, 50, 0, isInitialize);
-			this.setSliderValReset(this.Virtical, -50, 50, 0, isInitialize);
+			this.setSliderValReset(this.Vertical, -50, 50, 0, isInitialize);
 		}
 
 		private unsafe void updateUI()
@@ -437,8 +437,7 @@ namespace tether_dravonor
 				objSlider.trackBar.Minimum = min;
 				objSlider.trackBar.Maximum = max;
 				objSlider.trackBar.Value = val;
-				int value = val;
-				objSlider.textValue.Text = value.ToString();
+				objSlider.textValue.Text = val.ToString();
 			}
 			else
 			{
@@ -453,8 +452,7 @@ namespace tether_dravonor
 				if (objSlider.trackBar.Value != val)
 				{
 					objSlider.trackBar.Value = val;
-					int value2 = val;
-					objSlider.textValue.Text = value2.ToString();
+					objSlider.textValue.Text = val.ToString();
 				}
 			}
 		}
@@ -472,23 +470,21 @@ namespace tether_dravonor
 			if (objSlider.trackBar.Value != val)
 			{
 				objSlider.trackBar.Value = val;
-				int value = val;
-				objSlider.textValue.Text = value.ToString();
+				objSlider.textValue.Text = val.ToString();
 			}
 		}
 
 		private void checkEV(bool chk, int val)
 		{
-			int num;
+			int evType;
 			if (!chk)
 			{
-				num = 1004;
+				evType = 1004;
 			}
 			else
 			{
-				num = 1003;
+				evType = 1003;
 			}
-			int evType = num;
 			this.ctrlEvent(evType, val);
 		}
 
@@ -575,9 +571,9 @@ namespace tether_dravonor
 			this.createControls();
 			this.setSliderVal(this.Alpha, 0, 100, Module1.kyl(this.ctrlOverlay));
 			this.setSliderVal(this.Scale, 25, 400, Module1.kym(this.ctrlOverlay));
-			this.setSliderVal(this.Rotete, -180, 180, Module1.kyn(this.ctrlOverlay));
+			this.setSliderVal(this.Rotate, -180, 180, Module1.kyn(this.ctrlOverlay));
 			this.setSliderVal(this.Horizontal, -50, 50, Module1.kyo(this.ctrlOverlay));
-			this.setSliderVal(this.Virtical, -50, 50, Module1.kyp(this.ctrlOverlay));
+			this.setSliderVal(this.Vertical, -50, 50, Module1.kyp(this.ctrlOverlay));
 			this.checkBoxHandTool.Checked = *(byte*)((nint)this.ctrlOverlay + 378) != 0;
 		}
 
@@ -922,7 +918,7 @@ namespace tether_dravonor
 			this.ctrlEvent(1202, val);
 		}
 
-		private void ev_Rotete(object s, int val)
+		private void ev_Rotate(object s, int val)
 		{
 			this.ctrlEvent(1203, val);
 		}
@@ -932,7 +928,7 @@ namespace tether_dravonor
 			this.ctrlEvent(1204, val);
 		}
 
-		private void ev_Virtical(object s, int val)
+		private void ev_Vertical(object s, int val)
 		{
 			this.ctrlEvent(1205, val);
 		}

@@ -180,7 +180,7 @@ namespace tether_dravonor
                 else
                     fromPtr = from->mmem.buf;
 
-                spos = pMyString_find(str, fromPtr, spos, from->mchnum);
+                spos = stringFind(str, fromPtr, spos, from->mchnum);
                 if (spos == std.str.npos)
                     break;
 

@@ -41,15 +41,15 @@ namespace tether_dravonor
 			this.m_Bo = 0;
 			// If InitializeComponent throws, the partly built form is disposed before the
 			// exception propagates.
-			bool flag = false;
+			bool _initialize = false;
 			try
 			{
 				this.InitializeComponent();
-				flag = true;
+				_initialize = true;
 			}
 			finally
 			{
-				if (!flag)
+				if (!_initialize)
 				{
 					base.Dispose(true);
 				}

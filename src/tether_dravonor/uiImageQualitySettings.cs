@@ -8,7 +8,7 @@ namespace tether_dravonor {
 	public partial class UiImageQualitySettings : UserControl {
         /// <summary>
         /// Native control that every Set* call in the background workers writes through. It is
-        /// released in low(). It is read from worker threads, so it has to stay valid until every
+        /// released in releaseResources(). It is read from worker threads, so it has to stay valid until every
         /// started worker has finished.
         /// </summary>
         public unsafe FFTCtrlImageQualitySettings* FFTCtrl;
@@ -186,7 +186,7 @@ namespace tether_dravonor {
                 bProcessing = false;
             }
             catch {
-                // This calls the base Dispose directly, not this class's override, so low() does
+                // This calls the base Dispose directly, not this class's override, so releaseResources() does
                 // not run on a half-built control whose fields may still be null. The exception is
                 // then rethrown unchanged.
                 base.Dispose(true);
@@ -199,7 +199,7 @@ namespace tether_dravonor {
         /// hands the native control back through CFFCtrlResource, then drops the Tag that holds the
         /// colour/monochrome tuning object.
         /// </summary>
-        private unsafe void low() {
+        private unsafe void releaseResources() {
             if (this.components != null) {
 				this.components.Dispose();
 			}
@@ -2923,18 +2923,18 @@ namespace tether_dravonor {
         /// <summary>
         /// Without this attribute, the .NET 4 runtime does not run this method's exception clauses
         /// for corrupted-state exceptions such as an access violation. In that case the finally
-        /// below would be skipped if releasing the native control in low() faulted.
+        /// below would be skipped if releasing the native control in releaseResources() faulted.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool disposing) {
-            // Only the disposing path calls low(). On the finalizer path, neither the native
+            // Only the disposing path calls releaseResources(). On the finalizer path, neither the native
             // control in FFTCtrl nor the menus are released here.
             if (disposing) {
                 try {
-                    this.low();
+                    this.releaseResources();
                 }
                 finally {
-                    // Runs even when low() throws, so on this path the base control and its window
+                    // Runs even when releaseResources() throws, so on this path the base control and its window
                     // handle are always disposed.
                     base.Dispose(true);
                 }
