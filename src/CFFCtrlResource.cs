@@ -8,6 +8,6 @@ internal static unsafe class CFFCtrlResource
     {
         Module1.UnfollowCamera(ctrl);
         Module1.SetControlHandler(ctrl, null, null);
-        Module1.igv(ctrl);
+        Module1.DeleteControl(ctrl);
     }
 }

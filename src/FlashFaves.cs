@@ -14,7 +14,7 @@ internal static unsafe class FlashFaves
             return;
         FFTBase_CtrlDetach(e);
         Module1.SetControlHandler(e, null, null);
-        Module1.igv(e);
+        Module1.DeleteControl(e);
     }
 
     /// <summary>

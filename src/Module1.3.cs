@@ -564,12 +564,12 @@ internal partial class Module1
 
 	internal static unsafe void gxf(msclr.interop.details.tj* self)
 	{
-		llz(*(void**)self);
+		DeleteArray(*(void**)self);
 	}
 
 	internal static unsafe msclr.interop.details.tj* gxg(msclr.interop.details.tj* self, uint _size)
 	{
-		*(sbyte**)self = (sbyte*)llv(_size);
+		*(sbyte**)self = (sbyte*)NewArray(_size);
 		return self;
 	}
 
@@ -580,7 +580,7 @@ internal partial class Module1
 
 	internal static unsafe void gxi(msclr.interop.details.tk* self)
 	{
-		llz(*(void**)self);
+		DeleteArray(*(void**)self);
 	}
 
 	internal static unsafe msclr.interop.details.tk* gxj(msclr.interop.details.tk* self, uint _size)
@@ -596,7 +596,7 @@ internal partial class Module1
 		{
 			_Bytes = uint.MaxValue;
 		}
-		*(char**)self = (char*)llv(_Bytes);
+		*(char**)self = (char*)NewArray(_Bytes);
 		return self;
 	}
 
@@ -1676,6 +1676,6 @@ internal partial class Module1
 
 	internal static unsafe void hdb(bytestreambuf* self)
 	{
-		lkz((std.ds*)self);
+		basic_streambuf_dtor((std.ds*)self);
 	}
 }

@@ -1184,8 +1184,8 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Frees the buffer at offset 0 through llz only when it is nonzero, then clears it, so a
-	/// repeated call skips llz. The four words after it are zeroed in every case.
+	/// Frees the buffer at offset 0 through DeleteArray only when it is nonzero, then clears it, so a
+	/// repeated call skips DeleteArray. The four words after it are zeroed in every case.
 	/// </summary>
 	unsafe internal static void hjn(CCameraData* this_0)
 	{
@@ -1193,7 +1193,7 @@ internal partial class Module1
 		value = (uint)*(int*)this_0;
 		if (value != 0)
 		{
-			llz((void*)value);
+			DeleteArray((void*)value);
 			*(int*)this_0 = 0;
 		}
 		*(int*)((byte*)this_0 + 4) = 0;
@@ -1399,7 +1399,7 @@ internal partial class Module1
 					while (*end != 0);
 					length = (uint)(end - name);
 				}
-				ezs((std.ch*)((byte*)entry + 8), name, length);
+				AssignStringPart((std.ch*)((byte*)entry + 8), name, length);
 				index = index + 1;
 				entry = (CapsNameValue*)((byte*)pNameValues + index * 32);
 			}
@@ -1411,7 +1411,7 @@ internal partial class Module1
 	{
 		*(int*)this_0 = *(int*)other;
 		*(int*)((byte*)this_0 + 4) = *(int*)((byte*)other + 4);
-		exc((std.ch*)((byte*)this_0 + 8), (std.ch*)((byte*)other + 8));
+		CopyConstructString((std.ch*)((byte*)this_0 + 8), (std.ch*)((byte*)other + 8));
 		return this_0;
 	}
 
@@ -1423,7 +1423,7 @@ internal partial class Module1
 	{
 		*(int*)this_0 = *(int*)other;
 		*(int*)((byte*)this_0 + 4) = *(int*)((byte*)other + 4);
-		exc((std.ch*)((byte*)this_0 + 8), (std.ch*)((byte*)other + 8));
+		CopyConstructString((std.ch*)((byte*)this_0 + 8), (std.ch*)((byte*)other + 8));
 		return this_0;
 	}
 
@@ -1676,7 +1676,7 @@ internal partial class Module1
 
 	/// <summary>
 	/// On a watched camera, a change of the shutter button is told to the sequential controls
-	/// (ihf); a change to a full press is a shot (ShutterPressed).
+	/// (NotifyControlChanged); a change to a full press is a shot (ShutterPressed).
 	/// </summary>
 	unsafe private static void OnShutterButton(CFFCamera* this_0)
 	{
@@ -1711,7 +1711,7 @@ internal partial class Module1
 
 		foreach (IntPtr control in controls)
 		{
-			ihf((FFTBase*)control);
+			NotifyControlChanged((FFTBase*)control);
 		}
 	}
 
@@ -2210,7 +2210,7 @@ internal partial class Module1
 			{
 				Erase((byte*)*(int*)(node + 8));
 				next = (byte*)*(int*)node;
-				ezn((std.ch*)(node + 16), true, (uint)0);
+				ResetString((std.ch*)(node + 16), true, (uint)0);
 				DeallocateBytes(node, (uint)1, (uint)40);
 				node = next;
 			}
@@ -2229,7 +2229,7 @@ internal partial class Module1
 			*(int*)(node + 4) = (int)parent;
 			*(node + 12) = *(src + 12);
 			*(node + 13) = 0;
-			exc((std.ch*)(node + 16), (std.ch*)(src + 16));
+			CopyConstructString((std.ch*)(node + 16), (std.ch*)(src + 16));
 			*(int*)node = (int)Copy((byte*)*(int*)src, node, head);
 			*(int*)(node + 8) = (int)Copy((byte*)*(int*)(src + 8), node, head);
 			return node;
@@ -2395,7 +2395,7 @@ internal partial class Module1
 
 	unsafe internal static uint hue(std.ch* this_0, sbyte* _Ptr, uint _Off, uint _Count)
 	{
-		return ews(this_0, _Ptr, _Off, _Count);
+		return FindStringChars(this_0, _Ptr, _Off, _Count);
 	}
 
 	unsafe internal static std.ch* hug(std.ch* _Val)

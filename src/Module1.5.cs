@@ -19,7 +19,7 @@ internal unsafe partial class Module1
     internal static FFTCtrlGuideline* NewGuideline()
     {
       FFTCtrlGuideline* e = (FFTCtrlGuideline*)Module1.@new((uint)sizeof(FFTCtrlGuideline));
-      Module1.igu((FFTBase*)e);
+      Module1.InitControl((FFTBase*)e);
       Module1.jjq(Module1.jja(), e);
       return e;
     }
@@ -91,7 +91,7 @@ internal unsafe partial class Module1
     internal static FFTCtrlHistogram* NewHistogram()
     {
       FFTCtrlHistogram* e = (FFTCtrlHistogram*)Module1.@new((uint)sizeof(FFTCtrlHistogram));
-      Module1.igu((FFTBase*)e);
+      Module1.InitControl((FFTBase*)e);
       Module1.jdh(e);
       byte* highlight = stackalloc byte[3] { byte.MaxValue, 0, 0 };
       byte* shadow = stackalloc byte[3] { 0, 0, byte.MaxValue };
@@ -387,7 +387,7 @@ internal unsafe partial class Module1
     internal static FFTCtrlImageInfomation* NewImageInfomation()
     {
       FFTCtrlImageInfomation* e = (FFTCtrlImageInfomation*)@new((uint)sizeof(FFTCtrlImageInfomation));
-      igu((FFTBase*)e);
+      InitControl((FFTBase*)e);
       jed(e);
       ImageInfomation_Read(e);
       return e;
@@ -407,7 +407,7 @@ internal unsafe partial class Module1
           DeallocateBytes((void*)*(int*)text, capacity + 1, 2u);
         }
       }
-      igv(e);
+      DeleteControl(e);
     }
 
     private static readonly string[] imageInfomationTexts = { BodyProp.Copyright1, BodyProp.Copyright2, BodyProp.Comment };
@@ -468,14 +468,14 @@ internal unsafe partial class Module1
           return result;
         }
       }
-      ihf((FFTBase*)e);
+      NotifyControlChanged((FFTBase*)e);
       return 0;
     }
 
     internal static int jdw(FFTCtrlImageInfomation* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
     {
       // The byte string at offset 512 of the device information is measured here. If it is empty,
-      // the result is 0 and igx is never called.
+      // the result is 0 and ControlDeviceChanged is never called.
       XSDK_DeviceInformation* p = (XSDK_DeviceInformation*)((IntPtr)(void*)deviceInfo + 512);
       XSDK_DeviceInformation* p2 = p;
       if(*(sbyte*)p != 0)
@@ -495,7 +495,7 @@ internal unsafe partial class Module1
       else
       {
         // When hjy reports 1 and hkt returns a nonzero value, the method returns 0 without calling
-        // igx.
+        // ControlDeviceChanged.
         int num2 = (int)hjy((CFFCamera*)(*(int*)((IntPtr)e + 44)), 1);
         if(num2 == 1)
         {
@@ -506,7 +506,7 @@ internal unsafe partial class Module1
             return result;
           }
         }
-        num2 = Module1.igx((FFTBase*)e, priorityMode, deviceInfo);
+        num2 = Module1.ControlDeviceChanged((FFTBase*)e, priorityMode, deviceInfo);
         result = num2;
       }
       return result;
@@ -514,17 +514,17 @@ internal unsafe partial class Module1
 
     internal static void jdx(FFTCtrlImageInfomation* e, int bShow)
     {
-      Module1.igz((FFTBase*)e, bShow);
+      Module1.ShowControl((FFTBase*)e, bShow);
     }
 
     internal static void jdy(FFTCtrlImageInfomation* e)
     {
-      Module1.ihf((FFTBase*)e);
+      Module1.NotifyControlChanged((FFTBase*)e);
     }
 
     internal static void jdz(FFTCtrlImageInfomation* e)
     {
-      Module1.ihc((FFTBase*)e);
+      Module1.ControlRefreshCamera((FFTBase*)e);
       Module1.jed(e);
     }
 
@@ -570,7 +570,7 @@ internal unsafe partial class Module1
     internal static FFTCtrlImageQualitySettings* NewImageQualitySettings()
     {
       FFTCtrlImageQualitySettings* e = (FFTCtrlImageQualitySettings*)@new((uint)sizeof(FFTCtrlImageQualitySettings));
-      igu((FFTBase*)e);
+      InitControl((FFTBase*)e);
       *(int*)((IntPtr)e + 120) = (int)((IntPtr)e + 128);
       int lTuneWC = ControlGet(e, BodyProp.MonochromeWC);
       int lTuneRG = ControlGet(e, BodyProp.MonochromeMG);
@@ -600,7 +600,7 @@ internal unsafe partial class Module1
       }
       if(bNotify)
       {
-        ihf((FFTBase*)e);
+        NotifyControlChanged((FFTBase*)e);
       }
       return 0;
     }
@@ -648,7 +648,7 @@ internal unsafe partial class Module1
         }
         else
         {
-          int num2 = Module1.igx((FFTBase*)e, priorityMode, deviceInfo);
+          int num2 = Module1.ControlDeviceChanged((FFTBase*)e, priorityMode, deviceInfo);
           result2 = num2;
         }
         result = result2;
@@ -790,7 +790,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static FFTCtrlLiveview* jjb(FFTCtrlLiveview* e)
     {
-      Module1.igu((FFTBase*)e);
+      Module1.InitControl((FFTBase*)e);
       Module1.InitLock((BrilanixLRCriticalSection*)((IntPtr)e + 116));
       *(int*)((IntPtr)e + 1048716) = 0;
       *(int*)((IntPtr)e + 1048720) = 0;
@@ -823,7 +823,7 @@ internal unsafe partial class Module1
     internal static int jji(FFTCtrlLiveview* e, int bResume)
     {
       // The live view works on the program's camera as it is when the view starts.
-      Module1.ihc((FFTBase*)e);
+      Module1.ControlRefreshCamera((FFTBase*)e);
       if(hks((CFFCamera*)*(int*)((IntPtr)e + 44)) != 1)
       {
         return 1;
@@ -967,7 +967,7 @@ internal unsafe partial class Module1
           {
             Module1.hjn(data);
             uint capacity = ((uint)length + 65535u) & ~65535u;
-            *(int*)data = (int)Module1.llv(capacity);
+            *(int*)data = (int)Module1.NewArray(capacity);
             *(int*)((byte*)data + 8) = (int)capacity;
           }
           fixed(byte* src = frame)
@@ -997,7 +997,7 @@ internal unsafe partial class Module1
         {
           if(histogram != null && width > 0)
           {
-            Module1.ihf((FFTBase*)histogram);
+            Module1.NotifyControlChanged((FFTBase*)histogram);
           }
           Module1.LiveView_SendEvent(e, 1001, frameNumber, true);
         }
@@ -1082,8 +1082,8 @@ internal unsafe partial class Module1
     internal static void jjo(FFTCtrlLiveview* e, FFTCtrlLiveViewSwitchAndZoom* pZoomControl)
     {
       *(int*)((IntPtr)e + 1048728) = (int)pZoomControl;
-      // The pointer is stored before igu is run on the control.
-      Module1.igu((FFTBase*)pZoomControl);
+      // The pointer is stored before InitControl is run on the control.
+      Module1.InitControl((FFTBase*)pZoomControl);
     }
 
     internal static void jjp(FFTCtrlLiveview* e, FFTCtrlFocusSetting* pFocusSettingCtrl)
@@ -1154,7 +1154,7 @@ internal unsafe partial class Module1
       }
       else
       {
-        result = (byte*)Module1.llv(((uint)size + 4095u) & ~4095u);
+        result = (byte*)Module1.NewArray(((uint)size + 4095u) & ~4095u);
         Module1.memmove((void*)result, (void*)((byte*)e + 140), (uint)size);
       }
       if(pSize != null)
@@ -1176,7 +1176,7 @@ internal unsafe partial class Module1
     {
       if(pData != null)
       {
-        Module1.llz((void*)pData);
+        Module1.DeleteArray((void*)pData);
       }
     }
 

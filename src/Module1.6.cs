@@ -9,7 +9,7 @@ partial class Module1
     internal static unsafe FFTCtrlLiveviewNav* NewLiveviewNav()
     {
         FFTCtrlLiveviewNav* e = (FFTCtrlLiveviewNav*) @new((uint) sizeof(FFTCtrlLiveviewNav));
-        igu((FFTBase*) e);
+        InitControl((FFTBase*) e);
         jpq(e, jpc(e));
         jjm(jja(), e);
         return e;
@@ -298,7 +298,7 @@ partial class Module1
     internal static unsafe FFTCtrlOverlaySetting* NewOverlaySetting()
     {
         FFTCtrlOverlaySetting* e = (FFTCtrlOverlaySetting*) @new((uint) sizeof(FFTCtrlOverlaySetting));
-        igu((FFTBase*) e);
+        InitControl((FFTBase*) e);
         e->verticalNumGridSelected = 3;
         e->horizonNumGridSelected = 3;
         jjn(jja(), e);
@@ -412,7 +412,7 @@ partial class Module1
     internal static unsafe FFTCtrlSequentialShooting* NewSequentialShooting()
     {
         FFTCtrlSequentialShooting* e = (FFTCtrlSequentialShooting*) @new((uint) sizeof(FFTCtrlSequentialShooting));
-        igu((FFTBase*) e);
+        InitControl((FFTBase*) e);
         e->mode = 0;
         e->speedType = 0;
         e->shootCount = 3;
@@ -423,7 +423,7 @@ partial class Module1
         *(int*) ((byte*) e + 344) = 2047;
 
         FFTCtrlTimelapse* timelapse = jsm(e);
-        igu((FFTBase*) timelapse);
+        InitControl((FFTBase*) timelapse);
         timelapse->timeCount_h = 0;
         timelapse->timeCount_min = 0;
         timelapse->timeCount_sec = 10;
@@ -474,12 +474,12 @@ partial class Module1
             jjs(g_pFFTCtrlLiveview, null);
         }
 
-        igv((FFTBase*) e);
+        DeleteControl((FFTBase*) e);
     }
 
     /// <summary>
     /// Turns the focus bracket on or off; while it is on the bracket holds the shutter (jub). With
-    /// bNotify the handler is told (ihf).
+    /// bNotify the handler is told (NotifyControlChanged).
     /// </summary>
     internal static unsafe void SetFocusBracketMode(FFTCtrlSequentialShooting* e, bool isOn, bool bNotify)
     {
@@ -488,7 +488,7 @@ partial class Module1
 
         if (bNotify)
         {
-            ihf((FFTBase*) e);
+            NotifyControlChanged((FFTBase*) e);
         }
     }
 
@@ -534,7 +534,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Only priority mode 2 with a non-empty addinfo string is forwarded to igx. Every other case
+    /// Only priority mode 2 with a non-empty addinfo string is forwarded to ControlDeviceChanged. Every other case
     /// returns 0.
     /// </summary>
     internal static unsafe int jst(FFTCtrlSequentialShooting* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
@@ -553,7 +553,7 @@ partial class Module1
             }
 
             if (addinfoEnd - addinfoStart != 0) {
-                result = igx((FFTBase*) e, 2, deviceInfo);
+                result = ControlDeviceChanged((FFTBase*) e, 2, deviceInfo);
             }
             else {
                 result = 0;
@@ -1150,7 +1150,7 @@ partial class Module1
 
         if (addinfoEnd - addinfoStart != 0)
         {
-            // Returns 0 without calling igx when hlt reports 1 and hkt is non-zero. An empty
+            // Returns 0 without calling ControlDeviceChanged when hlt reports 1 and hkt is non-zero. An empty
             // addinfo string also returns 0.
             if (hlt(e->sdkHandle, '\0') == 1 && hkt(e->sdkHandle) != 0)
             {
@@ -1158,7 +1158,7 @@ partial class Module1
             }
             else
             {
-                result = igx((FFTBase*) e, priorityMode, deviceInfo);
+                result = ControlDeviceChanged((FFTBase*) e, priorityMode, deviceInfo);
             }
         }
         else
@@ -1229,7 +1229,7 @@ partial class Module1
     internal static unsafe FFTCtrlSetUp* NewSetUp()
     {
         FFTCtrlSetUp* e = (FFTCtrlSetUp*)@new((uint)sizeof(FFTCtrlSetUp));
-        igu((FFTBase*)e);
+        InitControl((FFTBase*)e);
         e->initialAction = 1;
         e->initialImgSize = 0;
         SetupCtrl_Update(e);
@@ -1355,7 +1355,7 @@ partial class Module1
         if (result == 0)
         {
             SetupCtrl_Update(e);
-            ihf((FFTBase*)e);
+            NotifyControlChanged((FFTBase*)e);
         }
         return result;
     }
@@ -1364,7 +1364,7 @@ partial class Module1
 
     internal static unsafe FFTCtrlFinderGridWindow* FinderGridWindow_Init(FFTCtrlFinderGridWindow* e)
     {
-        igu((FFTBase*)e);
+        InitControl((FFTBase*)e);
         SDK_FrameGuideGridInfo* info = &e->gridInfo;
         info->mode = Math.Max(0, CameraGet(e->sdkHandle, BodyProp.FrameGuideMode));
         info->horizonOn = Math.Max(0, CameraGet(e->sdkHandle, BodyProp.FrameGuideHorizon));
@@ -1434,7 +1434,7 @@ partial class Module1
     internal static unsafe FFTCtrlShootingSettings* NewShootingSettings()
     {
         FFTCtrlShootingSettings* e = (FFTCtrlShootingSettings*)@new((uint)sizeof(FFTCtrlShootingSettings));
-        igu((FFTBase*)e);
+        InitControl((FFTBase*)e);
         e->isSdCardWriteProtected = false;
         return e;
     }
@@ -1456,7 +1456,7 @@ partial class Module1
 
             if (addinfoEnd - addinfoStart != 0)
             {
-                result = igx((FFTBase*) e, 2, deviceInfo);
+                result = ControlDeviceChanged((FFTBase*) e, 2, deviceInfo);
             }
             else
             {
@@ -1493,7 +1493,7 @@ partial class Module1
     }
 
     /// <summary>
-    /// Priority mode 1 returns 0. Any other mode calls igx but still returns 1, whatever igx
+    /// Priority mode 1 returns 0. Any other mode calls ControlDeviceChanged but still returns 1, whatever ControlDeviceChanged
     /// returns.
     /// </summary>
     internal static unsafe int jyt(FFTCtrlTimelapse* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
@@ -1506,7 +1506,7 @@ partial class Module1
         }
         else
         {
-            igx((FFTBase*) e, priorityMode, deviceInfo);
+            ControlDeviceChanged((FFTBase*) e, priorityMode, deviceInfo);
         }
 
         return result;
@@ -1551,7 +1551,7 @@ partial class Module1
 
     internal static unsafe void jyz(FFTCtrlTimelapse* e)
     {
-        ihc((FFTBase*) e);
+        ControlRefreshCamera((FFTBase*) e);
         jza(e);
     }
 
@@ -1708,14 +1708,14 @@ partial class Module1
     /// </summary>
     internal static unsafe FFTCtrlTitlePain* kaf(FFTCtrlTitlePain* e)
     {
-        igu((FFTBase*) e);
+        InitControl((FFTBase*) e);
         e->bCompareResultForSlideOpen = 0;
         return e;
     }
 
     internal static unsafe void kal(FFTCtrlTitlePain* e)
     {
-        ihf((FFTBase*) e);
+        NotifyControlChanged((FFTBase*) e);
     }
 
     internal static unsafe int kan(FFTCtrlTitlePain* e)
@@ -1757,7 +1757,7 @@ partial class Module1
     internal static unsafe FFTCtrlWhiteBlackWarn* NewWhiteBlackWarn()
     {
         FFTCtrlWhiteBlackWarn* e = (FFTCtrlWhiteBlackWarn*) @new((uint) sizeof(FFTCtrlWhiteBlackWarn));
-        igu((FFTBase*) e);
+        InitControl((FFTBase*) e);
         jjr(jja(), e);
         return e;
     }

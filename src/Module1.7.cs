@@ -11,12 +11,12 @@ partial class Module1
         sbyte *g = (sbyte *)e + 60;
         // Saving is skipped when the one-byte area is already in use. Saving then would overwrite
         // the earlier pointers with ones into the byte itself, and kvp could never restore them.
-        if (llm((std.ds *)e) != g)
+        if (basic_streambuf_eback((std.ds *)e) != g)
         {
-            *(sbyte **)((byte *)e + 80) = llm((std.ds *)e);
-            *(sbyte **)((byte *)e + 84) = lli((std.ds *)e);
+            *(sbyte **)((byte *)e + 80) = basic_streambuf_eback((std.ds *)e);
+            *(sbyte **)((byte *)e + 84) = basic_streambuf_egptr((std.ds *)e);
         }
-        llg((std.ds *)e, g, g, g + 1);
+        basic_streambuf_setg((std.ds *)e, g, g, g + 1);
     }
     /// <summary>
     /// Undoes kvo. It acts only while reading still points into the byte at offset 60; otherwise
@@ -24,26 +24,26 @@ partial class Module1
     /// </summary>
     unsafe internal static void kvp(std.apx *e)
     {
-        if (llm((std.ds *)e) == (sbyte *)e + 60)
+        if (basic_streambuf_eback((std.ds *)e) == (sbyte *)e + 60)
         {
             sbyte *x = *(sbyte **)((byte *)e + 80);
             // Begin and current both return to the saved position at offset 80, and the saved end
             // comes from offset 84.
-            llg((std.ds *)e, x, x, *(sbyte **)((byte *)e + 84));
+            basic_streambuf_setg((std.ds *)e, x, x, *(sbyte **)((byte *)e + 84));
         }
     }
     unsafe internal static void kvq(std.apx *e, std.cy *_Newpcvt)
     {
-        // When lmu reports true for the new converter, the slot at offset 56 is cleared and lne is
+        // When codecvt_base_always_noconv reports true for the new converter, the slot at offset 56 is cleared and basic_streambuf_Init is
         // not called.
-        if (lmu((std.codecvt_base *)_Newpcvt))
+        if (codecvt_base_always_noconv((std.codecvt_base *)_Newpcvt))
         {
             *(std.cy **)((byte *)e + 56) = null;
         }
         else
         {
             *(std.cy **)((byte *)e + 56) = _Newpcvt;
-            lne((std.ds *)e);
+            basic_streambuf_Init((std.ds *)e);
         }
     }
     unsafe internal static long kvw(std.dn *e)
@@ -207,24 +207,24 @@ partial class Module1
         int _State = 0;
         bool _Changed = false;
         // The sentry holds the buffer's lock (vtable slots 1 and 2) until the stream state is set.
-        std.ds *_Lockbuf = llt(_Ios);
+        std.ds *_Lockbuf = basic_ios_rdbuf(_Ios);
         if (_Lockbuf != null)
         {
             ((delegate* unmanaged[Thiscall]<std.ds *, void>)(void *)*(int *)(*(int *)_Lockbuf + 4))(_Lockbuf);
         }
         try
         {
-            if (llu(_Istr, false))
+            if (basic_istream_Ipfx(_Istr, false))
             {
                 std.cm *_Ctype_fac = lxzCtype((std.ios_base *)_Ios);
                 *(uint *)((byte *)_Str + 16) = 0;
                 *(*(uint *)((byte *)_Str + 20) >= 16u ? (sbyte *)*(int *)_Str : (sbyte *)_Str) = 0;
                 try
                 {
-                    long _Width = lmi((std.ios_base *)_Ios);
+                    long _Width = ios_base_width((std.ios_base *)_Ios);
                     uint _Size = 0 < _Width && (uint)_Width < 4294967294u ? (uint)_Width : 4294967294u;
-                    int _Meta = llr(llt(_Ios));
-                    for (; 0 < _Size; --_Size, _Meta = lls(llt(_Ios)))
+                    int _Meta = basic_streambuf_sgetc(basic_ios_rdbuf(_Ios));
+                    for (; 0 < _Size; --_Size, _Meta = basic_streambuf_snextc(basic_ios_rdbuf(_Ios)))
                     {
                         if (_Meta == -1)
                         {
@@ -232,7 +232,7 @@ partial class Module1
                             break;
                         }
                         // 72 is ctype_base::space.
-                        if (lmv(_Ctype_fac, 72, (sbyte)_Meta))
+                        if (ctype_is(_Ctype_fac, 72, (sbyte)_Meta))
                         {
                             break;
                         }
@@ -251,12 +251,12 @@ partial class Module1
                     }
                 }
             }
-            lmi((std.ios_base *)_Ios, 0L);
+            ios_base_width((std.ios_base *)_Ios, 0L);
             if (!_Changed)
             {
                 _State |= 2;
             }
-            llp(_Ios, _State, false);
+            basic_ios_setstate(_Ios, _State, false);
         }
         finally
         {
@@ -276,7 +276,7 @@ partial class Module1
     unsafe private static std.cm *lxzCtype(std.ios_base *_Ios)
     {
         std.locale _Loc;
-        lmy(_Ios, &_Loc);
+        ios_base_getloc(_Ios, &_Loc);
         try
         {
             lock (lxzCtypeLock)
@@ -284,7 +284,7 @@ partial class Module1
                 if (lxzCtypeFacet == 0)
                 {
                     std.locale.facet *_Psave = null;
-                    if (lmw(&_Psave, &_Loc) == uint.MaxValue)
+                    if (ctype_Getcat(&_Psave, &_Loc) == uint.MaxValue)
                     {
                         throw new InvalidCastException("bad cast");
                     }
@@ -321,8 +321,8 @@ partial class Module1
             int _Off = (int)((byte *)_First - (byte *)_Dest);
             do
             {
-                exc((std.ch *)_Next, (std.ch *)_Next1);
-                exc((std.ch *)((byte *)_Next + 24), (std.ch *)((byte *)_Next + _Off + 24));
+                CopyConstructString((std.ch *)_Next, (std.ch *)_Next1);
+                CopyConstructString((std.ch *)((byte *)_Next + 24), (std.ch *)((byte *)_Next + _Off + 24));
                 _Next = (SeqFileInfo *)((byte *)_Next + 48);
                 _Next1 = (SeqFileInfo *)((byte *)_Next1 + 48);
             }
@@ -344,14 +344,14 @@ partial class Module1
     /// </summary>
     unsafe internal static SeqFileInfo *ktm(SeqFileInfo *_Ptr, SeqFileInfo *_Val)
     {
-        exc((std.ch *)_Ptr, (std.ch *)_Val);
+        CopyConstructString((std.ch *)_Ptr, (std.ch *)_Val);
         try
         {
-            exc((std.ch *)((byte *)_Ptr + 24), (std.ch *)((byte *)_Val + 24));
+            CopyConstructString((std.ch *)((byte *)_Ptr + 24), (std.ch *)((byte *)_Val + 24));
         }
         catch
         {
-            ezn((std.ch *)_Ptr, true, 0u);
+            ResetString((std.ch *)_Ptr, true, 0u);
             throw;
         }
         return _Ptr;
@@ -494,7 +494,7 @@ partial class Module1
         {
             fixed (byte *_Msg = System.Text.Encoding.ASCII.GetBytes("invalid string position\0"))
             {
-                llx((sbyte *)_Msg);
+                _Xout_of_range((sbyte *)_Msg);
             }
         }
         if (_Rsize - _Roff < _Count)
@@ -505,7 +505,7 @@ partial class Module1
         {
             fixed (byte *_Msg = System.Text.Encoding.ASCII.GetBytes("string too long\0"))
             {
-                llw((sbyte *)_Msg);
+                _Xlength_error((sbyte *)_Msg);
             }
         }
         if (_Count == 0)
@@ -579,8 +579,8 @@ partial class Module1
         {
             do
             {
-                exc((std.ch *)_Dest, (std.ch *)_First);
-                exc((std.ch *)((byte *)_Dest + 24), (std.ch *)((byte *)_First + 24));
+                CopyConstructString((std.ch *)_Dest, (std.ch *)_First);
+                CopyConstructString((std.ch *)((byte *)_Dest + 24), (std.ch *)((byte *)_First + 24));
                 _Dest = (SeqFileInfo *)((byte *)_Dest + 48);
                 _First = (SeqFileInfo *)((byte *)_First + 48);
             }
@@ -658,8 +658,8 @@ partial class Module1
     }
     unsafe internal static SeqFileInfo *kxp(SeqFileInfo *_Next, SeqFileInfo *_Val)
     {
-        exc((std.ch *)_Next, (std.ch *)_Val);
-        exc((std.ch *)((byte *)_Next + 24), (std.ch *)((byte *)_Val + 24));
+        CopyConstructString((std.ch *)_Next, (std.ch *)_Val);
+        CopyConstructString((std.ch *)((byte *)_Next + 24), (std.ch *)((byte *)_Val + 24));
         return _Next;
     }
     unsafe internal static SeqFileInfo *kxq(SeqFileInfo *_Arg)
@@ -741,8 +741,8 @@ partial class Module1
     /// </summary>
     unsafe internal static void *kyb(SeqFileInfo *_Ptr, uint _Flags)
     {
-        ezn((std.ch *)((byte *)_Ptr + 24), true, 0u);
-        ezn((std.ch *)_Ptr, true, 0u);
+        ResetString((std.ch *)((byte *)_Ptr + 24), true, 0u);
+        ResetString((std.ch *)_Ptr, true, 0u);
         if ((_Flags & 1u) != 0)
         {
             delete((void *)_Ptr);
@@ -868,7 +868,7 @@ partial class Module1
         if (g_pFFTCtrlCamera == null)
         {
             FFTCtrlCamera *ctrl = (FFTCtrlCamera *)@new((uint)sizeof(FFTCtrlCamera));
-            igu((FFTBase *)ctrl);
+            InitControl((FFTBase *)ctrl);
             g_pFFTCtrlCamera = ctrl;
         }
         return g_pFFTCtrlCamera;
@@ -962,12 +962,12 @@ partial class Module1
     // FFTCtrlCamera, the shooting control: the white balance shift.
     /// <summary>
     /// Makes a shooting control of its own over the program's camera, for a dialog that releases
-    /// it with igv.
+    /// it with DeleteControl.
     /// </summary>
     unsafe internal static FFTCtrlCamera *NewCtrlCamera()
     {
         FFTCtrlCamera *ctrl = (FFTCtrlCamera *)@new((uint)sizeof(FFTCtrlCamera));
-        igu((FFTBase *)ctrl);
+        InitControl((FFTBase *)ctrl);
         return ctrl;
     }
     /// <summary>
@@ -1477,7 +1477,7 @@ partial class Module1
         {
             fixed (byte *_Msg = System.Text.Encoding.ASCII.GetBytes("map/set<T> too long\0"))
             {
-                llw((sbyte *)_Msg);
+                _Xlength_error((sbyte *)_Msg);
             }
         }
         std.ase *_Newnode = ldk(e, _Node, _Val);
@@ -1905,7 +1905,7 @@ partial class Module1
     unsafe internal static FFTCtrlFocusSetting *NewFocusSetting()
     {
         FFTCtrlFocusSetting *e = (FFTCtrlFocusSetting *)@new((uint)sizeof(FFTCtrlFocusSetting));
-        igu((FFTBase *)e);
+        InitControl((FFTBase *)e);
         e->isFocusAreaOn = CameraGet(e->sdkHandle, BodyProp.FocusArea) == 1;
         jjp(jja(), e);
         return e;
@@ -1933,7 +1933,7 @@ partial class Module1
         int result = CameraSet(_this->sdkHandle, prop, value);
         if (result == 0)
         {
-            ihf((FFTBase *)_this);
+            NotifyControlChanged((FFTBase *)_this);
         }
         return result;
     }
@@ -1957,7 +1957,7 @@ partial class Module1
             {
                 CameraSet(_this->sdkHandle, BodyProp.FocusAreaSize, fitted);
             }
-            ihf((FFTBase *)_this);
+            NotifyControlChanged((FFTBase *)_this);
         }
         return result;
     }
@@ -2044,7 +2044,7 @@ partial class Module1
             result = hrl(camera, 1);
         }
         _this->isFocusAreaOn = result == 0;
-        ihf((FFTBase *)_this);
+        NotifyControlChanged((FFTBase *)_this);
         return result;
     }
     /// <summary>
@@ -2065,7 +2065,7 @@ partial class Module1
         {
             result = CameraSet(camera, BodyProp.FocusMode, kept);
         }
-        ihf((FFTBase *)_this);
+        NotifyControlChanged((FFTBase *)_this);
         return result;
     }
     /// <summary>

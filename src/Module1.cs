@@ -85,122 +85,122 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal extern unsafe static bool lkx(std.ios_base* p0);
+	internal extern unsafe static bool ios_base_good(std.ios_base* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??_D?$basic_istream@DU?$char_traits@D@std@@@std@@QAEXXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void lky(std.dr* p0);
+	internal extern unsafe static void basic_istream_vbase_dtor(std.dr* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??1?$basic_streambuf@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void lkz(std.ds* p0);
+	internal extern unsafe static void basic_streambuf_dtor(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??1?$basic_ios@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void lla(std.dt* p0);
+	internal extern unsafe static void basic_ios_dtor(std.dt* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??0?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@PAV?$basic_streambuf@DU?$char_traits@D@std@@@1@_N@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dr* llb(std.dr* p0, std.ds* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
+	internal extern unsafe static std.dr* basic_istream_ctor(std.dr* p0, std.ds* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Gndec@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* llc(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_Gndec(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?setp@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAD00@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void lld(std.ds* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+	internal extern unsafe static void basic_streambuf_setp(std.ds* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?setp@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAD0@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void lld(std.ds* p0, sbyte* p1, sbyte* p2);
+	internal extern unsafe static void basic_streambuf_setp(std.ds* p0, sbyte* p1, sbyte* p2);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?pbump@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXH@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void lle(std.ds* p0, int p1);
+	internal extern unsafe static void basic_streambuf_pbump(std.ds* p0, int p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?epptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* llf(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_epptr(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?setg@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAD00@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void llg(std.ds* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+	internal extern unsafe static void basic_streambuf_setg(std.ds* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?gbump@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXH@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void llh(std.ds* p0, int p1);
+	internal extern unsafe static void basic_streambuf_gbump(std.ds* p0, int p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?egptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* lli(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_egptr(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?pptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* llj(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_pptr(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?pbase@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* llk(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_pbase(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?gptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* lll(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_gptr(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?eback@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* llm(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_eback(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??0?$basic_ios@DU?$char_traits@D@std@@@std@@IAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dt* lln(std.dt* p0);
+	internal extern unsafe static std.dt* basic_ios_ctor(std.dt* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??0?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.ds* llo(std.ds* p0);
+	internal extern unsafe static std.ds* basic_streambuf_ctor(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?setstate@?$basic_ios@DU?$char_traits@D@std@@@std@@QAEXH_N@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void llp(std.dt* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	internal extern unsafe static void basic_ios_setstate(std.dt* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?sbumpc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAEHXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int llq(std.ds* p0);
+	internal extern unsafe static int basic_streambuf_sbumpc(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?sgetc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAEHXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int llr(std.ds* p0);
+	internal extern unsafe static int basic_streambuf_sgetc(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?snextc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAEHXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int lls(std.ds* p0);
+	internal extern unsafe static int basic_streambuf_snextc(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?rdbuf@?$basic_ios@DU?$char_traits@D@std@@@std@@QBEPAV?$basic_streambuf@DU?$char_traits@D@std@@@2@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.ds* llt(std.dt* p0);
+	internal extern unsafe static std.ds* basic_ios_rdbuf(std.dt* p0);
 
 	/// <summary>
 	/// The bool argument and the bool result are both marshalled as single bytes, for the same
@@ -210,7 +210,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal extern unsafe static bool llu(std.dr* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+	internal extern unsafe static bool basic_istream_Ipfx(std.dr* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	/// <summary>
 	/// This returns nonzero on success. Only handles opened with write access can be flushed, and
@@ -303,12 +303,12 @@ internal partial class Module1
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Xlength_error@std@@YAXPBD@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static void llw(sbyte* p0);
+	internal unsafe extern static void _Xlength_error(sbyte* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Xout_of_range@std@@YAXPBD@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static void llx(sbyte* p0);
+	internal unsafe extern static void _Xout_of_range(sbyte* p0);
 
 	/// <summary>
 	/// Registration is paired with __CxxUnregisterExceptionObject around the handling of one
@@ -400,23 +400,23 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal extern unsafe static bool lma(std.ios_base* p0);
+	internal extern unsafe static bool ios_base_eof(std.ios_base* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?fail@ios_base@std@@QBE_NXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal extern unsafe static bool lmb(std.ios_base* p0);
+	internal extern unsafe static bool ios_base_fail(std.ios_base* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?write@?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEAAV12@PBD_J@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dq* lmc(std.dq* p0, sbyte* p1, long p2);
+	internal extern unsafe static std.dq* basic_ostream_write(std.dq* p0, sbyte* p1, long p2);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?read@?$basic_istream@DU?$char_traits@D@std@@@std@@QAEAAV12@PAD_J@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dr* lmd(std.dr* p0, sbyte* p1, long p2);
+	internal extern unsafe static std.dr* basic_istream_read(std.dr* p0, sbyte* p1, long p2);
 
 	[DllImport("ucrtbase.dll", EntryPoint = "wcsrchr", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -487,7 +487,7 @@ internal partial class Module1
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Xinvalid_argument@std@@YAXPBD@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static void lmf(sbyte* p0);
+	internal unsafe extern static void _Xinvalid_argument(sbyte* p0);
 
 	[DllImport("ucrtbase.dll", EntryPoint = "fclose", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -542,67 +542,67 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal extern unsafe static bool lmg(std.ios_base* p0);
+	internal extern unsafe static bool ios_base_bad(std.ios_base* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?rdstate@ios_base@std@@QBEHXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int lmh(std.ios_base* p0);
+	internal extern unsafe static int ios_base_rdstate(std.ios_base* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?width@ios_base@std@@QBE_JXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static long lmi(std.ios_base* p0);
+	internal extern unsafe static long ios_base_width(std.ios_base* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?width@ios_base@std@@QAE_J_J@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static long lmi(std.ios_base* p0, long p1);
+	internal extern unsafe static long ios_base_width(std.ios_base* p0, long p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??6?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEAAV01@H@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dq* lmj(std.dq* p0, int p1);
+	internal extern unsafe static std.dq* basic_ostream_operator_lshift(std.dq* p0, int p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??_D?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEXXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void lmk(std.dq* p0);
+	internal extern unsafe static void basic_ostream_vbase_dtor(std.dq* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??0?$basic_ostream@DU?$char_traits@D@std@@@std@@QAE@PAV?$basic_streambuf@DU?$char_traits@D@std@@@1@_N@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dq* lml(std.dq* p0, std.ds* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
+	internal extern unsafe static std.dq* basic_ostream_ctor(std.dq* p0, std.ds* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?fill@?$basic_ios@DU?$char_traits@D@std@@@std@@QBEDXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte lmm(std.dt* p0);
+	internal extern unsafe static sbyte basic_ios_fill(std.dt* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?flush@?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEAAV12@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dq* lmn(std.dq* p0);
+	internal extern unsafe static std.dq* basic_ostream_flush(std.dq* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Osfx@?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEXXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void lmo(std.dq* p0);
+	internal extern unsafe static void basic_ostream_Osfx(std.dq* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?tie@?$basic_ios@DU?$char_traits@D@std@@@std@@QBEPAV?$basic_ostream@DU?$char_traits@D@std@@@2@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dq* lmp(std.dt* p0);
+	internal extern unsafe static std.dq* basic_ios_tie(std.dt* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?sputc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAEHD@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int lmq(std.ds* p0, sbyte p1);
+	internal extern unsafe static int basic_streambuf_sputc(std.ds* p0, sbyte p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?sputn@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAE_JPBD_J@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static long lmr(std.ds* p0, sbyte* p1, long p2);
+	internal extern unsafe static long basic_streambuf_sputn(std.ds* p0, sbyte* p1, long p2);
 
 	/// <summary>
 	/// Only the last path component is created. The call fails with ERROR_ALREADY_EXISTS (183) when
@@ -702,7 +702,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal extern static bool lms();
+	internal extern static bool uncaught_exception();
 
 	/// <summary>
 	/// This returns 0 once no files remain, with GetLastError giving ERROR_NO_MORE_FILES (18).
@@ -808,80 +808,80 @@ internal partial class Module1
 	[DllImport("MSVCP140.dll", EntryPoint = "??Bid@locale@std@@QAEIXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static uint lmt(std.locale.id* p0);
+	internal extern unsafe static uint locale_id_operator_uint(std.locale.id* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?always_noconv@codecvt_base@std@@QBE_NXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal extern unsafe static bool lmu(std.codecvt_base* p0);
+	internal extern unsafe static bool codecvt_base_always_noconv(std.codecvt_base* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?is@?$ctype@D@std@@QBE_NFD@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal extern unsafe static bool lmv(std.cm* p0, short p1, sbyte p2);
+	internal extern unsafe static bool ctype_is(std.cm* p0, short p1, sbyte p2);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Getcat@?$ctype@D@std@@SAIPAPBVfacet@locale@2@PBV42@@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static uint lmw(std.locale.facet** p0, std.locale* p1);
+	internal unsafe extern static uint ctype_Getcat(std.locale.facet** p0, std.locale* p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??7ios_base@std@@QBE_NXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal extern unsafe static bool lmx(std.ios_base* p0);
+	internal extern unsafe static bool ios_base_operator_not(std.ios_base* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?getloc@ios_base@std@@QBE?AVlocale@2@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.locale* lmy(std.ios_base* p0, std.locale* p1);
+	internal extern unsafe static std.locale* ios_base_getloc(std.ios_base* p0, std.locale* p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?in@?$codecvt@DDU_Mbstatet@@@std@@QBEHAAU_Mbstatet@@PBD1AAPBDPAD3AAPAD@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int lmz(std.cy* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+	internal extern unsafe static int codecvt_in(std.cy* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?out@?$codecvt@DDU_Mbstatet@@@std@@QBEHAAU_Mbstatet@@PBD1AAPBDPAD3AAPAD@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int lna(std.cy* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+	internal extern unsafe static int codecvt_out(std.cy* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Gninc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* lnb(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_Gninc(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Pninc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* lnc(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_Pninc(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?unshift@?$codecvt@DDU_Mbstatet@@@std@@QBEHAAU_Mbstatet@@PAD1AAPAD@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int lnd(std.cy* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4);
+	internal extern unsafe static int codecvt_unshift(std.cy* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Init@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAPAD0PAH001@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void lne(std.ds* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
+	internal extern unsafe static void basic_streambuf_Init(std.ds* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Init@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void lne(std.ds* p0);
+	internal extern unsafe static void basic_streambuf_Init(std.ds* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?getloc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QBE?AVlocale@2@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.locale* lnf(std.ds* p0, std.locale* p1);
+	internal extern unsafe static std.locale* basic_streambuf_getloc(std.ds* p0, std.locale* p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Getcat@?$codecvt@DDU_Mbstatet@@@std@@SAIPAPBVfacet@locale@2@PBV42@@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static uint lng(std.locale.facet** p0, std.locale* p1);
+	internal unsafe extern static uint codecvt_Getcat(std.locale.facet** p0, std.locale* p1);
 
 	[DllImport("ucrtbase.dll", EntryPoint = "_get_stream_buffer_pointers", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -957,22 +957,22 @@ internal partial class Module1
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Fiopen@std@@YAPAU_iobuf@@PBDHH@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static _iobuf* lnh(sbyte* p0, int p1, int p2);
+	internal unsafe extern static _iobuf* _Fiopen(sbyte* p0, int p1, int p2);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Getgloballocale@locale@std@@CAPAV_Locimp@12@XZ", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal unsafe extern static std.locale._Locimp* lni();
+	internal unsafe extern static std.locale._Locimp* locale_Getgloballocale();
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Throw_C_error@std@@YAXH@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern static void lnj(int p0);
+	internal extern static void _Throw_C_error(int p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Throw_Cpp_error@std@@YAXH@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern static void lnk(int p0);
+	internal extern static void _Throw_Cpp_error(int p0);
 
 	[DllImport("ucrtbase.dll", EntryPoint = "_strnicmp", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1051,27 +1051,27 @@ internal partial class Module1
 	[DllImport("MSVCP140.dll", EntryPoint = "??1?$basic_istream@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void lnl(std.dr* p0);
+	internal extern unsafe static void basic_istream_dtor(std.dr* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??1?$basic_iostream@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void lnm(std.dp* p0);
+	internal extern unsafe static void basic_iostream_dtor(std.dp* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?tellg@?$basic_istream@DU?$char_traits@D@std@@@std@@QAE?AV?$fpos@U_Mbstatet@@@2@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dn* lnn(std.dr* p0, std.dn* p1);
+	internal extern unsafe static std.dn* basic_istream_tellg(std.dr* p0, std.dn* p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?seekg@?$basic_istream@DU?$char_traits@D@std@@@std@@QAEAAV12@_JH@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dr* lno(std.dr* p0, long p1, int p2);
+	internal extern unsafe static std.dr* basic_istream_seekg(std.dr* p0, long p1, int p2);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??0?$basic_iostream@DU?$char_traits@D@std@@@std@@QAE@PAV?$basic_streambuf@DU?$char_traits@D@std@@@1@@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dp* lnp(std.dp* p0, std.ds* p1, int p2);
+	internal extern unsafe static std.dp* basic_iostream_ctor(std.dp* p0, std.ds* p1, int p2);
 
 	/// <summary>
 	/// On an overlapped pipe a 0 result needs GetLastError. ERROR_IO_PENDING (997) means the wait

@@ -70,7 +70,7 @@ partial class Module1
     /// <summary>
     /// Makes e a control of the program's camera: the camera at 44, no handler, not shown.
     /// </summary>
-    internal static unsafe void igu(FFTBase* e)
+    internal static unsafe void InitControl(FFTBase* e)
     {
         *(int*)((IntPtr)e + 44) = (int)hjh();
         *(int*)((IntPtr)e + 48) = 0;
@@ -82,7 +82,7 @@ partial class Module1
     /// <summary>
     /// Releases a control made with @new.
     /// </summary>
-    internal static unsafe void igv(FFTBase* e)
+    internal static unsafe void DeleteControl(FFTBase* e)
     {
         delete((void*)e);
     }
@@ -91,7 +91,7 @@ partial class Module1
     /// A device came or changed: the control takes the camera's state. Returns 1 when a body is
     /// connected for the control to show, 0 otherwise.
     /// </summary>
-    internal static unsafe int igx(FFTBase* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
+    internal static unsafe int ControlDeviceChanged(FFTBase* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
     {
         int connected = hks((CFFCamera*)*(int*)((IntPtr)e + 44));
         if (connected != 0)
@@ -102,13 +102,13 @@ partial class Module1
     /// <summary>
     /// Shows (nonzero) or hides the control.
     /// </summary>
-    internal static unsafe void igz(FFTBase* e, int bShow)
+    internal static unsafe void ShowControl(FFTBase* e, int bShow)
     {
         *((byte*)e + 112) = bShow != 0 ? (byte)1 : (byte)0;
     }
 
     /// <summary>
-    /// 1 while the control is shown (igz), 0 while it is hidden or not made.
+    /// 1 while the control is shown (ShowControl), 0 while it is hidden or not made.
     /// </summary>
     internal static unsafe int ControlShown(FFTBase* e)
     {
@@ -118,7 +118,7 @@ partial class Module1
     /// <summary>
     /// Takes the program's camera again, as after the camera object changed.
     /// </summary>
-    internal static unsafe void ihc(FFTBase* e)
+    internal static unsafe void ControlRefreshCamera(FFTBase* e)
     {
         *(int*)((IntPtr)e + 44) = (int)hjh();
     }
@@ -126,13 +126,13 @@ partial class Module1
     /// <summary>
     /// Tells the control's handler that its values changed, so that its view is updated.
     /// </summary>
-    internal static unsafe void ihf(FFTBase* e)
+    internal static unsafe void NotifyControlChanged(FFTBase* e)
     {
         SendControlEvent(e, 1, 0, null);
     }
 
     // Controls that follow the camera: each property change, arrival or departure of the body is
-    // told to their handlers as an update (ihf); the camera object tells FollowCameraEvent.
+    // told to their handlers as an update (NotifyControlChanged); the camera object tells FollowCameraEvent.
 
     private static readonly Dictionary<IntPtr, List<IntPtr>> cameraFollowers = new Dictionary<IntPtr, List<IntPtr>>();
 
@@ -182,7 +182,7 @@ partial class Module1
                 {
                     foreach (IntPtr control in controls)
                     {
-                        ihf((FFTBase*)control);
+                        NotifyControlChanged((FFTBase*)control);
                     }
                 }
             }

@@ -79,7 +79,7 @@ public unsafe struct FFTBase
 	/// <summary>A zeroed block for a control of size bytes.</summary>
 	internal static void* New(int size) => Module1.@new((uint)size);
 
-	internal static void FFT_Release(void* e) => Module1.igv((FFTBase*)e);
+	internal static void FFT_Release(void* e) => Module1.DeleteControl((FFTBase*)e);
 }
 [StructLayout(LayoutKind.Sequential, Size = 116)] public struct FFTController { }
 [StructLayout(LayoutKind.Sequential, Size = 120)] public struct FFTCtrlAFArea { }

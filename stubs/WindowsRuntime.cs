@@ -89,12 +89,12 @@ internal partial class Module1
 	internal static unsafe void delete(void* p0, uint p1) => delete(p0);
 
 	/// <summary>operator new[].</summary>
-	internal static unsafe void* llv(uint p0) => @new(p0);
+	internal static unsafe void* NewArray(uint p0) => @new(p0);
 
 	/// <summary>operator delete[].</summary>
-	internal static unsafe void llz(void* p0) => delete(p0);
+	internal static unsafe void DeleteArray(void* p0) => delete(p0);
 
-	internal static unsafe void llz(void* p0, uint p1) => delete(p0);
+	internal static unsafe void DeleteArray(void* p0, uint p1) => delete(p0);
 
 	/// <summary>
 	/// Copies p2 bytes. Ranges that overlap are copied a byte at a time, from the end when p0 lies
@@ -124,7 +124,7 @@ internal partial class Module1
 	internal static void _invalid_parameter_noinfo_noreturn() => throw new InvalidOperationException("invalid parameter passed to a C runtime function");
 
 	/// <summary>std::_Xbad_alloc: a size that cannot be allocated.</summary>
-	internal static void lly() => throw new OutOfMemoryException("bad allocation");
+	internal static void _Xbad_alloc() => throw new OutOfMemoryException("bad allocation");
 
 	internal static unsafe void __ExceptionPtrCopy(void* p0, void* p1)
 	{

@@ -167,7 +167,7 @@ public unsafe class CameraTests
 	public void ATimeLapseControlKeepsItsIntervalInRange()
 	{
 		var timelapse = (FFTCtrlTimelapse*)Module1.@new((uint)sizeof(FFTCtrlTimelapse));
-		Module1.igu((FFTBase*)timelapse);
+		Module1.InitControl((FFTBase*)timelapse);
 		Module1.jzv(timelapse, 0);
 		Module1.jzw(timelapse, 0);
 		Assert.Equal(1, Module1.jzt(timelapse));

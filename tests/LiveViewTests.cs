@@ -28,14 +28,14 @@ public unsafe class LiveViewTests : IDisposable
 		panel?.Dispose();
 		Preferences.Set("Histogram", histogramPreference);
 		Module1.g_pFFCamera = saved;
-		Module1.ihc((FFTBase*)Module1.jja());
+		Module1.ControlRefreshCamera((FFTBase*)Module1.jja());
 	}
 
 	/// <summary>The panel as expanded for the first time, over a new camera of the model.</summary>
 	private T Panel<T>(string model = "full") where T : Control, new()
 	{
 		Module1.g_pFFCamera = TestSetup.ArrivedCamera(model);
-		Module1.ihc((FFTBase*)Module1.jja());
+		Module1.ControlRefreshCamera((FFTBase*)Module1.jja());
 		T made = new T();
 		panel = made;
 		_ = made.Handle;

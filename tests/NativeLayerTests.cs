@@ -91,8 +91,8 @@ public unsafe class NativeLayerTests
 		Module1.ffv(name, 4, NewString("-1"));
 		Assert.Equal("shot-1.jpg", Text(name));
 		std.ch* copy = (std.ch*)Module1.@new(24);
-		Module1.exc(copy, path);
-		Module1.ezn(path, true, 0);
+		Module1.CopyConstructString(copy, path);
+		Module1.ResetString(path, true, 0);
 		Assert.Equal(@"C:\pictures\shot.jpg\shot.jpg", Text(copy));
 		Assert.Equal("", Text(path));
 	}

@@ -12,7 +12,7 @@ namespace tether_dravonor
     public partial class ColorMonochrome : Form
     {
         /// <summary>
-        /// When non-null, Dispose releases this through Module1.igv, so the form owns the pointer
+        /// When non-null, Dispose releases this through Module1.DeleteControl, so the form owns the pointer
         /// once it is assigned.
         /// </summary>
         unsafe public FFTCtrlImageQualitySettings* m_CtrlImageQualitySettings;
@@ -73,7 +73,7 @@ namespace tether_dravonor
                     lock (m_Send)
                     {
                         m_bClosed = true;
-                        if (m_CtrlImageQualitySettings != null) Module1.igv((FFTBase*)m_CtrlImageQualitySettings);
+                        if (m_CtrlImageQualitySettings != null) Module1.DeleteControl((FFTBase*)m_CtrlImageQualitySettings);
                     }
                 }
             }

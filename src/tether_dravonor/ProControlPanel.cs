@@ -116,8 +116,8 @@ namespace tether_dravonor
 			{
 				m_SettingControls.Dispose();
 			}
-			Module1.igv((FFTBase*)m_DetailSettings);
-			Module1.igv((FFTBase*)m_CtrlTitlePain);
+			Module1.DeleteControl((FFTBase*)m_DetailSettings);
+			Module1.DeleteControl((FFTBase*)m_CtrlTitlePain);
 			m_DetailSettings = null;
 			m_CtrlTitlePain = null;
 		}

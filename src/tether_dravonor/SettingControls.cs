@@ -289,7 +289,7 @@ namespace tether_dravonor
             {
                 if (ctrl != null)
                 {
-                    Module1.igz(ctrl, show);
+                    Module1.ShowControl(ctrl, show);
                 }
             }
         }

@@ -279,9 +279,9 @@ namespace tether_dravonor
 			// コントロールパネルペイン破棄
 			Module1.kbj((FFTWinBase*)m_StdControlPanelPane);
 			// 詳細設定リスト破棄
-			Module1.igv((FFTBase*)m_DetailSettings);
+			Module1.DeleteControl((FFTBase*)m_DetailSettings);
 			// 上部メニュー破棄
-			Module1.igv((FFTBase*)m_CtrlTitlePain);
+			Module1.DeleteControl((FFTBase*)m_CtrlTitlePain);
 		}
 
 		/// <summary>

@@ -14,7 +14,7 @@ namespace tether_dravonor
         /// <summary>
         /// Assigned from outside. The constructor leaves it null, but Load already calls
         /// naviUpdate, which reads through it with no null check, so it must be set before the
-        /// control is shown. Dispose hands it to Module1.igv when it is non-null.
+        /// control is shown. Dispose hands it to Module1.DeleteControl when it is non-null.
         /// </summary>
         public unsafe FFTCtrlLiveviewNav* FFTCtrl;
 
@@ -121,7 +121,7 @@ namespace tether_dravonor
                         components.Dispose();
 
                     if (FFTCtrl != null)
-                        Module1.igv((FFTBase*)FFTCtrl);
+                        Module1.DeleteControl((FFTBase*)FFTCtrl);
 
                     if (m_NavBmp != null)
                     {

@@ -126,17 +126,17 @@ namespace tether_dravonor
 			FFTCtrlOverlaySetting* ptr = this.ctrlOverlay;
 			if (ptr != null)
 			{
-				Module1.igv((FFTBase*)ptr);
+				Module1.DeleteControl((FFTBase*)ptr);
 			}
 			FFTCtrlGuideline* ptr2 = this.ctrlGuideline;
 			if (ptr2 != null)
 			{
-				Module1.igv((FFTBase*)ptr2);
+				Module1.DeleteControl((FFTBase*)ptr2);
 			}
 			FFTCtrlWhiteBlackWarn* ptr3 = this.ctrlWhiteBlackWarn;
 			if (ptr3 != null)
 			{
-				Module1.igv((FFTBase*)ptr3);
+				Module1.DeleteControl((FFTBase*)ptr3);
 			}
 			if (this.pictureBoxOverlayImage.Image != null)
 			{

@@ -48,11 +48,11 @@ namespace tether_dravonor
 			{
 				disposable.Dispose();
 			}
-			// The control pointer is handed to Module1.igv only when non-null.
+			// The control pointer is handed to Module1.DeleteControl only when non-null.
 			FFTCtrlFocusSetting* fftctrl = this.FFTCtrl;
 			if (fftctrl != null)
 			{
-				Module1.igv((FFTBase*)fftctrl);
+				Module1.DeleteControl((FFTBase*)fftctrl);
 			}
 		}
 
@@ -1334,7 +1334,7 @@ namespace tether_dravonor
 		}
 
 		/// <summary>
-		/// Raw native pointer. It is released through Module1.igv in releaseResources, so it must
+		/// Raw native pointer. It is released through Module1.DeleteControl in releaseResources, so it must
 		/// not be used after Dispose.
 		/// </summary>
 		public unsafe FFTCtrlFocusSetting* FFTCtrl;

@@ -187,7 +187,7 @@ namespace tether_dravonor
         /// <summary>std::string::find(ptr, off, count): where the count characters at ptr are, or npos.</summary>
         unsafe private uint stringFind(std.ch* str, sbyte* ptr, uint off, uint count)
         {
-            return Module1.ews(str, ptr, off, count);
+            return Module1.FindStringChars(str, ptr, off, count);
         }
 
         #region camera
@@ -259,7 +259,7 @@ namespace tether_dravonor
             else
                 Module1.jtq(ctrl, false);
 
-            Module1.ihf((FFTBase*)ctrl);
+            Module1.NotifyControlChanged((FFTBase*)ctrl);
             return result;
         }
 

@@ -157,7 +157,7 @@ namespace tether_dravonor
             // path, since it is reached through a raw pointer.
             if (FFTCtrl != null)
             {
-                Module1.igv((FFTBase*)FFTCtrl);
+                Module1.DeleteControl((FFTBase*)FFTCtrl);
             }
         }
 
@@ -1625,7 +1625,7 @@ namespace tether_dravonor
             // Restored settings are shown again.
             if (!failed && FFTCtrl != null)
             {
-                Module1.ihf((FFTBase*)FFTCtrl);
+                Module1.NotifyControlChanged((FFTBase*)FFTCtrl);
             }
             e.Result = failed ? -1 : 0;
         }

@@ -91,7 +91,7 @@ namespace tether_dravonor
 					// The camera object is released together with the form; a worker still
 					// pending finds m_CtrlCamera cleared and sends nothing.
 					this.m_CtrlCamera = null;
-					Module1.igv((FFTBase*)camera);
+					Module1.DeleteControl((FFTBase*)camera);
 				}
 			}
 		}

@@ -60,14 +60,14 @@ namespace msclr.interop
 
         private unsafe void FreeBuffer()
         {
-            Module1.llz((void*)_ptr);
+            Module1.DeleteArray((void*)_ptr);
         }
 
         protected virtual unsafe void Dispose(bool disposing)
         {
             if (disposing)
             {
-                Module1.llz((void*)_ptr);
+                Module1.DeleteArray((void*)_ptr);
             }
             else
             {
@@ -82,11 +82,11 @@ namespace msclr.interop
         }
     }
 
-    internal class tg : context_node_base, IDisposable
+    internal class context_node_wide_string : context_node_base, IDisposable
     {
         private IntPtr _ip;
 
-        public unsafe tg(char** _to_object, string _from_object)
+        public unsafe context_node_wide_string(char** _to_object, string _from_object)
         {
             // The unmanaged UTF-16 copy is null-terminated. The pointer written to _to_object
             // stays valid only until this object is disposed. A null string yields IntPtr.Zero.

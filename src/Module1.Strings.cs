@@ -92,7 +92,7 @@ internal partial class Module1 {
 		// Rejects count times size products that would overflow 32 bits before any multiplication
 		// is done.
 		if (uint.MaxValue / _Sz < _Count)
-			lly();
+			_Xbad_alloc();
 		uint _Total_bytes = unchecked(_Count * _Sz);
 		void* result;
 		// Blocks of 4096 bytes or more get a 32-byte aligned address: 35 spare bytes cover the 31
@@ -103,7 +103,7 @@ internal partial class Module1 {
 			// If adding 35 wraps past uint.MaxValue, the sum comes out no larger than the original
 			// size and the request is refused.
 			if (_Block_size <= _Total_bytes)
-				lly();
+				_Xbad_alloc();
 			void* block = @new(_Block_size);
 			if (block == null)
 				_invalid_parameter_noinfo_noreturn();
@@ -149,17 +149,17 @@ internal partial class Module1 {
 	internal static unsafe void CopyCapsInfo(CCapsInfo* self, CCapsInfo* source) {
 		InitCapVector((std.cv*)self);
 		if (source != null)
-			ewg((std.cv*)self, (std.cv*)source);
+			AssignCapVector((std.cv*)self, (std.cv*)source);
 	}
 	/// <summary>
 	/// Copy assignment. The records are copied as plain bytes; new storage, of exactly the source's
 	/// size, is taken only when the current capacity is too small.
 	/// </summary>
-	internal static unsafe std.cv* ewg(std.cv* self, std.cv* _Right) {
+	internal static unsafe std.cv* AssignCapVector(std.cv* self, std.cv* _Right) {
 		if ((nint)self != (nint)_Right) {
 			uint count = CapVectorSize(_Right);
 			if (count > CapVectorCapacity(self)) {
-				eym(self);
+				FreeCapVectorStorage(self);
 				if (107374182u < count)
 					RaiseStdError(false, "vector<T> too long");
 				CapInfo* storage = AllocateCaps((std.en*)self, count);
@@ -191,7 +191,7 @@ internal partial class Module1 {
 			byteCount = length << 1;
 		else
 			byteCount = uint.MaxValue;
-		var dest_base = (char*)llv(byteCount);
+		var dest_base = (char*)NewArray(byteCount);
 		int sourceLength = *((int*)src + 4);
 		sbyte* _SrcCh;
 		if ((uint)*((int*)src + 5) >= 16u)
@@ -201,9 +201,9 @@ internal partial class Module1 {
 		// Code page 0 is the system ANSI code page. A length of -1 converts through the
 		// terminator, so the wide buffer ends in a null that WideLength then relies on.
 		MultiByteToWideChar(0u, 0u, _SrcCh, -1, dest_base, sourceLength + 1);
-		ezm(dest, dest_base, WideLength(dest_base));
+		AssignWideChars(dest, dest_base, WideLength(dest_base));
 		// The temporary wide buffer is released only after its text has been copied into dest.
-		llz(dest_base);
+		DeleteArray(dest_base);
 	}
 	internal static unsafe BrilanixLRCriticalSection* InitLock(BrilanixLRCriticalSection* self) {
 		InitializeCriticalSection((_RTL_CRITICAL_SECTION*)self);
@@ -212,8 +212,8 @@ internal partial class Module1 {
 	internal static unsafe void DeleteLock(BrilanixLRCriticalSection* self) => DeleteCriticalSection((_RTL_CRITICAL_SECTION*)self);
 	internal static unsafe void EnterLock(BrilanixLRCriticalSection* self) => EnterCriticalSection((_RTL_CRITICAL_SECTION*)self);
 	internal static unsafe void LeaveLock(BrilanixLRCriticalSection* self) => LeaveCriticalSection((_RTL_CRITICAL_SECTION*)self);
-	internal static unsafe void DestroyCapsInfo(CCapsInfo* self) => eym((std.cv*)self);
-	internal static unsafe void eym(std.cv* self) {
+	internal static unsafe void DestroyCapsInfo(CCapsInfo* self) => FreeCapVectorStorage((std.cv*)self);
+	internal static unsafe void FreeCapVectorStorage(std.cv* self) {
 		if (*(int*)self != 0) {
 			DeallocateCaps((std.en*)self, (CapInfo*)*(int*)self, CapVectorCapacity(self));
 			*(int*)self = 0;
@@ -235,26 +235,26 @@ internal partial class Module1 {
 		// An empty path reads the byte before the text here, so callers should pass a non-empty
 		// path.
 		if (*(_SrcCh + length - 1) != '\\')
-			ewy(path, 1u, (sbyte)'\\');
-		ewy(path, addPath, NarrowLength(addPath));
+			AppendChars(path, 1u, (sbyte)'\\');
+		AppendChars(path, addPath, NarrowLength(addPath));
 	}
 	internal static unsafe void DestroyStreamBase(std.cs* self) {
 		std.cs* ptr = (std.cs*)((byte*)self + 96);
-		exd(ptr);
-		lla((std.dt*)ptr);
+		DestroyStringStream(ptr);
+		basic_ios_dtor((std.dt*)ptr);
 	}
 	/// <summary>
 	/// The stream's destructor, reached through its virtual base at 96: the string buffer member
 	/// at 24 is freed and destroyed, then the input/output stream base, whose own virtual base
 	/// sits 24 bytes into it, so both are found 72 bytes before the pointer passed.
 	/// </summary>
-	internal static unsafe void exd(std.cs* self) {
+	internal static unsafe void DestroyStringStream(std.cs* self) {
 		std.dm* buffer = (std.dm*)((byte*)self - 72);
 		try {
 			FreeStreamBuffer(buffer);
-			lkz((std.ds*)buffer);
+			basic_streambuf_dtor((std.ds*)buffer);
 		} finally {
-			lnm((std.dp*)((byte*)self - 72));
+			basic_iostream_dtor((std.dp*)((byte*)self - 72));
 		}
 	}
 	internal static unsafe bool CapIteratorNotEqual(std.ct* self, std.ct* _Right) => *(int*)self != *(int*)_Right;
@@ -277,23 +277,23 @@ internal partial class Module1 {
 			// Grows only when last has reached end of storage, so an ordinary push reuses spare
 			// capacity.
 			if (last == *((int*)self + 2))
-				eyn(self, 1u);
+				GrowCapVector(self, 1u);
 			CapInfo* place = (CapInfo*)*((int*)self + 1);
 			CapInfo* source = (CapInfo*)(index * 40 + *(int*)self);
 			try {
 				if (place != null)
-					fir(place, source);
+					CopyCap(place, source);
 			} catch {
 				delete(place, place);
 				throw;
 			}
 		} else {
 			if (last == *((int*)self + 2))
-				eyn(self, 1u);
+				GrowCapVector(self, 1u);
 			CapInfo* place = (CapInfo*)*((int*)self + 1);
 			try {
 				if (place != null)
-					fir(place, _Val);
+					CopyCap(place, _Val);
 			} catch {
 				delete(place, place);
 				throw;
@@ -304,7 +304,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Makes room for _Count more records, moving them to new storage grown by CalculateCapGrowth.
 	/// </summary>
-	internal static unsafe void eyn(std.cv* self, uint _Count) {
+	internal static unsafe void GrowCapVector(std.cv* self, uint _Count) {
 		uint size = CapVectorSize(self);
 		if (CapVectorCapacity(self) - size >= _Count)
 			return;
@@ -320,7 +320,7 @@ internal partial class Module1 {
 		*((int*)self + 1) = (int)storage + (int)(size * 40);
 		*((int*)self + 2) = (int)storage + (int)(capacity * 40);
 	}
-	internal static unsafe CapInfo* fir(CapInfo* self, CapInfo* _Right) {
+	internal static unsafe CapInfo* CopyCap(CapInfo* self, CapInfo* _Right) {
 		memmove(self, _Right, 40u);
 		return self;
 	}
@@ -332,7 +332,7 @@ internal partial class Module1 {
 		*(int*)result = *(int*)self;
 		return result;
 	}
-	internal static unsafe void DestroyCapVector(std.cv* self) => eym(self);
+	internal static unsafe void DestroyCapVector(std.cv* self) => FreeCapVectorStorage(self);
 	internal static unsafe std.cv* InitCapVector(std.cv* self) {
 		*(int*)self = 0;
 		*((int*)self + 1) = 0;
@@ -349,29 +349,29 @@ internal partial class Module1 {
 		if ((nuint)_Val < (uint)last && (uint)*(int*)self <= (nuint)_Val) {
 			nint index = ((nint)_Val - *(int*)self) / 24;
 			if (last == *((int*)self + 2))
-				eyw(self, 1u);
+				GrowStringVector(self, 1u);
 			std.ch* place = (std.ch*)*((int*)self + 1);
 			std.ch* source = (std.ch*)(index * 24 + *(int*)self);
 			try {
 				if (place != null)
-					exc(place, source);
+					CopyConstructString(place, source);
 			} catch {
 				delete(place, place);
 				throw;
 			}
 		} else {
 			if (last == *((int*)self + 2))
-				eyw(self, 1u);
-			fif((std.fl*)self, *((int*)self + 1), _Val);
+				GrowStringVector(self, 1u);
+			ConstructStringAt((std.fl*)self, *((int*)self + 1), _Val);
 		}
 		*((int*)self + 1) = *((int*)self + 1) + 24;
 	}
-	internal static unsafe void DestroyStringVector(std.cr* self) => eyv(self);
-	internal static unsafe void eyv(std.cr* self) {
+	internal static unsafe void DestroyStringVector(std.cr* self) => FreeStringVectorStorage(self);
+	internal static unsafe void FreeStringVectorStorage(std.cr* self) {
 		int first = *(int*)self;
 		if (first != 0) {
 			for (int item = first; item != *((int*)self + 1); item += 24)
-				ezn((std.ch*)item, true, 0u);
+				ResetString((std.ch*)item, true, 0u);
 			DeallocateStrings((std.el*)self, (std.ch*)first, (uint)((*((int*)self + 2) - first) / 24));
 			*(int*)self = 0;
 			*((int*)self + 1) = 0;
@@ -382,7 +382,7 @@ internal partial class Module1 {
 	/// Makes room for _Count more strings: capacity grows by half again (or to the needed count),
 	/// and the strings are moved, so heap text changes owner without being copied.
 	/// </summary>
-	internal static unsafe void eyw(std.cr* self, uint _Count) {
+	internal static unsafe void GrowStringVector(std.cr* self, uint _Count) {
 		int first = *(int*)self;
 		uint size = (uint)((*((int*)self + 1) - first) / 24);
 		uint capacity = (uint)((*((int*)self + 2) - first) / 24);
@@ -403,19 +403,19 @@ internal partial class Module1 {
 		*((int*)self + 1) = (int)storage + (int)(size * 24);
 		*((int*)self + 2) = (int)storage + (int)(grown * 24);
 	}
-	internal static unsafe void fif(std.fl* self, int _Ptr, std.ch* _Val) {
+	internal static unsafe void ConstructStringAt(std.fl* self, int _Ptr, std.ch* _Val) {
 		var place = (std.ch*)_Ptr;
 		if (place != null)
-			exc(place, _Val);
+			CopyConstructString(place, _Val);
 	}
 	/// <summary>
 	/// Copy construction: the place becomes an empty short string, then takes the whole of _Right.
 	/// </summary>
-	internal static unsafe std.ch* exc(std.ch* self, std.ch* _Right) {
+	internal static unsafe std.ch* CopyConstructString(std.ch* self, std.ch* _Right) {
 		*((int*)self + 5) = 15;
 		*((int*)self + 4) = 0;
 		*(sbyte*)self = 0;
-		ezs(self, _Right, 0u, uint.MaxValue);
+		AssignStringPart(self, _Right, 0u, uint.MaxValue);
 		return self;
 	}
 	internal static unsafe std.cr* MoveStringVector(std.cr* self, std.cr* _Right) {
@@ -436,18 +436,18 @@ internal partial class Module1 {
 	internal static unsafe uint WideSize(std.cq* self) => (uint)*((int*)self + 4);
 	internal static unsafe std.cq* AssignWideOperator(std.cq* self, char* _Ptr) {
 		if (*((short*)_Ptr) == 0)
-			return ezm(self, _Ptr, 0u);
+			return AssignWideChars(self, _Ptr, 0u);
 		var cpy = _Ptr;
 		do {
 			cpy = (char*)((byte*)cpy + 2);
 		} while (*((short*)cpy) != 0);
-		return ezm(self, _Ptr, (uint)(int)((nint)((byte*)cpy - (byte*)_Ptr) >> 1));
+		return AssignWideChars(self, _Ptr, (uint)(int)((nint)((byte*)cpy - (byte*)_Ptr) >> 1));
 	}
 	/// <summary>
 	/// Wide text in place while the capacity is under 8, the small capacity being 7 characters. A
 	/// source inside the string is moved within it.
 	/// </summary>
-	internal static unsafe std.cq* ezm(std.cq* self, char* _Ptr, uint _Count) {
+	internal static unsafe std.cq* AssignWideChars(std.cq* self, char* _Ptr, uint _Count) {
 		uint size = (uint)*((int*)self + 4);
 		uint capacity = (uint)*((int*)self + 5);
 		char* text = (capacity >= 8u) ? (char*)*(int*)self : (char*)self;
@@ -481,19 +481,19 @@ internal partial class Module1 {
 	}
 	internal static unsafe uint FindString(std.ch* self, sbyte* _Ptr, uint _Off) {
 		if (*_Ptr == 0)
-			return ews(self, _Ptr, _Off, 0u);
+			return FindStringChars(self, _Ptr, _Off, 0u);
 		var cpy = _Ptr;
 		do {
 			++cpy;
 		} while (*cpy != 0);
-		return ews(self, _Ptr, _Off, (uint)(int)(cpy - _Ptr));
+		return FindStringChars(self, _Ptr, _Off, (uint)(int)(cpy - _Ptr));
 	}
-	internal static unsafe uint FindString(std.ch* self, std.ch* _Right, uint _Off) => ews(self, ((uint)*((int*)_Right + 5) >= 16u) ? (sbyte*)*(int*)_Right : (sbyte*)_Right, _Off, (uint)*((int*)_Right + 4));
+	internal static unsafe uint FindString(std.ch* self, std.ch* _Right, uint _Off) => FindStringChars(self, ((uint)*((int*)_Right + 5) >= 16u) ? (sbyte*)*(int*)_Right : (sbyte*)_Right, _Off, (uint)*((int*)_Right + 4));
 	/// <summary>
 	/// Returns the first position at or after _Off where the _Count bytes at _Ptr occur, or
 	/// uint.MaxValue. An empty pattern is found at _Off itself while _Off is within the string.
 	/// </summary>
-	internal static unsafe uint ews(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count) {
+	internal static unsafe uint FindStringChars(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count) {
 		uint size = (uint)*((int*)self + 4);
 		if (_Count == 0 && _Off <= size)
 			return _Off;
@@ -508,18 +508,18 @@ internal partial class Module1 {
 	}
 	internal static unsafe uint StringSize(std.ch* self) => (uint)*((int*)self + 4);
 	internal static unsafe uint StringLength(std.ch* self) => (uint)*((int*)self + 4);
-	internal static unsafe std.ch* AppendCString(std.ch* self, sbyte* _Ptr) => ewy(self, _Ptr, NarrowLength(_Ptr));
-	internal static unsafe std.ch* AppendOperator(std.ch* self, sbyte _Ch) => ewy(self, 1u, _Ch);
-	internal static unsafe std.ch* AppendOperator(std.ch* self, sbyte* _Ptr) => ewy(self, _Ptr, NarrowLength(_Ptr));
-	internal static unsafe std.ch* AssignOperator(std.ch* self, sbyte* _Ptr) => ezs(self, _Ptr, NarrowLength(_Ptr));
+	internal static unsafe std.ch* AppendCString(std.ch* self, sbyte* _Ptr) => AppendChars(self, _Ptr, NarrowLength(_Ptr));
+	internal static unsafe std.ch* AppendOperator(std.ch* self, sbyte _Ch) => AppendChars(self, 1u, _Ch);
+	internal static unsafe std.ch* AppendOperator(std.ch* self, sbyte* _Ptr) => AppendChars(self, _Ptr, NarrowLength(_Ptr));
+	internal static unsafe std.ch* AssignOperator(std.ch* self, sbyte* _Ptr) => AssignStringPart(self, _Ptr, NarrowLength(_Ptr));
 	internal static unsafe std.ch* AssignOperator(std.ch* _Left, std.ch* _Right) {
 		// Self-assignment is skipped. A position of 0 and a count of uint.MaxValue copy the whole
 		// source.
 		if ((nint)_Left != (nint)_Right)
-			ezs(_Left, _Right, 0u, uint.MaxValue);
+			AssignStringPart(_Left, _Right, 0u, uint.MaxValue);
 		return _Left;
 	}
-	internal static unsafe std.ch* ewy(std.ch* self, uint _Count, sbyte _Ch) {
+	internal static unsafe std.ch* AppendChars(std.ch* self, uint _Count, sbyte _Ch) {
 		uint size = (uint)*((int*)self + 4);
 		if (uint.MaxValue - size <= _Count)
 			RaiseStdError(false, "string too long");
@@ -535,7 +535,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// A source inside the string is kept as an offset, since growing may move the text.
 	/// </summary>
-	internal static unsafe std.ch* ewy(std.ch* self, sbyte* _Ptr, uint _Count) {
+	internal static unsafe std.ch* AppendChars(std.ch* self, sbyte* _Ptr, uint _Count) {
 		uint size = (uint)*((int*)self + 4);
 		sbyte* text = ((uint)*((int*)self + 5) >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self;
 		long inside = -1;
@@ -554,10 +554,10 @@ internal partial class Module1 {
 		}
 		return self;
 	}
-	internal static unsafe std.ch* ezs(std.ch* self, sbyte* _Ptr, uint _Count) {
+	internal static unsafe std.ch* AssignStringPart(std.ch* self, sbyte* _Ptr, uint _Count) {
 		sbyte* text = ((uint)*((int*)self + 5) >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self;
 		if (_Ptr != null && text <= _Ptr && _Ptr < text + *((int*)self + 4))
-			return ezs(self, self, (uint)(_Ptr - text), _Count);
+			return AssignStringPart(self, self, (uint)(_Ptr - text), _Count);
 		if (GrowString(self, _Count)) {
 			text = ((uint)*((int*)self + 5) >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self;
 			memmove(text, _Ptr, _Count);
@@ -570,7 +570,7 @@ internal partial class Module1 {
 	/// Assigns up to _Count characters of _Right from _Roff; a position past its end is an error.
 	/// Assigning from itself keeps just that part, moved to the front.
 	/// </summary>
-	internal static unsafe std.ch* ezs(std.ch* self, std.ch* _Right, uint _Roff, uint _Count) {
+	internal static unsafe std.ch* AssignStringPart(std.ch* self, std.ch* _Right, uint _Roff, uint _Count) {
 		uint size = (uint)*((int*)_Right + 4);
 		if (size < _Roff)
 			RaiseStdError(true, "invalid string position");
@@ -589,7 +589,7 @@ internal partial class Module1 {
 	/// Frees heap text when _Built, keeping its first _Newsize characters, and leaves a short string
 	/// of that length.
 	/// </summary>
-	internal static unsafe void ezn(std.ch* self, bool _Built, uint _Newsize) {
+	internal static unsafe void ResetString(std.ch* self, bool _Built, uint _Newsize) {
 		uint capacity = (uint)*((int*)self + 5);
 		if (_Built && capacity >= 16u) {
 			var text = (sbyte*)*(int*)self;
@@ -625,7 +625,7 @@ internal partial class Module1 {
 			sbyte* text = AllocateChars((std.et*)self, newCapacity + 1);
 			if (size != 0)
 				memmove(text, (capacity >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self, size);
-			ezn(self, true, 0u);
+			ResetString(self, true, 0u);
 			*(int*)self = (int)text;
 			*((int*)self + 5) = (int)newCapacity;
 			*((int*)self + 4) = (int)size;
@@ -642,9 +642,9 @@ internal partial class Module1 {
 	private static unsafe void RaiseStdError(bool outOfRange, string message) {
 		fixed (byte* text = System.Text.Encoding.ASCII.GetBytes(message + "\0")) {
 			if (outOfRange)
-				llx((sbyte*)text);
+				_Xout_of_range((sbyte*)text);
 			else
-				llw((sbyte*)text);
+				_Xlength_error((sbyte*)text);
 		}
 	}
 	/// <summary>
@@ -653,7 +653,7 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe std.ch* MoveAssignString(std.ch* _Left, std.ch* _Right) {
 		if ((nint)_Left != (nint)_Right) {
-			ezn(_Left, true, 0u);
+			ResetString(_Left, true, 0u);
 			MoveString(_Left, _Right);
 		}
 		return _Left;
@@ -665,18 +665,18 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe int StringBufUnderflow(std.dm* self) {
 		std.ds* buffer = (std.ds*)self;
-		if (lll(buffer) == null)
+		if (basic_streambuf_gptr(buffer) == null)
 			return -1;
-		if ((nuint)lll(buffer) < (nuint)lli(buffer))
-			return (byte)*lll(buffer);
+		if ((nuint)basic_streambuf_gptr(buffer) < (nuint)basic_streambuf_egptr(buffer))
+			return (byte)*basic_streambuf_gptr(buffer);
 		// Flag bit 4 in word 15 blocks reading, so the extension is only attempted when reading is
 		// allowed and a put area exists.
-		if ((*((int*)self + 15) & 4) == 0 && llj(buffer) != null) {
-			if ((nuint)llj(buffer) > (nuint)lll(buffer) || (uint)*((int*)self + 14) > (nuint)lll(buffer)) {
-				if ((uint)*((int*)self + 14) < (nuint)llj(buffer))
-					*((int*)self + 14) = (int)llj(buffer);
-				llg(buffer, llm(buffer), lll(buffer), (sbyte*)*((int*)self + 14));
-				return (byte)*lll(buffer);
+		if ((*((int*)self + 15) & 4) == 0 && basic_streambuf_pptr(buffer) != null) {
+			if ((nuint)basic_streambuf_pptr(buffer) > (nuint)basic_streambuf_gptr(buffer) || (uint)*((int*)self + 14) > (nuint)basic_streambuf_gptr(buffer)) {
+				if ((uint)*((int*)self + 14) < (nuint)basic_streambuf_pptr(buffer))
+					*((int*)self + 14) = (int)basic_streambuf_pptr(buffer);
+				basic_streambuf_setg(buffer, basic_streambuf_eback(buffer), basic_streambuf_gptr(buffer), (sbyte*)*((int*)self + 14));
+				return (byte)*basic_streambuf_gptr(buffer);
 			}
 		}
 		return -1;
@@ -687,15 +687,15 @@ internal partial class Module1 {
 	/// </summary>
 	internal static unsafe int StringBufPutBackFail(std.dm* self, int _Meta) {
 		std.ds* buffer = (std.ds*)self;
-		if (lll(buffer) != null && (nuint)lll(buffer) > (nuint)llm(buffer)) {
+		if (basic_streambuf_gptr(buffer) != null && (nuint)basic_streambuf_gptr(buffer) > (nuint)basic_streambuf_eback(buffer)) {
 			if (-1 != _Meta) {
-				sbyte* previous = lll(buffer) - 1;
+				sbyte* previous = basic_streambuf_gptr(buffer) - 1;
 				if ((sbyte)_Meta != *previous && (*((int*)self + 15) & 2) != 0)
 					return -1;
 			}
-			llh(buffer, -1);
+			basic_streambuf_gbump(buffer, -1);
 			if (-1 != _Meta)
-				*lll(buffer) = (sbyte)_Meta;
+				*basic_streambuf_gptr(buffer) = (sbyte)_Meta;
 			// Putting back end-of-file only moves the position, and reports 0 so the caller sees
 			// success and not -1.
 			return _Meta == -1 ? 0 : _Meta;
@@ -804,7 +804,7 @@ internal partial class Module1 {
 	}
 	internal static unsafe void InitEbAllocator(std.eb* self, std.er* _Al) {
 	}
-	internal static unsafe std.cq* AssignWideCString(std.cq* self, char* _Ptr) => ezm(self, _Ptr, WideLength(_Ptr));
+	internal static unsafe std.cq* AssignWideCString(std.cq* self, char* _Ptr) => AssignWideChars(self, _Ptr, WideLength(_Ptr));
 	internal static unsafe std.et* StringAllocator(std.ch* self, std.et* _Dest) => _Dest;
 	internal static unsafe std.bc* StringEnd(std.ch* self, std.bc* _Dest) {
 		sbyte* data;
@@ -824,8 +824,8 @@ internal partial class Module1 {
 		*(int*)_Dest = (int)data;
 		return _Dest;
 	}
-	internal static unsafe std.ch* AssignString(std.ch* self, sbyte* _Ptr) => ezs(self, _Ptr, NarrowLength(_Ptr));
-	internal static unsafe std.ch* AssignString(std.ch* self, std.ch* _Right) => ezs(self, _Right, 0u, uint.MaxValue);
+	internal static unsafe std.ch* AssignString(std.ch* self, sbyte* _Ptr) => AssignStringPart(self, _Ptr, NarrowLength(_Ptr));
+	internal static unsafe std.ch* AssignString(std.ch* self, std.ch* _Right) => AssignStringPart(self, _Right, 0u, uint.MaxValue);
 	/// <summary>
 	/// A short string is copied byte by byte, terminator included, because its text sits inside the
 	/// object. A long string hands over its heap pointer and the source gives up ownership.
@@ -843,7 +843,7 @@ internal partial class Module1 {
 		*((int*)self + 4) = *((int*)_Right + 4);
 		*((int*)self + 5) = *((int*)_Right + 5);
 		// Resets the source to an empty string so it no longer refers to the moved text.
-		ezn(_Right, false, 0u);
+		ResetString(_Right, false, 0u);
 	}
 	/// <summary>
 	/// The buffer is freed only when flag bit 1 marks it as owned. Its size runs from the start to
@@ -852,12 +852,12 @@ internal partial class Module1 {
 	internal static unsafe void FreeStreamBuffer(std.dm* self) {
 		std.ds* buffer = (std.ds*)self;
 		if ((*((int*)self + 15) & 1) != 0) {
-			sbyte* end = (llj(buffer) != null) ? llf(buffer) : lli(buffer);
-			uint size = (uint)(end - llm(buffer));
-			DeallocateBytes(llm(buffer), size, 1u);
+			sbyte* end = (basic_streambuf_pptr(buffer) != null) ? basic_streambuf_epptr(buffer) : basic_streambuf_egptr(buffer);
+			uint size = (uint)(end - basic_streambuf_eback(buffer));
+			DeallocateBytes(basic_streambuf_eback(buffer), size, 1u);
 		}
-		llg(buffer, null, null, null);
-		lld(buffer, null, null);
+		basic_streambuf_setg(buffer, null, null, null);
+		basic_streambuf_setp(buffer, null, null);
 		*((int*)self + 14) = 0;
 		*((int*)self + 15) &= -2;
 	}
