@@ -1406,7 +1406,7 @@ partial class Module1
         return str;
     }
     /// <summary>
-    /// Narrow text is measured up to its first zero byte and that length goes to gvr. For example,
+    /// Narrow text is measured up to its first zero byte and that length goes to NarrowToManagedString. For example,
     /// "ab" followed by a zero byte passes 2, and the terminator is not included. Null input gives
     /// null, not an empty string.
     /// </summary>
@@ -1421,7 +1421,7 @@ partial class Module1
         {
             _end = _end + 1;
         }
-        string str = gvr(_from_object, (uint)(_end - _from_object));
+        string str = NarrowToManagedString(_from_object, (uint)(_end - _from_object));
         return str;
     }
     /// <summary>

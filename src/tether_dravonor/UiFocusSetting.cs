@@ -245,7 +245,7 @@ namespace tether_dravonor
 				if (this.ui_FocusArea.Checked)
 				{
 					// With area type 32771 the size controls are not touched, so they keep
-					// whatever state they already had.
+					// whatever state they already AgLuaMapEqualRange.
 					if (focusAreaType != 32771)
 					{
 						this.enableFocusSize(true);

@@ -1,26 +1,26 @@
 internal partial class Module1
 {
-	internal static unsafe PropertyRegister.PropertyAttr** lub(std.sq* self)
+	internal static unsafe PropertyRegister.PropertyAttr** AttrVectorLast(std.sq* self)
 	{
 		return (PropertyRegister.PropertyAttr**)((byte*)self + 4);
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr** gtf(std.sq* self)
+	internal static unsafe PropertyRegister.PropertyAttr** AttrVectorFirst(std.sq* self)
 	{
 		return (PropertyRegister.PropertyAttr**)self;
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr** luc(std.sq* self)
+	internal static unsafe PropertyRegister.PropertyAttr** AttrVectorFirstRef(std.sq* self)
 	{
 		return (PropertyRegister.PropertyAttr**)self;
 	}
 
-	internal static unsafe std.sr* gtg(std.sq* self)
+	internal static unsafe std.sr* AttrVectorValues(std.sq* self)
 	{
 		return (std.sr*)self;
 	}
 
-	internal static unsafe std.ss* gth(std.sq* self)
+	internal static unsafe std.ss* AttrVectorAllocator(std.sq* self)
 	{
 		return (std.ss*)self;
 	}
@@ -29,7 +29,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe std.sq* gtj(std.sq* self)
+	internal static unsafe std.sq* InitAttrVectorData(std.sq* self)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
@@ -41,7 +41,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe void gtl(std.sn* self)
+	internal static unsafe void AttrVectorFreeStorage(std.sn* self)
 	{
 		uint _Old = (uint)((int*)self)[0];
 		if (_Old != 0)
@@ -56,7 +56,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe bool gtn(std.sn* self, PropertyRegister.PropertyAttr* _Ptr)
+	internal static unsafe bool AttrVectorContains(std.sn* self, PropertyRegister.PropertyAttr* _Ptr)
 	{
 		uint _Address = (uint)_Ptr;
 		// This is a half-open range test, first <= ptr < last. A pointer equal to last is outside,
@@ -68,12 +68,12 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe std.sr* gtp(std.su* self)
+	internal static unsafe std.sr* AttrVectorPairValues(std.su* self)
 	{
 		return (std.sr*)self;
 	}
 
-	internal static unsafe std.ss* gtq(std.su* self)
+	internal static unsafe std.ss* AttrVectorPairAllocator(std.su* self)
 	{
 		return (std.ss*)self;
 	}
@@ -82,36 +82,36 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe std.sl* gts(std.sl* self)
+	internal static unsafe std.sl* IncrementAttrIterator(std.sl* self)
 	{
 		((int*)self)[0] += 20;
 		return self;
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr* gtt(std.sl* self)
+	internal static unsafe PropertyRegister.PropertyAttr* AttrIteratorValue(std.sl* self)
 	{
 		return *(PropertyRegister.PropertyAttr**)self;
 	}
 
-	internal static unsafe std.sl* gtu(std.sl* self, PropertyRegister.PropertyAttr* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std.sl* InitAttrIterator(std.sl* self, PropertyRegister.PropertyAttr* _Parg, std._Container_base0* _Pvector)
 	{
 		*(PropertyRegister.PropertyAttr**)self = _Parg;
 		return self;
 	}
 
-	internal static unsafe void gtv(std.ss* self, PropertyRegister.PropertyAttr* _Ptr, uint _Count)
+	internal static unsafe void DeallocateAttrs(std.ss* self, PropertyRegister.PropertyAttr* _Ptr, uint _Count)
 	{
 		// Releases a block of _Count 20-byte elements. The count must match the one used when it
 		// was allocated.
 		DeallocateBytes((void*)_Ptr, _Count, 20u);
 	}
 
-	internal static unsafe std.sr* lud(std.sq* self)
+	internal static unsafe std.sr* AttrVectorValuesRef(std.sq* self)
 	{
 		return (std.sr*)self;
 	}
 
-	internal static unsafe uint gty(std.sn* self, uint _Count)
+	internal static unsafe uint CalculateAttrGrowth(std.sn* self, uint _Count)
 	{
 		uint newCapacity;
 		uint oldCapacity = (uint)((((int*)self)[2] - ((int*)self)[0]) / 20);
@@ -126,21 +126,21 @@ internal partial class Module1
 		return newCapacity;
 	}
 
-	internal static unsafe uint gtz(std.sn* self)
+	internal static unsafe uint AttrVectorMaxSize(std.sn* self)
 	{
-		// Fixed maximum element count for these 20-byte-element lists. gty's growth guard compares
+		// Fixed maximum element count for these 20-byte-element lists. CalculateAttrGrowth's growth guard compares
 		// against this same value.
 		return 214748364u;
 	}
 
-	internal static unsafe uint gua(std.sn* self)
+	internal static unsafe uint AttrVectorUnusedCapacity(std.sn* self)
 	{
 		// Unused capacity is the number of 20-byte slots between the last element and the end of
 		// storage.
 		return (uint)((((int*)self)[2] - ((int*)self)[1]) / 20);
 	}
 
-	internal static unsafe std.sr* luf(std.su* self)
+	internal static unsafe std.sr* AttrVectorPairValuesRef(std.su* self)
 	{
 		return (std.sr*)self;
 	}
@@ -150,22 +150,22 @@ internal partial class Module1
 		return 214748364u;
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr* guc(std.ss* self, uint _Count)
+	internal static unsafe PropertyRegister.PropertyAttr* AllocateAttrs(std.ss* self, uint _Count)
 	{
 		return (PropertyRegister.PropertyAttr*)AllocateBytes(_Count, 20u, true);
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr** lua(std.sq* self)
+	internal static unsafe PropertyRegister.PropertyAttr** AttrVectorEndOfStorage(std.sq* self)
 	{
 		return (PropertyRegister.PropertyAttr**)((byte*)self + 8);
 	}
 
-	internal static unsafe std.ss* lue(std.sq* self)
+	internal static unsafe std.ss* AttrVectorAllocatorRef(std.sq* self)
 	{
 		return (std.ss*)self;
 	}
 
-	internal static unsafe uint gud(std.sn* self)
+	internal static unsafe uint AttrVectorCapacity(std.sn* self)
 	{
 		// Capacity is in 20-byte elements. For example, 100 bytes of storage gives 5.
 		return (uint)((((int*)self)[2] - ((int*)self)[0]) / 20);
@@ -176,7 +176,7 @@ internal partial class Module1
 		DeallocateBytes((void*)_Ptr, _Count, 20u);
 	}
 
-	internal static unsafe std.ss* lug(std.su* self)
+	internal static unsafe std.ss* AttrVectorPairAllocatorRef(std.su* self)
 	{
 		return (std.ss*)self;
 	}
@@ -211,7 +211,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe std.su* gum(std.su* self, std._Zero_then_variadic_args_t _Vals)
+	internal static unsafe std.su* InitAttrVectorPair(std.su* self, std._Zero_then_variadic_args_t _Vals)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
@@ -234,7 +234,7 @@ internal partial class Module1
 		return (PropertyRegister.PropertyAttr*)((byte*)_Ptr + _Count);
 	}
 
-	internal static unsafe std.sr* gup(std.sr* self)
+	internal static unsafe std.sr* InitAttrVectorValues(std.sr* self)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
@@ -300,17 +300,17 @@ internal partial class Module1
 		return (PropertyRegister.PropertyAttr*)((byte*)_Dest + _Count);
 	}
 
-	internal static unsafe AgLuaTableElementType gvc(AgLuaTE* self)
+	internal static unsafe AgLuaTableElementType AgLuaElementType(AgLuaTE* self)
 	{
 		return (AgLuaTableElementType)((int*)self)[1];
 	}
 
-	internal static unsafe double gve(AgLuaTE* self)
+	internal static unsafe double AgLuaElementNumberValue(AgLuaTE* self)
 	{
 		return 0d;
 	}
 
-	internal static unsafe double gvg(AgLuaTENumber* self)
+	internal static unsafe double AgLuaNumberValue(AgLuaTENumber* self)
 	{
 		return *(double*)((byte*)self + 8);
 	}
@@ -324,7 +324,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe uint gvp(sbyte* _str, uint _count)
+	internal static unsafe uint MeasureNarrowToWide(sbyte* _str, uint _count)
 	{
 		// This is rejected before the cast to int in the call below, which would turn larger
 		// counts negative.
@@ -340,11 +340,11 @@ internal partial class Module1
 		{
 			throw new System.ArgumentException("Conversion from MultiByte to WideChar failed.  Please check the content of the string and/or locale settings.");
 		}
-		// The extra 1 reserves room for the terminating null that gvq writes.
+		// The extra 1 reserves room for the terminating null that ConvertNarrowToWide writes.
 		return _size + 1u;
 	}
 
-	internal static unsafe void gvq(char* _dest, uint _size, sbyte* _src, uint _count)
+	internal static unsafe void ConvertNarrowToWide(char* _dest, uint _size, sbyte* _src, uint _count)
 	{
 		// Both sizes are cast to int in the call below, so values above int max are rejected
 		// first.
@@ -364,33 +364,33 @@ internal partial class Module1
 		_dest[_converted] = '\0';
 	}
 
-	internal static unsafe string gvr(sbyte* _from_object, uint _count)
+	internal static unsafe string NarrowToManagedString(sbyte* _from_object, uint _count)
 	{
-		uint _size = gvp(_from_object, _count);
+		uint _size = MeasureNarrowToWide(_from_object, _count);
 		if (_size > 2147483647u || _size == 0)
 		{
 			throw new System.ArgumentOutOfRangeException("Size of string exceeds INT_MAX.");
 		}
-		// The buffer slot is a full pointer wide, because gxj stores a whole pointer in it.
+		// The buffer slot is a full pointer wide, because InitWideBuffer stores a whole pointer in it.
 		long _Slot = 0;
 		msclr.interop.details.tk* _wchar_buf = (msclr.interop.details.tk*)&_Slot;
-		gxj(_wchar_buf, _size);
+		InitWideBuffer(_wchar_buf, _size);
 		try
 		{
-			if (gxh(_wchar_buf) == null)
+			if (WideBufferGet(_wchar_buf) == null)
 			{
 				throw new System.InsufficientMemoryException();
 			}
-			gvq(gxh(_wchar_buf), _size, _from_object, _count);
-			return new string(gxh(_wchar_buf), 0, (int)_size - 1);
+			ConvertNarrowToWide(WideBufferGet(_wchar_buf), _size, _from_object, _count);
+			return new string(WideBufferGet(_wchar_buf), 0, (int)_size - 1);
 		}
 		finally
 		{
-			gxi(_wchar_buf);
+			DestroyWideBuffer(_wchar_buf);
 		}
 	}
 
-	internal static unsafe bool gwb(AgLuaTENil* self, AgLuaTE* _Rhs)
+	internal static unsafe bool AgLuaNilLess(AgLuaTENil* self, AgLuaTE* _Rhs)
 	{
 		// The type tag is the second int of each element. Elements of different types are ordered
 		// by this tag, so every element of a lower tag sorts before every element of a higher one.
@@ -405,7 +405,7 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe AgLuaTEString* gwc(AgLuaTEString* self, std.ch* _Value)
+	internal static unsafe AgLuaTEString* InitAgLuaString(AgLuaTEString* self, std.ch* _Value)
 	{
 		// Word 0 stands for the table of virtual functions, which nothing here reads; word 1 is
 		// the type tag.
@@ -419,16 +419,16 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe AgLuaTE* gwf(AgLuaTEString* self)
+	internal static unsafe AgLuaTE* AgLuaStringClone(AgLuaTEString* self)
 	{
-		// Memory is allocated before construction. If gwc throws, the finally block frees it so it
+		// Memory is allocated before construction. If InitAgLuaString throws, the finally block frees it so it
 		// is not leaked. A null allocation gives a null result instead of a construction.
 		AgLuaTEString* _Mem = (AgLuaTEString*)@new(32u);
 		bool _Constructed = false;
 		AgLuaTEString* _Ret;
 		try
 		{
-			_Ret = _Mem != null ? gwc(_Mem, (std.ch*)((byte*)self + 8)) : null;
+			_Ret = _Mem != null ? InitAgLuaString(_Mem, (std.ch*)((byte*)self + 8)) : null;
 			// The flag is set only after construction returns, so the finally block frees the
 			// memory only on an exception.
 			_Constructed = true;
@@ -443,7 +443,7 @@ internal partial class Module1
 		return (AgLuaTE*)_Ret;
 	}
 
-	internal static unsafe int fkz(std.ch* self, std.ch* _Right)
+	internal static unsafe int StringCompare(std.ch* self, std.ch* _Right)
 	{
 		uint _Left_size = ((uint*)self)[4];
 		uint _Right_size = ((uint*)_Right)[4];
@@ -458,7 +458,7 @@ internal partial class Module1
 		return _Left_size < _Right_size ? -1 : (_Left_size > _Right_size ? 1 : 0);
 	}
 
-	internal static unsafe bool gwh(AgLuaTEString* self, AgLuaTE* _Rhs)
+	internal static unsafe bool AgLuaStringLess(AgLuaTEString* self, AgLuaTE* _Rhs)
 	{
 		int _RhsType = ((int*)_Rhs)[1];
 		int _LhsType = ((int*)self)[1];
@@ -472,11 +472,11 @@ internal partial class Module1
 		{
 			return false;
 		}
-		// Same-type strings are ordered by the result of fkz on the strings stored at offset 8.
-		return fkz((std.ch*)((byte*)self + 8), (std.ch*)((byte*)_Rhs + 8)) < 0;
+		// Same-type strings are ordered by the result of StringCompare on the strings stored at offset 8.
+		return StringCompare((std.ch*)((byte*)self + 8), (std.ch*)((byte*)_Rhs + 8)) < 0;
 	}
 
-	internal static unsafe bool gwn(AgLuaTENumber* self, AgLuaTE* _Rhs)
+	internal static unsafe bool AgLuaNumberLess(AgLuaTENumber* self, AgLuaTE* _Rhs)
 	{
 		int _RhsType = ((int*)_Rhs)[1];
 		int _LhsType = ((int*)self)[1];
@@ -492,7 +492,7 @@ internal partial class Module1
 		return *(double*)((byte*)self + 8) < *(double*)((byte*)_Rhs + 8);
 	}
 
-	internal static unsafe AgLuaTEData* gwo(AgLuaTEData* self, int _Val1, int _Val2)
+	internal static unsafe AgLuaTEData* InitAgLuaData(AgLuaTEData* self, int _Val1, int _Val2)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 4;
@@ -501,16 +501,16 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe AgLuaTE* gwr(AgLuaTEData* self)
+	internal static unsafe AgLuaTE* AgLuaDataClone(AgLuaTEData* self)
 	{
-		// Same pattern as the string copy: a 16-byte block is freed if gwo throws, and a null
+		// Same pattern as the string copy: a 16-byte block is freed if InitAgLuaData throws, and a null
 		// allocation yields null.
 		AgLuaTEData* _Mem = (AgLuaTEData*)@new(16u);
 		bool _Constructed = false;
 		AgLuaTEData* _Ret;
 		try
 		{
-			_Ret = _Mem != null ? gwo(_Mem, ((int*)self)[2], ((int*)self)[3]) : null;
+			_Ret = _Mem != null ? InitAgLuaData(_Mem, ((int*)self)[2], ((int*)self)[3]) : null;
 			_Constructed = true;
 		}
 		finally
@@ -523,7 +523,7 @@ internal partial class Module1
 		return (AgLuaTE*)_Ret;
 	}
 
-	internal static unsafe bool gwt(AgLuaTEData* self, AgLuaTE* _Rhs)
+	internal static unsafe bool AgLuaDataLess(AgLuaTEData* self, AgLuaTE* _Rhs)
 	{
 		int _RhsType = ((int*)_Rhs)[1];
 		int _LhsType = ((int*)self)[1];
@@ -535,7 +535,7 @@ internal partial class Module1
 		return _RhsType == 4 ? ((uint*)self)[2] < ((uint*)_Rhs)[2] : false;
 	}
 
-	internal static unsafe bool gxa(AgLuaTETable* self, AgLuaTE* _Rhs)
+	internal static unsafe bool AgLuaTableLess(AgLuaTETable* self, AgLuaTE* _Rhs)
 	{
 		int _RhsType = ((int*)_Rhs)[1];
 		int _LhsType = ((int*)self)[1];
@@ -548,42 +548,42 @@ internal partial class Module1
 		return _RhsType == 5 ? (byte*)self < (byte*)_Rhs : false;
 	}
 
-	internal static unsafe sbyte* gxd(msclr.interop.details.tj* self)
+	internal static unsafe sbyte* NarrowBufferRelease(msclr.interop.details.tj* self)
 	{
-		// Hands the buffer to the caller and clears the field. The later release in gxf then frees
+		// Hands the buffer to the caller and clears the field. The later release in DestroyNarrowBuffer then frees
 		// nothing of it, and the caller owns the memory.
 		sbyte* _Ptr = *(sbyte**)self;
 		*(sbyte**)self = null;
 		return _Ptr;
 	}
 
-	internal static unsafe sbyte* gxe(msclr.interop.details.tj* self)
+	internal static unsafe sbyte* NarrowBufferGet(msclr.interop.details.tj* self)
 	{
 		return *(sbyte**)self;
 	}
 
-	internal static unsafe void gxf(msclr.interop.details.tj* self)
+	internal static unsafe void DestroyNarrowBuffer(msclr.interop.details.tj* self)
 	{
 		DeleteArray(*(void**)self);
 	}
 
-	internal static unsafe msclr.interop.details.tj* gxg(msclr.interop.details.tj* self, uint _size)
+	internal static unsafe msclr.interop.details.tj* InitNarrowBuffer(msclr.interop.details.tj* self, uint _size)
 	{
 		*(sbyte**)self = (sbyte*)NewArray(_size);
 		return self;
 	}
 
-	internal static unsafe char* gxh(msclr.interop.details.tk* self)
+	internal static unsafe char* WideBufferGet(msclr.interop.details.tk* self)
 	{
 		return *(char**)self;
 	}
 
-	internal static unsafe void gxi(msclr.interop.details.tk* self)
+	internal static unsafe void DestroyWideBuffer(msclr.interop.details.tk* self)
 	{
 		DeleteArray(*(void**)self);
 	}
 
-	internal static unsafe msclr.interop.details.tk* gxj(msclr.interop.details.tk* self, uint _size)
+	internal static unsafe msclr.interop.details.tk* InitWideBuffer(msclr.interop.details.tk* self, uint _size)
 	{
 		uint _Bytes;
 		// Converts a character count to bytes at 2 per character. Counts above int max would
@@ -600,66 +600,66 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.tn* gxk(std.tl* self)
+	internal static unsafe std.tn* AgLuaIteratorValue(std.tl* self)
 	{
 		// Node values start at offset 16, after three link pointers and the two flag bytes at 12
 		// and 13.
 		return (std.tn*)(*(byte**)self + 16);
 	}
 
-	internal static unsafe bool gxl(std.th* self, std.th* _Right)
+	internal static unsafe bool AgLuaConstIteratorNotEqual(std.th* self, std.th* _Right)
 	{
 		// Positions compare by the node address alone.
 		return *(int*)self != *(int*)_Right;
 	}
 
-	internal static unsafe std.tn* gxn(std.th* self)
+	internal static unsafe std.tn* AgLuaConstIteratorValue(std.th* self)
 	{
 		return (std.tn*)(*(byte**)self + 16);
 	}
 
-	internal static unsafe std.tn* gxo(std.th* self)
+	internal static unsafe std.tn* AgLuaConstIteratorValueRef(std.th* self)
 	{
 		return (std.tn*)(*(byte**)self + 16);
 	}
 
-	internal static unsafe std.th* gxp(std.th* self)
+	internal static unsafe std.th* InitAgLuaConstIterator(std.th* self)
 	{
 		*(int*)self = 0;
 		return self;
 	}
 
-	internal static unsafe uint gxs(std.tp* self)
+	internal static unsafe uint AgLuaTreeSize(std.tp* self)
 	{
 		return (uint)((int*)self)[1];
 	}
 
-	internal static unsafe std.th* gxt(std.tp* self, std.th* _Result)
+	internal static unsafe std.th* AgLuaTreeEnd(std.tp* self, std.th* _Result)
 	{
 		*(int*)_Result = *(int*)self;
 		return _Result;
 	}
 
-	internal static unsafe std.tl* gxt(std.tp* self, std.tl* _Result)
+	internal static unsafe std.tl* AgLuaTreeEnd(std.tp* self, std.tl* _Result)
 	{
 		*(int*)_Result = *(int*)self;
 		return _Result;
 	}
 
-	internal static unsafe std.ti* gxx(std.ti* self)
+	internal static unsafe std.ti* InitAgLuaMap(std.ti* self)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
-		((int*)self)[0] = (int)gzx((std.tw*)self);
+		((int*)self)[0] = (int)AgLuaTreeBuyHead((std.tw*)self);
 		return self;
 	}
 
-	internal static unsafe void gxy(std.ch* self, uint _Newsize)
+	internal static unsafe void StringResize(std.ch* self, uint _Newsize)
 	{
-		gxy(self, _Newsize, (sbyte)0);
+		StringResize(self, _Newsize, (sbyte)0);
 	}
 
-	internal static unsafe void gxy(std.ch* self, uint _Newsize, sbyte _Ch)
+	internal static unsafe void StringResize(std.ch* self, uint _Newsize, sbyte _Ch)
 	{
 		uint _Oldsize = ((uint*)self)[4];
 		uint _Oldres = ((uint*)self)[5];
@@ -708,51 +708,51 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal static unsafe std.tt* gyb(std.ts* self)
+	internal static unsafe std.tt* AgLuaBaseIteratorNode(std.ts* self)
 	{
 		return *(std.tt**)self;
 	}
 
-	internal static unsafe std.ts* gyc(std.ts* self)
+	internal static unsafe std.ts* InitAgLuaBaseIterator(std.ts* self)
 	{
 		*(int*)self = 0;
 		return self;
 	}
 
-	internal static unsafe std.tn* gyd(std.tl* self)
+	internal static unsafe std.tn* AgLuaIteratorValueRef(std.tl* self)
 	{
 		return (std.tn*)(*(byte**)self + 16);
 	}
 
-	internal static unsafe std.tl* gye(std.tl* self, std.tt* _Pnode, std.tu* _Plist)
+	internal static unsafe std.tl* InitAgLuaIterator(std.tl* self, std.tt* _Pnode, std.tu* _Plist)
 	{
 		*(std.tt**)self = _Pnode;
 		return self;
 	}
 
-	internal static unsafe bool gyf(std.th* self, std.th* _Right)
+	internal static unsafe bool AgLuaConstIteratorEqual(std.th* self, std.th* _Right)
 	{
 		return *(int*)self == *(int*)_Right;
 	}
 
-	internal static unsafe std.th* gxm(std.th* self)
+	internal static unsafe std.th* DecrementAgLuaConstIterator(std.th* self)
 	{
-		gzf((std.ts*)self);
+		DecrementAgLuaBaseIterator((std.ts*)self);
 		return self;
 	}
 
-	internal static unsafe std.ts* gzf(std.ts* self)
+	internal static unsafe std.ts* DecrementAgLuaBaseIterator(std.ts* self)
 	{
 		std.tt* _Ptr = (std.tt*)*(int*)self;
-		if (*gyu(_Ptr) != 0)
+		if (*AgLuaNodeIsNil(_Ptr) != 0)
 		{
 			// Stepping back from the end lands on the rightmost node.
 			_Ptr = AgLuaLink(_Ptr, 8);
 		}
-		else if (*gyu(AgLuaLink(_Ptr, 0)) == 0)
+		else if (*AgLuaNodeIsNil(AgLuaLink(_Ptr, 0)) == 0)
 		{
 			_Ptr = AgLuaLink(_Ptr, 0);
-			while (*gyu(AgLuaLink(_Ptr, 8)) == 0)
+			while (*AgLuaNodeIsNil(AgLuaLink(_Ptr, 8)) == 0)
 			{
 				_Ptr = AgLuaLink(_Ptr, 8);
 			}
@@ -760,7 +760,7 @@ internal partial class Module1
 		else
 		{
 			std.tt* _Pnode;
-			while (*gyu(_Pnode = AgLuaLink(_Ptr, 4)) == 0 && _Ptr == AgLuaLink(_Pnode, 0))
+			while (*AgLuaNodeIsNil(_Pnode = AgLuaLink(_Ptr, 4)) == 0 && _Ptr == AgLuaLink(_Pnode, 0))
 			{
 				_Ptr = _Pnode;
 			}
@@ -770,127 +770,127 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.th* gxp(std.th* self, std.tt* _Pnode, std.tu* _Plist)
+	internal static unsafe std.th* InitAgLuaConstIterator(std.th* self, std.tt* _Pnode, std.tu* _Plist)
 	{
 		*(std.tt**)self = _Pnode;
 		return self;
 	}
 
-	internal static unsafe std.tn* gyg(std.tt* _Pnode)
+	internal static unsafe std.tn* AgLuaNodeValue(std.tt* _Pnode)
 	{
 		return (std.tn*)((byte*)_Pnode + 16);
 	}
 
-	internal static unsafe void gyh(std.tv* self, std.tt* _Ptr, uint _Count)
+	internal static unsafe void DeallocateAgLuaNodes(std.tv* self, std.tt* _Ptr, uint _Count)
 	{
 		// Tree nodes are 24 bytes. The count must match the allocation.
 		DeallocateBytes((void*)_Ptr, _Count, 24u);
 	}
 
-	internal static unsafe uint* gyi(std.tw* self)
+	internal static unsafe uint* AgLuaTreeSizeField(std.tw* self)
 	{
 		return (uint*)((byte*)self + 4);
 	}
 
-	internal static unsafe uint* lui(std.tw* self)
+	internal static unsafe uint* AgLuaTreeSizeFieldRef(std.tw* self)
 	{
 		return (uint*)((byte*)self + 4);
 	}
 
-	internal static unsafe std.tt** gyj(std.tw* self)
+	internal static unsafe std.tt** AgLuaTreeHead(std.tw* self)
 	{
 		return (std.tt**)self;
 	}
 
-	internal static unsafe std.tt** luj(std.tw* self)
+	internal static unsafe std.tt** AgLuaTreeHeadRef(std.tw* self)
 	{
 		return (std.tt**)self;
 	}
 
-	internal static unsafe std.tu* gyk(std.tw* self)
+	internal static unsafe std.tu* AgLuaTreeValues(std.tw* self)
 	{
 		return (std.tu*)self;
 	}
 
-	internal static unsafe std.tu* luk(std.tw* self)
+	internal static unsafe std.tu* AgLuaTreeValuesRef(std.tw* self)
 	{
 		return (std.tu*)self;
 	}
 
-	internal static unsafe std.tv* gyl(std.tw* self)
+	internal static unsafe std.tv* AgLuaTreeAllocator(std.tw* self)
 	{
 		return (std.tv*)self;
 	}
 
-	internal static unsafe ltalte* gym(std.tw* self)
+	internal static unsafe ltalte* AgLuaTreeComparator(std.tw* self)
 	{
 		return (ltalte*)self;
 	}
 
-	internal static unsafe void gyn(std.tw* self)
+	internal static unsafe void AgLuaTreeFreeHead(std.tw* self)
 	{
 		// Frees the single head node stored in the first field.
 		DeallocateBytes(*(void**)self, 1u, 24u);
 	}
 
-	internal static unsafe std.tn* gyq(std.tt* _Pnode)
+	internal static unsafe std.tn* AgLuaNodeValueRef(std.tt* _Pnode)
 	{
 		return (std.tn*)((byte*)_Pnode + 16);
 	}
 
-	internal static unsafe std.tt** gyr(std.tt* _Pnode)
+	internal static unsafe std.tt** AgLuaNodeRight(std.tt* _Pnode)
 	{
 		return (std.tt**)((byte*)_Pnode + 8);
 	}
 
-	internal static unsafe std.tt** gys(std.tt* _Pnode)
+	internal static unsafe std.tt** AgLuaNodeParent(std.tt* _Pnode)
 	{
 		return (std.tt**)((byte*)_Pnode + 4);
 	}
 
-	internal static unsafe std.tt** gyt(std.tt* _Pnode)
+	internal static unsafe std.tt** AgLuaNodeLeft(std.tt* _Pnode)
 	{
 		return (std.tt**)_Pnode;
 	}
 
-	internal static unsafe sbyte* gyu(std.tt* _Pnode)
+	internal static unsafe sbyte* AgLuaNodeIsNil(std.tt* _Pnode)
 	{
-		// The byte at offset 13 marks a sentinel node, as tested in gzy.
+		// The byte at offset 13 marks a sentinel node, as tested in AgLuaTreeEraseSubtree.
 		return (sbyte*)((byte*)_Pnode + 13);
 	}
 
-	internal static unsafe sbyte* gyv(std.tt* _Pnode)
+	internal static unsafe sbyte* AgLuaNodeColor(std.tt* _Pnode)
 	{
 		return (sbyte*)((byte*)_Pnode + 12);
 	}
 
-	internal static unsafe AgLuaTE** gyw(std.tp* self, std.tt* _Pnode)
+	internal static unsafe AgLuaTE** AgLuaTreeNodeKey(std.tp* self, std.tt* _Pnode)
 	{
 		return (AgLuaTE**)((byte*)_Pnode + 16);
 	}
 
-	internal static unsafe std.tt** gyz(std.tp* self)
+	internal static unsafe std.tt** AgLuaTreeRoot(std.tp* self)
 	{
 		return (std.tt**)(*(byte**)self + 4);
 	}
 
-	internal static unsafe std.tt** gza(std.tp* self)
+	internal static unsafe std.tt** AgLuaTreeRightmost(std.tp* self)
 	{
 		return (std.tt**)(*(byte**)self + 8);
 	}
 
-	internal static unsafe std.tt** gzc(std.tp* self)
+	internal static unsafe std.tt** AgLuaTreeLeftmost(std.tp* self)
 	{
 		return (std.tt**)*(void**)self;
 	}
 
-	internal static unsafe std.tt* hag(std.tp* self, AgLuaTE** _Keyval)
+	internal static unsafe std.tt* AgLuaTreeLowerBoundNode(std.tp* self, AgLuaTE** _Keyval)
 	{
 		AgLuaTE* _Key = (AgLuaTE*)*(int*)_Keyval;
 		std.tt* _Wherenode = (std.tt*)*(int*)self;
 		std.tt* _Pnode = AgLuaLink(_Wherenode, 4);
 		// The head, the end position, is the answer when every key is less than the one sought.
-		while (*gyu(_Pnode) == 0)
+		while (*AgLuaNodeIsNil(_Pnode) == 0)
 		{
 			if (AgLuaKeyLess(AgLuaNodeKey(_Pnode), _Key))
 			{
@@ -905,21 +905,21 @@ internal partial class Module1
 		return _Wherenode;
 	}
 
-	internal static unsafe std.tl* gzd(std.tp* self, std.tl* _Result, AgLuaTE** _Keyval)
+	internal static unsafe std.tl* AgLuaTreeLowerBound(std.tp* self, std.tl* _Result, AgLuaTE** _Keyval)
 	{
-		*(int*)_Result = (int)hag(self, _Keyval);
+		*(int*)_Result = (int)AgLuaTreeLowerBoundNode(self, _Keyval);
 		return _Result;
 	}
 
-	internal static unsafe std.tp* gze(std.tp* self, ltalte* _Parg)
+	internal static unsafe std.tp* InitAgLuaTree(std.tp* self, ltalte* _Parg)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
-		((int*)self)[0] = (int)gzx((std.tw*)self);
+		((int*)self)[0] = (int)AgLuaTreeBuyHead((std.tw*)self);
 		return self;
 	}
 
-	internal static unsafe std.ts* gyc(std.ts* self, std.tt* _Pnode, std.tu* _Plist)
+	internal static unsafe std.ts* InitAgLuaBaseIterator(std.ts* self, std.tt* _Pnode, std.tu* _Plist)
 	{
 		*(std.tt**)self = _Pnode;
 		return self;
@@ -955,27 +955,27 @@ internal partial class Module1
 		return (std.tv*)self;
 	}
 
-	internal static unsafe std.tt** gzm(std.tt* _Pnode)
+	internal static unsafe std.tt** AgLuaNodeRightRef(std.tt* _Pnode)
 	{
 		return (std.tt**)((byte*)_Pnode + 8);
 	}
 
-	internal static unsafe std.tt** gzn(std.tt* _Pnode)
+	internal static unsafe std.tt** AgLuaNodeParentRef(std.tt* _Pnode)
 	{
 		return (std.tt**)((byte*)_Pnode + 4);
 	}
 
-	internal static unsafe std.tt** gzo(std.tt* _Pnode)
+	internal static unsafe std.tt** AgLuaNodeLeftRef(std.tt* _Pnode)
 	{
 		return (std.tt**)_Pnode;
 	}
 
-	internal static unsafe sbyte* gzp(std.tt* _Pnode)
+	internal static unsafe sbyte* AgLuaNodeIsNilRef(std.tt* _Pnode)
 	{
 		return (sbyte*)((byte*)_Pnode + 13);
 	}
 
-	internal static unsafe sbyte* gzq(std.tt* _Pnode)
+	internal static unsafe sbyte* AgLuaNodeColorRef(std.tt* _Pnode)
 	{
 		return (sbyte*)((byte*)_Pnode + 12);
 	}
@@ -990,36 +990,36 @@ internal partial class Module1
 		DeallocateBytes((void*)_Pnode, 1u, 24u);
 	}
 
-	internal static unsafe std.tw* gzt(std.tw* self, ltalte* _Parg)
+	internal static unsafe std.tw* InitAgLuaTreeBase(std.tw* self, ltalte* _Parg)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
-		((int*)self)[0] = (int)gzx(self);
+		((int*)self)[0] = (int)AgLuaTreeBuyHead(self);
 		return self;
 	}
 
-	internal static unsafe AgLuaTE** gzu(std.tp* self, std.tn* _Val)
+	internal static unsafe AgLuaTE** AgLuaTreeValueKey(std.tp* self, std.tn* _Val)
 	{
 		return (AgLuaTE**)_Val;
 	}
 
-	internal static unsafe void gzv(std.tw* self)
+	internal static unsafe void AgLuaTreeCreateHead(std.tw* self)
 	{
-		((int*)self)[0] = (int)gzx(self);
+		((int*)self)[0] = (int)AgLuaTreeBuyHead(self);
 	}
 
-	internal static unsafe std.tt* gzx(std.tw* self)
+	internal static unsafe std.tt* AgLuaTreeBuyHead(std.tw* self)
 	{
-		std.tt* _Pnode = gzz(gyl(self), 1u);
+		std.tt* _Pnode = AllocateAgLuaNodes(AgLuaTreeAllocator(self), 1u);
 		AgLuaSetLink(_Pnode, 0, _Pnode);
 		AgLuaSetLink(_Pnode, 4, _Pnode);
 		AgLuaSetLink(_Pnode, 8, _Pnode);
-		*gyv(_Pnode) = 1;
-		*gyu(_Pnode) = 1;
+		*AgLuaNodeColor(_Pnode) = 1;
+		*AgLuaNodeIsNil(_Pnode) = 1;
 		return _Pnode;
 	}
 
-	internal static unsafe void gzy(std.tp* self, std.tt* _Rootnode)
+	internal static unsafe void AgLuaTreeEraseSubtree(std.tp* self, std.tt* _Rootnode)
 	{
 		std.tt* _Pnode = _Rootnode;
 		// The byte at offset 13 of a node is nonzero for the sentinel that ends each branch, so a
@@ -1031,7 +1031,7 @@ internal partial class Module1
 				// Frees the subtree behind the pointer at offset 8 recursively first. The loop
 				// then walks the first pointer, so recursion depth follows only one direction of
 				// the tree.
-				gzy(self, *(std.tt**)((byte*)_Pnode + 8));
+				AgLuaTreeEraseSubtree(self, *(std.tt**)((byte*)_Pnode + 8));
 				// The next node is read before the current one is freed, because its links are
 				// gone after the release.
 				_Pnode = *(std.tt**)_Pnode;
@@ -1042,7 +1042,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.tt* gzz(std.tv* self, uint _Count)
+	internal static unsafe std.tt* AllocateAgLuaNodes(std.tv* self, uint _Count)
 	{
 		return (std.tt*)AllocateBytes(_Count, 24u, true);
 	}
@@ -1061,26 +1061,26 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe std.ua* had(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
+	internal static unsafe std.ua* AgLuaMapEqualRange(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
 	{
-		hao(self, _Result, _Keyval);
+		AgLuaMapEqualRangeNodes(self, _Result, _Keyval);
 		return _Result;
 	}
 
-	internal static unsafe std.ua* lur(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
+	internal static unsafe std.ua* AgLuaMapEqualRangeRef(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
 	{
-		hap(self, _Result, _Keyval);
+		AgLuaMapEqualRangeNodesRef(self, _Result, _Keyval);
 		return _Result;
 	}
 
-	internal static unsafe std.ua* hao(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
+	internal static unsafe std.ua* AgLuaMapEqualRangeNodes(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
 	{
 		AgLuaTE* _Key = (AgLuaTE*)*(int*)_Keyval;
 		std.tt* _Head = (std.tt*)*(int*)self;
 		std.tt* _Pnode = AgLuaLink(_Head, 4);
 		std.tt* _Lonode = _Head;
 		std.tt* _Hinode = _Head;
-		while (*gyu(_Pnode) == 0)
+		while (*AgLuaNodeIsNil(_Pnode) == 0)
 		{
 			if (AgLuaKeyLess(AgLuaNodeKey(_Pnode), _Key))
 			{
@@ -1088,7 +1088,7 @@ internal partial class Module1
 			}
 			else
 			{
-				if (*gyu(_Hinode) != 0 && AgLuaKeyLess(_Key, AgLuaNodeKey(_Pnode)))
+				if (*AgLuaNodeIsNil(_Hinode) != 0 && AgLuaKeyLess(_Key, AgLuaNodeKey(_Pnode)))
 				{
 					_Hinode = _Pnode;
 				}
@@ -1097,8 +1097,8 @@ internal partial class Module1
 			}
 		}
 		// The upper bound is searched on below the first greater node met, or from the root.
-		_Pnode = *gyu(_Hinode) != 0 ? AgLuaLink(_Head, 4) : AgLuaLink(_Hinode, 0);
-		while (*gyu(_Pnode) == 0)
+		_Pnode = *AgLuaNodeIsNil(_Hinode) != 0 ? AgLuaLink(_Head, 4) : AgLuaLink(_Hinode, 0);
+		while (*AgLuaNodeIsNil(_Pnode) == 0)
 		{
 			if (AgLuaKeyLess(_Key, AgLuaNodeKey(_Pnode)))
 			{
@@ -1115,9 +1115,9 @@ internal partial class Module1
 		return _Result;
 	}
 
-	internal static unsafe std.ua* hap(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
+	internal static unsafe std.ua* AgLuaMapEqualRangeNodesRef(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
 	{
-		return hao(self, _Result, _Keyval);
+		return AgLuaMapEqualRangeNodes(self, _Result, _Keyval);
 	}
 
 	internal static unsafe AgLuaTE** hae(AgLuaTE** _Arg)
@@ -1146,7 +1146,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe AgLuaTE** hak(std.tn* _Val)
+	internal static unsafe AgLuaTE** AgLuaValueKey(std.tn* _Val)
 	{
 		return (AgLuaTE**)_Val;
 	}
@@ -1160,7 +1160,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe ltalte* lum(std.tw* self)
+	internal static unsafe ltalte* AgLuaTreeComparatorRef(std.tw* self)
 	{
 		return (ltalte*)self;
 	}
@@ -1203,7 +1203,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.tu* hav(std.tu* self)
+	internal static unsafe std.tu* InitAgLuaTreeValues(std.tu* self)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
@@ -1229,27 +1229,27 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe std.ud* hba(std.ud* self, AgLuaTE** _Keyval_0)
+	internal static unsafe std.ud* InitAgLuaKeyTuple(std.ud* self, AgLuaTE** _Keyval_0)
 	{
 		*(AgLuaTE***)self = _Keyval_0;
 		return self;
 	}
 
-	internal static unsafe std.tt* hbl(std.tw* self, std.piecewise_construct_t* _Piecewise, std.ud* _Keyval, std.jb* _Tuple)
+	internal static unsafe std.tt* AgLuaTreeBuyKeyNode(std.tw* self, std.piecewise_construct_t* _Piecewise, std.ud* _Keyval, std.jb* _Tuple)
 	{
-		return AgLuaBuyNode(self, hcv(_Keyval));
+		return AgLuaBuyNode(self, AgLuaKeyTupleGet(_Keyval));
 	}
 
-	internal static unsafe std.tl* hbb(std.tp* self, std.tl* _Result, std.th _Where, std.piecewise_construct_t* _Piecewise, std.ud* _Keyval, std.jb* _Tuple)
+	internal static unsafe std.tl* AgLuaTreeEmplaceHint(std.tp* self, std.tl* _Result, std.th _Where, std.piecewise_construct_t* _Piecewise, std.ud* _Keyval, std.jb* _Tuple)
 	{
-		// The node is built with key and value before being linked in. hbm receives both the node
+		// The node is built with key and value before being linked in. AgLuaTreeInsertHint receives both the node
 		// and its value part at offset 16.
-		std.tt* _Newnode = hbl((std.tw*)self, _Piecewise, _Keyval, _Tuple);
-		hbm(self, _Result, _Where, (std.tn*)((byte*)_Newnode + 16), _Newnode);
+		std.tt* _Newnode = AgLuaTreeBuyKeyNode((std.tw*)self, _Piecewise, _Keyval, _Tuple);
+		AgLuaTreeInsertHint(self, _Result, _Where, (std.tn*)((byte*)_Newnode + 16), _Newnode);
 		return _Result;
 	}
 
-	internal static unsafe std.tl* hbm(std.tp* self, std.tl* _Result, std.th _Where, std.tn* _Val, std.tt* _Newnode)
+	internal static unsafe std.tl* AgLuaTreeInsertHint(std.tp* self, std.tl* _Result, std.th _Where, std.tn* _Val, std.tt* _Newnode)
 	{
 		std.tt* _Head = (std.tt*)*(int*)self;
 		std.tt* _Wherenode = (std.tt*)*(int*)&_Where;
@@ -1278,18 +1278,18 @@ internal partial class Module1
 		else
 		{
 			int _Next = (int)_Wherenode;
-			gzf((std.ts*)&_Next);
+			DecrementAgLuaBaseIterator((std.ts*)&_Next);
 			std.tt* _Prev = (std.tt*)_Next;
 			_Next = (int)_Wherenode;
-			hbw((std.ts*)&_Next);
+			IncrementAgLuaBaseIterator((std.ts*)&_Next);
 			std.tt* _Succ = (std.tt*)_Next;
 			if (AgLuaKeyLess(_Key, AgLuaNodeKey(_Wherenode)) && AgLuaKeyLess(AgLuaNodeKey(_Prev), _Key))
 			{
-				_Node = *gyu(AgLuaLink(_Prev, 8)) != 0 ? AgLuaInsertAt(self, false, _Prev, _Newnode) : AgLuaInsertAt(self, true, _Wherenode, _Newnode);
+				_Node = *AgLuaNodeIsNil(AgLuaLink(_Prev, 8)) != 0 ? AgLuaInsertAt(self, false, _Prev, _Newnode) : AgLuaInsertAt(self, true, _Wherenode, _Newnode);
 			}
-			else if (AgLuaKeyLess(AgLuaNodeKey(_Wherenode), _Key) && (*gyu(_Succ) != 0 || AgLuaKeyLess(_Key, AgLuaNodeKey(_Succ))))
+			else if (AgLuaKeyLess(AgLuaNodeKey(_Wherenode), _Key) && (*AgLuaNodeIsNil(_Succ) != 0 || AgLuaKeyLess(_Key, AgLuaNodeKey(_Succ))))
 			{
-				_Node = *gyu(AgLuaLink(_Wherenode, 8)) != 0 ? AgLuaInsertAt(self, false, _Wherenode, _Newnode) : AgLuaInsertAt(self, true, _Succ, _Newnode);
+				_Node = *AgLuaNodeIsNil(AgLuaLink(_Wherenode, 8)) != 0 ? AgLuaInsertAt(self, false, _Wherenode, _Newnode) : AgLuaInsertAt(self, true, _Succ, _Newnode);
 			}
 		}
 		if (_Node == null)
@@ -1297,7 +1297,7 @@ internal partial class Module1
 			std.tt* _Trynode = AgLuaLink(_Head, 4);
 			std.tt* _Parent = _Head;
 			bool _Addleft = true;
-			while (*gyu(_Trynode) == 0)
+			while (*AgLuaNodeIsNil(_Trynode) == 0)
 			{
 				_Parent = _Trynode;
 				_Addleft = AgLuaKeyLess(_Key, AgLuaNodeKey(_Trynode));
@@ -1312,7 +1312,7 @@ internal partial class Module1
 			{
 				if (_Addleft)
 				{
-					gzf((std.ts*)&_Pos);
+					DecrementAgLuaBaseIterator((std.ts*)&_Pos);
 				}
 				if (AgLuaKeyLess(AgLuaNodeKey((std.tt*)_Pos), _Key))
 				{
@@ -1322,7 +1322,7 @@ internal partial class Module1
 				{
 					// An equal key is already present: the new node is released and the position
 					// of the existing one is returned.
-					hbv(self, _Newnode);
+					AgLuaTreeFreeNode(self, _Newnode);
 					_Node = (std.tt*)_Pos;
 				}
 			}
@@ -1362,7 +1362,7 @@ internal partial class Module1
 				AgLuaSetLink(_Head, 8, _Newnode);
 			}
 		}
-		for (std.tt* _Pnode = _Newnode; *gyv(AgLuaLink(_Pnode, 4)) == 0; )
+		for (std.tt* _Pnode = _Newnode; *AgLuaNodeColor(AgLuaLink(_Pnode, 4)) == 0; )
 		{
 			std.tt* _Parent = AgLuaLink(_Pnode, 4);
 			std.tt* _Grand = AgLuaLink(_Parent, 4);
@@ -1370,11 +1370,11 @@ internal partial class Module1
 			int _Near = _Parent == AgLuaLink(_Grand, 0) ? 0 : 8;
 			int _Far = 8 - _Near;
 			std.tt* _Uncle = AgLuaLink(_Grand, _Far);
-			if (*gyv(_Uncle) == 0)
+			if (*AgLuaNodeColor(_Uncle) == 0)
 			{
-				*gyv(_Parent) = 1;
-				*gyv(_Uncle) = 1;
-				*gyv(_Grand) = 0;
+				*AgLuaNodeColor(_Parent) = 1;
+				*AgLuaNodeColor(_Uncle) = 1;
+				*AgLuaNodeColor(_Grand) = 0;
 				_Pnode = _Grand;
 			}
 			else
@@ -1384,12 +1384,12 @@ internal partial class Module1
 					_Pnode = _Parent;
 					AgLuaRotate(self, _Pnode, _Near, _Far);
 				}
-				*gyv(AgLuaLink(_Pnode, 4)) = 1;
-				*gyv(AgLuaLink(AgLuaLink(_Pnode, 4), 4)) = 0;
+				*AgLuaNodeColor(AgLuaLink(_Pnode, 4)) = 1;
+				*AgLuaNodeColor(AgLuaLink(AgLuaLink(_Pnode, 4), 4)) = 0;
 				AgLuaRotate(self, AgLuaLink(AgLuaLink(_Pnode, 4), 4), _Far, _Near);
 			}
 		}
-		*gyv(AgLuaLink(_Head, 4)) = 1;
+		*AgLuaNodeColor(AgLuaLink(_Head, 4)) = 1;
 		return _Newnode;
 	}
 
@@ -1402,7 +1402,7 @@ internal partial class Module1
 		std.tt* _Head = (std.tt*)*(int*)self;
 		std.tt* _Pnode = AgLuaLink(_Wherenode, _Far);
 		AgLuaSetLink(_Wherenode, _Far, AgLuaLink(_Pnode, _Near));
-		if (*gyu(AgLuaLink(_Pnode, _Near)) == 0)
+		if (*AgLuaNodeIsNil(AgLuaLink(_Pnode, _Near)) == 0)
 		{
 			AgLuaSetLink(AgLuaLink(_Pnode, _Near), 4, _Wherenode);
 		}
@@ -1431,12 +1431,12 @@ internal partial class Module1
 	private static unsafe std.tt* AgLuaBuyNode(std.tw* self, AgLuaTE** _Keyval)
 	{
 		std.tt* _Head = (std.tt*)*(int*)self;
-		std.tt* _Pnode = gzz(gyl(self), 1u);
+		std.tt* _Pnode = AllocateAgLuaNodes(AgLuaTreeAllocator(self), 1u);
 		AgLuaSetLink(_Pnode, 0, _Head);
 		AgLuaSetLink(_Pnode, 4, _Head);
 		AgLuaSetLink(_Pnode, 8, _Head);
-		*gyv(_Pnode) = 0;
-		*gyu(_Pnode) = 0;
+		*AgLuaNodeColor(_Pnode) = 0;
+		*AgLuaNodeIsNil(_Pnode) = 0;
 		*(int*)((byte*)_Pnode + 16) = *(int*)_Keyval;
 		*(int*)((byte*)_Pnode + 20) = 0;
 		return _Pnode;
@@ -1467,15 +1467,15 @@ internal partial class Module1
 		switch (((int*)_Left)[1])
 		{
 			case 2:
-				return gwn((AgLuaTENumber*)_Left, _Right);
+				return AgLuaNumberLess((AgLuaTENumber*)_Left, _Right);
 			case 3:
-				return gwh((AgLuaTEString*)_Left, _Right);
+				return AgLuaStringLess((AgLuaTEString*)_Left, _Right);
 			case 4:
-				return gwt((AgLuaTEData*)_Left, _Right);
+				return AgLuaDataLess((AgLuaTEData*)_Left, _Right);
 			case 5:
-				return gxa((AgLuaTETable*)_Left, _Right);
+				return AgLuaTableLess((AgLuaTETable*)_Left, _Right);
 			default:
-				return gwb((AgLuaTENil*)_Left, _Right);
+				return AgLuaNilLess((AgLuaTENil*)_Left, _Right);
 		}
 	}
 
@@ -1498,7 +1498,7 @@ internal partial class Module1
 	internal static unsafe std.tl* hbg(std.tp* self, std.tl* _Result, std.th _Where, std.piecewise_construct_t* _Piecewise, std.ue* _Keyval, std.jb* _Tuple)
 	{
 		std.tt* _Newnode = hbr((std.tw*)self, _Piecewise, _Keyval, _Tuple);
-		hbm(self, _Result, _Where, (std.tn*)((byte*)_Newnode + 16), _Newnode);
+		AgLuaTreeInsertHint(self, _Result, _Where, (std.tn*)((byte*)_Newnode + 16), _Newnode);
 		return _Result;
 	}
 
@@ -1546,22 +1546,22 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe std.th* hbs(std.th* self)
+	internal static unsafe std.th* IncrementAgLuaConstIterator(std.th* self)
 	{
-		hbw((std.ts*)self);
+		IncrementAgLuaBaseIterator((std.ts*)self);
 		return self;
 	}
 
-	internal static unsafe std.ts* hbw(std.ts* self)
+	internal static unsafe std.ts* IncrementAgLuaBaseIterator(std.ts* self)
 	{
 		std.tt* _Ptr = (std.tt*)*(int*)self;
 		// The end position stays where it is.
-		if (*gyu(_Ptr) == 0)
+		if (*AgLuaNodeIsNil(_Ptr) == 0)
 		{
 			std.tt* _Pnode = AgLuaLink(_Ptr, 8);
-			if (*gyu(_Pnode) == 0)
+			if (*AgLuaNodeIsNil(_Pnode) == 0)
 			{
-				while (*gyu(AgLuaLink(_Pnode, 0)) == 0)
+				while (*AgLuaNodeIsNil(AgLuaLink(_Pnode, 0)) == 0)
 				{
 					_Pnode = AgLuaLink(_Pnode, 0);
 				}
@@ -1569,7 +1569,7 @@ internal partial class Module1
 			}
 			else
 			{
-				while (*gyu(_Pnode = AgLuaLink(_Ptr, 4)) == 0 && _Ptr == AgLuaLink(_Pnode, 8))
+				while (*AgLuaNodeIsNil(_Pnode = AgLuaLink(_Ptr, 4)) == 0 && _Ptr == AgLuaLink(_Pnode, 8))
 				{
 					_Ptr = _Pnode;
 				}
@@ -1585,7 +1585,7 @@ internal partial class Module1
 		DeallocateBytes((void*)_Pnode, 1u, 24u);
 	}
 
-	internal static unsafe void hbv(std.tp* self, std.tt* _Newnode)
+	internal static unsafe void AgLuaTreeFreeNode(std.tp* self, std.tt* _Newnode)
 	{
 		DeallocateBytes((void*)_Newnode, 1u, 24u);
 	}
@@ -1607,13 +1607,13 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.tl* hce(std.tl* self)
+	internal static unsafe std.tl* IncrementAgLuaIterator(std.tl* self)
 	{
-		hbw((std.ts*)self);
+		IncrementAgLuaBaseIterator((std.ts*)self);
 		return self;
 	}
 
-	internal static unsafe uint hcf(std.tp* self)
+	internal static unsafe uint AgLuaTreeMaxSize(std.tp* self)
 	{
 		// Fixed maximum node count for the 24-byte tree nodes.
 		return 178956970u;
@@ -1624,7 +1624,7 @@ internal partial class Module1
 		return 178956970u;
 	}
 
-	internal static unsafe std.tv* lul(std.tw* self)
+	internal static unsafe std.tv* AgLuaTreeAllocatorRef(std.tw* self)
 	{
 		return (std.tv*)self;
 	}
@@ -1654,7 +1654,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe AgLuaTE** hcv(std.ud* _Tuple)
+	internal static unsafe AgLuaTE** AgLuaKeyTupleGet(std.ud* _Tuple)
 	{
 		return *(AgLuaTE***)_Tuple;
 	}
@@ -1674,7 +1674,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void hdb(bytestreambuf* self)
+	internal static unsafe void DestroyByteStreamBuf(bytestreambuf* self)
 	{
 		basic_streambuf_dtor((std.ds*)self);
 	}
