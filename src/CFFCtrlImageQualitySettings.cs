@@ -7,13 +7,13 @@ internal static unsafe class CFFCtrlImageQualitySettings
     /// <summary>The blue colour chrome effect: function 0x40000 of the model.</summary>
     internal static int GetColorModeBlueEffectSupport(CFFCamera* camera)
     {
-        return Module1.hjy(camera, 0x40000u);
+        return Module1.CameraHasFunction(camera, 0x40000u);
     }
 
     /// <summary>Clarity: function 0x80000.</summary>
     internal static int GetColorModeClarityTuneSupport(CFFCamera* camera)
     {
-        return Module1.hjy(camera, 0x80000u);
+        return Module1.CameraHasFunction(camera, 0x80000u);
     }
 
     /// <summary>
@@ -28,25 +28,25 @@ internal static unsafe class CFFCtrlImageQualitySettings
     /// <summary>The monochrome colour chart (warm/cool, magenta/green): function 0x100000.</summary>
     internal static int GetMonochromaticColorSupport(CFFCamera* camera)
     {
-        return Module1.hjy(camera, 0x100000u);
+        return Module1.CameraHasFunction(camera, 0x100000u);
     }
 
     /// <summary>The black image tone of monochrome pictures: function 0x08.</summary>
     internal static int GetMonochromaticColorTuneSupport(CFFCamera* camera)
     {
-        return Module1.hjy(camera, 0x08u);
+        return Module1.CameraHasFunction(camera, 0x08u);
     }
 
     /// <summary>The dynamic range setting: function 0x200000.</summary>
     internal static int GetWideDynamicRangeSupport(CFFCamera* camera)
     {
-        return Module1.hjy(camera, 0x200000u);
+        return Module1.CameraHasFunction(camera, 0x200000u);
     }
 
     /// <summary>The grain effect's size beside its strength: function 0x400000.</summary>
     internal static int GetGrainEffectTuneSupport(CFFCamera* camera)
     {
-        return Module1.hjy(camera, 0x400000u);
+        return Module1.CameraHasFunction(camera, 0x400000u);
     }
 
     /// <summary>
@@ -55,19 +55,19 @@ internal static unsafe class CFFCtrlImageQualitySettings
     /// </summary>
     internal static int GetLongExposureNRmode(CFFCamera* camera)
     {
-        return Module1.hjy(camera, 0x04u) == 0 ? 1 : 0;
+        return Module1.CameraHasFunction(camera, 0x04u) == 0 ? 1 : 0;
     }
 
     /// <summary>The colour chrome effect: function 0x800000.</summary>
     internal static int GetShadowingTuneSupport(CFFCamera* camera)
     {
-        return Module1.hjy(camera, 0x800000u);
+        return Module1.CameraHasFunction(camera, 0x800000u);
     }
 
     /// <summary>The further RAW settings, smooth skin among them: function 0x1000000.</summary>
     internal static int GetRAWotherSetSupport(CFFCamera* camera)
     {
-        return Module1.hjy(camera, 0x1000000u);
+        return Module1.CameraHasFunction(camera, 0x1000000u);
     }
 
     internal static int SetImageSize(FFTCtrlImageQualitySettings* ctrl, uint value)

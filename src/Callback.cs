@@ -7,7 +7,7 @@ internal static unsafe class Callback
 {
 	internal static CFFCamera* CFFCamera_GetCamera()
 	{
-		return Module1.hjh();
+		return Module1.GlobalCamera();
 	}
 
 	/// <summary>
@@ -15,7 +15,7 @@ internal static unsafe class Callback
 	/// </summary>
 	internal static int CFFCamera_getAvailableCropMode(CFFCamera* camera)
 	{
-		return Module1.hjy(camera, 0x10000u);
+		return Module1.CameraHasFunction(camera, 0x10000u);
 	}
 
 	/// <summary>
@@ -23,7 +23,7 @@ internal static unsafe class Callback
 	/// </summary>
 	internal static int CFFCamera_getAvailableSportsFinderMode(CFFCamera* camera)
 	{
-		return Module1.hjy(camera, 0x20000u);
+		return Module1.CameraHasFunction(camera, 0x20000u);
 	}
 
 	internal static int FFTCtrlShootingSettings_changeMeteringMode(FFTCtrlShootingSettings* ctrl, uint meteringMode)

@@ -494,12 +494,12 @@ internal unsafe partial class Module1
       }
       else
       {
-        // When hjy reports 1 and hkt returns a nonzero value, the method returns 0 without calling
+        // When CameraHasFunction reports 1 and CameraSeries returns a nonzero value, the method returns 0 without calling
         // ControlDeviceChanged.
-        int num2 = (int)hjy((CFFCamera*)(*(int*)((IntPtr)e + 44)), 1);
+        int num2 = (int)CameraHasFunction((CFFCamera*)(*(int*)((IntPtr)e + 44)), 1);
         if(num2 == 1)
         {
-          int num3 = (int)hkt((CFFCamera*)*(int*)((IntPtr)e + 44));
+          int num3 = (int)CameraSeries((CFFCamera*)*(int*)((IntPtr)e + 44));
           if(num3 != 0)
           {
             result = 0;
@@ -667,7 +667,7 @@ internal unsafe partial class Module1
       }
       else
       {
-        int num2 = hks((CFFCamera*)num);
+        int num2 = IsCameraConnected((CFFCamera*)num);
         result = num2;
       }
       return result;
@@ -675,12 +675,12 @@ internal unsafe partial class Module1
 
     internal static int jex(FFTCtrlImageQualitySettings* e)
     {
-      int num = hkt((CFFCamera*)*(int*)((IntPtr)e + 44));
+      int num = CameraSeries((CFFCamera*)*(int*)((IntPtr)e + 44));
       int result;
-      // A value is reported only while hkt returns 3; otherwise the result is 0.
+      // A value is reported only while CameraSeries returns 3; otherwise the result is 0.
       if(num == 3)
       {
-        result = hks((CFFCamera*)(*(int*)((IntPtr)e + 44)));
+        result = IsCameraConnected((CFFCamera*)(*(int*)((IntPtr)e + 44)));
       }
       else
       {
@@ -700,7 +700,7 @@ internal unsafe partial class Module1
       }
       else
       {
-        int num2 = hlv((CFFCamera*)((int)num));
+        int num2 = HasFineZoomSteps((CFFCamera*)((int)num));
         result = num2;
       }
       return result;
@@ -824,7 +824,7 @@ internal unsafe partial class Module1
     {
       // The live view works on the program's camera as it is when the view starts.
       Module1.ControlRefreshCamera((FFTBase*)e);
-      if(hks((CFFCamera*)*(int*)((IntPtr)e + 44)) != 1)
+      if(IsCameraConnected((CFFCamera*)*(int*)((IntPtr)e + 44)) != 1)
       {
         return 1;
       }
@@ -965,7 +965,7 @@ internal unsafe partial class Module1
           }
           if(*(int*)((byte*)data + 8) < length)
           {
-            Module1.hjn(data);
+            Module1.CameraDataFreeBuffer(data);
             uint capacity = ((uint)length + 65535u) & ~65535u;
             *(int*)data = (int)Module1.NewArray(capacity);
             *(int*)((byte*)data + 8) = (int)capacity;
@@ -975,7 +975,7 @@ internal unsafe partial class Module1
             Module1.memmove((void*)*(int*)data, src, (uint)length);
           }
           *(int*)((byte*)data + 4) = length;
-          frameNumber = Module1.hjk(data);
+          frameNumber = Module1.CameraDataNextFrameNumber(data);
         }
         Module1.LeaveLock((BrilanixLRCriticalSection*)((IntPtr)e + 1048740));
         bool stored = false;
@@ -1263,7 +1263,7 @@ internal unsafe partial class Module1
             bodyZoom = factor >= 8 ? 8 : (factor >= 4 ? 4 : (factor >= 2 ? 2 : 1));
           }
           CFFCamera* camera = (CFFCamera*)*(int*)((IntPtr)e + 44);
-          if(hks(camera) == 1 && hkj(camera) == 0 && *(int*)((IntPtr)e + 1048820) != bodyZoom)
+          if(IsCameraConnected(camera) == 1 && CameraMovieMode(camera) == 0 && *(int*)((IntPtr)e + 1048820) != bodyZoom)
           {
             Module1.jmw(e, bodyZoom);
           }
@@ -1296,8 +1296,8 @@ internal unsafe partial class Module1
 
     internal static bool jkm(FFTCtrlLiveview* e, int lZoomVal)
     {
-      // When hkj reports nonzero, the zoom is accepted with no magnification handling.
-      uint num2 = (uint)hkj((CFFCamera*)*(int*)((IntPtr)e + 44));
+      // When CameraMovieMode reports nonzero, the zoom is accepted with no magnification handling.
+      uint num2 = (uint)CameraMovieMode((CFFCamera*)*(int*)((IntPtr)e + 44));
       bool result;
       if(num2 != 0u)
       {
@@ -1308,35 +1308,35 @@ internal unsafe partial class Module1
         uint num3 = (uint)(*(int*)((IntPtr)e + 1048880));
         result = true;
         // This applies only when the current zoom is 100. The switch is made at 160 or above, or
-        // at 130 or above when hlv reports nonzero. hrt(1) is paired with hrt(0) on every path
+        // at 130 or above when HasFineZoomSteps reports nonzero. SetCameraBusyStatus(1) is paired with SetCameraBusyStatus(0) on every path
         // inside this block.
-        if(num3 == 100u && (lZoomVal >= 160 || (hlv((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0 && lZoomVal >= 130)))
+        if(num3 == 100u && (lZoomVal >= 160 || (HasFineZoomSteps((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0 && lZoomVal >= 130)))
         {
-          hrl((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
-          hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 1);
-          // If jmc fails, the magnification is torn down via jnn and hrn(0), and false is
+          ShowFocusFrame((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
+          SetCameraBusyStatus((CFFCamera*)*(int*)((IntPtr)e + 44), 1);
+          // If jmc fails, the magnification is torn down via jnn and SetFocusCheck(0), and false is
           // returned.
           if(!Module1.jmc(e))
           {
             Module1.jnn(e);
-            hrn((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
-            hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
+            SetFocusCheck((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
+            SetCameraBusyStatus((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
             result = false;
           }
-          else if(*((sbyte*)e + 1048804) == 0 && hrm((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0)
+          else if(*((sbyte*)e + 1048804) == 0 && IsFocusCheckOff((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0)
           {
-            hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
+            SetCameraBusyStatus((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
             result = false;
           }
           else
           {
-            hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
+            SetCameraBusyStatus((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
           }
         }
         else if(lZoomVal == 100)
         {
           Module1.jnn(e);
-          hrn((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
+          SetFocusCheck((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
         }
       }
       return result;
@@ -1344,7 +1344,7 @@ internal unsafe partial class Module1
 
     internal static bool jko(FFTCtrlLiveview* e, int lZoomVal)
     {
-      uint num = (uint)hkj((CFFCamera*)*(int*)((IntPtr)e + 44));
+      uint num = (uint)CameraMovieMode((CFFCamera*)*(int*)((IntPtr)e + 44));
       bool result;
       if(num != 0u)
       {
@@ -1357,20 +1357,20 @@ internal unsafe partial class Module1
         // Unlike jkm, this version has no 130 threshold.
         if(num2 == 100u && lZoomVal >= 160)
         {
-          if(hrm((CFFCamera*)*(int*)((IntPtr)e + 44)) == 0)
+          if(IsFocusCheckOff((CFFCamera*)*(int*)((IntPtr)e + 44)) == 0)
           {
-            hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
+            SetCameraBusyStatus((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
           }
           else
           {
-            hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
+            SetCameraBusyStatus((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
             result = false;
           }
         }
         else if(lZoomVal == 100)
         {
           Module1.jnn(e);
-          hrn((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
+          SetFocusCheck((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
         }
       }
       return result;
@@ -1427,7 +1427,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int jkt(FFTCtrlLiveview* e, int pos)
     {
-      int[] steps = hlv((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0 ? Module1.liveViewZoomStepsFine : Module1.liveViewZoomSteps;
+      int[] steps = HasFineZoomSteps((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0 ? Module1.liveViewZoomStepsFine : Module1.liveViewZoomSteps;
       pos = Math.Max(1, Math.Min(steps.Length, pos));
       Module1.jkk(e, steps[pos - 1], true, false, true);
       return *(int*)((IntPtr)e + 1048880);
@@ -1438,7 +1438,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static int jku(FFTCtrlLiveview* e)
     {
-      int[] steps = hlv((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0 ? Module1.liveViewZoomStepsFine : Module1.liveViewZoomSteps;
+      int[] steps = HasFineZoomSteps((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0 ? Module1.liveViewZoomStepsFine : Module1.liveViewZoomSteps;
       int zoom = *(int*)((IntPtr)e + 1048880);
       int pos = 1;
       for(int i = 1; i < steps.Length; i++)
@@ -1567,12 +1567,12 @@ internal unsafe partial class Module1
 
     internal static void jlw(FFTCtrlLiveview* e)
     {
-      hjv((CFFCamera*)(*(int*)((IntPtr)e + 44)), 105);
+      SendCameraCommand((CFFCamera*)(*(int*)((IntPtr)e + 44)), 105);
     }
 
     internal static void jlx(FFTCtrlLiveview* e)
     {
-      hjv((CFFCamera*)(*(int*)((IntPtr)e + 44)), 106);
+      SendCameraCommand((CFFCamera*)(*(int*)((IntPtr)e + 44)), 106);
     }
 
     internal static void jma(FFTCtrlLiveview* e)
@@ -1590,7 +1590,7 @@ internal unsafe partial class Module1
     internal static bool jmc(FFTCtrlLiveview* e)
     {
       CFFCamera* camera = (CFFCamera*)*(int*)((IntPtr)e + 44);
-      if(hks(camera) != 1)
+      if(IsCameraConnected(camera) != 1)
       {
         return false;
       }
@@ -1598,7 +1598,7 @@ internal unsafe partial class Module1
       {
         return true;
       }
-      if(hrn(camera, 1) != 0)
+      if(SetFocusCheck(camera, 1) != 0)
       {
         return false;
       }
@@ -1632,11 +1632,11 @@ internal unsafe partial class Module1
       if((num3 != num4 || num4 == 0))
       {
         *(int*)((IntPtr)e + 1049016) = num3;
-        uint num5 = (uint)hks((CFFCamera*)(*(int*)((IntPtr)e + 44)));
-        // The value is pushed only when hks reports 1.
+        uint num5 = (uint)IsCameraConnected((CFFCamera*)(*(int*)((IntPtr)e + 44)));
+        // The value is pushed only when IsCameraConnected reports 1.
         if(num5 == 1u)
         {
-          num5 = (uint)hra((CFFCamera*)(*(int*)((IntPtr)e + 44)), *(int*)((IntPtr)e + 1049016));
+          num5 = (uint)SetLiveViewSize((CFFCamera*)(*(int*)((IntPtr)e + 44)), *(int*)((IntPtr)e + 1049016));
         }
       }
     }
@@ -1681,19 +1681,19 @@ internal unsafe partial class Module1
     internal static bool jmp(FFTCtrlLiveview* e, int* pClickMode)
     {
       CFFCamera* camera = (CFFCamera*)*(int*)((IntPtr)e + 44);
-      CameraBody body = hks(camera) == 1 ? CameraBody.Of(*(int*)((byte*)camera + 4192)) : null;
+      CameraBody body = IsCameraConnected(camera) == 1 ? CameraBody.Of(*(int*)((byte*)camera + 4192)) : null;
       if(body != null)
       {
         *pClickMode = body.Get(BodyProp.ClickMode);
       }
-      hrt(camera, 0);
+      SetCameraBusyStatus(camera, 0);
       return body != null;
     }
 
     internal static int jmv(FFTCtrlLiveview* e)
     {
       FFTCtrlLiveview* ptr = (FFTCtrlLiveview*)((IntPtr)e + 1048820);
-      int num = (int)((uint)hqy((CFFCamera*)(*(int*)((IntPtr)e + 44)), (int*)ptr));
+      int num = (int)((uint)GetLiveViewZoom((CFFCamera*)(*(int*)((IntPtr)e + 44)), (int*)ptr));
       // If the query fails, the cached zoom is reset to 1 before it is returned.
       if(num != 0)
       {
@@ -1704,7 +1704,7 @@ internal unsafe partial class Module1
 
     internal static void jmw(FFTCtrlLiveview* e, int lImageZoom)
     {
-      uint num = hqx((CFFCamera*)(*(int*)((IntPtr)e + 44)), lImageZoom, true, false, 10000);
+      uint num = SetLiveViewZoom((CFFCamera*)(*(int*)((IntPtr)e + 44)), lImageZoom, true, false, 10000);
       // The cache is updated only when the camera call returns 0.
       if(num == 0u)
       {
@@ -1756,7 +1756,7 @@ internal unsafe partial class Module1
       uint num = (uint)(*(int*)((IntPtr)e + 1048736));
       if(num != 0u)
       {
-        hjl((CCameraData*)num);
+        DeleteCameraData((CCameraData*)num);
         *(int*)((IntPtr)e + 1048736) = 0;
       }
       Module1.LeaveLock((BrilanixLRCriticalSection*)ptr);
@@ -1855,7 +1855,7 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Ends the magnified focus check that jmc recorded: the body's focus frame is shown again and
-    /// its image zoom goes back to 1. The caller turns the focus check off (hrn).
+    /// its image zoom goes back to 1. The caller turns the focus check off (SetFocusCheck).
     /// </summary>
     internal static void jnn(FFTCtrlLiveview* e)
     {
@@ -1863,7 +1863,7 @@ internal unsafe partial class Module1
       {
         *((sbyte*)e + 1048804) = 0;
         CFFCamera* camera = (CFFCamera*)*(int*)((IntPtr)e + 44);
-        hrl(camera, 1);
+        ShowFocusFrame(camera, 1);
         if(*(int*)((IntPtr)e + 1048820) > 1)
         {
           Module1.jmw(e, 1);
@@ -1876,10 +1876,10 @@ internal unsafe partial class Module1
     {
       bool result = true;
       // 105 is sent before the mode is examined, so every click mode passes through it.
-      hjv((CFFCamera*)(*(int*)((IntPtr)e + 44)), 105);
+      SendCameraCommand((CFFCamera*)(*(int*)((IntPtr)e + 44)), 105);
       if(clickMode != LiveViewDispClickOpeMode.LIVEVIEW_DISP_CLICK_OPE_MODE_LIVEVIEW_KIRINUKI)
       {
-        hrt((CFFCamera*)*(int*)((IntPtr)e + 44), 1);
+        SetCameraBusyStatus((CFFCamera*)*(int*)((IntPtr)e + 44), 1);
         // If jmp fails, the click mode is set to NONE and false is returned.
         if(!Module1.jmp(e, (int*)((IntPtr)e + 1049064)))
         {
@@ -1889,7 +1889,7 @@ internal unsafe partial class Module1
       }
       else
       {
-        hqv((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
+        SetClickMode((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
       }
       return result;
     }
@@ -1897,7 +1897,7 @@ internal unsafe partial class Module1
     internal static void jnq(FFTCtrlLiveview* e, LiveViewDispClickOpeMode clickMode, bool bSendEvent)
     {
       *(int*)((IntPtr)e + 1049064) = (int)clickMode;
-      hqv((CFFCamera*)*(int*)((IntPtr)e + 44), (int)clickMode);
+      SetClickMode((CFFCamera*)*(int*)((IntPtr)e + 44), (int)clickMode);
       if(bSendEvent)
       {
         Module1.LiveView_SendEvent(e, 1010, (int)clickMode, false);

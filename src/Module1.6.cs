@@ -167,14 +167,14 @@ partial class Module1
 
     internal static unsafe void jqp(FFTCtrlLiveViewSwitchAndZoom* e)
     {
-        hjv(e->mutexHandle, 0x200E);
+        SendCameraCommand(e->mutexHandle, 0x200E);
     }
 
     internal static unsafe int jqq(FFTCtrlLiveViewSwitchAndZoom* e)
     {
-        // The jji call is bracketed by two hjv calls on the same mutex handle, and both run
+        // The jji call is bracketed by two SendCameraCommand calls on the same mutex handle, and both run
         // whatever status jji returns.
-        hjv(e->mutexHandle, 0x69);
+        SendCameraCommand(e->mutexHandle, 0x69);
         int stat = jji(jja(), 0);
 
         // The flag is set only when jji returns status 0. jqx later passes it to jll.
@@ -182,19 +182,19 @@ partial class Module1
             e->bStartedBySwitchModule = true;
         }
 
-        hjv(e->mutexHandle, 0x6A);
+        SendCameraCommand(e->mutexHandle, 0x6A);
         return stat;
 
     }
 
     /// <summary>
-    /// The zoom change is bracketed by the same pair of hjv calls as jqq.
+    /// The zoom change is bracketed by the same pair of SendCameraCommand calls as jqq.
     /// </summary>
     internal static unsafe void jqs(FFTCtrlLiveViewSwitchAndZoom* e, int zoom)
     {
-        hjv(e->mutexHandle, 0x69);
+        SendCameraCommand(e->mutexHandle, 0x69);
         jkp(jja(), zoom, true, true);
-        hjv(e->mutexHandle, 0x6A);
+        SendCameraCommand(e->mutexHandle, 0x6A);
     }
 
     internal static unsafe int jqt(FFTCtrlLiveViewSwitchAndZoom* e)
@@ -661,13 +661,13 @@ partial class Module1
     }
 
     /// <summary>
-    /// jtu runs only when hkt returns 0 and BKT mode is on. Otherwise 0x811 is returned.
+    /// jtu runs only when CameraSeries returns 0 and BKT mode is on. Otherwise 0x811 is returned.
     /// </summary>
     internal static unsafe int jts(FFTCtrlSequentialShooting* e)
     {
         int result;
 
-        if (hkt(e->sdkHandle) == '\0' && e->isBKTmode != false)
+        if (CameraSeries(e->sdkHandle) == '\0' && e->isBKTmode != false)
         {
             result = jtu(e, FocusBKT_End_Position.Minus);
         }
@@ -683,7 +683,7 @@ partial class Module1
     {
         int result;
 
-        if (hkt(e->sdkHandle) == '\0' && e->isBKTmode != false)
+        if (CameraSeries(e->sdkHandle) == '\0' && e->isBKTmode != false)
         {
             result = jtu(e, FocusBKT_End_Position.Plus);
         }
@@ -702,7 +702,7 @@ partial class Module1
     /// </summary>
     internal static unsafe int jtu(FFTCtrlSequentialShooting* e, FocusBKT_End_Position endPosition)
     {
-        if (hks(e->sdkHandle) != 1)
+        if (IsCameraConnected(e->sdkHandle) != 1)
         {
             return 0x811;
         }
@@ -724,12 +724,12 @@ partial class Module1
     }
 
     /// <summary>
-    /// A stored count of 0 means no count has been chosen yet, so the maximum is reported. When hkt
+    /// A stored count of 0 means no count has been chosen yet, so the maximum is reported. When CameraSeries
     /// returns non-zero the result is always 0.
     /// </summary>
     internal static unsafe int jtv(FFTCtrlSequentialShooting* e)
     {
-        if (hkt(e->sdkHandle) == '\0')
+        if (CameraSeries(e->sdkHandle) == '\0')
         {
             if (e->shootCountInBKT == 0)
             {
@@ -1150,9 +1150,9 @@ partial class Module1
 
         if (addinfoEnd - addinfoStart != 0)
         {
-            // Returns 0 without calling ControlDeviceChanged when hlt reports 1 and hkt is non-zero. An empty
+            // Returns 0 without calling ControlDeviceChanged when CameraPriorityMode reports 1 and CameraSeries is non-zero. An empty
             // addinfo string also returns 0.
-            if (hlt(e->sdkHandle, '\0') == 1 && hkt(e->sdkHandle) != 0)
+            if (CameraPriorityMode(e->sdkHandle, '\0') == 1 && CameraSeries(e->sdkHandle) != 0)
             {
                 result = 0;
             }
@@ -1176,24 +1176,24 @@ partial class Module1
 
     internal static unsafe int jvt(FFTCtrlSetUp* e)
     {
-        return hkt(e->sdkHandle);
+        return CameraSeries(e->sdkHandle);
     }
 
     internal static unsafe int jvu(FFTCtrlSetUp* e)
     {
-        return hkv(e->sdkHandle);
+        return CardSlotCount(e->sdkHandle);
     }
 
     internal static unsafe int jxb(FFTCtrlSetUp* e, int* plNumFolders, int* plCurrentFolderIndex, int lPriorityIndex, _SDK_FOLDER_INFO* pFolderInfo)
     {
-        return hrw(e->sdkHandle, plNumFolders, plCurrentFolderIndex, lPriorityIndex, pFolderInfo);
+        return GetFolderInfo(e->sdkHandle, plNumFolders, plCurrentFolderIndex, lPriorityIndex, pFolderInfo);
     }
 
     internal static unsafe int jxd(FFTCtrlSetUp* e)
     {
         int result = 0;
 
-        // Nothing is done when initialImgSize is 0. An initialAction of 1 skips hqx, but hqu
+        // Nothing is done when initialImgSize is 0. An initialAction of 1 skips SetLiveViewZoom, but WaitForCameraFree
         // always runs, with a timeout of 10000.
         if (e->initialImgSize != 0)
         {
@@ -1201,12 +1201,12 @@ partial class Module1
 
             if (initialAction != 1)
             {
-                hqx(e->sdkHandle, initialAction, false, false, 10000);
+                SetLiveViewZoom(e->sdkHandle, initialAction, false, false, 10000);
             }
 
-            result = hqu(e->sdkHandle, 10000);
+            result = WaitForCameraFree(e->sdkHandle, 10000);
 
-            // Only a non-zero result from hqu triggers jjj.
+            // Only a non-zero result from WaitForCameraFree triggers jjj.
             if (result != 0) {
                 jjj(jja(), 1, 1, 0, 0);
             }
@@ -1242,7 +1242,7 @@ partial class Module1
     internal static unsafe int SetupCtrl_Update(FFTCtrlSetUp* e)
     {
         e->isSdCardWriteProtected = CameraGet(e->sdkHandle, BodyProp.Card1) == 2;
-        return hks(e->sdkHandle);
+        return IsCameraConnected(e->sdkHandle);
     }
 
     /// <summary>
@@ -1720,12 +1720,12 @@ partial class Module1
 
     internal static unsafe int kan(FFTCtrlTitlePain* e)
     {
-        return hlt(e->sdkHandle, 1);
+        return CameraPriorityMode(e->sdkHandle, 1);
     }
 
     internal static unsafe int kao(FFTCtrlTitlePain* e, XSDK_DeviceInformation* deviceInfo)
     {
-        return hlq(e->sdkHandle, deviceInfo);
+        return GetCameraDeviceInfo(e->sdkHandle, deviceInfo);
     }
 
     internal static unsafe int kap(FFTCtrlTitlePain* e)
@@ -1737,7 +1737,7 @@ partial class Module1
             return 0;
         }
 
-        return hks((CFFCamera*)handle);
+        return IsCameraConnected((CFFCamera*)handle);
     }
 
     internal static unsafe int kaq(FFTCtrlTitlePain* e)
@@ -1747,7 +1747,7 @@ partial class Module1
 
     internal static unsafe void kat(FFTCtrlTitlePain* e, int* plShootNum, int* plTotalNum)
     {
-        hrv(e->sdkHandle, plShootNum, plTotalNum);
+        GetShotCounts(e->sdkHandle, plShootNum, plTotalNum);
     }
 
     /// <summary>
@@ -1968,7 +1968,7 @@ partial class Module1
                         return;
                     }
 
-                    string path = ReleaseShutter(hjh());
+                    string path = ReleaseShutter(GlobalCamera());
                     int shots = path != null ? ++*(int*) ((byte*) intervalEvent + 8) : 0;
                     int repeat = *(int*) ((byte*) intervalEvent + 4);
 

@@ -918,7 +918,7 @@ partial class Module1
         }
         if (ixs(_this) == 0 && ixv(_this) == 0)
         {
-            ReleaseShutter(hjh());
+            ReleaseShutter(GlobalCamera());
         }
     }
     /// <summary>
@@ -995,7 +995,7 @@ partial class Module1
     unsafe internal static void WBShiftGet(FFTCtrlCamera *_this, int *r, int *b)
     {
         CFFCamera *camera = (CFFCamera *)*(int *)((IntPtr)_this + 44);
-        bool connected = hks(camera) != 0;
+        bool connected = IsCameraConnected(camera) != 0;
         *r = connected ? CameraGet(camera, BodyProp.WBShiftR) : 0;
         *b = connected ? CameraGet(camera, BodyProp.WBShiftB) : 0;
     }
@@ -1581,7 +1581,7 @@ partial class Module1
     /// </summary>
     unsafe internal static FFTContainerDetailSettings *irl(FFTContainerDetailSettings *e)
     {
-        *(int *)((byte *)e + 44) = (int)hjh();
+        *(int *)((byte *)e + 44) = (int)GlobalCamera();
         kzl((std.aru *)((byte *)e + 48));
         *(int *)((byte *)e + 96) = 0;
         *(int *)((byte *)e + 100) = 0;
@@ -1623,11 +1623,11 @@ partial class Module1
         *(int *)((byte *)head + 4) = (int)head;
         *(int *)((byte *)head + 8) = (int)head;
         *(int *)((byte *)map + 4) = 0;
-        if (hks(camera) != 0)
+        if (IsCameraConnected(camera) != 0)
         {
             for (int i = 0; i < detailSettingKinds.GetLength(0); i++)
             {
-                if (detailSettingKinds[i, 1] != 0 && hjy(camera, (uint)detailSettingKinds[i, 1]) == 0)
+                if (detailSettingKinds[i, 1] != 0 && CameraHasFunction(camera, (uint)detailSettingKinds[i, 1]) == 0)
                 {
                     continue;
                 }
@@ -2018,7 +2018,7 @@ partial class Module1
         return Math.Max(1, Math.Min(5, focusSize));
     }
     /// <summary>
-    /// Turns the focus area on: the focus mode is kept (hru) and switched from manual to single
+    /// Turns the focus area on: the focus mode is kept (KeepFocusSetting) and switched from manual to single
     /// AF, the body's area and focus frame are turned on. Does nothing when the area is on already.
     /// Returns 0, or the body's error (the area then stays off).
     /// </summary>
@@ -2029,11 +2029,11 @@ partial class Module1
             return 0;
         }
         CFFCamera *camera = _this->sdkHandle;
-        if (hks(camera) == 0)
+        if (IsCameraConnected(camera) == 0)
         {
             return 1;
         }
-        hru(camera);
+        KeepFocusSetting(camera);
         int result = izx(_this) == 1 ? CameraSet(camera, BodyProp.FocusMode, 2) : 0;
         if (result == 0)
         {
@@ -2041,7 +2041,7 @@ partial class Module1
         }
         if (result == 0)
         {
-            result = hrl(camera, 1);
+            result = ShowFocusFrame(camera, 1);
         }
         _this->isFocusAreaOn = result == 0;
         NotifyControlChanged((FFTBase *)_this);

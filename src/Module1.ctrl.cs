@@ -72,7 +72,7 @@ partial class Module1
     /// </summary>
     internal static unsafe void InitControl(FFTBase* e)
     {
-        *(int*)((IntPtr)e + 44) = (int)hjh();
+        *(int*)((IntPtr)e + 44) = (int)GlobalCamera();
         *(int*)((IntPtr)e + 48) = 0;
         *(int*)((IntPtr)e + 96) = 0;
         *(int*)((IntPtr)e + 100) = 0;
@@ -93,7 +93,7 @@ partial class Module1
     /// </summary>
     internal static unsafe int ControlDeviceChanged(FFTBase* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
     {
-        int connected = hks((CFFCamera*)*(int*)((IntPtr)e + 44));
+        int connected = IsCameraConnected((CFFCamera*)*(int*)((IntPtr)e + 44));
         if (connected != 0)
             SendControlEvent(e, 0, priorityMode, deviceInfo);
         return connected;
@@ -120,7 +120,7 @@ partial class Module1
     /// </summary>
     internal static unsafe void ControlRefreshCamera(FFTBase* e)
     {
-        *(int*)((IntPtr)e + 44) = (int)hjh();
+        *(int*)((IntPtr)e + 44) = (int)GlobalCamera();
     }
 
     /// <summary>

@@ -34,11 +34,11 @@ public unsafe class CameraTests
 	public void TheCameraReportsTheBodyAndFollowsAPropertySetOnIt()
 	{
 		CFFCamera* camera = Camera();
-		Assert.Equal(1, Module1.hks(camera));
-		Assert.Equal(2, Module1.hlt(camera, 0));
+		Assert.Equal(1, Module1.IsCameraConnected(camera));
+		Assert.Equal(2, Module1.CameraPriorityMode(camera, 0));
 		Assert.Equal(0, Body(camera).Set(BodyProp.PriorityMode, 1));
 		Assert.Equal(new[] { Module1.CameraEventPropertyChanged }, events);
-		Assert.Equal(1, Module1.hlt(camera, 0));
+		Assert.Equal(1, Module1.CameraPriorityMode(camera, 0));
 		Assert.Equal(2, Body(camera).Set(BodyProp.PriorityMode, 5));
 	}
 
@@ -47,9 +47,9 @@ public unsafe class CameraTests
 	{
 		CFFCamera* camera = Camera();
 		Body(camera).Disconnect();
-		Assert.Equal(0, Module1.hks(camera));
+		Assert.Equal(0, Module1.IsCameraConnected(camera));
 		Body(camera).Connect();
-		Module1.hka(camera, (void*)callback);
+		Module1.RemoveCameraEventHandler(camera, (void*)callback);
 		Body(camera).Disconnect();
 		Assert.Equal(new[] { Module1.CameraEventDisconnected, Module1.CameraEventConnected }, events);
 	}
@@ -58,8 +58,8 @@ public unsafe class CameraTests
 	public void WithoutABodyTheCameraIsNotConnected()
 	{
 		CFFCamera* camera = Camera("none");
-		Assert.Equal(0, Module1.hks(camera));
-		Assert.Equal(0, Module1.hlt(camera, 1));
+		Assert.Equal(0, Module1.IsCameraConnected(camera));
+		Assert.Equal(0, Module1.CameraPriorityMode(camera, 1));
 		Assert.Null(Module1.ReleaseShutter(camera));
 	}
 
@@ -77,7 +77,7 @@ public unsafe class CameraTests
 			Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { jpeg[0], jpeg[1] });
 			Assert.Equal(new[] { Module1.CameraEventImageCaptured }, events);
 			int shot, total;
-			Module1.hrv(camera, &shot, &total);
+			Module1.GetShotCounts(camera, &shot, &total);
 			Assert.Equal(1, shot);
 			Assert.Equal(999, total);
 		}
@@ -92,15 +92,15 @@ public unsafe class CameraTests
 	public void ExclusiveUseMakesTheNextHolderWait()
 	{
 		CFFCamera* camera = Camera();
-		Module1.hjv(camera, 105);
-		var other = System.Threading.Tasks.Task.Run(() => Module1.hjv(camera, 105));
+		Module1.SendCameraCommand(camera, 105);
+		var other = System.Threading.Tasks.Task.Run(() => Module1.SendCameraCommand(camera, 105));
 		Assert.False(other.Wait(100));
-		Assert.Equal(0x102, Module1.hqu(camera, 50));
-		Module1.hjv(camera, 106);
+		Assert.Equal(0x102, Module1.WaitForCameraFree(camera, 50));
+		Module1.SendCameraCommand(camera, 106);
 		Assert.True(other.Wait(2000));
-		Module1.hjv(camera, 106);
-		Assert.Equal(0, Module1.hqu(camera, 50));
-		Assert.Equal(1, Module1.hjv(camera, 7));
+		Module1.SendCameraCommand(camera, 106);
+		Assert.Equal(0, Module1.WaitForCameraFree(camera, 50));
+		Assert.Equal(1, Module1.SendCameraCommand(camera, 7));
 	}
 
 	[Fact]
@@ -135,14 +135,14 @@ public unsafe class CameraTests
 		CFFCamera* camera = Camera();
 		Module1.cameraBackupFile = Path.GetTempFileName();
 		Body(camera).Set(BodyProp.MediaRecord, 3);
-		Module1.hsb(camera, default(backupCsType));
-		Assert.False(Module1.hsh(camera));
+		Module1.BackupCameraSettings(camera, default(backupCsType));
+		Assert.False(Module1.CameraSettingsFailed(camera));
 		Body(camera).Set(BodyProp.MediaRecord, 1);
-		Module1.hsc(camera, default(backupCsType));
-		Assert.Equal(1, Module1.hmi(camera));
+		Module1.RestoreCameraSettings(camera, default(backupCsType));
+		Assert.Equal(1, Module1.KeepsJpegOnCard(camera));
 		File.WriteAllText(Module1.cameraBackupFile, "not settings");
-		Module1.hsc(camera, default(backupCsType));
-		Assert.True(Module1.hsh(camera));
+		Module1.RestoreCameraSettings(camera, default(backupCsType));
+		Assert.True(Module1.CameraSettingsFailed(camera));
 		File.Delete(Module1.cameraBackupFile);
 	}
 

@@ -15,8 +15,8 @@ namespace tether_dravonor
 	public partial class NotifyIconForm : Form
 	{
 		/// <summary>
-		/// Camera handle obtained from Module1.hjh in the constructor; DisposeManage passes it back
-		/// to Module1.hka together with m_CameraCB.
+		/// Camera handle obtained from Module1.GlobalCamera in the constructor; DisposeManage passes it back
+		/// to Module1.RemoveCameraEventHandler together with m_CameraCB.
 		/// </summary>
 		unsafe private CFFCamera * m_FFCamera;
 
@@ -135,15 +135,15 @@ namespace tether_dravonor
 				m_NotificationDialog = null;
 
 				// カメラの取得
-				m_FFCamera = Module1.hjh();
+				m_FFCamera = Module1.GlobalCamera();
 
 				// カメラハンドラ設定
 				SetFFCameraFunc();
 
 				ComponentResourceManager resources = new ComponentResourceManager(typeof(NotifyIconForm));
-				// A non-zero result from Module1.hks selects the notifyIcon1 resource icon, and
+				// A non-zero result from Module1.IsCameraConnected selects the notifyIcon1 resource icon, and
 				// zero selects the notifyIcon2 resource icon.
-				if (Module1.hks(m_FFCamera) != 0)
+				if (Module1.IsCameraConnected(m_FFCamera) != 0)
 				{
 					notifyIcon1.Icon = (Icon)resources.GetObject("notifyIcon1.Icon");
 				}
@@ -171,7 +171,7 @@ namespace tether_dravonor
 		{
 			// Runs before components are disposed, so m_CameraCB is handed back while notifyIcon1
 			// and the rest still exist.
-			Module1.hka(m_FFCamera, (void *)m_CameraCB);
+			Module1.RemoveCameraEventHandler(m_FFCamera, (void *)m_CameraCB);
 			this.Visible = false;
 
 			// 使用されているリソースに後処理を実行します
@@ -462,7 +462,7 @@ namespace tether_dravonor
 		unsafe protected override void OnHandleCreated(EventArgs e)
 		{
 			base.OnHandleCreated(e);
-			if (Module1.hks(m_FFCamera) != 0)
+			if (Module1.IsCameraConnected(m_FFCamera) != 0)
 			{
 				CameraEvent(m_FFCamera, Module1.CameraEventConnected, 0);
 			}
@@ -475,7 +475,7 @@ namespace tether_dravonor
 		unsafe private void UpdateIcon()
 		{
 			ComponentResourceManager resources = new ComponentResourceManager(typeof(NotifyIconForm));
-			notifyIcon1.Icon = (Icon)resources.GetObject(Module1.hks(m_FFCamera) != 0 ? "notifyIcon1.Icon" : "notifyIcon2.Icon");
+			notifyIcon1.Icon = (Icon)resources.GetObject(Module1.IsCameraConnected(m_FFCamera) != 0 ? "notifyIcon1.Icon" : "notifyIcon2.Icon");
 		}
 
 		/// <summary>
@@ -485,12 +485,12 @@ namespace tether_dravonor
 		unsafe private void ShowControlPanel()
 		{
 			UpdateIcon();
-			if (Module1.hks(m_FFCamera) == 0)
+			if (Module1.IsCameraConnected(m_FFCamera) == 0)
 			{
 				return;
 			}
 			CloseControlPanels();
-			if (Module1.hlt(m_FFCamera, 1) == 2)
+			if (Module1.CameraPriorityMode(m_FFCamera, 1) == 2)
 			{
 				m_ProControlPanel = new ProControlPanel();
 				m_ProControlPanel.Show();

@@ -88,7 +88,7 @@ namespace tether_dravonor
 		/// </summary>
 		unsafe private void ProControlPanel_Load(object sender, EventArgs e)
 		{
-			m_FFCamera = Module1.hjh();
+			m_FFCamera = Module1.GlobalCamera();
 			m_DetailSettings = Module1.irl((FFTContainerDetailSettings*)Module1.@new(108u));
 			m_CtrlTitlePain = Module1.kaf((FFTCtrlTitlePain*)Module1.@new(124u));
 			BackColor = Preferences.BackgroundColor;
@@ -110,7 +110,7 @@ namespace tether_dravonor
 		{
 			Preferences.SetPoint("ProControlPanel.Location", Location);
 			Preferences.Save();
-			Module1.hka(m_FFCamera, (void*)m_CameraCB);
+			Module1.RemoveCameraEventHandler(m_FFCamera, (void*)m_CameraCB);
 			Module1.SetControlHandler((FFTBase*)m_DetailSettings, null, null);
 			if (m_SettingControls != null)
 			{

@@ -319,7 +319,7 @@ public partial class UiImageInfomation : System.Windows.Forms.UserControl
 			uiInitialized = true;
 			ui_initialize();
 		}
-		if( Module1.hks( m_FFCamera ) == 0 || Module1.ImageInfomation_Read( this.FFTCtrl ) != 0 )
+		if( Module1.IsCameraConnected( m_FFCamera ) == 0 || Module1.ImageInfomation_Read( this.FFTCtrl ) != 0 )
 		{
 			ui_reset();
 			return;
@@ -341,7 +341,7 @@ public partial class UiImageInfomation : System.Windows.Forms.UserControl
 			}
 		}
 		textOnRead = true;
-		if( Module1.hlt( m_FFCamera , 0 ) == 1 || IsShooting() )
+		if( Module1.CameraPriorityMode( m_FFCamera , 0 ) == 1 || IsShooting() )
 		{
 			ui_disable();
 		}

@@ -271,7 +271,7 @@ namespace tether_dravonor
 			m_bAddCameraDelegate = false;
 
 			// カメライベントデリゲートの削除
-			Module1.hka(m_FFCamera, (void*)m_CameraCB);
+			Module1.RemoveCameraEventHandler(m_FFCamera, (void*)m_CameraCB);
 
 			// 選択状態変更コールバック登録解除
 			UnRegisterDetailSettingsFunc();
@@ -290,7 +290,7 @@ namespace tether_dravonor
 		unsafe private void StdControlPanel_Load(object sender, System.EventArgs e)
 		{
 			// カメラの取得
-			m_FFCamera = Module1.hjh();
+			m_FFCamera = Module1.GlobalCamera();
 			// DetailSettingsの作成
 			FFTContainerDetailSettings* pDetailSettings = (FFTContainerDetailSettings*)Module1.@new(108u);
 			// If Module1.irl throws, the 108-byte block from Module1.@new is freed in the finally
@@ -404,7 +404,7 @@ namespace tether_dravonor
 		{
 			// The camera's current mode is read with argument 0 and applied. Connection state is
 			// then refreshed with event code 100.
-			int priorityMode = Module1.hlt(m_FFCamera, 0);
+			int priorityMode = Module1.CameraPriorityMode(m_FFCamera, 0);
 			SetPriorityMode(priorityMode);
 
 			// カメラとの接続状態に応じて詳細設定リストの表示を調整する
@@ -564,7 +564,7 @@ namespace tether_dravonor
 			}
 			else if (eventType == Module1.CameraEventPropertyChanged)
 			{
-				BeginInvoke(new SetPriorityModeDelegate(SetPriorityMode), Module1.hlt(m_FFCamera, 0));
+				BeginInvoke(new SetPriorityModeDelegate(SetPriorityMode), Module1.CameraPriorityMode(m_FFCamera, 0));
 				BeginInvoke(new ReloadDetailSettingsDelegate(ReloadDetailSettings));
 			}
 			else

@@ -526,7 +526,7 @@ namespace tether_dravonor
             if (!init)
             {
                 init = true;
-                m_FFCamera = Module1.hjh();
+                m_FFCamera = Module1.GlobalCamera();
                 scrWidth = imgBase.ClientSize.Width;
                 scrHeight = imgBase.ClientSize.Height;
                 // The buttons move the slider; the zoom follows as on the slider's release.
@@ -537,7 +537,7 @@ namespace tether_dravonor
                 resetUI();
             }
 
-            if (Module1.hks(m_FFCamera) != 1)
+            if (Module1.IsCameraConnected(m_FFCamera) != 1)
             {
                 ui_disable_Zoom1X();
             }
@@ -910,7 +910,7 @@ namespace tether_dravonor
             // at (10, 5) inside the frame with the cursor at (200, 100) puts the frame at left
             // 190, top 95. This call passes false. Only MouseUp passes true.
             if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
-                (Module1.hkj((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0) &&
+                (Module1.CameraMovieMode((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0) &&
                 (isDraggable == true))
             {
                 setNaviLocate(e.Y - moveTop, e.X - moveLeft, false);
@@ -920,7 +920,7 @@ namespace tether_dravonor
         private unsafe void screenImage_MouseDown(object sender, MouseEventArgs e)
         {
             if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
-                (Module1.hkj((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0))
+                (Module1.CameraMovieMode((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0))
             {
                 // Edges are inclusive, so a press exactly on the border still starts a drag.
                 if ((naviTop <= e.Y) && (e.Y <= (naviHeight + naviTop)) &&
@@ -945,7 +945,7 @@ namespace tether_dravonor
         private unsafe void screenImage_MouseUp(object sender, MouseEventArgs e)
         {
             if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
-                (Module1.hkj((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0) &&
+                (Module1.CameraMovieMode((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0) &&
                 (isDraggable == true))
             {
                 // The only call that passes true, once per drag, at release.
@@ -958,7 +958,7 @@ namespace tether_dravonor
         private unsafe void screenImage_MouseLeave(object sender, EventArgs e)
         {
             if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
-                (Module1.hkj((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0))
+                (Module1.CameraMovieMode((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0))
             {
                 // Leaving the image ends the drag without the final true call.
                 isDraggable = false;
@@ -1006,20 +1006,20 @@ namespace tether_dravonor
         {
             int zoomPos = (int)e.Argument;
 
-            // && binds tighter than ||. The position falls back to 1 if hkk is non-zero, or if hkj
+            // && binds tighter than ||. The position falls back to 1 if IsLensManualFocus is non-zero, or if CameraMovieMode
             // is non-zero and the focus mode is not AFZ, and only when jpe is non-zero.
             if (Module1.jpe(FFTCtrl) != 0)
             {
                 // フォーカス方法が「AF-S、AF-C、MF」のいずれかになってる
-                if ((Module1.hkj(m_FFCamera) != 0) && (m_FFCamera->M_PLIVESetting.u32FocusMode != (int)FF_SDK.EFFFocusMode.FF_SDK_FOCUSMODE_AFZ)
-                    || (Module1.hkk(m_FFCamera) != 0))
+                if ((Module1.CameraMovieMode(m_FFCamera) != 0) && (m_FFCamera->M_PLIVESetting.u32FocusMode != (int)FF_SDK.EFFFocusMode.FF_SDK_FOCUSMODE_AFZ)
+                    || (Module1.IsLensManualFocus(m_FFCamera) != 0))
                 {
                     zoomPos = 1;
                 }
             }
 
             // 排他処理開始
-            Module1.hjv(m_FFCamera, 105);
+            Module1.SendCameraCommand(m_FFCamera, 105);
 
             // Workers of quick clicks take their turns in any order: one whose position was
             // asked for before the latest leaves the zoom to the latest one's worker.
@@ -1033,7 +1033,7 @@ namespace tether_dravonor
             }
 
             // 排他処理終了
-            Module1.hjv(m_FFCamera, 106);
+            Module1.SendCameraCommand(m_FFCamera, 106);
         }
 
         /// <summary>

@@ -164,7 +164,7 @@ namespace tether_dravonor
 				this.resetUI(true);
 			}
 			this.updateUI();
-			if (Module1.hks(Module1.hjh()) == 1)
+			if (Module1.IsCameraConnected(Module1.GlobalCamera()) == 1)
 			{
 				this.ui_enable_Overlay();
 				this.ui_enable_Guideline();

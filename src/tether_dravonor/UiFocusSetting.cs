@@ -73,8 +73,8 @@ namespace tether_dravonor
 		private unsafe void ui_initialize()
 		{
 			// The camera pointer must be set first: ui_enable, ui_disable and check_Changed read
-			// it through hkt, hkj and hlh.
-			this.m_FFCamera = Module1.hjh();
+			// it through CameraSeries, CameraMovieMode and HasFocusLimiter.
+			this.m_FFCamera = Module1.GlobalCamera();
 			this.initializeContextMenuStripEx();
 			this.ui_reset();
 			this.setCtrlCallBackFunc();
@@ -131,7 +131,7 @@ namespace tether_dravonor
 				this.init = true;
 				this.ui_initialize();
 			}
-			if (Module1.hks(this.m_FFCamera) == 0)
+			if (Module1.IsCameraConnected(this.m_FFCamera) == 0)
 			{
 				this.ui_reset();
 				this.ui_disable();
@@ -156,7 +156,7 @@ namespace tether_dravonor
 					this.changeAFAreaOff();
 				}
 			}
-			if (Module1.hlt(this.m_FFCamera, 0) == 1)
+			if (Module1.CameraPriorityMode(this.m_FFCamera, 0) == 1)
 			{
 				this.ui_disable();
 				return;
@@ -229,7 +229,7 @@ namespace tether_dravonor
 		}
 
 		/// <summary>
-		/// Two mutually exclusive layouts. When hkt is non-zero, rows 0_5/1_5 (face detect) are
+		/// Two mutually exclusive layouts. When CameraSeries is non-zero, rows 0_5/1_5 (face detect) are
 		/// shown and focus points are always disabled. Otherwise rows 0_6/1_6 (face/eye detect) are
 		/// shown instead.
 		/// </summary>
@@ -237,7 +237,7 @@ namespace tether_dravonor
 		{
 			int focusMode = Module1.izx(this.FFTCtrl);
 			int focusAreaType = Module1.jac(this.FFTCtrl);
-			if (Module1.hkt(this.m_FFCamera) != 0)
+			if (Module1.CameraSeries(this.m_FFCamera) != 0)
 			{
 				this.lbl_FocusPoints.Enabled = false;
 				this.lbl_FocusPointsValue.Enabled = false;
@@ -346,7 +346,7 @@ namespace tether_dravonor
 				this.panel_0_6.Show();
 				this.panel_1_6.Show();
 			}
-			if (Module1.hkj(this.m_FFCamera) != 0)
+			if (Module1.CameraMovieMode(this.m_FFCamera) != 0)
 			{
 				this.ui_FocusArea.Enabled = false;
 			}
@@ -354,9 +354,9 @@ namespace tether_dravonor
 			{
 				this.ui_FocusArea.Enabled = true;
 			}
-			// Must stay after the layout branches: a non-zero hkj overrides whatever they enabled
+			// Must stay after the layout branches: a non-zero CameraMovieMode overrides whatever they enabled
 			// for AF mode and focus points.
-			if (Module1.hkj(this.m_FFCamera) != 0)
+			if (Module1.CameraMovieMode(this.m_FFCamera) != 0)
 			{
 				this.lbl_AFMode.Enabled = false;
 				this.lbl_AFModeValue.Enabled = false;
@@ -365,8 +365,8 @@ namespace tether_dravonor
 				this.lbl_FocusPointsValue.Enabled = false;
 				this.pictureBoxFocusPoints.Enabled = false;
 			}
-			// The focus limiter row depends only on hlh, not on the focus area or focus mode.
-			if (Module1.hlh(this.m_FFCamera) != 0)
+			// The focus limiter row depends only on HasFocusLimiter, not on the focus area or focus mode.
+			if (Module1.HasFocusLimiter(this.m_FFCamera) != 0)
 			{
 				this.lbl_FocusLimiterMode.Enabled = true;
 				this.lbl_FocusLimiterModeValue.Enabled = true;
@@ -393,7 +393,7 @@ namespace tether_dravonor
 			this.lbl_FocusPoints.Enabled = false;
 			this.lbl_FocusPointsValue.Enabled = false;
 			this.pictureBoxFocusPoints.Enabled = false;
-			if (Module1.hkt(this.m_FFCamera) != 0)
+			if (Module1.CameraSeries(this.m_FFCamera) != 0)
 			{
 				this.lbl_FaceDetect.Enabled = false;
 				this.lbl_FaceDetectValue.Enabled = false;
@@ -539,7 +539,7 @@ namespace tether_dravonor
 				this.lbl_AFMode.Enabled = false;
 				this.lbl_AFModeValue.Enabled = false;
 				this.pictureBoxAFMode.Enabled = false;
-				if (Module1.hkt(this.m_FFCamera) != 0)
+				if (Module1.CameraSeries(this.m_FFCamera) != 0)
 				{
 					this.lbl_FaceDetect.Enabled = false;
 					this.lbl_FaceDetectValue.Enabled = false;
@@ -569,7 +569,7 @@ namespace tether_dravonor
 			this.lbl_AFMode.Enabled = true;
 			this.lbl_AFModeValue.Enabled = true;
 			this.pictureBoxAFMode.Enabled = true;
-			if (Module1.hkt(this.m_FFCamera) != 0)
+			if (Module1.CameraSeries(this.m_FFCamera) != 0)
 			{
 				this.lbl_FaceDetect.Enabled = true;
 				this.lbl_FaceDetectValue.Enabled = true;
@@ -1352,7 +1352,7 @@ namespace tether_dravonor
 		private unsafe delegate int CtrlCallBackDelegate(int eventType, void* userParam, int lParam1, void* lParam2);
 
 		/// <summary>
-		/// Obtained from Module1.hjh in ui_initialize. It is null until then, and the methods that
+		/// Obtained from Module1.GlobalCamera in ui_initialize. It is null until then, and the methods that
 		/// read it assume initialization has run.
 		/// </summary>
 		private unsafe CFFCamera* m_FFCamera;

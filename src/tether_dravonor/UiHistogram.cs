@@ -134,7 +134,7 @@ namespace tether_dravonor
             {
                 ui_initialize();
             }
-            if (Module1.hks(Module1.hjh()) == 1 && Module1.jkj(Module1.jja()) != 1)
+            if (Module1.IsCameraConnected(Module1.GlobalCamera()) == 1 && Module1.jkj(Module1.jja()) != 1)
             {
                 Module1.jji(Module1.jja(), 0);
             }

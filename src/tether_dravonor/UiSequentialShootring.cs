@@ -148,7 +148,7 @@ namespace tether_dravonor
             else if (!running && m_TimeLapseRunning)
             {
                 m_TimeLapseRunning = false;
-                if (Module1.hks(m_FFCamera) != 1)
+                if (Module1.IsCameraConnected(m_FFCamera) != 1)
                     updateTimelapse_Terminate();
                 else if (FFTCtrl_SequentialShooting_bGetTimeLapseMode(FFTCtrl))
                     updateTimelapse_FinishShoot();

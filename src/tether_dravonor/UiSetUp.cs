@@ -604,7 +604,7 @@ namespace tether_dravonor
         {
             // The camera pointer is taken before ui_reset so the reset and the callback
             // registration run with it set.
-            m_FFCamera = Module1.hjh();
+            m_FFCamera = Module1.GlobalCamera();
 
             //フォルダ番号とフォルダ名
             m_OldFolderNumber = "";
@@ -1191,7 +1191,7 @@ namespace tether_dravonor
             {
                 textBox_AdobeRGB.Text = m_AdobeRGBName;
             }
-            if (Module1.hlt(m_FFCamera, 0) == 1 || IsShooting())
+            if (Module1.CameraPriorityMode(m_FFCamera, 0) == 1 || IsShooting())
             {
                 ui_disable();
                 return;
@@ -1614,13 +1614,13 @@ namespace tether_dravonor
                 Module1.cameraBackupFile = (string)args[0];
                 if ((CFFCamera.eCSFunc)args[1] == CFFCamera.eCSFunc.Backup)
                 {
-                    Module1.hsb(m_FFCamera, default(backupCsType));
+                    Module1.BackupCameraSettings(m_FFCamera, default(backupCsType));
                 }
                 else
                 {
-                    Module1.hsc(m_FFCamera, default(backupCsType));
+                    Module1.RestoreCameraSettings(m_FFCamera, default(backupCsType));
                 }
-                failed = Module1.hsh(m_FFCamera);
+                failed = Module1.CameraSettingsFailed(m_FFCamera);
             }
             // Restored settings are shown again.
             if (!failed && FFTCtrl != null)

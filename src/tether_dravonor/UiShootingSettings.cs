@@ -733,7 +733,7 @@ namespace tether_dravonor
 				init = true;
 				ui_initialize();
 			}
-			if (Module1.hks(m_FFCamera) == 0)
+			if (Module1.IsCameraConnected(m_FFCamera) == 0)
 			{
 				ui_reset();
 				ui_disable();

@@ -2628,7 +2628,7 @@ namespace tether_dravonor {
                 this.init = true;
                 this.ui_initialize();
             }
-            if (Module1.hks(this.m_FFCamera) == 0) {
+            if (Module1.IsCameraConnected(this.m_FFCamera) == 0) {
                 this.ui_reset();
                 this.ui_disable();
                 return;

@@ -8,7 +8,7 @@ internal partial class Module1
 	/// <summary>
 	/// Moves the stored 64-bit position by _Off, which may be negative.
 	/// </summary>
-	unsafe internal static std.dn* hdh(std.dn* this_0, long _Off)
+	unsafe internal static std.dn* StreamPositionAdd(std.dn* this_0, long _Off)
 	{
 		*(long*)this_0 += _Off;
 		return this_0;
@@ -18,7 +18,7 @@ internal partial class Module1
 	/// Adds one reference to the count at offset 56 and returns the new value. No lock is taken
 	/// here.
 	/// </summary>
-	unsafe internal static int hdk(CImageItemInfo* this_0)
+	unsafe internal static int ImageItemAddRef(CImageItemInfo* this_0)
 	{
 		int count;
 		count = *(int*)((byte*)this_0 + 56) + 1;
@@ -27,9 +27,9 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Drops one reference and releases the item through hdm once no references remain.
+	/// Drops one reference and releases the item through DeleteImageItem once no references remain.
 	/// </summary>
-	unsafe internal static void hdl(CImageItemInfo* this_0)
+	unsafe internal static void ImageItemRelease(CImageItemInfo* this_0)
 	{
 		int i;
 		i = *(int*)((byte*)this_0 + 56);
@@ -41,7 +41,7 @@ internal partial class Module1
 		// found it already at zero, since only the decrement is guarded.
 		if (*(int*)((byte*)this_0 + 56) <= 0)
 		{
-			hdm(this_0, (uint)1);
+			DeleteImageItem(this_0, (uint)1);
 		}
 	}
 
@@ -49,7 +49,7 @@ internal partial class Module1
 	/// Scalar deleting destructor. The item owns nothing that needs releasing, so bit 0 of the flags
 	/// only decides whether its 60 bytes are freed.
 	/// </summary>
-	unsafe internal static void* hdm(CImageItemInfo* this_0, uint __flags)
+	unsafe internal static void* DeleteImageItem(CImageItemInfo* this_0, uint __flags)
 	{
 		if ((__flags & 1) != 0)
 		{
@@ -62,7 +62,7 @@ internal partial class Module1
 	/// Reads the count at offset 4 while holding the critical section at offset 8. The read is
 	/// therefore ordered with any other holder of that section.
 	/// </summary>
-	unsafe internal static int hdt(CDownloadImageManager* this_0)
+	unsafe internal static int DownloadImageManagerCount(CDownloadImageManager* this_0)
 	{
 		EnterCriticalSection((_RTL_CRITICAL_SECTION*)((byte*)this_0 + 8));
 		int i = *(int*)((byte*)this_0 + 4);
@@ -74,7 +74,7 @@ internal partial class Module1
 	/// Iterators compare equal only when their first words hold the same node pointer.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool hdu(std.ve* _Left, std.ve* _Right)
+	unsafe internal static bool ConstIntMapIteratorNotEqual(std.ve* _Left, std.ve* _Right)
 	{
 		return !(*(int*)_Left == *(int*)_Right);
 	}
@@ -82,33 +82,33 @@ internal partial class Module1
 	/// <summary>
 	/// The value sits 16 bytes past the node pointer the iterator holds.
 	/// </summary>
-	unsafe internal static std.vh* hdw(std.ve* this_0)
+	unsafe internal static std.vh* ConstIntMapIteratorPointer(std.ve* this_0)
 	{
 		return (std.vh*)(*(int*)this_0 + (uint)16);
 	}
 
-	unsafe internal static std.ve* hdx(std.ve* this_0)
+	unsafe internal static std.ve* InitConstIntMapIterator(std.ve* this_0)
 	{
 		*(int*)this_0 = 0;
 		return this_0;
 	}
 
-	unsafe internal static uint hea(std.vi* this_0)
+	unsafe internal static uint IntMapSize(std.vi* this_0)
 	{
 		return (uint)*(int*)((byte*)this_0 + 4);
 	}
 
-	unsafe internal static std.vd* heb(std.vi* this_0, std.vd* result)
+	unsafe internal static std.vd* IntMapEnd(std.vi* this_0, std.vd* result)
 	{
 		*(int*)result = *(int*)this_0;
 		return result;
 	}
 
-	unsafe internal static std.vg* hef(std.vg* this_0)
+	unsafe internal static std.vg* InitIntMap(std.vg* this_0)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
-		*(int*)this_0 = hgj((std.vn*)this_0);
+		*(int*)this_0 = IntMapNewHead((std.vn*)this_0);
 		return this_0;
 	}
 
@@ -117,105 +117,105 @@ internal partial class Module1
 		return _Val;
 	}
 
-	unsafe internal static std.vl* heh(std.vk* this_0)
+	unsafe internal static std.vl* BaseIntMapIteratorNode(std.vk* this_0)
 	{
 		return (std.vl*)*(int*)this_0;
 	}
 
-	unsafe internal static std.vk* hei(std.vk* this_0)
+	unsafe internal static std.vk* InitBaseIntMapIterator(std.vk* this_0)
 	{
 		*(int*)this_0 = 0;
 		return this_0;
 	}
 
-	unsafe internal static std.vh* hej(std.vd* this_0)
+	unsafe internal static std.vh* IntMapIteratorValue(std.vd* this_0)
 	{
 		return (std.vh*)(*(int*)this_0 + (uint)16);
 	}
 
-	unsafe internal static std.vd* hek(std.vd* this_0, std.vl* _Pnode, std.vm* _Plist)
+	unsafe internal static std.vd* InitIntMapIterator(std.vd* this_0, std.vl* _Pnode, std.vm* _Plist)
 	{
 		*(int*)this_0 = (int)_Pnode;
 		return this_0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool hel(std.ve* _Left, std.ve* _Right)
+	unsafe internal static bool ConstIntMapIteratorEqual(std.ve* _Left, std.ve* _Right)
 	{
 		return *(int*)_Left == *(int*)_Right;
 	}
 
-	unsafe internal static std.ve* hdv(std.ve* this_0)
+	unsafe internal static std.ve* IncrementConstIntMapIterator(std.ve* this_0)
 	{
-		hfa((std.vk*)this_0);
+		IncrementBaseIntMapIterator((std.vk*)this_0);
 		return this_0;
 	}
 
-	unsafe internal static std.vh* hem(std.ve* this_0)
+	unsafe internal static std.vh* ConstIntMapIteratorValue(std.ve* this_0)
 	{
 		return (std.vh*)(*(int*)this_0 + (uint)16);
 	}
 
-	unsafe internal static uint* hen(std.vn* this_0)
+	unsafe internal static uint* IntMapSizeField(std.vn* this_0)
 	{
 		return (uint*)((byte*)this_0 + 4);
 	}
 
-	unsafe internal static std.vl** heo(std.vn* this_0)
+	unsafe internal static std.vl** IntMapHeadField(std.vn* this_0)
 	{
 		return (std.vl**)this_0;
 	}
 
-	unsafe internal static std.vm* hep(std.vn* this_0)
+	unsafe internal static std.vm* IntMapData(std.vn* this_0)
 	{
 		return (std.vm*)this_0;
 	}
 
-	unsafe internal static std.vo* heq(std.vn* this_0)
+	unsafe internal static std.vo* IntMapCompare(std.vn* this_0)
 	{
 		return (std.vo*)this_0;
 	}
 
-	unsafe internal static void her(std.vn* this_0)
+	unsafe internal static void IntMapFreeHead(std.vn* this_0)
 	{
 		DeallocateBytes((void*)*(int*)this_0, (uint)1, (uint)24);
 	}
 
-	unsafe internal static int* hes(std.vi* this_0, std.vl* _Pnode)
+	unsafe internal static int* IntMapNodeKey(std.vi* this_0, std.vl* _Pnode)
 	{
 		return (int*)((byte*)_Pnode + 16);
 	}
 
-	unsafe internal static std.vl** heu(std.vi* this_0)
+	unsafe internal static std.vl** IntMapLeftmost(std.vi* this_0)
 	{
 		return (std.vl**)*(int*)this_0;
 	}
 
-	unsafe internal static std.vp* hev(std.vi* this_0, std.vp* result, int* _Keyval)
+	unsafe internal static std.vp* IntMapEqualRange(std.vi* this_0, std.vp* result, int* _Keyval)
 	{
-		hgp(this_0, result, _Keyval);
+		IntMapEqualRangeNodes(this_0, result, _Keyval);
 		return result;
 	}
 
-	unsafe internal static std.vd* hew(std.vi* this_0, std.vd* result, int* _Keyval)
+	unsafe internal static std.vd* IntMapLowerBound(std.vi* this_0, std.vd* result, int* _Keyval)
 	{
-		*(int*)result = hgq(this_0, _Keyval);
+		*(int*)result = IntMapLowerBoundNode(this_0, _Keyval);
 		return result;
 	}
 
 	/// <summary>
-	/// Head and size start at zero, then the head node built by hgj is stored at offset 0.
+	/// Head and size start at zero, then the head node built by IntMapNewHead is stored at offset 0.
 	/// </summary>
-	unsafe internal static std.vi* hex(std.vi* this_0, std.vo* _Parg)
+	unsafe internal static std.vi* InitIntMapTree(std.vi* this_0, std.vo* _Parg)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
-		*(int*)this_0 = hgj((std.vn*)this_0);
+		*(int*)this_0 = IntMapNewHead((std.vn*)this_0);
 		return this_0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool hey(std.vo* this_0, int* _Left, int* _Right)
+	unsafe internal static bool IntMapCompareLess(std.vo* this_0, int* _Left, int* _Right)
 	{
 		return *_Left < *_Right;
 	}
@@ -229,7 +229,7 @@ internal partial class Module1
 	/// Steps to the in-order successor: the leftmost node of the right subtree, or else the first
 	/// ancestor reached from its left side. The end (head) node stays where it is.
 	/// </summary>
-	unsafe internal static std.vk* hfa(std.vk* this_0)
+	unsafe internal static std.vk* IncrementBaseIntMapIterator(std.vk* this_0)
 	{
 		byte* _Ptr;
 		byte* _Pnode;
@@ -259,27 +259,27 @@ internal partial class Module1
 		return this_0;
 	}
 
-	unsafe internal static std.vs* hfb(std.vr* this_0)
+	unsafe internal static std.vs* IntMapPairAllocPair(std.vr* this_0)
 	{
 		return (std.vs*)this_0;
 	}
 
-	unsafe internal static std.vo* hfc(std.vr* this_0)
+	unsafe internal static std.vo* IntMapPairCompare(std.vr* this_0)
 	{
 		return (std.vo*)this_0;
 	}
 
-	unsafe internal static std.vm* hfd(std.vs* this_0)
+	unsafe internal static std.vm* IntMapAllocPairData(std.vs* this_0)
 	{
 		return (std.vm*)this_0;
 	}
 
-	unsafe internal static std.vh* hfe(std.vd* this_0)
+	unsafe internal static std.vh* IntMapIteratorPointer(std.vd* this_0)
 	{
 		return (std.vh*)(*(int*)this_0 + (uint)16);
 	}
 
-	unsafe internal static std.ve* hdx(std.ve* this_0, std.vl* _Pnode, std.vm* _Plist)
+	unsafe internal static std.ve* InitConstIntMapIterator(std.ve* this_0, std.vl* _Pnode, std.vm* _Plist)
 	{
 		*(int*)this_0 = (int)_Pnode;
 		return this_0;
@@ -289,131 +289,131 @@ internal partial class Module1
 	/// A node's stored value begins 16 bytes in. It follows the three node links at offsets 0, 4
 	/// and 8 and the flag bytes at 12 and 13.
 	/// </summary>
-	unsafe internal static std.vh* hff(std.vl* _Pnode)
+	unsafe internal static std.vh* IntMapNodeValue(std.vl* _Pnode)
 	{
 		return (std.vh*)((byte*)_Pnode + 16);
 	}
 
-	unsafe internal static std.vl** luu(std.vn* this_0)
+	unsafe internal static std.vl** IntMapHeadFieldRef(std.vn* this_0)
 	{
 		return (std.vl**)this_0;
 	}
 
-	unsafe internal static std.vm* luv(std.vn* this_0)
+	unsafe internal static std.vm* IntMapDataRef(std.vn* this_0)
 	{
 		return (std.vm*)this_0;
 	}
 
-	unsafe internal static void hfg(std.vn* this_0, std.vl* _Pnode)
+	unsafe internal static void IntMapReleaseNode(std.vn* this_0, std.vl* _Pnode)
 	{
 		DeallocateBytes(_Pnode, (uint)1, (uint)24);
 	}
 
-	unsafe internal static std.vn* hfh(std.vn* this_0, std.vo* _Parg)
+	unsafe internal static std.vn* InitIntMapBase(std.vn* this_0, std.vo* _Parg)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
-		*(int*)this_0 = hgj(this_0);
+		*(int*)this_0 = IntMapNewHead(this_0);
 		return this_0;
 	}
 
-	unsafe internal static std.vh* hfi(std.vl* _Pnode)
+	unsafe internal static std.vh* IntMapNodeValueRef(std.vl* _Pnode)
 	{
 		return (std.vh*)((byte*)_Pnode + 16);
 	}
 
-	unsafe internal static std.vl** hfj(std.vl* _Pnode)
+	unsafe internal static std.vl** IntMapNodeLeft(std.vl* _Pnode)
 	{
 		return (std.vl**)_Pnode;
 	}
 
-	unsafe internal static int* hfk(std.vi* this_0, std.vh* _Val)
+	unsafe internal static int* IntMapValueKey(std.vi* this_0, std.vh* _Val)
 	{
 		return (int*)_Val;
 	}
 
-	unsafe internal static std.vk* hei(std.vk* this_0, std.vl* _Pnode, std.vm* _Plist)
+	unsafe internal static std.vk* InitBaseIntMapIterator(std.vk* this_0, std.vl* _Pnode, std.vm* _Plist)
 	{
 		*(int*)this_0 = (int)_Pnode;
 		return this_0;
 	}
 
-	unsafe internal static std.vs* lux(std.vr* this_0)
+	unsafe internal static std.vs* IntMapPairAllocPairRef(std.vr* this_0)
 	{
 		return (std.vs*)this_0;
 	}
 
-	unsafe internal static std.vm* luz(std.vs* this_0)
+	unsafe internal static std.vm* IntMapAllocPairDataRef(std.vs* this_0)
 	{
 		return (std.vm*)this_0;
 	}
 
-	unsafe internal static std.vl** hfn(std.vl* _Pnode)
+	unsafe internal static std.vl** IntMapNodeRight(std.vl* _Pnode)
 	{
 		return (std.vl**)((byte*)_Pnode + 8);
 	}
 
-	unsafe internal static std.vl** hfo(std.vl* _Pnode)
+	unsafe internal static std.vl** IntMapNodeParent(std.vl* _Pnode)
 	{
 		return (std.vl**)((byte*)_Pnode + 4);
 	}
 
-	unsafe internal static std.vl** hfp(std.vl* _Pnode)
+	unsafe internal static std.vl** IntMapNodeLeftRef(std.vl* _Pnode)
 	{
 		return (std.vl**)_Pnode;
 	}
 
-	unsafe internal static sbyte* hfq(std.vl* _Pnode)
+	unsafe internal static sbyte* IntMapNodeIsNil(std.vl* _Pnode)
 	{
 		return (sbyte*)((byte*)_Pnode + 13);
 	}
 
-	unsafe internal static void hfr(std.vt* this_0, std.vl* _Ptr, uint _Count)
+	unsafe internal static void IntMapDeallocateNodes(std.vt* this_0, std.vl* _Ptr, uint _Count)
 	{
 		DeallocateBytes(_Ptr, _Count, (uint)24);
 	}
 
-	unsafe internal static uint* lut(std.vn* this_0)
+	unsafe internal static uint* IntMapSizeFieldRef(std.vn* this_0)
 	{
 		return (uint*)((byte*)this_0 + 4);
 	}
 
-	unsafe internal static std.vt* hfs(std.vn* this_0)
+	unsafe internal static std.vt* IntMapAllocator(std.vn* this_0)
 	{
 		return (std.vt*)this_0;
 	}
 
-	unsafe internal static void hft(std.vn* this_0)
+	unsafe internal static void IntMapInitHead(std.vn* this_0)
 	{
-		*(int*)this_0 = hgj(this_0);
+		*(int*)this_0 = IntMapNewHead(this_0);
 	}
 
-	unsafe internal static std.vl** hfw(std.vl* _Pnode)
+	unsafe internal static std.vl** IntMapNodeRightRef(std.vl* _Pnode)
 	{
 		return (std.vl**)((byte*)_Pnode + 8);
 	}
 
-	unsafe internal static std.vl** hfx(std.vl* _Pnode)
+	unsafe internal static std.vl** IntMapNodeParentRef(std.vl* _Pnode)
 	{
 		return (std.vl**)((byte*)_Pnode + 4);
 	}
 
-	unsafe internal static sbyte* hfy(std.vl* _Pnode)
+	unsafe internal static sbyte* IntMapNodeIsNilRef(std.vl* _Pnode)
 	{
 		return (sbyte*)((byte*)_Pnode + 13);
 	}
 
-	unsafe internal static sbyte* hfz(std.vl* _Pnode)
+	unsafe internal static sbyte* IntMapNodeColor(std.vl* _Pnode)
 	{
 		return (sbyte*)((byte*)_Pnode + 12);
 	}
 
-	unsafe internal static std.vl** hgb(std.vi* this_0)
+	unsafe internal static std.vl** IntMapRoot(std.vi* this_0)
 	{
 		return (std.vl**)(*(int*)this_0 + (uint)4);
 	}
 
-	unsafe internal static std.vl** hgc(std.vi* this_0)
+	unsafe internal static std.vl** IntMapRightmost(std.vi* this_0)
 	{
 		return (std.vl**)(*(int*)this_0 + (uint)8);
 	}
@@ -423,7 +423,7 @@ internal partial class Module1
 	/// moves along the link at offset 0, so recursion depth follows only offset-8 links. A node
 	/// whose flag byte at offset 13 is nonzero ends the walk and is never freed here.
 	/// </summary>
-	unsafe internal static void hge(std.vi* this_0, std.vl* _Rootnode)
+	unsafe internal static void IntMapEraseSubtree(std.vi* this_0, std.vl* _Rootnode)
 	{
 		std.vl* next;
 		std.vl* _Pnode;
@@ -432,7 +432,7 @@ internal partial class Module1
 		{
 			do
 			{
-				hge(this_0, (std.vl*)*(int*)((byte*)_Pnode + 8));
+				IntMapEraseSubtree(this_0, (std.vl*)*(int*)((byte*)_Pnode + 8));
 				next = (std.vl*)*(int*)_Pnode;
 				// The link at offset 0 was read before this call, because the node's memory is
 				// released by eut.
@@ -444,17 +444,17 @@ internal partial class Module1
 		}
 	}
 
-	unsafe internal static std.vt* hgf(std.vs* this_0)
+	unsafe internal static std.vt* IntMapAllocPairAllocator(std.vs* this_0)
 	{
 		return (std.vt*)this_0;
 	}
 
-	unsafe internal static sbyte* hgh(std.vl* _Pnode)
+	unsafe internal static sbyte* IntMapNodeColorRef(std.vl* _Pnode)
 	{
 		return (sbyte*)((byte*)_Pnode + 12);
 	}
 
-	unsafe internal static void hgi(std.vu* this_0, std.vl* _Ptr, uint _Count)
+	unsafe internal static void IntMapNodeAllocatorDeallocate(std.vu* this_0, std.vl* _Ptr, uint _Count)
 	{
 		DeallocateBytes(_Ptr, _Count, (uint)24);
 	}
@@ -463,10 +463,10 @@ internal partial class Module1
 	/// Builds the head node: its three links point to itself, it is black (1 at offset 12) and it is
 	/// the nil node (1 at offset 13).
 	/// </summary>
-	unsafe internal static int hgj(std.vn* this_0)
+	unsafe internal static int IntMapNewHead(std.vn* this_0)
 	{
 		std.vl* _Pnode;
-		_Pnode = hgk((std.vt*)this_0, (uint)1);
+		_Pnode = IntMapAllocateNodes((std.vt*)this_0, (uint)1);
 		*(int*)_Pnode = (int)_Pnode;
 		*(int*)((byte*)_Pnode + 4) = (int)_Pnode;
 		*(int*)((byte*)_Pnode + 8) = (int)_Pnode;
@@ -479,19 +479,19 @@ internal partial class Module1
 	/// Allocates _Count nodes of 24 bytes each through eus. Every release in this file passes the
 	/// same size of 24.
 	/// </summary>
-	unsafe internal static std.vl* hgk(std.vt* this_0, uint _Count)
+	unsafe internal static std.vl* IntMapAllocateNodes(std.vt* this_0, uint _Count)
 	{
 		return (std.vl*)AllocateBytes(_Count, (uint)24, true);
 	}
 
-	unsafe internal static std.vl* hgl(std.vu* this_0, uint _Count)
+	unsafe internal static std.vl* IntMapNodeAllocatorAllocate(std.vu* this_0, uint _Count)
 	{
 		return (std.vl*)AllocateBytes(_Count, (uint)24, true);
 	}
 
-	unsafe internal static std.vv* hgn(std.vg* this_0, std.vv* result, int* _Keyval)
+	unsafe internal static std.vv* IntMapTryEmplace(std.vg* this_0, std.vv* result, int* _Keyval)
 	{
-		hha(this_0, result, _Keyval);
+		IntMapFindOrInsert(this_0, result, _Keyval);
 		return result;
 	}
 
@@ -504,7 +504,7 @@ internal partial class Module1
 	/// Equal range of _Keyval: the first node not below the key and the first node above it, the
 	/// head standing for the end.
 	/// </summary>
-	unsafe internal static std.vp* hgp(std.vi* this_0, std.vp* result, int* _Keyval)
+	unsafe internal static std.vp* IntMapEqualRangeNodes(std.vi* this_0, std.vp* result, int* _Keyval)
 	{
 		byte* _Pnode;
 		byte* _Lonode;
@@ -514,13 +514,13 @@ internal partial class Module1
 		_Pnode = (byte*)*(int*)(_Lonode + 4);
 		while (*(_Pnode + 13) == 0)
 		{
-			if (hgy(this_0, hes(this_0, (std.vl*)_Pnode), _Keyval))
+			if (IntMapKeyLess(this_0, IntMapNodeKey(this_0, (std.vl*)_Pnode), _Keyval))
 			{
 				_Pnode = (byte*)*(int*)(_Pnode + 8);
 			}
 			else
 			{
-				if (*(_Hinode + 13) != 0 && hgy(this_0, _Keyval, hes(this_0, (std.vl*)_Pnode)))
+				if (*(_Hinode + 13) != 0 && IntMapKeyLess(this_0, _Keyval, IntMapNodeKey(this_0, (std.vl*)_Pnode)))
 				{
 					_Hinode = _Pnode;
 				}
@@ -531,7 +531,7 @@ internal partial class Module1
 		_Pnode = *(_Hinode + 13) != 0 ? (byte*)*(int*)(*(int*)this_0 + 4) : (byte*)*(int*)_Hinode;
 		while (*(_Pnode + 13) == 0)
 		{
-			if (hgy(this_0, _Keyval, hes(this_0, (std.vl*)_Pnode)))
+			if (IntMapKeyLess(this_0, _Keyval, IntMapNodeKey(this_0, (std.vl*)_Pnode)))
 			{
 				_Hinode = _Pnode;
 				_Pnode = (byte*)*(int*)_Pnode;
@@ -549,7 +549,7 @@ internal partial class Module1
 	/// <summary>
 	/// Lower bound: the first node whose key is not below _Keyval, or the head when there is none.
 	/// </summary>
-	unsafe internal static int hgq(std.vi* this_0, int* _Keyval)
+	unsafe internal static int IntMapLowerBoundNode(std.vi* this_0, int* _Keyval)
 	{
 		byte* _Pnode;
 		int _Wherenode;
@@ -557,7 +557,7 @@ internal partial class Module1
 		_Pnode = (byte*)*(int*)(_Wherenode + 4);
 		while (*(_Pnode + 13) == 0)
 		{
-			if (hgy(this_0, hes(this_0, (std.vl*)_Pnode), _Keyval))
+			if (IntMapKeyLess(this_0, IntMapNodeKey(this_0, (std.vl*)_Pnode), _Keyval))
 			{
 				_Pnode = (byte*)*(int*)(_Pnode + 8);
 			}
@@ -584,7 +584,7 @@ internal partial class Module1
 	{
 	}
 
-	unsafe internal static std.vr* hgu(std.vr* this_0, std._One_then_variadic_args_t __unnamed000, std.vo* _Val1, std._Zero_then_variadic_args_t* _Args)
+	unsafe internal static std.vr* InitIntMapPair(std.vr* this_0, std._One_then_variadic_args_t __unnamed000, std.vo* _Val1, std._Zero_then_variadic_args_t* _Args)
 	{
 		std._Zero_then_variadic_args_t args;
 		args = *_Args;
@@ -593,7 +593,7 @@ internal partial class Module1
 		return this_0;
 	}
 
-	unsafe internal static int* hgv(std.vh* _Val)
+	unsafe internal static int* IntMapPairKey(std.vh* _Val)
 	{
 		return (int*)_Val;
 	}
@@ -605,24 +605,24 @@ internal partial class Module1
 	/// <summary>
 	/// Writes only through a non-null target; a null _Ptr leaves everything unchanged.
 	/// </summary>
-	unsafe internal static void hgx(std.vt* this_0, std.vl** _Ptr, std.vl** _Val)
+	unsafe internal static void IntMapConstructLink(std.vt* this_0, std.vl** _Ptr, std.vl** _Val)
 	{
 		if (_Ptr != null)
 			*(int*)_Ptr = *(int*)_Val;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool hgy(std.vi* this_0, int* _Left, int* _Right)
+	unsafe internal static bool IntMapKeyLess(std.vi* this_0, int* _Left, int* _Right)
 	{
 		return *_Left < *_Right;
 	}
 
-	unsafe internal static std.vo* luw(std.vn* this_0)
+	unsafe internal static std.vo* IntMapCompareRef(std.vn* this_0)
 	{
 		return (std.vo*)this_0;
 	}
 
-	unsafe internal static std.vo* luy(std.vr* this_0)
+	unsafe internal static std.vo* IntMapPairCompareRef(std.vr* this_0)
 	{
 		return (std.vo*)this_0;
 	}
@@ -633,11 +633,11 @@ internal partial class Module1
 	/// key's address in a 32-bit slot, so it refers to a native copy of the key, not to _Keyval,
 	/// which may lie on the stack.
 	/// </summary>
-	unsafe internal static std.vv* hha(std.vg* this_0, std.vv* result, int* _Keyval)
+	unsafe internal static std.vv* IntMapFindOrInsert(std.vg* this_0, std.vv* result, int* _Keyval)
 	{
 		std.vd _Where;
-		hew((std.vi*)this_0, &_Where, _Keyval);
-		if (*(int*)&_Where == *(int*)this_0 || hgy((std.vi*)this_0, _Keyval, hes((std.vi*)this_0, (std.vl*)*(int*)&_Where)))
+		IntMapLowerBound((std.vi*)this_0, &_Where, _Keyval);
+		if (*(int*)&_Where == *(int*)this_0 || IntMapKeyLess((std.vi*)this_0, _Keyval, IntMapNodeKey((std.vi*)this_0, (std.vl*)*(int*)&_Where)))
 		{
 			std.piecewise_construct_t _Tag;
 			std.vz _Val1;
@@ -646,9 +646,9 @@ internal partial class Module1
 			int* _Key;
 			_Key = (int*)@new((uint)4);
 			*_Key = *_Keyval;
-			hhx(&_Val1, _Key);
+			InitIntMapKeyTuple(&_Val1, _Key);
 			*(int*)&_Hint = *(int*)&_Where;
-			hhp((std.vi*)this_0, &_Where, _Hint, &_Tag, &_Val1, &_Val2);
+			IntMapEmplaceHint((std.vi*)this_0, &_Where, _Hint, &_Tag, &_Val1, &_Val2);
 			delete(_Key, (uint)4);
 			*(int*)result = *(int*)&_Where;
 			*((byte*)result + 4) = 1;
@@ -670,7 +670,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	unsafe internal static std.vs* hhe(std.vs* this_0, std._Zero_then_variadic_args_t _Tag)
+	unsafe internal static std.vs* InitIntMapAllocPair(std.vs* this_0, std._Zero_then_variadic_args_t _Tag)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
@@ -686,19 +686,19 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	unsafe internal static void hhh(std.vu* _Al, std.vl** _Ptr, std.vl** _Val)
+	unsafe internal static void IntMapTraitsConstructLink(std.vu* _Al, std.vl** _Ptr, std.vl** _Val)
 	{
 		if (_Ptr != null)
 			*(int*)_Ptr = *(int*)_Val;
 	}
 
-	unsafe internal static std.vd* hhi(std.vd* this_0)
+	unsafe internal static std.vd* IncrementIntMapIterator(std.vd* this_0)
 	{
-		hfa((std.vk*)this_0);
+		IncrementBaseIntMapIterator((std.vk*)this_0);
 		return this_0;
 	}
 
-	unsafe internal static std.vm* hhj(std.vm* this_0)
+	unsafe internal static std.vm* InitIntMapData(std.vm* this_0)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
@@ -720,21 +720,21 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	unsafe internal static std.vz* hho(std.vz* this_0, int* _First)
+	unsafe internal static std.vz* InitIntMapKeyTupleValue(std.vz* this_0, int* _First)
 	{
 		*(int*)this_0 = (int)_First;
 		return this_0;
 	}
 
 	/// <summary>
-	/// The node is built before it is linked at _Where. Its payload at offset 16 is what hia
+	/// The node is built before it is linked at _Where. Its payload at offset 16 is what IntMapInsertNode
 	/// receives as the value.
 	/// </summary>
-	unsafe internal static std.vd* hhp(std.vi* this_0, std.vd* result, std.ve _Where, std.piecewise_construct_t* _Tag, std.vz* _Val1, std.jb* _Val2)
+	unsafe internal static std.vd* IntMapEmplaceHint(std.vi* this_0, std.vd* result, std.ve _Where, std.piecewise_construct_t* _Tag, std.vz* _Val1, std.jb* _Val2)
 	{
 		std.vl* _Newnode;
-		_Newnode = hhz((std.vn*)this_0, _Tag, _Val1, _Val2);
-		hia(this_0, result, _Where, (std.vh*)((byte*)_Newnode + 16), _Newnode);
+		_Newnode = IntMapNewNode((std.vn*)this_0, _Tag, _Val1, _Val2);
+		IntMapInsertNode(this_0, result, _Where, (std.vh*)((byte*)_Newnode + 16), _Newnode);
 		return result;
 	}
 
@@ -751,7 +751,7 @@ internal partial class Module1
 	{
 	}
 
-	unsafe internal static void hhv(std.vu* this_0, std.vl** _Ptr, std.vl** _Val)
+	unsafe internal static void IntMapNodeAllocatorConstructLink(std.vu* this_0, std.vl** _Ptr, std.vl** _Val)
 	{
 		if (_Ptr != null)
 			*(int*)_Ptr = *(int*)_Val;
@@ -762,7 +762,7 @@ internal partial class Module1
 		return _Val;
 	}
 
-	unsafe internal static std.vz* hhx(std.vz* this_0, int* _This_arg)
+	unsafe internal static std.vz* InitIntMapKeyTuple(std.vz* this_0, int* _This_arg)
 	{
 		*(int*)this_0 = (int)_This_arg;
 		return this_0;
@@ -777,16 +777,16 @@ internal partial class Module1
 	/// A red node whose links point at the head, keyed by the int the tuple refers to, with its
 	/// value word zeroed.
 	/// </summary>
-	unsafe internal static std.vl* hhz(std.vn* this_0, std.piecewise_construct_t* _Tag, std.vz* _Val1, std.jb* _Val2)
+	unsafe internal static std.vl* IntMapNewNode(std.vn* this_0, std.piecewise_construct_t* _Tag, std.vz* _Val1, std.jb* _Val2)
 	{
 		std.vl* _Pnode;
-		_Pnode = hgk((std.vt*)this_0, (uint)1);
+		_Pnode = IntMapAllocateNodes((std.vt*)this_0, (uint)1);
 		*(int*)_Pnode = *(int*)this_0;
 		*(int*)((byte*)_Pnode + 4) = *(int*)this_0;
 		*(int*)((byte*)_Pnode + 8) = *(int*)this_0;
 		*(sbyte*)((byte*)_Pnode + 12) = 0;
 		*(sbyte*)((byte*)_Pnode + 13) = 0;
-		*(int*)((byte*)_Pnode + 16) = *hiy(_Val1);
+		*(int*)((byte*)_Pnode + 16) = *IntMapKeyTupleGet(_Val1);
 		*(int*)((byte*)_Pnode + 20) = 0;
 		return _Pnode;
 	}
@@ -796,7 +796,7 @@ internal partial class Module1
 	/// root, then rebalances. When the key is already present the new node is freed and result
 	/// holds the existing node.
 	/// </summary>
-	unsafe internal static std.vd* hia(std.vi* this_0, std.vd* result, std.ve _Where, std.vh* _Val, std.vl* _Newnode)
+	unsafe internal static std.vd* IntMapInsertNode(std.vi* this_0, std.vd* result, std.ve _Where, std.vh* _Val, std.vl* _Newnode)
 	{
 		byte* head;
 		byte* where;
@@ -806,7 +806,7 @@ internal partial class Module1
 		bool _Addleft;
 		head = (byte*)*(int*)this_0;
 		where = (byte*)*(int*)&_Where;
-		key = hfk(this_0, _Val);
+		key = IntMapValueKey(this_0, _Val);
 		if (*(int*)((byte*)this_0 + 4) == 0)
 		{
 			*(int*)result = InsertAt(this_0, true, head, (byte*)_Newnode);
@@ -814,7 +814,7 @@ internal partial class Module1
 		}
 		if ((int)where == *(int*)head)
 		{
-			if (hgy(this_0, key, hes(this_0, (std.vl*)where)))
+			if (IntMapKeyLess(this_0, key, IntMapNodeKey(this_0, (std.vl*)where)))
 			{
 				*(int*)result = InsertAt(this_0, true, where, (byte*)_Newnode);
 				return result;
@@ -823,13 +823,13 @@ internal partial class Module1
 		else if (where == head)
 		{
 			_Next = (byte*)*(int*)(head + 8);
-			if (hgy(this_0, hes(this_0, (std.vl*)_Next), key))
+			if (IntMapKeyLess(this_0, IntMapNodeKey(this_0, (std.vl*)_Next), key))
 			{
 				*(int*)result = InsertAt(this_0, false, _Next, (byte*)_Newnode);
 				return result;
 			}
 		}
-		else if (hgy(this_0, key, hes(this_0, (std.vl*)where)) && hgy(this_0, hes(this_0, (std.vl*)(_Next = Step(where, false))), key))
+		else if (IntMapKeyLess(this_0, key, IntMapNodeKey(this_0, (std.vl*)where)) && IntMapKeyLess(this_0, IntMapNodeKey(this_0, (std.vl*)(_Next = Step(where, false))), key))
 		{
 			if (*((byte*)*(int*)(_Next + 8) + 13) != 0)
 			{
@@ -841,7 +841,7 @@ internal partial class Module1
 			}
 			return result;
 		}
-		else if (hgy(this_0, hes(this_0, (std.vl*)where), key) && ((_Next = Step(where, true)) == head || hgy(this_0, key, hes(this_0, (std.vl*)_Next))))
+		else if (IntMapKeyLess(this_0, IntMapNodeKey(this_0, (std.vl*)where), key) && ((_Next = Step(where, true)) == head || IntMapKeyLess(this_0, key, IntMapNodeKey(this_0, (std.vl*)_Next))))
 		{
 			if (*((byte*)*(int*)(where + 8) + 13) != 0)
 			{
@@ -859,7 +859,7 @@ internal partial class Module1
 		while (*(_Trynode + 13) == 0)
 		{
 			where = _Trynode;
-			_Addleft = hgy(this_0, key, hes(this_0, (std.vl*)_Trynode));
+			_Addleft = IntMapKeyLess(this_0, key, IntMapNodeKey(this_0, (std.vl*)_Trynode));
 			_Trynode = (byte*)*(int*)(_Trynode + (_Addleft ? 0 : 8));
 		}
 		_Next = where;
@@ -872,12 +872,12 @@ internal partial class Module1
 			}
 			_Next = Step(where, false);
 		}
-		if (hgy(this_0, hes(this_0, (std.vl*)_Next), key))
+		if (IntMapKeyLess(this_0, IntMapNodeKey(this_0, (std.vl*)_Next), key))
 		{
 			*(int*)result = InsertAt(this_0, _Addleft, where, (byte*)_Newnode);
 			return result;
 		}
-		hif(this_0, _Newnode);
+		IntMapDiscardNode(this_0, _Newnode);
 		*(int*)result = (int)_Next;
 		return result;
 
@@ -887,11 +887,11 @@ internal partial class Module1
 			*(int*)&it = (int)node;
 			if (forward)
 			{
-				hfa(&it);
+				IncrementBaseIntMapIterator(&it);
 			}
 			else
 			{
-				hig(&it);
+				DecrementBaseIntMapIterator(&it);
 			}
 			return (byte*)*(int*)&it;
 		}
@@ -991,18 +991,18 @@ internal partial class Module1
 		return _Val;
 	}
 
-	unsafe internal static std.ve* hic(std.ve* this_0)
+	unsafe internal static std.ve* DecrementConstIntMapIterator(std.ve* this_0)
 	{
-		hig((std.vk*)this_0);
+		DecrementBaseIntMapIterator((std.vk*)this_0);
 		return this_0;
 	}
 
-	unsafe internal static void hid(std.vn* this_0, std.vl* _Pnode)
+	unsafe internal static void IntMapFreeNode(std.vn* this_0, std.vl* _Pnode)
 	{
 		DeallocateBytes(_Pnode, (uint)1, (uint)24);
 	}
 
-	unsafe internal static void hif(std.vi* this_0, std.vl* _Newnode)
+	unsafe internal static void IntMapDiscardNode(std.vi* this_0, std.vl* _Newnode)
 	{
 		DeallocateBytes(_Newnode, (uint)1, (uint)24);
 	}
@@ -1011,7 +1011,7 @@ internal partial class Module1
 	/// Steps to the in-order predecessor. The end (head) node moves to the rightmost node, and the
 	/// first node moves to the head.
 	/// </summary>
-	unsafe internal static std.vk* hig(std.vk* this_0)
+	unsafe internal static std.vk* DecrementBaseIntMapIterator(std.vk* this_0)
 	{
 		byte* _Ptr;
 		byte* _Pnode;
@@ -1051,9 +1051,9 @@ internal partial class Module1
 		return _Val;
 	}
 
-	unsafe internal static std.vd* him(std.vd* this_0)
+	unsafe internal static std.vd* DecrementIntMapIterator(std.vd* this_0)
 	{
-		hig((std.vk*)this_0);
+		DecrementBaseIntMapIterator((std.vk*)this_0);
 		return this_0;
 	}
 
@@ -1061,32 +1061,32 @@ internal partial class Module1
 	/// Fixed element limit: 178956970 * 24 = 4294967280, the largest multiple of the 24-byte node
 	/// size that fits in 32 bits.
 	/// </summary>
-	unsafe internal static uint hin(std.vi* this_0)
+	unsafe internal static uint IntMapMaxSize(std.vi* this_0)
 	{
 		return (uint)178956970;
 	}
 
-	unsafe internal static uint hio(std.vt* this_0, std._Nil _Tag)
+	unsafe internal static uint IntMapAllocatorMaxSize(std.vt* this_0, std._Nil _Tag)
 	{
 		return (uint)178956970;
 	}
 
-	unsafe internal static std.vt* lva(std.vn* this_0)
+	unsafe internal static std.vt* IntMapAllocatorRef(std.vn* this_0)
 	{
 		return (std.vt*)this_0;
 	}
 
-	unsafe internal static std.vt* lvb(std.vs* this_0)
+	unsafe internal static std.vt* IntMapAllocPairAllocatorRef(std.vs* this_0)
 	{
 		return (std.vt*)this_0;
 	}
 
-	unsafe internal static uint hip(std.vu* _Al)
+	unsafe internal static uint IntMapTraitsMaxSize(std.vu* _Al)
 	{
 		return (uint)178956970;
 	}
 
-	unsafe internal static uint hiq(std.vu* this_0)
+	unsafe internal static uint IntMapNodeAllocatorMaxSize(std.vu* this_0)
 	{
 		return (uint)178956970;
 	}
@@ -1101,7 +1101,7 @@ internal partial class Module1
 		return _Val;
 	}
 
-	unsafe internal static int* hiy(std.vz* _Tuple)
+	unsafe internal static int* IntMapKeyTupleGet(std.vz* _Tuple)
 	{
 		return (int*)*(int*)_Tuple;
 	}
@@ -1116,7 +1116,7 @@ internal partial class Module1
 	/// 0x6 gives true and 0x4 gives false. A dwFunction of zero always gives false.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool hjc(CFFCameraDependent* this_0, uint dwFunction)
+	unsafe internal static bool CameraDependentHasFunction(CFFCameraDependent* this_0, uint dwFunction)
 	{
 		int supported;
 		if (0 == (*(int*)((byte*)this_0 + 12) & dwFunction))
@@ -1155,21 +1155,21 @@ internal partial class Module1
 		return (ulong)hash;
 	}
 
-	unsafe internal static CFFCamera* hjh()
+	unsafe internal static CFFCamera* GlobalCamera()
 	{
 		return g_pFFCamera;
 	}
 
 	unsafe internal static CFFCamera* get_camera_inf()
 	{
-		return hjh();
+		return GlobalCamera();
 	}
 
 	/// <summary>
 	/// Increments the counter at offset 20 under the lock at offset 24. The returned value is taken
 	/// while the lock is held, so each caller gets the number its own increment produced.
 	/// </summary>
-	unsafe internal static int hjk(CCameraData* this_0)
+	unsafe internal static int CameraDataNextFrameNumber(CCameraData* this_0)
 	{
 		int result;
 		CCameraData* _guard;
@@ -1187,7 +1187,7 @@ internal partial class Module1
 	/// Frees the buffer at offset 0 through DeleteArray only when it is nonzero, then clears it, so a
 	/// repeated call skips DeleteArray. The four words after it are zeroed in every case.
 	/// </summary>
-	unsafe internal static void hjn(CCameraData* this_0)
+	unsafe internal static void CameraDataFreeBuffer(CCameraData* this_0)
 	{
 		uint value;
 		value = (uint)*(int*)this_0;
@@ -1202,22 +1202,22 @@ internal partial class Module1
 		*(int*)((byte*)this_0 + 16) = 0;
 	}
 
-	unsafe internal static byte* hjo(CCameraData* this_0)
+	unsafe internal static byte* CameraDataBuffer(CCameraData* this_0)
 	{
 		return (byte*)*(int*)this_0;
 	}
 
-	unsafe internal static uint hjp(CCameraData* this_0)
+	unsafe internal static uint CameraDataLength(CCameraData* this_0)
 	{
 		return (uint)*(int*)((byte*)this_0 + 4);
 	}
 
 	/// <summary>
 	/// Claims the flag at offset 60 under the lock at offset 64. It returns 1 and sets the flag
-	/// when the flag was not 1, and returns 0 when it was already 1. Only hko clears the flag, so
-	/// each call that returned 1 needs one hko.
+	/// when the flag was not 1, and returns 0 when it was already 1. Only CameraEndExclusive clears the flag, so
+	/// each call that returned 1 needs one CameraEndExclusive.
 	/// </summary>
-	unsafe internal static int hkn(CFFCamera* this_0)
+	unsafe internal static int CameraTryExclusive(CFFCamera* this_0)
 	{
 		int result;
 		CFFCamera* _guard;
@@ -1236,7 +1236,7 @@ internal partial class Module1
 		return result;
 	}
 
-	unsafe internal static void hko(CFFCamera* this_0)
+	unsafe internal static void CameraEndExclusive(CFFCamera* this_0)
 	{
 		CFFCamera* _guard;
 		_guard = (CFFCamera*)((byte*)this_0 + 64);
@@ -1246,14 +1246,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Returns 3 when hmh is nonzero, otherwise 1.
+	/// Returns 3 when KeepsRawOnCard is nonzero, otherwise 1.
 	/// </summary>
 	unsafe internal static int hlc(CFFCamera* this_0)
 	{
 		int result;
 		int mode;
 		result = 1;
-		if (0 == hmh(this_0))
+		if (0 == KeepsRawOnCard(this_0))
 		{
 			mode = result;
 		}
@@ -1266,14 +1266,14 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Returns 4 when hmi is nonzero, otherwise 2.
+	/// Returns 4 when KeepsJpegOnCard is nonzero, otherwise 2.
 	/// </summary>
 	unsafe internal static int hld(CFFCamera* this_0)
 	{
 		int result;
 		int mode;
 		result = 2;
-		if (0 == hmi(this_0))
+		if (0 == KeepsJpegOnCard(this_0))
 		{
 			mode = result;
 		}
@@ -1288,18 +1288,18 @@ internal partial class Module1
 	/// <summary>
 	/// Only a stored value of exactly 1 counts; any other nonzero value gives 0.
 	/// </summary>
-	unsafe internal static int hlf(CFFCamera* this_0)
+	unsafe internal static int IsBodyPriority(CFFCamera* this_0)
 	{
 		return 1 == *(int*)((byte*)this_0 + 2200) ? 1 : 0;
 	}
 
 	/// <summary>
-	/// Inverse of hkt: 1 when hkt returns 0, and 0 otherwise.
+	/// Inverse of CameraSeries: 1 when CameraSeries returns 0, and 0 otherwise.
 	/// </summary>
-	unsafe internal static int hln(CFFCamera* this_0)
+	unsafe internal static int IsCurrentSeries(CFFCamera* this_0)
 	{
 		int result;
-		if (0 == hkt(this_0))
+		if (0 == CameraSeries(this_0))
 		{
 			result = 1;
 		}
@@ -1311,13 +1311,13 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Reports whether zoomValue passes a limit that depends on hlv. When hlv is nonzero the value
+	/// Reports whether zoomValue passes a limit that depends on HasFineZoomSteps. When HasFineZoomSteps is nonzero the value
 	/// must be above 130; otherwise it must be 160 or more. The first test is strict and the second
-	/// inclusive, so 130 gives 0 under hlv while 160 gives 1 without it.
+	/// inclusive, so 130 gives 0 under HasFineZoomSteps while 160 gives 1 without it.
 	/// </summary>
-	unsafe internal static int hlw(CFFCamera* this_0, int zoomValue)
+	unsafe internal static int IsMagnifiedZoom(CFFCamera* this_0, int zoomValue)
 	{
-		if (0 != hlv(this_0))
+		if (0 != HasFineZoomSteps(this_0))
 		{
 			return zoomValue > 130 ? 1 : 0;
 		}
@@ -1379,7 +1379,7 @@ internal partial class Module1
 	/// bytes apart. The table must end with an entry whose name pointer is zero, and that entry is
 	/// not touched. An empty name is stored with length 0.
 	/// </summary>
-	unsafe internal static void hpz(CapsNameValue* pNameValues)
+	unsafe internal static void FillCapsNames(CapsNameValue* pNameValues)
 	{
 		int index = 0;
 		if (*(int*)pNameValues != 0)
@@ -1407,7 +1407,7 @@ internal partial class Module1
 		}
 	}
 
-	unsafe internal static CapsNameValue* hqc(CapsNameValue* this_0, CapsNameValue* other)
+	unsafe internal static CapsNameValue* CopyCapsNameValue(CapsNameValue* this_0, CapsNameValue* other)
 	{
 		*(int*)this_0 = *(int*)other;
 		*(int*)((byte*)this_0 + 4) = *(int*)((byte*)other + 4);
@@ -1415,7 +1415,7 @@ internal partial class Module1
 		return this_0;
 	}
 
-	unsafe internal static void hre(CFFCamera* this_0, char* copyright1, char* copyright2, char* comment)
+	unsafe internal static void SetCopyrightInfo(CFFCamera* this_0, char* copyright1, char* copyright2, char* comment)
 	{
 	}
 
@@ -1427,12 +1427,12 @@ internal partial class Module1
 		return this_0;
 	}
 
-	unsafe internal static int hrs(CFFCamera* this_0)
+	unsafe internal static int CameraBusyStatus(CFFCamera* this_0)
 	{
 		return *(int*)((byte*)this_0 + 4196);
 	}
 
-	unsafe internal static void hrt(CFFCamera* this_0, int status)
+	unsafe internal static void SetCameraBusyStatus(CFFCamera* this_0, int status)
 	{
 		*(int*)((byte*)this_0 + 4196) = status;
 	}
@@ -1441,7 +1441,7 @@ internal partial class Module1
 	/// Copies the word at 3852 to 3876, and the five words from 3900 through 3916 to 3880 through
 	/// 3896, keeping their order.
 	/// </summary>
-	unsafe internal static void hru(CFFCamera* this_0)
+	unsafe internal static void KeepFocusSetting(CFFCamera* this_0)
 	{
 		*(int*)((byte*)this_0 + 3876) = *(int*)((byte*)this_0 + 3852);
 		*(int*)((byte*)this_0 + 3880) = *(int*)((byte*)this_0 + 3900);
@@ -1452,31 +1452,31 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Backup and restore both go through hsa and differ only in the function code passed.
+	/// Backup and restore both go through BackupOrRestoreCameraSettings and differ only in the function code passed.
 	/// </summary>
-	unsafe internal static void hsb(CFFCamera* this_0, backupCsType type)
+	unsafe internal static void BackupCameraSettings(CFFCamera* this_0, backupCsType type)
 	{
-		hsa(this_0, CFFCamera.eCSFunc.Backup, type);
+		BackupOrRestoreCameraSettings(this_0, CFFCamera.eCSFunc.Backup, type);
 	}
 
-	unsafe internal static void hsc(CFFCamera* this_0, backupCsType type)
+	unsafe internal static void RestoreCameraSettings(CFFCamera* this_0, backupCsType type)
 	{
-		hsa(this_0, CFFCamera.eCSFunc.Restore, type);
+		BackupOrRestoreCameraSettings(this_0, CFFCamera.eCSFunc.Restore, type);
 	}
 
-	unsafe internal static void hsg(CFFCamera* this_0)
+	unsafe internal static void CloseCamera(CFFCamera* this_0)
 	{
-		khy(*(int*)((byte*)this_0 + 4192));
+		CloseCameraHandle(*(int*)((byte*)this_0 + 4192));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool hsh(CFFCamera* this_0)
+	unsafe internal static bool CameraSettingsFailed(CFFCamera* this_0)
 	{
 		return *(byte*)((byte*)this_0 + 4200) != 0;
 	}
 
 	/// <summary>
-	/// The one camera object of the program, created at its start; hjh returns it.
+	/// The one camera object of the program, created at its start; GlobalCamera returns it.
 	/// </summary>
 	internal static unsafe CFFCamera* g_pFFCamera;
 
@@ -1595,7 +1595,7 @@ internal partial class Module1
 	/// <summary>
 	/// Removes a handler that AddCameraEventHandler registered; one that is not there is ignored.
 	/// </summary>
-	unsafe internal static void hka(CFFCamera* this_0, void* callback)
+	unsafe internal static void RemoveCameraEventHandler(CFFCamera* this_0, void* callback)
 	{
 		lock (cameraHandlers)
 			cameraHandlers.RemoveAll(h => h.Item1 == (IntPtr)this_0 && h.Item2 == (IntPtr)callback);
@@ -1604,7 +1604,7 @@ internal partial class Module1
 	/// <summary>
 	/// 1 while a body is connected, otherwise 0.
 	/// </summary>
-	unsafe internal static int hks(CFFCamera* this_0)
+	unsafe internal static int IsCameraConnected(CFFCamera* this_0)
 	{
 		return BodyOf(this_0) != null ? 1 : 0;
 	}
@@ -1612,7 +1612,7 @@ internal partial class Module1
 	/// <summary>
 	/// The series of the connected model: 0 for the current one, which offers every function.
 	/// </summary>
-	unsafe internal static int hkt(CFFCamera* this_0)
+	unsafe internal static int CameraSeries(CFFCamera* this_0)
 	{
 		CameraBody body = BodyOf(this_0);
 		return body != null ? body.Kind.Series : 0;
@@ -1621,7 +1621,7 @@ internal partial class Module1
 	/// <summary>
 	/// 1 while the body shoots movies, when focus areas and magnified zoom do not apply.
 	/// </summary>
-	unsafe internal static int hkj(CFFCamera* this_0)
+	unsafe internal static int CameraMovieMode(CFFCamera* this_0)
 	{
 		CameraBody body = BodyOf(this_0);
 		return body != null ? body.Get(BodyProp.MovieMode) : 0;
@@ -1630,7 +1630,7 @@ internal partial class Module1
 	/// <summary>
 	/// 1 while the lens is set to manual focus on its own switch, otherwise 0.
 	/// </summary>
-	unsafe internal static int hkk(CFFCamera* this_0)
+	unsafe internal static int IsLensManualFocus(CFFCamera* this_0)
 	{
 		CameraBody body = BodyOf(this_0);
 		return body != null ? body.Get(BodyProp.LensManualFocus) : 0;
@@ -1639,9 +1639,9 @@ internal partial class Module1
 	/// <summary>
 	/// 1 when the model has a focus limiter (function 0x80), otherwise 0.
 	/// </summary>
-	unsafe internal static int hlh(CFFCamera* this_0)
+	unsafe internal static int HasFocusLimiter(CFFCamera* this_0)
 	{
-		return hjy(this_0, 0x80u);
+		return CameraHasFunction(this_0, 0x80u);
 	}
 
 	/// <summary>
@@ -1718,7 +1718,7 @@ internal partial class Module1
 	/// <summary>
 	/// 1 when the model magnifies live view in finer steps, so that zooming starts at 130.
 	/// </summary>
-	unsafe internal static int hlv(CFFCamera* this_0)
+	unsafe internal static int HasFineZoomSteps(CFFCamera* this_0)
 	{
 		CameraBody body = BodyOf(this_0);
 		return body != null && body.Kind.HighMagnification ? 1 : 0;
@@ -1727,9 +1727,9 @@ internal partial class Module1
 	/// <summary>
 	/// 1 when the model offers the function bit dwFunction, otherwise 0.
 	/// </summary>
-	unsafe internal static int hjy(CFFCamera* this_0, uint dwFunction)
+	unsafe internal static int CameraHasFunction(CFFCamera* this_0, uint dwFunction)
 	{
-		return BodyOf(this_0) != null && hjc((CFFCameraDependent*)((byte*)this_0 + 88), dwFunction) ? 1 : 0;
+		return BodyOf(this_0) != null && CameraDependentHasFunction((CFFCameraDependent*)((byte*)this_0 + 88), dwFunction) ? 1 : 0;
 	}
 
 	/// <summary>
@@ -1737,7 +1737,7 @@ internal partial class Module1
 	/// nonzero bUpdate reads it from the body again; otherwise the value kept at 2200 is returned.
 	/// Without a body the result is 0.
 	/// </summary>
-	unsafe internal static int hlt(CFFCamera* this_0, int bUpdate)
+	unsafe internal static int CameraPriorityMode(CFFCamera* this_0, int bUpdate)
 	{
 		CameraBody body = BodyOf(this_0);
 		if (body == null)
@@ -1780,7 +1780,7 @@ internal partial class Module1
 	/// <summary>
 	/// 1 when the body keeps the RAW file on its card (media record 2), otherwise 0.
 	/// </summary>
-	unsafe internal static int hmh(CFFCamera* this_0)
+	unsafe internal static int KeepsRawOnCard(CFFCamera* this_0)
 	{
 		CameraBody body = BodyOf(this_0);
 		return body != null && body.Get(BodyProp.MediaRecord) == 2 ? 1 : 0;
@@ -1789,7 +1789,7 @@ internal partial class Module1
 	/// <summary>
 	/// 1 when the body keeps the JPEG file on its card (media record 3), otherwise 0.
 	/// </summary>
-	unsafe internal static int hmi(CFFCamera* this_0)
+	unsafe internal static int KeepsJpegOnCard(CFFCamera* this_0)
 	{
 		CameraBody body = BodyOf(this_0);
 		return body != null && body.Get(BodyProp.MediaRecord) == 3 ? 1 : 0;
@@ -1797,22 +1797,22 @@ internal partial class Module1
 
 	/// <summary>
 	/// Sends a command to the camera. 105 begins exclusive use of the camera, waiting while
-	/// another holder has it (the flag of hkn), and 106 ends it (hko). 0x200E turns the
+	/// another holder has it (the flag of CameraTryExclusive), and 106 ends it (CameraEndExclusive). 0x200E turns the
 	/// body's focus check over. Returns 0, or 1 for a command the camera does not know.
 	/// </summary>
-	unsafe internal static int hjv(CFFCamera* this_0, int command)
+	unsafe internal static int SendCameraCommand(CFFCamera* this_0, int command)
 	{
 		switch (command)
 		{
 			case 105:
-				while (hkn(this_0) == 0)
+				while (CameraTryExclusive(this_0) == 0)
 					System.Threading.Thread.Sleep(10);
 				return 0;
 			case 106:
-				hko(this_0);
+				CameraEndExclusive(this_0);
 				return 0;
 			case 0x200E:
-				return hrn(this_0, hrm(this_0));
+				return SetFocusCheck(this_0, IsFocusCheckOff(this_0));
 			default:
 				return 1;
 		}
@@ -1821,7 +1821,7 @@ internal partial class Module1
 	/// <summary>
 	/// The number of card slots the setup panel works with: 2 with a connected body, else 0.
 	/// </summary>
-	unsafe internal static int hkv(CFFCamera* this_0)
+	unsafe internal static int CardSlotCount(CFFCamera* this_0)
 	{
 		return BodyOf(this_0) != null ? 2 : 0;
 	}
@@ -1830,7 +1830,7 @@ internal partial class Module1
 	/// Fills the device information: product name at 0, firmware at 256, added information at
 	/// 512. Returns 0, or 1 without a body.
 	/// </summary>
-	unsafe internal static int hlq(CFFCamera* this_0, XSDK_DeviceInformation* deviceInfo)
+	unsafe internal static int GetCameraDeviceInfo(CFFCamera* this_0, XSDK_DeviceInformation* deviceInfo)
 	{
 		CameraBody body = BodyOf(this_0);
 		if (body == null)
@@ -1852,7 +1852,7 @@ internal partial class Module1
 	/// <summary>
 	/// Shows (1) or hides (0) the focus frame in the body's live view. Returns 0 or the body's error.
 	/// </summary>
-	unsafe internal static int hrl(CFFCamera* this_0, int bShow)
+	unsafe internal static int ShowFocusFrame(CFFCamera* this_0, int bShow)
 	{
 		CameraBody body = BodyOf(this_0);
 		return body != null ? body.Set(BodyProp.AFFrame, bShow) : 1;
@@ -1862,7 +1862,7 @@ internal partial class Module1
 	/// Turns the body's focus check (magnified live view) on (1) or off (0). Returns 0 or the
 	/// body's error.
 	/// </summary>
-	unsafe internal static int hrn(CFFCamera* this_0, int bOn)
+	unsafe internal static int SetFocusCheck(CFFCamera* this_0, int bOn)
 	{
 		CameraBody body = BodyOf(this_0);
 		return body != null ? body.Set(BodyProp.FocusCheck, bOn) : 1;
@@ -1871,7 +1871,7 @@ internal partial class Module1
 	/// <summary>
 	/// 1 while the body's focus check is off, as it is when the body refused to magnify.
 	/// </summary>
-	unsafe internal static int hrm(CFFCamera* this_0)
+	unsafe internal static int IsFocusCheckOff(CFFCamera* this_0)
 	{
 		CameraBody body = BodyOf(this_0);
 		return body == null || body.Get(BodyProp.FocusCheck) == 0 ? 1 : 0;
@@ -1881,7 +1881,7 @@ internal partial class Module1
 	/// Sets how a click on the live view works on the body (0 focus point, 1 cut-out). Returns 0
 	/// or the body's error.
 	/// </summary>
-	unsafe internal static int hqv(CFFCamera* this_0, int mode)
+	unsafe internal static int SetClickMode(CFFCamera* this_0, int mode)
 	{
 		CameraBody body = BodyOf(this_0);
 		return body != null ? body.Set(BodyProp.ClickMode, mode) : 1;
@@ -1892,7 +1892,7 @@ internal partial class Module1
 	/// has taken it or timeout milliseconds passed. Returns 0 on success, else the body's error
 	/// (0x102 on time-out).
 	/// </summary>
-	unsafe internal static uint hqx(CFFCamera* this_0, int zoom, bool bWait, bool bNotify, int timeout)
+	unsafe internal static uint SetLiveViewZoom(CFFCamera* this_0, int zoom, bool bWait, bool bNotify, int timeout)
 	{
 		CameraBody body = BodyOf(this_0);
 		if (body == null)
@@ -1906,7 +1906,7 @@ internal partial class Module1
 	/// <summary>
 	/// Reads the zoom of the body's live-view image into *pZoom. Returns 0, or 1 without a body.
 	/// </summary>
-	unsafe internal static int hqy(CFFCamera* this_0, int* pZoom)
+	unsafe internal static int GetLiveViewZoom(CFFCamera* this_0, int* pZoom)
 	{
 		CameraBody body = BodyOf(this_0);
 		if (body == null)
@@ -1919,13 +1919,13 @@ internal partial class Module1
 	/// Waits up to timeout milliseconds for exclusive use of the camera to end. Returns 0 when it
 	/// is free (the live view can go on as it was), 0x102 when it stayed taken.
 	/// </summary>
-	unsafe internal static int hqu(CFFCamera* this_0, int timeout)
+	unsafe internal static int WaitForCameraFree(CFFCamera* this_0, int timeout)
 	{
 		for (int waited = 0; ; waited += 10)
 		{
-			if (hkn(this_0) != 0)
+			if (CameraTryExclusive(this_0) != 0)
 			{
-				hko(this_0);
+				CameraEndExclusive(this_0);
 				return 0;
 			}
 			if (waited >= timeout)
@@ -1938,7 +1938,7 @@ internal partial class Module1
 	/// Sets the size of the live-view frames the body sends (1 large, 2 medium, 3 small). Returns
 	/// 0 or the body's error.
 	/// </summary>
-	unsafe internal static int hra(CFFCamera* this_0, int sizeMode)
+	unsafe internal static int SetLiveViewSize(CFFCamera* this_0, int sizeMode)
 	{
 		CameraBody body = BodyOf(this_0);
 		return body != null ? body.Set(BodyProp.LiveViewSize, sizeMode) : 1;
@@ -1947,7 +1947,7 @@ internal partial class Module1
 	/// <summary>
 	/// The shots taken, and the shots taken plus those the card still holds.
 	/// </summary>
-	unsafe internal static void hrv(CFFCamera* this_0, int* plShootNum, int* plTotalNum)
+	unsafe internal static void GetShotCounts(CFFCamera* this_0, int* plShootNum, int* plTotalNum)
 	{
 		CameraBody body = BodyOf(this_0);
 		*plShootNum = body != null ? body.Get(BodyProp.ShotsTaken) : 0;
@@ -1959,7 +1959,7 @@ internal partial class Module1
 	/// at lPriorityIndex is written there (its number at 0 and name at 4). Returns 0, or 1
 	/// without a body or for an index out of range.
 	/// </summary>
-	unsafe internal static int hrw(CFFCamera* this_0, int* plNumFolders, int* plCurrentFolderIndex, int lPriorityIndex, _SDK_FOLDER_INFO* pFolderInfo)
+	unsafe internal static int GetFolderInfo(CFFCamera* this_0, int* plNumFolders, int* plCurrentFolderIndex, int lPriorityIndex, _SDK_FOLDER_INFO* pFolderInfo)
 	{
 		CameraBody body = BodyOf(this_0);
 		if (body == null)
@@ -1981,20 +1981,20 @@ internal partial class Module1
 	/// Saves the body's settings to the backup file, or restores them from it. The result, 0 or 1
 	/// on failure, is kept at 4200.
 	/// </summary>
-	unsafe internal static void hsa(CFFCamera* this_0, CFFCamera.eCSFunc func, backupCsType type)
+	unsafe internal static void BackupOrRestoreCameraSettings(CFFCamera* this_0, CFFCamera.eCSFunc func, backupCsType type)
 	{
 		CameraBody body = BodyOf(this_0);
 		bool done = body != null && (func == CFFCamera.eCSFunc.Backup ? body.SaveSettings(cameraBackupFile) : body.LoadSettings(cameraBackupFile));
 		*(byte*)((byte*)this_0 + 4200) = done ? (byte)0 : (byte)1;
 	}
 
-	/// <summary>The file that hsa saves the settings to and restores them from.</summary>
+	/// <summary>The file that BackupOrRestoreCameraSettings saves the settings to and restores them from.</summary>
 	internal static string cameraBackupFile;
 
 	/// <summary>
 	/// Ends the session with the body.
 	/// </summary>
-	internal static void khy(int hCamera)
+	internal static void CloseCameraHandle(int hCamera)
 	{
 		CameraBody.Close(hCamera);
 	}
@@ -2028,38 +2028,38 @@ internal partial class Module1
 	}
 
 	/// <summary>
-	/// Releases a frame's data: frees its buffer (hjn), its lock at 24, and the object itself.
+	/// Releases a frame's data: frees its buffer (CameraDataFreeBuffer), its lock at 24, and the object itself.
 	/// </summary>
-	unsafe internal static void hjl(CCameraData* this_0)
+	unsafe internal static void DeleteCameraData(CCameraData* this_0)
 	{
-		hjn(this_0);
+		CameraDataFreeBuffer(this_0);
 		DeleteLock((BrilanixLRCriticalSection*)((byte*)this_0 + 24));
 		delete((void*)this_0, (uint)sizeof(CCameraData));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool hsj(std.wj* _Left, std.wj* _Right)
+	unsafe internal static bool ConstEventCallbackIteratorNotEqual(std.wj* _Left, std.wj* _Right)
 	{
 		return !(*(int*)_Left == *(int*)_Right);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool hsk(std.wj* _Left, std.wj* _Right)
+	unsafe internal static bool ConstEventCallbackIteratorEqual(std.wj* _Left, std.wj* _Right)
 	{
 		return *(int*)_Left == *(int*)_Right;
 	}
 
-	unsafe internal static EventCallbackInfo* hsm(std.xh* this_0)
+	unsafe internal static EventCallbackInfo* EventCallbackIteratorValue(std.xh* this_0)
 	{
 		return (EventCallbackInfo*)*(int*)this_0;
 	}
 
-	unsafe internal static EventCallbackInfo* hsn(std.xh* this_0)
+	unsafe internal static EventCallbackInfo* EventCallbackIteratorPointer(std.xh* this_0)
 	{
 		return (EventCallbackInfo*)*(int*)this_0;
 	}
 
-	unsafe internal static std.xj* hsp(std.xi* this_0)
+	unsafe internal static std.xj* RqIteratorValue(std.xi* this_0)
 	{
 		return (std.xj*)(*(int*)this_0 + (uint)16);
 	}
@@ -2070,12 +2070,12 @@ internal partial class Module1
 		return !(*(int*)_Left == *(int*)_Right);
 	}
 
-	unsafe internal static uint hss(std.xk* this_0)
+	unsafe internal static uint RqSize(std.xk* this_0)
 	{
 		return (uint)*(int*)((byte*)this_0 + 4);
 	}
 
-	unsafe internal static std.xi* hst(std.xk* this_0, std.xi* result)
+	unsafe internal static std.xi* RqEnd(std.xk* this_0, std.xi* result)
 	{
 		*(int*)result = *(int*)this_0;
 		return result;
@@ -2085,29 +2085,29 @@ internal partial class Module1
 	/// Element count from the byte distance between the end at offset 4 and the start at offset 0,
 	/// using 12-byte elements: 36 bytes apart gives 3.
 	/// </summary>
-	unsafe internal static uint hsy(std.xg* this_0)
+	unsafe internal static uint EventCallbackVectorSize(std.xg* this_0)
 	{
 		return (uint)((*(int*)((byte*)this_0 + 4) - *(int*)this_0) / 12);
 	}
 
-	unsafe internal static std.xh* hsz(std.xg* this_0, std.xh* result)
+	unsafe internal static std.xh* EventCallbackVectorEnd(std.xg* this_0, std.xh* result)
 	{
 		*(int*)result = *(int*)((byte*)this_0 + 4);
 		return result;
 	}
 
-	unsafe internal static std.xh* hta(std.xg* this_0, std.xh* result)
+	unsafe internal static std.xh* EventCallbackVectorBegin(std.xg* this_0, std.xh* result)
 	{
 		*(int*)result = *(int*)this_0;
 		return result;
 	}
 
-	unsafe internal static void htb(std.xg* this_0)
+	unsafe internal static void DestroyEventCallbackVector(std.xg* this_0)
 	{
-		hvh(this_0);
+		FreeEventCallbackVector(this_0);
 	}
 
-	unsafe internal static std.xg* htc(std.xg* this_0)
+	unsafe internal static std.xg* InitEventCallbackVector(std.xg* this_0)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
@@ -2119,7 +2119,7 @@ internal partial class Module1
 	/// Frees the storage of capacity (end - first) / 12 elements and clears the three words. The
 	/// elements need no destruction.
 	/// </summary>
-	unsafe internal static void hvh(std.xg* this_0)
+	unsafe internal static void FreeEventCallbackVector(std.xg* this_0)
 	{
 		int first;
 		first = *(int*)this_0;
@@ -2133,12 +2133,12 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool htd(std.rf* _Left, std.rf* _Right)
+	unsafe internal static bool StringSetIteratorNotEqual(std.rf* _Left, std.rf* _Right)
 	{
 		return !(*(int*)_Left == *(int*)_Right);
 	}
 
-	unsafe internal static std.ch* htf(std.rf* this_0)
+	unsafe internal static std.ch* StringSetIteratorValue(std.rf* this_0)
 	{
 		return (std.ch*)(*(int*)this_0 + (uint)16);
 	}
@@ -2147,20 +2147,20 @@ internal partial class Module1
 	/// Empty exactly when the size at offset 4 is zero.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool hti(std.qz* this_0)
+	unsafe internal static bool StringSetEmpty(std.qz* this_0)
 	{
 		return *(int*)((byte*)this_0 + 4) == 0;
 	}
 
-	unsafe internal static std.rf* htj(std.qz* this_0, std.rf* result)
+	unsafe internal static std.rf* StringSetEnd(std.qz* this_0, std.rf* result)
 	{
 		*(int*)result = *(int*)this_0;
 		return result;
 	}
 
-	unsafe internal static std.qd* htl(std.qd* this_0, std.qd* _Right)
+	unsafe internal static std.qd* AssignStringSet(std.qd* this_0, std.qd* _Right)
 	{
-		hvt((std.qz*)this_0, (std.qz*)_Right);
+		AssignStringSetTree((std.qz*)this_0, (std.qz*)_Right);
 		return this_0;
 	}
 
@@ -2168,7 +2168,7 @@ internal partial class Module1
 	/// Copy assignment of a set of strings (40-byte nodes, string at 16): every node of this set is
 	/// freed, then _Right's tree is copied node by node with the same shape and colours.
 	/// </summary>
-	unsafe internal static std.qz* hvt(std.qz* this_0, std.qz* _Right)
+	unsafe internal static std.qz* AssignStringSetTree(std.qz* this_0, std.qz* _Right)
 	{
 		byte* head;
 		byte* root;
@@ -2236,18 +2236,18 @@ internal partial class Module1
 		}
 	}
 
-	unsafe internal static std.qd* htm(std.qd* this_0)
+	unsafe internal static std.qd* InitStringSet(std.qd* this_0)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
-		*(int*)this_0 = hym((std.rh*)this_0);
+		*(int*)this_0 = StringSetNewHead((std.rh*)this_0);
 		return this_0;
 	}
 
 	/// <summary>
 	/// Head node of the set of strings: 40 bytes like its nodes, links to itself, black, nil.
 	/// </summary>
-	unsafe internal static int hym(std.rh* this_0)
+	unsafe internal static int StringSetNewHead(std.rh* this_0)
 	{
 		byte* _Pnode;
 		_Pnode = (byte*)AllocateBytes((uint)1, (uint)40, true);
@@ -2280,18 +2280,18 @@ internal partial class Module1
 		return this_0;
 	}
 
-	unsafe internal static rq* htq(rq* this_0)
+	unsafe internal static rq* InitRq(rq* this_0)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
-		*(int*)this_0 = hyp((std.xw*)this_0);
+		*(int*)this_0 = RqNewHead((std.xw*)this_0);
 		return this_0;
 	}
 
 	/// <summary>
 	/// Head node for the 24-byte xq nodes: links to itself, black, nil.
 	/// </summary>
-	unsafe internal static int hyp(std.xw* this_0)
+	unsafe internal static int RqNewHead(std.xw* this_0)
 	{
 		byte* _Pnode;
 		_Pnode = (byte*)AllocateBytes((uint)1, (uint)24, true);
@@ -2304,13 +2304,13 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool htr(std.qu* _Left, std.qu* _Right)
+	unsafe internal static bool IntVectorIteratorNotEqual(std.qu* _Left, std.qu* _Right)
 	{
 		return !(*(int*)_Left == *(int*)_Right);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool hts(std.qu* _Left, std.qu* _Right)
+	unsafe internal static bool IntVectorIteratorEqual(std.qu* _Left, std.qu* _Right)
 	{
 		return *(int*)_Left == *(int*)_Right;
 	}
@@ -2320,7 +2320,7 @@ internal partial class Module1
 		return (int*)*(int*)this_0;
 	}
 
-	unsafe internal static int* htv(std.qb* this_0)
+	unsafe internal static int* IntVectorData(std.qb* this_0)
 	{
 		return (int*)*(int*)this_0;
 	}
@@ -2328,7 +2328,7 @@ internal partial class Module1
 	/// <summary>
 	/// Address of element _Pos among 4-byte ints. _Pos is not checked against any size.
 	/// </summary>
-	unsafe internal static int* htw(std.qb* this_0, uint _Pos)
+	unsafe internal static int* IntVectorAt(std.qb* this_0, uint _Pos)
 	{
 		return (int*)((int)(_Pos * 4) + *(int*)this_0);
 	}
@@ -2361,23 +2361,23 @@ internal partial class Module1
 		return *(long*)this_0;
 	}
 
-	unsafe internal static std.jg* fkx(std.cr* this_0, std.jg* result)
+	unsafe internal static std.jg* StringVectorEnd(std.cr* this_0, std.jg* result)
 	{
 		*(int*)result = *(int*)((byte*)this_0 + 4);
 		return result;
 	}
 
-	unsafe internal static std.jg* fky(std.cr* this_0, std.jg* result)
+	unsafe internal static std.jg* StringVectorBegin(std.cr* this_0, std.jg* result)
 	{
 		*(int*)result = *(int*)this_0;
 		return result;
 	}
 
 	/// <summary>
-	/// Measures the text up to its terminator and passes that length to the four-argument hue. An
+	/// Measures the text up to its terminator and passes that length to the four-argument FindCString. An
 	/// empty string passes length 0.
 	/// </summary>
-	unsafe internal static uint hue(std.ch* this_0, sbyte* _Ptr, uint _Off)
+	unsafe internal static uint FindCString(std.ch* this_0, sbyte* _Ptr, uint _Off)
 	{
 		uint length = 0;
 		if (*_Ptr != 0)
@@ -2390,10 +2390,10 @@ internal partial class Module1
 			while (*end != 0);
 			length = (uint)(end - _Ptr);
 		}
-		return hue(this_0, _Ptr, _Off, length);
+		return FindCString(this_0, _Ptr, _Off, length);
 	}
 
-	unsafe internal static uint hue(std.ch* this_0, sbyte* _Ptr, uint _Off, uint _Count)
+	unsafe internal static uint FindCString(std.ch* this_0, sbyte* _Ptr, uint _Off, uint _Count)
 	{
 		return FindStringChars(this_0, _Ptr, _Off, _Count);
 	}
@@ -2413,71 +2413,71 @@ internal partial class Module1
 		return _Val;
 	}
 
-	unsafe internal static std.xq* huj(std.xp* this_0)
+	unsafe internal static std.xq* BaseRqIteratorNode(std.xp* this_0)
 	{
 		return (std.xq*)*(int*)this_0;
 	}
 
-	unsafe internal static void huk(std.wj* this_0, std.wj* _Right)
+	unsafe internal static void CompatibleConstEventCallbackIterators(std.wj* this_0, std.wj* _Right)
 	{
 	}
 
-	unsafe internal static EventCallbackInfo* hul(std.wj* this_0)
+	unsafe internal static EventCallbackInfo* ConstEventCallbackIteratorValue(std.wj* this_0)
 	{
 		return (EventCallbackInfo*)*(int*)this_0;
 	}
 
 	/// <summary>
-	/// Steps to the next 12-byte element, the same stride hsy divides by.
+	/// Steps to the next 12-byte element, the same stride EventCallbackVectorSize divides by.
 	/// </summary>
-	unsafe internal static std.xh* hsl(std.xh* this_0)
+	unsafe internal static std.xh* IncrementEventCallbackIterator(std.xh* this_0)
 	{
 		*(int*)this_0 = *(int*)this_0 + 12;
 		return this_0;
 	}
 
-	unsafe internal static std.xh* hum(std.xh* this_0, EventCallbackInfo* _Parg, std._Container_base0* _Pvector)
+	unsafe internal static std.xh* InitEventCallbackIterator(std.xh* this_0, EventCallbackInfo* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)this_0 = (int)_Parg;
 		return this_0;
 	}
 
-	unsafe internal static EventCallbackInfo** hun(std.xr* this_0)
+	unsafe internal static EventCallbackInfo** EventCallbackVectorEndOfStorage(std.xr* this_0)
 	{
 		return (EventCallbackInfo**)((byte*)this_0 + 8);
 	}
 
-	unsafe internal static EventCallbackInfo** huo(std.xr* this_0)
+	unsafe internal static EventCallbackInfo** EventCallbackVectorLast(std.xr* this_0)
 	{
 		return (EventCallbackInfo**)((byte*)this_0 + 4);
 	}
 
-	unsafe internal static EventCallbackInfo** lvh(std.xr* this_0)
+	unsafe internal static EventCallbackInfo** EventCallbackVectorLastRef(std.xr* this_0)
 	{
 		return (EventCallbackInfo**)((byte*)this_0 + 4);
 	}
 
-	unsafe internal static EventCallbackInfo** hup(std.xr* this_0)
+	unsafe internal static EventCallbackInfo** EventCallbackVectorFirst(std.xr* this_0)
 	{
 		return (EventCallbackInfo**)this_0;
 	}
 
-	unsafe internal static EventCallbackInfo** lvi(std.xr* this_0)
+	unsafe internal static EventCallbackInfo** EventCallbackVectorFirstRef(std.xr* this_0)
 	{
 		return (EventCallbackInfo**)this_0;
 	}
 
-	unsafe internal static std.xs* huq(std.xr* this_0)
+	unsafe internal static std.xs* EventCallbackVectorPair(std.xr* this_0)
 	{
 		return (std.xs*)this_0;
 	}
 
-	unsafe internal static std.xt* hur(std.xr* this_0)
+	unsafe internal static std.xt* EventCallbackVectorAllocator(std.xr* this_0)
 	{
 		return (std.xt*)this_0;
 	}
 
-	unsafe internal static std.xr* hus(std.xr* this_0)
+	unsafe internal static std.xr* InitEventCallbackVectorData(std.xr* this_0)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
@@ -2485,28 +2485,28 @@ internal partial class Module1
 		return this_0;
 	}
 
-	unsafe internal static std.xi* hso(std.xi* this_0)
+	unsafe internal static std.xi* IncrementRqIterator(std.xi* this_0)
 	{
-		hxk((std.xp*)this_0);
+		IncrementBaseRqIterator((std.xp*)this_0);
 		return this_0;
 	}
 
 	/// <summary>
 	/// The xq nodes are tree nodes (the iterator's value sits at 16), so this is the same in-order
-	/// step as hfa.
+	/// step as IncrementBaseIntMapIterator.
 	/// </summary>
-	unsafe internal static std.xp* hxk(std.xp* this_0)
+	unsafe internal static std.xp* IncrementBaseRqIterator(std.xp* this_0)
 	{
-		hfa((std.vk*)this_0);
+		IncrementBaseIntMapIterator((std.vk*)this_0);
 		return this_0;
 	}
 
-	unsafe internal static std.xj* hut(std.xi* this_0)
+	unsafe internal static std.xj* RqIteratorPointer(std.xi* this_0)
 	{
 		return (std.xj*)(*(int*)this_0 + (uint)16);
 	}
 
-	unsafe internal static std.xi* huu(std.xi* this_0, std.xq* _Pnode, std.xv* _Plist)
+	unsafe internal static std.xi* InitRqIterator(std.xi* this_0, std.xq* _Pnode, std.xv* _Plist)
 	{
 		*(int*)this_0 = (int)_Pnode;
 		return this_0;
@@ -2518,12 +2518,12 @@ internal partial class Module1
 		return *(int*)_Left == *(int*)_Right;
 	}
 
-	unsafe internal static uint* huw(std.xw* this_0)
+	unsafe internal static uint* RqSizeField(std.xw* this_0)
 	{
 		return (uint*)((byte*)this_0 + 4);
 	}
 
-	unsafe internal static std.xq** hux(std.xw* this_0)
+	unsafe internal static std.xq** RqHeadField(std.xw* this_0)
 	{
 		return (std.xq**)this_0;
 	}
