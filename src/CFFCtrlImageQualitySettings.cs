@@ -166,6 +166,6 @@ internal static unsafe class CFFCtrlImageQualitySettings
 
     internal static int SetMonochromeTunes(FFTCtrlImageQualitySettings* ctrl, int lTuneWC, int lTuneRG, bool bUpdatePosition, bool bNotify)
     {
-        return Module1.jgg(ctrl, lTuneWC, lTuneRG, bUpdatePosition, bNotify);
+        return Module1.ImageQualitySetMonochromeTunes(ctrl, lTuneWC, lTuneRG, bUpdatePosition, bNotify);
     }
 }

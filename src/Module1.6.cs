@@ -10,8 +10,8 @@ partial class Module1
     {
         FFTCtrlLiveviewNav* e = (FFTCtrlLiveviewNav*) @new((uint) sizeof(FFTCtrlLiveviewNav));
         InitControl((FFTBase*) e);
-        jpq(e, jpc(e));
-        jjm(jja(), e);
+        jpq(e, LiveviewNavZoom(e));
+        LiveviewAttachNav(SharedLiveview(), e);
         return e;
     }
 
@@ -28,13 +28,13 @@ partial class Module1
     }
 
     /// <summary>
-    /// Puts the navigator's frame at top, left of the navigator's picture (turned back as jox says:
+    /// Puts the navigator's frame at top, left of the navigator's picture (turned back as LiveviewNavRotation says:
     /// 1 and 3 swap the two) and the zoomed area with it; the frame is then worked out again, so
     /// that it stays on the image. With bSendEvent the attached controls are told (1009).
     /// </summary>
     internal static unsafe void jpo(FFTCtrlLiveviewNav* e, double top, double left, bool bSendEvent)
     {
-        switch (jox(e)) {
+        switch (LiveviewNavRotation(e)) {
             case 1:
             case 3:
                 e->navPosX = top;
@@ -50,13 +50,13 @@ partial class Module1
         jpr(e);
 
         if (bSendEvent) {
-            LiveView_SendEvent(jja(), 1009, 0, true);
+            LiveView_SendEvent(SharedLiveview(), 1009, 0, true);
         }
     }
 
     internal static unsafe void jpp(FFTCtrlLiveviewNav* e, int val, bool bSendEvent)
     {
-        jkl(jja(), val, bSendEvent, true);
+        LiveviewSetZoomByNav(SharedLiveview(), val, bSendEvent, true);
     }
 
     internal static unsafe void jpq(FFTCtrlLiveviewNav* e, int val)
@@ -80,11 +80,11 @@ partial class Module1
     /// </summary>
     internal static unsafe void jpr(FFTCtrlLiveviewNav* e)
     {
-        FFTCtrlLiveview* liveview = jja();
+        FFTCtrlLiveview* liveview = SharedLiveview();
         double imageWidth = e->liveImageWidth;
         double imageHeight = e->liveImageHeight;
 
-        if (jjk(liveview) == 0 || !jnd(liveview, e->liveImageWidth, e->liveImageHeight, &imageWidth, &imageHeight)) {
+        if (LiveviewHasFrame(liveview) == 0 || !LiveviewFitImage(liveview, e->liveImageWidth, e->liveImageHeight, &imageWidth, &imageHeight)) {
             imageWidth = e->liveImageWidth;
             imageHeight = e->liveImageHeight;
         }
@@ -103,12 +103,12 @@ partial class Module1
 
     internal static unsafe void jpt(FFTCtrlLiveviewNav* e, int x, int y)
     {
-        jlv(jja(), x, y, false, true);
+        LiveviewMoveFocusPoint(SharedLiveview(), x, y, false, true);
     }
 
     internal static unsafe void jpu(FFTCtrlLiveviewNav* e)
     {
-        if (jjk(jja()) != 0) {
+        if (LiveviewHasFrame(SharedLiveview()) != 0) {
             double zoomRate = (double) e->zoom / 100.0;
             double zoomedWidth = e->navFrameWidth * zoomRate;
             double zoomedHeight = e->navFrameHeight * zoomRate;
@@ -119,45 +119,45 @@ partial class Module1
             double posY = (e->navPosY - (e->liveImageHeight - zoomedHeight) * 0.5) / zoomedHeight;
             double posX = (e->navPosX - (e->liveImageWidth - zoomedWidth) * 0.5) / zoomedWidth;
             // The Y rate is passed before the X rate, here and in the unzoomed branch below.
-            jkr(jja(), posY, posX);
+            LiveviewPlaceZoomArea(SharedLiveview(), posY, posX);
         }
         else {
             // Without zoom the position is a plain fraction of the live image size. These are
             // double divisions, so a zero size gives infinity or NaN rather than an exception.
             double rateY = e->navPosY / e->liveImageHeight;
             double rateX = e->navPosX / e->liveImageWidth;
-            jkr(jja(), rateY, rateX);
+            LiveviewPlaceZoomArea(SharedLiveview(), rateY, rateX);
         }
     }
 
     internal static unsafe int jqb(FFTCtrlLiveviewNav* e, float frameWidth, float frameHeight, float* pTransX, float* pTransY, float* pTransW, float* pTransH)
     {
-        return jmy(jja(), frameWidth, frameHeight, pTransX, pTransY, pTransW, pTransH);
+        return LiveviewDrawRect(SharedLiveview(), frameWidth, frameHeight, pTransX, pTransY, pTransW, pTransH);
     }
 
     internal static unsafe bool jqc(FFTCtrlLiveviewNav* e, double frameWidth, double frameHeight, double* pImageWidth, double* pImageHeight)
     {
-        return jnd(jja(), frameWidth, frameHeight, pImageWidth, pImageHeight);
+        return LiveviewFitImage(SharedLiveview(), frameWidth, frameHeight, pImageWidth, pImageHeight);
     }
 
     internal static unsafe int jqd(FFTCtrlLiveviewNav* e)
     {
-        return jjk(jja());
+        return LiveviewHasFrame(SharedLiveview());
     }
 
     internal static unsafe int jqe(FFTCtrlLiveviewNav* e)
     {
-        return jkj(jja());
+        return LiveviewRunning(SharedLiveview());
     }
 
     internal static unsafe int jqf(FFTCtrlLiveviewNav* e)
     {
-        return jja()->hostFrameHeight;
+        return SharedLiveview()->hostFrameHeight;
     }
 
     internal static unsafe int jqg(FFTCtrlLiveviewNav* e)
     {
-        return jja()->hostFrameWidth;
+        return SharedLiveview()->hostFrameWidth;
     }
 
     internal static unsafe int jqh(FFTCtrlLiveview* e)
@@ -172,12 +172,12 @@ partial class Module1
 
     internal static unsafe int jqq(FFTCtrlLiveViewSwitchAndZoom* e)
     {
-        // The jji call is bracketed by two SendCameraCommand calls on the same mutex handle, and both run
-        // whatever status jji returns.
+        // The LiveviewStart call is bracketed by two SendCameraCommand calls on the same mutex handle, and both run
+        // whatever status LiveviewStart returns.
         SendCameraCommand(e->mutexHandle, 0x69);
-        int stat = jji(jja(), 0);
+        int stat = LiveviewStart(SharedLiveview(), 0);
 
-        // The flag is set only when jji returns status 0. jqx later passes it to jll.
+        // The flag is set only when LiveviewStart returns status 0. jqx later passes it to LiveviewStopIfStarted.
         if (stat == 0) {
             e->bStartedBySwitchModule = true;
         }
@@ -193,50 +193,50 @@ partial class Module1
     internal static unsafe void jqs(FFTCtrlLiveViewSwitchAndZoom* e, int zoom)
     {
         SendCameraCommand(e->mutexHandle, 0x69);
-        jkp(jja(), zoom, true, true);
+        LiveviewApplyZoom(SharedLiveview(), zoom, true, true);
         SendCameraCommand(e->mutexHandle, 0x6A);
     }
 
     internal static unsafe int jqt(FFTCtrlLiveViewSwitchAndZoom* e)
     {
-        return jja()->zoomInLens;
+        return SharedLiveview()->zoomInLens;
     }
 
     internal static unsafe int jqu(FFTCtrlLiveViewSwitchAndZoom* e)
     {
-        return jks(jja());
+        return LiveviewZoomStepCount(SharedLiveview());
     }
 
     internal static unsafe int jqv(FFTCtrlLiveViewSwitchAndZoom* e, int pos)
     {
-        return jkt(jja(), pos);
+        return LiveviewSetZoomStep(SharedLiveview(), pos);
     }
 
     internal static unsafe int jqw(FFTCtrlLiveViewSwitchAndZoom* e)
     {
-        return jku(jja());
+        return LiveviewZoomStep(SharedLiveview());
     }
 
     internal static unsafe void jqx(FFTCtrlLiveViewSwitchAndZoom* e)
     {
-        jll(jja(), e->bStartedBySwitchModule != false);
+        LiveviewStopIfStarted(SharedLiveview(), e->bStartedBySwitchModule != false);
     }
 
     internal static unsafe int jqy(FFTCtrlLiveViewSwitchAndZoom* e)
     {
-        return jkj(jja());
+        return LiveviewRunning(SharedLiveview());
     }
 
     internal static unsafe void jqz(FFTCtrlLiveViewSwitchAndZoom* e, bool isLiveviewRunning)
     {
-        // The current status is read before jlm runs, and the running state is passed inverted.
-        int liveviewStatus = jja()->liveviewStatus;
-        jlm(jja(), liveviewStatus, !isLiveviewRunning);
+        // The current status is read before LiveviewSendState runs, and the running state is passed inverted.
+        int liveviewStatus = SharedLiveview()->liveviewStatus;
+        LiveviewSendState(SharedLiveview(), liveviewStatus, !isLiveviewRunning);
     }
 
     internal static unsafe void jra(FFTCtrlLiveViewSwitchAndZoom* e, int zoomVal)
     {
-        jkk(jja(), zoomVal, true, true, true);
+        LiveviewSetZoom(SharedLiveview(), zoomVal, true, true, true);
     }
 
     /// <summary>
@@ -301,7 +301,7 @@ partial class Module1
         InitControl((FFTBase*) e);
         e->verticalNumGridSelected = 3;
         e->horizonNumGridSelected = 3;
-        jjn(jja(), e);
+        LiveviewAttachOverlaySetting(SharedLiveview(), e);
         OverlayResetAdjust(e);
         return e;
     }
@@ -312,7 +312,7 @@ partial class Module1
     internal static unsafe void OverlaySetShow(FFTCtrlOverlaySetting* e, bool bShow)
     {
         *((byte*) e + 376) = bShow ? (byte) 1 : (byte) 0;
-        jjt(jja());
+        LiveviewOverlayChanged(SharedLiveview());
     }
 
     internal static unsafe void OverlaySetHandTool(FFTCtrlOverlaySetting* e, bool bOn)
@@ -331,7 +331,7 @@ partial class Module1
         }
 
         *(int*) ((byte*) e + 380 + index * 4) = Math.Max(overlayAdjustMinimums[index], Math.Min(overlayAdjustMaximums[index], value));
-        jjt(jja());
+        LiveviewOverlayChanged(SharedLiveview());
     }
 
     internal static unsafe void OverlayResetAdjust(FFTCtrlOverlaySetting* e)
@@ -340,7 +340,7 @@ partial class Module1
             *(int*) ((byte*) e + 380 + index * 4) = overlayAdjustDefaults[index];
         }
 
-        jjt(jja());
+        LiveviewOverlayChanged(SharedLiveview());
     }
 
     internal static unsafe void jry(FFTCtrlOverlaySetting* e, sbyte* overlayImagePath)
@@ -359,8 +359,8 @@ partial class Module1
             dest = dest + 1;
         } while (ch != 0);
 
-        // jjt runs only after the new path, including its terminator, is in place.
-        jjt(jja());
+        // LiveviewOverlayChanged runs only after the new path, including its terminator, is in place.
+        LiveviewOverlayChanged(SharedLiveview());
     }
 
     internal static unsafe void jse(FFTCtrlOverlaySetting* e)
@@ -370,32 +370,32 @@ partial class Module1
     internal static unsafe void jsg(FFTCtrlOverlaySetting* e)
     {
         e->btnGrid = true;
-        jju(jja());
+        LiveviewShowGrid(SharedLiveview());
     }
 
     internal static unsafe void jsh(FFTCtrlOverlaySetting* e)
     {
         e->btnGrid = false;
-        jjv(jja());
+        LiveviewHideGrid(SharedLiveview());
     }
 
     internal static unsafe void jsi(FFTCtrlOverlaySetting* e)
     {
         e->btnCenterMark = true;
-        jkw(jja());
+        LiveviewShowCenterMark(SharedLiveview());
     }
 
     internal static unsafe void jsj(FFTCtrlOverlaySetting* e)
     {
         e->btnCenterMark = false;
-        jkx(jja());
+        LiveviewHideCenterMark(SharedLiveview());
     }
 
     internal static unsafe void jsl(FFTCtrlOverlaySetting* e, int verticalVal, int horizontalVal)
     {
         e->verticalNumGridSelected = verticalVal;
         e->horizonNumGridSelected = horizontalVal;
-        jkb(jja());
+        LiveviewGridCountChanged(SharedLiveview());
     }
 
     // The sequential shooting control.
@@ -430,7 +430,7 @@ partial class Module1
         timelapse->cyclicShootCount = 10;
         jza(timelapse);
 
-        jjs(jja(), e);
+        LiveviewAttachSequentialShooting(SharedLiveview(), e);
 
         lock (sequentialControls)
         {
@@ -469,9 +469,9 @@ partial class Module1
             iya(camera, null);
         }
 
-        if (g_pFFTCtrlLiveview != null && jix(g_pFFTCtrlLiveview) == e)
+        if (g_pFFTCtrlLiveview != null && LiveviewGetSequentialShooting(g_pFFTCtrlLiveview) == e)
         {
-            jjs(g_pFFTCtrlLiveview, null);
+            LiveviewAttachSequentialShooting(g_pFFTCtrlLiveview, null);
         }
 
         DeleteControl((FFTBase*) e);
@@ -1206,9 +1206,9 @@ partial class Module1
 
             result = WaitForCameraFree(e->sdkHandle, 10000);
 
-            // Only a non-zero result from WaitForCameraFree triggers jjj.
+            // Only a non-zero result from WaitForCameraFree triggers LiveviewInterrupt.
             if (result != 0) {
-                jjj(jja(), 1, 1, 0, 0);
+                LiveviewInterrupt(SharedLiveview(), 1, 1, 0, 0);
             }
 
             return result;
@@ -1758,7 +1758,7 @@ partial class Module1
     {
         FFTCtrlWhiteBlackWarn* e = (FFTCtrlWhiteBlackWarn*) @new((uint) sizeof(FFTCtrlWhiteBlackWarn));
         InitControl((FFTBase*) e);
-        jjr(jja(), e);
+        LiveviewAttachWhiteBlackWarn(SharedLiveview(), e);
         return e;
     }
 
@@ -1767,8 +1767,8 @@ partial class Module1
         FFTController *ctrlHandle;
 
         e->isShowImage = true;
-        ctrlHandle = (FFTController*)jja();
-        jlh(ctrlHandle);
+        ctrlHandle = (FFTController*)SharedLiveview();
+        LiveviewShowWhiteBlackWarn(ctrlHandle);
     }
 
     internal static unsafe void kbe(FFTCtrlWhiteBlackWarn* e)
@@ -1776,8 +1776,8 @@ partial class Module1
         FFTController *ctrlHandle;
 
         e->isShowImage = false;
-        ctrlHandle = (FFTController*)jja();
-        jli(ctrlHandle);
+        ctrlHandle = (FFTController*)SharedLiveview();
+        LiveviewHideWhiteBlackWarn(ctrlHandle);
     }
 
     /// <summary>

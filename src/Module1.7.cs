@@ -1907,7 +1907,7 @@ partial class Module1
         FFTCtrlFocusSetting *e = (FFTCtrlFocusSetting *)@new((uint)sizeof(FFTCtrlFocusSetting));
         InitControl((FFTBase *)e);
         e->isFocusAreaOn = CameraGet(e->sdkHandle, BodyProp.FocusArea) == 1;
-        jjp(jja(), e);
+        LiveviewAttachFocusSetting(SharedLiveview(), e);
         return e;
     }
     /// <summary>

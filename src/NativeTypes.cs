@@ -128,7 +128,7 @@ public unsafe struct FFTCtrlLiveViewSwitchAndZoom
 }
 
 /// <summary>
-/// The live view, an object of 1049088 bytes made by jja: its lock at 116, the frame buffer at
+/// The live view, an object of 1049088 bytes made by SharedLiveview: its lock at 116, the frame buffer at
 /// 140 (1 MB), the frame size at 1048716, the attached controls from 1048720, its state from
 /// 1048764. Mono loads no value type of that size, so the struct stands for its start and the
 /// named values are read at their offsets.

@@ -151,16 +151,16 @@ public unsafe class CameraTests
 	{
 		if (Module1.g_pFFCamera == null)
 			Module1.g_pFFCamera = Camera();
-		FFTCtrlLiveview* liveView = Module1.jja();
-		Assert.Equal(0, Module1.jji(liveView, 0));
-		for (int i = 0; i < 50 && Module1.jjk(liveView) == 0; i++)
+		FFTCtrlLiveview* liveView = Module1.SharedLiveview();
+		Assert.Equal(0, Module1.LiveviewStart(liveView, 0));
+		for (int i = 0; i < 50 && Module1.LiveviewHasFrame(liveView) == 0; i++)
 			Thread.Sleep(50);
 		int size;
-		byte* frame = Module1.jkc(liveView, &size, 1);
+		byte* frame = Module1.LiveviewGetFrame(liveView, &size, 1);
 		Assert.True(size > 2 && frame[0] == 0xFF && frame[1] == 0xD8);
-		Module1.jke(liveView, frame);
-		Module1.jjj(liveView, 1, 1, 0, 0);
-		Assert.Equal(0, Module1.jkj(liveView));
+		Module1.LiveviewFreeFrame(liveView, frame);
+		Module1.LiveviewInterrupt(liveView, 1, 1, 0, 0);
+		Assert.Equal(0, Module1.LiveviewRunning(liveView));
 	}
 
 	[Fact]

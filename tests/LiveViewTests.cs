@@ -23,19 +23,19 @@ public unsafe class LiveViewTests : IDisposable
 
 	public void Dispose()
 	{
-		Module1.jjj(Module1.jja(), 1, 0, 0, 0);
-		*(int*)((byte*)Module1.jja() + 1049044) = 0;
+		Module1.LiveviewInterrupt(Module1.SharedLiveview(), 1, 0, 0, 0);
+		*(int*)((byte*)Module1.SharedLiveview() + 1049044) = 0;
 		panel?.Dispose();
 		Preferences.Set("Histogram", histogramPreference);
 		Module1.g_pFFCamera = saved;
-		Module1.ControlRefreshCamera((FFTBase*)Module1.jja());
+		Module1.ControlRefreshCamera((FFTBase*)Module1.SharedLiveview());
 	}
 
 	/// <summary>The panel as expanded for the first time, over a new camera of the model.</summary>
 	private T Panel<T>(string model = "full") where T : Control, new()
 	{
 		Module1.g_pFFCamera = TestSetup.ArrivedCamera(model);
-		Module1.ControlRefreshCamera((FFTBase*)Module1.jja());
+		Module1.ControlRefreshCamera((FFTBase*)Module1.SharedLiveview());
 		T made = new T();
 		panel = made;
 		_ = made.Handle;
@@ -60,8 +60,8 @@ public unsafe class LiveViewTests : IDisposable
 		return condition();
 	}
 
-	private static double RateY => *(double*)((byte*)Module1.jja() + 1048928);
-	private static double RateX => *(double*)((byte*)Module1.jja() + 1048936);
+	private static double RateY => *(double*)((byte*)Module1.SharedLiveview() + 1048928);
+	private static double RateX => *(double*)((byte*)Module1.SharedLiveview() + 1048936);
 
 	private void Mouse(string handler, double x, double y) =>
 		Call("screenImage_" + handler, Field<PictureBox>("screenImage"), new MouseEventArgs(MouseButtons.Left, 1, (int)x, (int)y, 0));
@@ -69,11 +69,11 @@ public unsafe class LiveViewTests : IDisposable
 	/// <summary>A navigator showing a frame, zoomed in one step with its plus button.</summary>
 	private SubScreen ZoomedNavigator(int turn = 0)
 	{
-		*(int*)((byte*)Module1.jja() + 1049044) = turn;
+		*(int*)((byte*)Module1.SharedLiveview() + 1049044) = turn;
 		SubScreen navigator = Panel<SubScreen>();
 		Assert.True(Until(() => Field<PictureBox>("screenImage").Image != null));
 		Field<Button>("btnPlus").PerformClick();
-		Assert.True(Until(() => Module1.jpc(navigator.FFTCtrl) > 100 && Field<double>("naviWidth") * Field<double>("naviHeight") < 394 * 296 * 0.7));
+		Assert.True(Until(() => Module1.LiveviewNavZoom(navigator.FFTCtrl) > 100 && Field<double>("naviWidth") * Field<double>("naviHeight") < 394 * 296 * 0.7));
 		return navigator;
 	}
 
@@ -81,7 +81,7 @@ public unsafe class LiveViewTests : IDisposable
 	public void TheNavigatorShowsTheLiveViewFrameWithTheWholeImageFramed()
 	{
 		SubScreen navigator = Panel<SubScreen>();
-		Assert.Equal(1, Module1.jpe(navigator.FFTCtrl));
+		Assert.Equal(1, Module1.LiveviewNavRunning(navigator.FFTCtrl));
 		Assert.True(Until(() => Field<PictureBox>("screenImage").Image != null));
 		Assert.True(Until(() => Field<double>("naviWidth") > 390));
 		Assert.Equal(394, Field<PictureBox>("screenImage").Width);
@@ -94,13 +94,13 @@ public unsafe class LiveViewTests : IDisposable
 	{
 		SubScreen navigator = ZoomedNavigator();
 		Assert.Equal(2, Field<TrackBar>("zoomSlider").Value);
-		Assert.Equal(130, Module1.jpc(navigator.FFTCtrl));
+		Assert.Equal(130, Module1.LiveviewNavZoom(navigator.FFTCtrl));
 		Assert.Equal(394 / 1.3, Field<double>("naviWidth"), 0);
 		Assert.True(Field<double>("naviLeft") > 0);
 
 		// The worker of an earlier click that comes last leaves the zoom of the latest.
 		Call("backgroundZoomSliderMouseUp", null, new DoWorkEventArgs(1));
-		Assert.Equal(130, Module1.jpc(navigator.FFTCtrl));
+		Assert.Equal(130, Module1.LiveviewNavZoom(navigator.FFTCtrl));
 	}
 
 	[Fact]
@@ -112,15 +112,15 @@ public unsafe class LiveViewTests : IDisposable
 		foreach (int zoom in new[] { 130, 200, 300, 400, 800 })
 		{
 			Field<Button>("btnPlus").PerformClick();
-			Assert.True(Until(() => Module1.jpc(navigator.FFTCtrl) == zoom));
+			Assert.True(Until(() => Module1.LiveviewNavZoom(navigator.FFTCtrl) == zoom));
 		}
 		Field<Button>("btnPlus").PerformClick();
 		Thread.Sleep(200);
 		Application.DoEvents();
 		Assert.Equal(6, Field<TrackBar>("zoomSlider").Value);
-		Assert.Equal(800, Module1.jpc(navigator.FFTCtrl));
-		Assert.Equal(800, Module1.jkt(Module1.jja(), 99));
-		Assert.Equal(100, Module1.jkt(Module1.jja(), -5));
+		Assert.Equal(800, Module1.LiveviewNavZoom(navigator.FFTCtrl));
+		Assert.Equal(800, Module1.LiveviewSetZoomStep(Module1.SharedLiveview(), 99));
+		Assert.Equal(100, Module1.LiveviewSetZoomStep(Module1.SharedLiveview(), -5));
 	}
 
 	[Fact]
@@ -131,7 +131,7 @@ public unsafe class LiveViewTests : IDisposable
 		Field<Button>("btnPlus").PerformClick();
 		Thread.Sleep(300);
 		Application.DoEvents();
-		Assert.Equal(100, Module1.jpc(navigator.FFTCtrl));
+		Assert.Equal(100, Module1.LiveviewNavZoom(navigator.FFTCtrl));
 	}
 
 	[Theory]
@@ -178,7 +178,7 @@ public unsafe class LiveViewTests : IDisposable
 	private void KnownFrame(int luminance, int red, int green, int blue, long pixels)
 	{
 		byte* histogram = (byte*)((UiHistogram)panel).FFTCtrl;
-		Module1.jdh((FFTCtrlHistogram*)histogram);
+		Module1.HistogramClear((FFTCtrlHistogram*)histogram);
 		long* table = (long*)(histogram + 120);
 		table[luminance] = table[256 + red] = table[512 + green] = table[768 + blue] = pixels;
 		for (int k = 0; k < 4; k++)
@@ -240,9 +240,9 @@ public unsafe class LiveViewTests : IDisposable
 	{
 		Preferences.Set("Histogram", "Luminance");
 		Panel<UiHistogram>("none");
-		Module1.jlh((FFTController*)Module1.jja());
+		Module1.LiveviewShowWhiteBlackWarn((FFTController*)Module1.SharedLiveview());
 		KnownFrame(128, 128, 128, 128, 1000);
-		Module1.jli((FFTController*)Module1.jja());
+		Module1.LiveviewHideWhiteBlackWarn((FFTController*)Module1.SharedLiveview());
 		Assert.Equal(Color.FromArgb(85, 0, 0).ToArgb(), HistogramPixel(255, 50).ToArgb());
 		Assert.Equal(Color.FromArgb(0, 0, 85).ToArgb(), HistogramPixel(0, 50).ToArgb());
 	}
@@ -275,7 +275,7 @@ public unsafe class LiveViewTests : IDisposable
 		Call("pictureBoxOverlayImage_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
 		Field<CheckBox>("checkBoxOverlay").Checked = true;
 		Assert.Equal(path, Module1.lbw(Module1.kyk(tool.ctrlOverlay)));
-		Assert.True(Module1.kza(Module1.jja()) && Module1.kyj(tool.ctrlOverlay));
+		Assert.True(Module1.kza(Module1.SharedLiveview()) && Module1.kyj(tool.ctrlOverlay));
 		Assert.NotNull(Field<PictureBox>("pictureBoxOverlayImage").Image);
 
 		Call("ev_Alpha", null, 100);
@@ -320,10 +320,10 @@ public unsafe class LiveViewTests : IDisposable
 		UiAssistTool tool = Panel<UiAssistTool>();
 		Field<CheckBox>("checkBoxGuideLine").Checked = true;
 		Assert.True(Module1.kyr(tool.ctrlGuideline));
-		Assert.True(Module1.kzb(Module1.jja()));
+		Assert.True(Module1.kzb(Module1.SharedLiveview()));
 		Pick("Red");
 		Assert.True(Until(() => Field<Label>("lbl_GuideLineColorValue").Text == "Red"));
-		Assert.Equal(2, Module1.jcj(tool.ctrlGuideline));
+		Assert.Equal(2, Module1.GuidelineColor(tool.ctrlGuideline));
 		Call("GuideLineColor_MouseWheel", null, new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
 		Assert.True(Until(() => Field<Label>("lbl_GuideLineColorValue").Text == "Green"));
 	}
@@ -337,7 +337,7 @@ public unsafe class LiveViewTests : IDisposable
 		Assert.Equal(6, tool.ctrlOverlay->verticalNumGridSelected);
 		Assert.Equal(4, tool.ctrlOverlay->horizonNumGridSelected);
 		Assert.True(tool.ctrlOverlay->btnCenterMark);
-		Assert.True(Module1.kzd(Module1.jja()));
+		Assert.True(Module1.kzd(Module1.SharedLiveview()));
 	}
 
 	[Fact]
@@ -346,9 +346,9 @@ public unsafe class LiveViewTests : IDisposable
 		UiAssistTool tool = Panel<UiAssistTool>();
 		var box = Field<CheckBox>("checkBoxOverUnderExposedWarning");
 		box.Checked = true;
-		Assert.True(Module1.ldz(tool.ctrlWhiteBlackWarn) && Module1.kyz(Module1.jja()));
+		Assert.True(Module1.ldz(tool.ctrlWhiteBlackWarn) && Module1.kyz(Module1.SharedLiveview()));
 		box.Checked = false;
-		Assert.False(Module1.ldz(tool.ctrlWhiteBlackWarn) || Module1.kyz(Module1.jja()));
+		Assert.False(Module1.ldz(tool.ctrlWhiteBlackWarn) || Module1.kyz(Module1.SharedLiveview()));
 	}
 
 	[Fact]

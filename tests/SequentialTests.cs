@@ -239,7 +239,7 @@ public unsafe class SequentialTests : IDisposable
 		Call("ui_enable");
 		Assert.True(Field<CheckBox>("fb_Check").Enabled);
 
-		Assert.Equal(0, Module1.jji(Module1.jja(), 0));
+		Assert.Equal(0, Module1.LiveviewStart(Module1.SharedLiveview(), 0));
 		try
 		{
 			Call("ui_enable");
@@ -249,7 +249,7 @@ public unsafe class SequentialTests : IDisposable
 		}
 		finally
 		{
-			Module1.jjj(Module1.jja(), 1, 0, 0, 0);
+			Module1.LiveviewInterrupt(Module1.SharedLiveview(), 1, 0, 0, 0);
 		}
 	}
 

@@ -200,12 +200,12 @@ public unsafe class TrayTests : IDisposable
 			Toggle<UiHistogram>(pro);
 			Toggle<SubScreen>(pro);
 			Toggle<UiHistogram>(pro);
-			Assert.Equal(1, Module1.jkj(Module1.jja()));
+			Assert.Equal(1, Module1.LiveviewRunning(Module1.SharedLiveview()));
 			Toggle<SubScreen>(pro);
-			Assert.Equal(0, Module1.jkj(Module1.jja()));
+			Assert.Equal(0, Module1.LiveviewRunning(Module1.SharedLiveview()));
 			Toggle<SubScreen>(pro);
-			Assert.Equal(1, Module1.jkj(Module1.jja()));
-			Module1.jjj(Module1.jja(), 1, 0, 0, 0);
+			Assert.Equal(1, Module1.LiveviewRunning(Module1.SharedLiveview()));
+			Module1.LiveviewInterrupt(Module1.SharedLiveview(), 1, 0, 0, 0);
 		}
 	}
 

@@ -253,9 +253,9 @@ namespace tether_dravonor
                 if (m_bClosed) return;
 
                 // A -1 result skips both the second call and the redraw.
-                if (-1 != Module1.jgg(m_CtrlImageQualitySettings, tunes.lTuneWC, tunes.lTuneRG, true, false))
+                if (-1 != Module1.ImageQualitySetMonochromeTunes(m_CtrlImageQualitySettings, tunes.lTuneWC, tunes.lTuneRG, true, false))
                 {
-                    Module1.jiq(m_CtrlImageQualitySettings, tunes.lTuneRG, tunes.lTuneWC);
+                    Module1.ImageQualitySetChartPosition(m_CtrlImageQualitySettings, tunes.lTuneRG, tunes.lTuneWC);
 
                     // Draw touches controls, so it is marshalled to the UI thread. The lock keeps
                     // the close and the release waiting, so the form still has its handle here.
@@ -324,7 +324,7 @@ namespace tether_dravonor
                 m_bClosed = true;
                 if (m_bButtonOK == false && m_Init == true)
                 {
-                    Module1.jgg(m_CtrlImageQualitySettings, m_previousWC, m_previousRG, true, false);
+                    Module1.ImageQualitySetMonochromeTunes(m_CtrlImageQualitySettings, m_previousWC, m_previousRG, true, false);
                 }
             }
         }

@@ -261,10 +261,10 @@ namespace tether_dravonor
         {
             SetShowCtrl(((SettingPanel)sender).view, 0);
             // The live view that the histogram and the navigator start stops once neither shows.
-            if (Module1.jkj(Module1.jja()) == 1 && Module1.ControlShown((FFTBase*)ui_Histogram.FFTCtrl) == 0
+            if (Module1.LiveviewRunning(Module1.SharedLiveview()) == 1 && Module1.ControlShown((FFTBase*)ui_Histogram.FFTCtrl) == 0
                 && Module1.ControlShown((FFTBase*)ui_LiveViewNav.FFTCtrl) == 0)
             {
-                Module1.jjj(Module1.jja(), 1, 1, 0, 0);
+                Module1.LiveviewInterrupt(Module1.SharedLiveview(), 1, 1, 0, 0);
             }
             SettingControls.SettingControlsClosed eventHandler = Closed;
             if (eventHandler != null)

@@ -142,7 +142,7 @@ namespace tether_dravonor
         private unsafe void resetUI()
         {
             // 回転の方向
-            switch (Module1.jox(FFTCtrl))
+            switch (Module1.LiveviewNavRotation(FFTCtrl))
             {
                 // Cases 0 and 2 keep the viewport shape. Cases 1 and 3 swap both the box size and
                 // the two focus coordinates, e.g. a 640x480 viewport gives a 480x640 picture box.
@@ -171,7 +171,7 @@ namespace tether_dravonor
             Module1.jpq(FFTCtrl, 100);
 
             // ズームバー最大値を取得
-            this.zoomSlider.Maximum = Module1.jpi(FFTCtrl);
+            this.zoomSlider.Maximum = Module1.LiveviewNavZoomStepCount(FFTCtrl);
 
             // ズームバーを最小位置に設定
             this.zoomSlider.Value = 1;
@@ -251,7 +251,7 @@ namespace tether_dravonor
             this.imgBase.SuspendLayout();
             this.panelZoom.SuspendLayout();
             // 回転の方向
-            switch (Module1.jox(FFTCtrl))
+            switch (Module1.LiveviewNavRotation(FFTCtrl))
             {
                 case 0:
                 case 2:
@@ -322,8 +322,8 @@ namespace tether_dravonor
         /// </summary>
         private unsafe void ui_naviMove()
         {
-            // The frame is recomputed only while jpd reports false.
-            if (Module1.jpd(FFTCtrl) == false)
+            // The frame is recomputed only while LiveviewNavFocusChecking reports false.
+            if (Module1.LiveviewNavFocusChecking(FFTCtrl) == false)
             {
                 naviUpdate();
             }
@@ -335,7 +335,7 @@ namespace tether_dravonor
         private unsafe void setNaviPosition()
         {
             // 回転の方向
-            switch (Module1.jox(FFTCtrl))
+            switch (Module1.LiveviewNavRotation(FFTCtrl))
             {
                 // In cases 1 and 3 the X and Y of lclImageBx and dDispSize are swapped, so the
                 // frame matches the turned picture box.
@@ -374,7 +374,7 @@ namespace tether_dravonor
             this.naviBorderRight.Height = (int)this.naviHeight;
 
             // 回転の方向
-            switch (Module1.jox(FFTCtrl))
+            switch (Module1.LiveviewNavRotation(FFTCtrl))
             {
                 case 0:
                 case 2:
@@ -417,7 +417,7 @@ namespace tether_dravonor
         private unsafe void setFocusPointPosition()
         {
             // 回転の方向
-            switch (Module1.jox(FFTCtrl))
+            switch (Module1.LiveviewNavRotation(FFTCtrl))
             {
                 // Maps the screen movement into the turned image. Case 1 sends (dx, dy) as (-dy,
                 // dx), case 2 as (-dx, -dy), case 3 as (dy, -dx). For example, a move of (5, 0)
@@ -478,7 +478,7 @@ namespace tether_dravonor
         private unsafe void moveZoomSlider(int val)
         {
             // ズーム値を取得してズームスライダーを移動
-            int tmpNum = Module1.jpk(FFTCtrl);
+            int tmpNum = Module1.LiveviewNavZoomStep(FFTCtrl);
 
             // ズームスライダーをズーム値に合わせて移動
             if (this.zoomSlider.Value != tmpNum)
@@ -495,8 +495,8 @@ namespace tether_dravonor
             // Navigetion再計算
             naviUpdate();
 
-            // The image data is shown again only when jpe returns 0.
-            if (Module1.jpe(FFTCtrl) == 0)
+            // The image data is shown again only when LiveviewNavRunning returns 0.
+            if (Module1.LiveviewNavRunning(FFTCtrl) == 0)
             {
                 // 画像データを表示
                 showImageData();
@@ -543,14 +543,14 @@ namespace tether_dravonor
             }
             else
             {
-                if (Module1.jpe(FFTCtrl) == 0)
+                if (Module1.LiveviewNavRunning(FFTCtrl) == 0)
                 {
-                    Module1.jji(Module1.jja(), 0);
+                    Module1.LiveviewStart(Module1.SharedLiveview(), 0);
                 }
                 ui_enable();
             }
 
-            Module1.jpq(FFTCtrl, Module1.jpc(FFTCtrl));
+            Module1.jpq(FFTCtrl, Module1.LiveviewNavZoom(FFTCtrl));
             moveZoomSlider(FFTCtrl->lClmTbCId);
             ui_naviRotate();
         }
@@ -688,20 +688,20 @@ namespace tether_dravonor
         }
 
         /// <summary>
-        /// [UI]画像データを表示: the latest frame, turned as jox says and fitted into the picture
+        /// [UI]画像データを表示: the latest frame, turned as LiveviewNavRotation says and fitted into the picture
         /// as the navigator's frame is, with the assist displays of the live view over it.
         /// </summary>
         private unsafe void showImageData()
         {
             int size = 0;
-            byte* data = Module1.jou(FFTCtrl, &size, 1);
+            byte* data = Module1.LiveviewNavGetFrame(FFTCtrl, &size, 1);
             if (data == null)
             {
                 return;
             }
             byte[] jpeg = new byte[size];
             Marshal.Copy((IntPtr)data, jpeg, 0, size);
-            Module1.jov(FFTCtrl, data);
+            Module1.LiveviewNavFreeFrame(FFTCtrl, data);
 
             Bitmap frame;
             try
@@ -717,7 +717,7 @@ namespace tether_dravonor
                 return;
             }
 
-            FFTCtrlLiveview* liveview = Module1.jja();
+            FFTCtrlLiveview* liveview = Module1.SharedLiveview();
             m_ScreenImageWidth = frame.Width;
             m_ScreenImageHeight = frame.Height;
             if (Module1.kyz(liveview))
@@ -731,7 +731,7 @@ namespace tether_dravonor
                 fitWidth = scrWidth;
                 fitHeight = scrHeight;
             }
-            switch (Module1.jox(FFTCtrl))
+            switch (Module1.LiveviewNavRotation(FFTCtrl))
             {
                 case 1:
                     frame.RotateFlip(RotateFlipType.Rotate270FlipNone);
@@ -743,7 +743,7 @@ namespace tether_dravonor
                     frame.RotateFlip(RotateFlipType.Rotate90FlipNone);
                     break;
             }
-            if (Module1.jox(FFTCtrl) % 2 == 1)
+            if (Module1.LiveviewNavRotation(FFTCtrl) % 2 == 1)
             {
                 double swap = fitWidth;
                 fitWidth = fitHeight;
@@ -841,7 +841,7 @@ namespace tether_dravonor
             {
                 return;
             }
-            int color = guideline != null ? Module1.jcj(guideline) : 0;
+            int color = guideline != null ? Module1.GuidelineColor(guideline) : 0;
             using (Pen pen = new Pen(UiAssistTool.GuideLineColors[Math.Max(0, Math.Min(UiAssistTool.GuideLineColors.Length - 1, color))]))
             {
                 if (overlay != null && Module1.kzb(liveview))
@@ -909,7 +909,7 @@ namespace tether_dravonor
             // While dragging, the frame's corner follows the cursor minus the grab offset. A grab
             // at (10, 5) inside the frame with the cursor at (200, 100) puts the frame at left
             // 190, top 95. This call passes false. Only MouseUp passes true.
-            if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
+            if ((isShow == true) && (Module1.LiveviewNavZoom(FFTCtrl) != 100) &&
                 (Module1.CameraMovieMode((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0) &&
                 (isDraggable == true))
             {
@@ -919,7 +919,7 @@ namespace tether_dravonor
 
         private unsafe void screenImage_MouseDown(object sender, MouseEventArgs e)
         {
-            if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
+            if ((isShow == true) && (Module1.LiveviewNavZoom(FFTCtrl) != 100) &&
                 (Module1.CameraMovieMode((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0))
             {
                 // Edges are inclusive, so a press exactly on the border still starts a drag.
@@ -944,7 +944,7 @@ namespace tether_dravonor
 
         private unsafe void screenImage_MouseUp(object sender, MouseEventArgs e)
         {
-            if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
+            if ((isShow == true) && (Module1.LiveviewNavZoom(FFTCtrl) != 100) &&
                 (Module1.CameraMovieMode((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0) &&
                 (isDraggable == true))
             {
@@ -957,7 +957,7 @@ namespace tether_dravonor
 
         private unsafe void screenImage_MouseLeave(object sender, EventArgs e)
         {
-            if ((isShow == true) && (Module1.jpc(FFTCtrl) != 100) &&
+            if ((isShow == true) && (Module1.LiveviewNavZoom(FFTCtrl) != 100) &&
                 (Module1.CameraMovieMode((CFFCamera*)*(int*)((byte*)FFTCtrl + 44)) == 0))
             {
                 // Leaving the image ends the drag without the final true call.
@@ -1007,8 +1007,8 @@ namespace tether_dravonor
             int zoomPos = (int)e.Argument;
 
             // && binds tighter than ||. The position falls back to 1 if IsLensManualFocus is non-zero, or if CameraMovieMode
-            // is non-zero and the focus mode is not AFZ, and only when jpe is non-zero.
-            if (Module1.jpe(FFTCtrl) != 0)
+            // is non-zero and the focus mode is not AFZ, and only when LiveviewNavRunning is non-zero.
+            if (Module1.LiveviewNavRunning(FFTCtrl) != 0)
             {
                 // フォーカス方法が「AF-S、AF-C、MF」のいずれかになってる
                 if ((Module1.CameraMovieMode(m_FFCamera) != 0) && (m_FFCamera->M_PLIVESetting.u32FocusMode != (int)FF_SDK.EFFFocusMode.FF_SDK_FOCUSMODE_AFZ)
@@ -1026,7 +1026,7 @@ namespace tether_dravonor
             if ((int)e.Argument == this.zoomRequest)
             {
                 // 指定ズーム位置までのズームトラッキングを開始する
-                int val = Module1.jpj(FFTCtrl, zoomPos);
+                int val = Module1.LiveviewNavSetZoomStep(FFTCtrl, zoomPos);
 
                 // ズーム値更新
                 ctrlEvent(1007, val);

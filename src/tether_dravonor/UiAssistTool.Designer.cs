@@ -511,12 +511,12 @@ namespace tether_dravonor
 				case 1:
 					if (on)
 					{
-						Module1.jcd(this.ctrlGuideline);
+						Module1.GuidelineShow(this.ctrlGuideline);
 						Module1.jsg(this.ctrlOverlay);
 					}
 					else
 					{
-						Module1.jce(this.ctrlGuideline);
+						Module1.GuidelineHide(this.ctrlGuideline);
 						Module1.jsh(this.ctrlOverlay);
 					}
 					break;
@@ -584,7 +584,7 @@ namespace tether_dravonor
 			{
 				this.checkBoxGuideLine.Checked = on;
 			}
-			this.lbl_GuideLineColorValue.Text = this.guideLineColorName(Module1.jcj(this.ctrlGuideline));
+			this.lbl_GuideLineColorValue.Text = this.guideLineColorName(Module1.GuidelineColor(this.ctrlGuideline));
 			this.lbl_GuideLineColorValue.Enabled = this.checkBoxGuideLine.Checked && this.checkBoxGuideLine.Enabled;
 			this.pictureBoxGuideLineColor.Enabled = this.lbl_GuideLineColorValue.Enabled;
 		}
@@ -955,7 +955,7 @@ namespace tether_dravonor
 
 		private unsafe void backgroundGuideLineColor(object sender, DoWorkEventArgs e)
 		{
-			Module1.jci(this.ctrlGuideline, (int)e.Argument);
+			Module1.GuidelineSetColor(this.ctrlGuideline, (int)e.Argument);
 		}
 
 		private void contextMenuGuideLineColorItem_Click(object sender, EventArgs e)
@@ -974,7 +974,7 @@ namespace tether_dravonor
 		{
 			ComponentResourceManager componentResourceManager = new ComponentResourceManager(typeof(UiAssistTool));
 			this.contextMenuGuideLineColor.Items.Clear();
-			int current = Module1.jcj(this.ctrlGuideline);
+			int current = Module1.GuidelineColor(this.ctrlGuideline);
 			for (int color = 0; color < GuideLineColors.Length; color++)
 			{
 				ToolStripMenuItem toolStripMenuItem = new ToolStripMenuItem(this.guideLineColorName(color));
@@ -1037,7 +1037,7 @@ namespace tether_dravonor
 			int val = e.Delta;
 			bool up = false;
 			this.calculationMouseWheelAction(&val, &up);
-			int color = Module1.jcj(this.ctrlGuideline) + (up ? -1 : 1);
+			int color = Module1.GuidelineColor(this.ctrlGuideline) + (up ? -1 : 1);
 			if (!this.pictureBoxGuideLineColor.Enabled || val == 0 || color < 0 || color >= GuideLineColors.Length)
 			{
 				return;
@@ -1065,7 +1065,7 @@ namespace tether_dravonor
 			CmbMenuItem cmbMenuItem = (CmbMenuItem)((ComboBox)sender).SelectedItem;
 			int val = 0;
 			int.TryParse((string)cmbMenuItem.Value, out val);
-			Module1.jci(this.ctrlGuideline, val);
+			Module1.GuidelineSetColor(this.ctrlGuideline, val);
 		}
 
 		private void checkBoxOverUnderExposedWarning_CheckedChanged(object sender, EventArgs e)

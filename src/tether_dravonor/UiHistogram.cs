@@ -134,9 +134,9 @@ namespace tether_dravonor
             {
                 ui_initialize();
             }
-            if (Module1.IsCameraConnected(Module1.GlobalCamera()) == 1 && Module1.jkj(Module1.jja()) != 1)
+            if (Module1.IsCameraConnected(Module1.GlobalCamera()) == 1 && Module1.LiveviewRunning(Module1.SharedLiveview()) != 1)
             {
-                Module1.jji(Module1.jja(), 0);
+                Module1.LiveviewStart(Module1.SharedLiveview(), 0);
             }
             ui_DrawHistogram();
         }
@@ -187,7 +187,7 @@ namespace tether_dravonor
                 return;
             }
             this.dataMode = Preferences.Get("Histogram", "Luminance") == "RGB" ? 1 : 0;
-            this.whiteBlackWarnShow = Module1.kyz(Module1.jja());
+            this.whiteBlackWarnShow = Module1.kyz(Module1.SharedLiveview());
             bool rgb = this.dataMode == 1;
             long* table = (long*)(histogram + 120);
             long peak = 1L;

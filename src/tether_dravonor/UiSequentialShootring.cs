@@ -195,7 +195,7 @@ namespace tether_dravonor
         unsafe private int FFCamera_bIsLiveViewActive(CFFCamera* camera)
         {
             FFTCtrlLiveview* liveView = Module1.g_pFFTCtrlLiveview;
-            return camera != null && liveView != null && Module1.jkj(liveView) == 1 ? 1 : 0;
+            return camera != null && liveView != null && Module1.LiveviewRunning(liveView) == 1 ? 1 : 0;
         }
 
         unsafe private int FFCamera_bIsFullPressShutter(CFFCamera* camera)

@@ -4,7 +4,7 @@ using FFTCamera.DeviceFunctions;
 
 internal unsafe partial class Module1
 {
-    internal static void jbu(std.qv* e, int* _Ptr, int* g)
+    internal static void ConstructInt(std.qv* e, int* _Ptr, int* g)
     {
       if(_Ptr != null)
       {
@@ -20,7 +20,7 @@ internal unsafe partial class Module1
     {
       FFTCtrlGuideline* e = (FFTCtrlGuideline*)Module1.@new((uint)sizeof(FFTCtrlGuideline));
       Module1.InitControl((FFTBase*)e);
-      Module1.jjq(Module1.jja(), e);
+      Module1.LiveviewAttachGuideline(Module1.SharedLiveview(), e);
       return e;
     }
 
@@ -28,25 +28,25 @@ internal unsafe partial class Module1
     /// The flag is stored before the shared live view is notified, so the notification sees the new
     /// state. The live view is created on first use.
     /// </summary>
-    internal static void jcd(FFTCtrlGuideline* e)
+    internal static void GuidelineShow(FFTCtrlGuideline* e)
     {
       *((sbyte*)e + 116) = 1;
-      jle(jja());
+      LiveviewShowGuideline(SharedLiveview());
     }
 
-    internal static void jce(FFTCtrlGuideline* e)
+    internal static void GuidelineHide(FFTCtrlGuideline* e)
     {
       *((sbyte*)e + 116) = 0;
-      jlf(jja());
+      LiveviewHideGuideline(SharedLiveview());
     }
 
-    internal static void jci(FFTCtrlGuideline* e, int gideColor)
+    internal static void GuidelineSetColor(FFTCtrlGuideline* e, int gideColor)
     {
       *(int*)((IntPtr)e + 120) = gideColor;
-      jlg(jja());
+      LiveviewGuidelineColorChanged(SharedLiveview());
     }
 
-    internal static int jcj(FFTCtrlGuideline* e)
+    internal static int GuidelineColor(FFTCtrlGuideline* e)
     {
       return *(int*)((IntPtr)e + 120);
     }
@@ -61,13 +61,13 @@ internal unsafe partial class Module1
       return *(int*)((IntPtr)e + 160);
     }
 
-    internal static void jcv(FFTCtrlGuidelineView* e, double momentX, double momentY)
+    internal static void GuidelineViewSetMoment(FFTCtrlGuidelineView* e, double momentX, double momentY)
     {
       *(double*)((IntPtr)e + 168) = momentX;
       *(double*)((IntPtr)e + 176) = momentY;
     }
 
-    internal static void jcw(FFTCtrlGuidelineView* e, double offsetX, double offsetY)
+    internal static void GuidelineViewSetOffset(FFTCtrlGuidelineView* e, double offsetX, double offsetY)
     {
       *(double*)((IntPtr)e + 184) = offsetX;
       *(double*)((IntPtr)e + 192) = offsetY;
@@ -92,16 +92,16 @@ internal unsafe partial class Module1
     {
       FFTCtrlHistogram* e = (FFTCtrlHistogram*)Module1.@new((uint)sizeof(FFTCtrlHistogram));
       Module1.InitControl((FFTBase*)e);
-      Module1.jdh(e);
+      Module1.HistogramClear(e);
       byte* highlight = stackalloc byte[3] { byte.MaxValue, 0, 0 };
       byte* shadow = stackalloc byte[3] { 0, 0, byte.MaxValue };
-      Module1.jdm(e, 250u, highlight);
-      Module1.jdn(e, 5u, shadow);
-      Module1.jjl(Module1.jja(), e);
+      Module1.HistogramSetHighlight(e, 250u, highlight);
+      Module1.HistogramSetShadow(e, 5u, shadow);
+      Module1.LiveviewAttachHistogram(Module1.SharedLiveview(), e);
       return e;
     }
 
-    internal static void jdh(FFTCtrlHistogram* e)
+    internal static void HistogramClear(FFTCtrlHistogram* e)
     {
       // The pointer starts one 256-entry block into the table, so the offsets -256, 0, +256, +512
       // and +768 clear five arrays of 256 longs each, one slot per pass. After the loop the
@@ -166,7 +166,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Sets the defaults: threshold 250, colour (255,0,0), and display disabled.
     /// </summary>
-    internal static void jdk(FFTCtrlHistogram* e)
+    internal static void HistogramResetHighlight(FFTCtrlHistogram* e)
     {
       *((sbyte*)e + 10687) = 0;
       *(int*)((IntPtr)e + 10680) = 250;
@@ -178,7 +178,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Sets the defaults: threshold 5, colour (0,0,255), and display disabled.
     /// </summary>
-    internal static void jdl(FFTCtrlHistogram* e)
+    internal static void HistogramResetShadow(FFTCtrlHistogram* e)
     {
       *((sbyte*)e + 10695) = 0;
       *(int*)((IntPtr)e + 10688) = 5;
@@ -191,7 +191,7 @@ internal unsafe partial class Module1
     /// Sets the lower highlight threshold and its area colour. Values above 255 or a null colour
     /// are ignored, and in that case the enable flag at 10687 is left as it was.
     /// </summary>
-    internal static void jdm(FFTCtrlHistogram* e, uint iMin, byte* pAreaColor)
+    internal static void HistogramSetHighlight(FFTCtrlHistogram* e, uint iMin, byte* pAreaColor)
     {
       if(iMin <= byte.MaxValue && pAreaColor != null)
       {
@@ -207,7 +207,7 @@ internal unsafe partial class Module1
     /// This is the same as the lower threshold setter, but for the upper threshold block at
     /// 10688..10695.
     /// </summary>
-    internal static void jdn(FFTCtrlHistogram* e, uint iMax, byte* pAreaColor)
+    internal static void HistogramSetShadow(FFTCtrlHistogram* e, uint iMax, byte* pAreaColor)
     {
       if(iMax <= byte.MaxValue && pAreaColor != null)
       {
@@ -219,7 +219,7 @@ internal unsafe partial class Module1
       }
     }
 
-    internal static void jdp(FFTCtrlHistogram* e, byte* pHistogramImageData, uint lWidth, uint lHeight, uint lBytesPerRow, uint lPosX, uint lPosY, int iImageFormatType)
+    internal static void HistogramReadPixel(FFTCtrlHistogram* e, byte* pHistogramImageData, uint lWidth, uint lHeight, uint lBytesPerRow, uint lPosX, uint lPosY, int iImageFormatType)
     {
       // The pixel must lie inside the image and the buffer must be non-null. If either check
       // fails, the stored values stay untouched.
@@ -388,7 +388,7 @@ internal unsafe partial class Module1
     {
       FFTCtrlImageInfomation* e = (FFTCtrlImageInfomation*)@new((uint)sizeof(FFTCtrlImageInfomation));
       InitControl((FFTBase*)e);
-      jed(e);
+      ImageInfomation_Clear(e);
       ImageInfomation_Read(e);
       return e;
     }
@@ -472,7 +472,7 @@ internal unsafe partial class Module1
       return 0;
     }
 
-    internal static int jdw(FFTCtrlImageInfomation* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
+    internal static int ImageInfomation_DeviceChanged(FFTCtrlImageInfomation* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
     {
       // The byte string at offset 512 of the device information is measured here. If it is empty,
       // the result is 0 and ControlDeviceChanged is never called.
@@ -512,27 +512,27 @@ internal unsafe partial class Module1
       return result;
     }
 
-    internal static void jdx(FFTCtrlImageInfomation* e, int bShow)
+    internal static void ImageInfomation_Show(FFTCtrlImageInfomation* e, int bShow)
     {
       Module1.ShowControl((FFTBase*)e, bShow);
     }
 
-    internal static void jdy(FFTCtrlImageInfomation* e)
+    internal static void ImageInfomation_Update(FFTCtrlImageInfomation* e)
     {
       Module1.NotifyControlChanged((FFTBase*)e);
     }
 
-    internal static void jdz(FFTCtrlImageInfomation* e)
+    internal static void ImageInfomation_Reset(FFTCtrlImageInfomation* e)
     {
       Module1.ControlRefreshCamera((FFTBase*)e);
-      Module1.jed(e);
+      Module1.ImageInfomation_Clear(e);
     }
 
     /// <summary>
     /// Empties the three texts of the image information (copyright 1 and 2, the comment), the
     /// wide strings at 116, 140 and 164.
     /// </summary>
-    internal static void jed(FFTCtrlImageInfomation* e)
+    internal static void ImageInfomation_Clear(FFTCtrlImageInfomation* e)
     {
       char empty = '\0';
       for(int offset = 116; offset <= 164; offset += 24)
@@ -550,7 +550,7 @@ internal unsafe partial class Module1
     {
     }
 
-    internal static bool jeb(FFTCtrlImageInfomation* e)
+    internal static bool ImageInfomation_Shown(FFTCtrlImageInfomation* e)
     {
       return *((sbyte*)e + 112) != 0;
     }
@@ -574,7 +574,7 @@ internal unsafe partial class Module1
       *(int*)((IntPtr)e + 120) = (int)((IntPtr)e + 128);
       int lTuneWC = ControlGet(e, BodyProp.MonochromeWC);
       int lTuneRG = ControlGet(e, BodyProp.MonochromeMG);
-      jiq(e, lTuneRG == -1 ? 0 : lTuneRG, lTuneWC == -1 ? 0 : lTuneWC);
+      ImageQualitySetChartPosition(e, lTuneRG == -1 ? 0 : lTuneRG, lTuneWC == -1 ? 0 : lTuneWC);
       return e;
     }
 
@@ -583,7 +583,7 @@ internal unsafe partial class Module1
     /// moves the chart's select position to them, bNotify tells the handler. Returns 0, or -1 when
     /// the body is not there or does not take them.
     /// </summary>
-    internal static int jgg(FFTCtrlImageQualitySettings* e, int lTuneWC, int lTuneRG, bool bUpdatePosition, bool bNotify)
+    internal static int ImageQualitySetMonochromeTunes(FFTCtrlImageQualitySettings* e, int lTuneWC, int lTuneRG, bool bUpdatePosition, bool bNotify)
     {
       int result = ControlSet(e, BodyProp.MonochromeWC, lTuneWC);
       if(result == 0)
@@ -596,7 +596,7 @@ internal unsafe partial class Module1
       }
       if(bUpdatePosition)
       {
-        jiq(e, lTuneRG, lTuneWC);
+        ImageQualitySetChartPosition(e, lTuneRG, lTuneWC);
       }
       if(bNotify)
       {
@@ -609,7 +609,7 @@ internal unsafe partial class Module1
     /// Places the chart's select position on the tunes: t and lTune take them, the dot is centred
     /// on their step of the chart (tunes are in tenths of a step).
     /// </summary>
-    internal static void jiq(FFTCtrlImageQualitySettings* e, int lTuneRG, int lTuneWC)
+    internal static void ImageQualitySetChartPosition(FFTCtrlImageQualitySettings* e, int lTuneRG, int lTuneWC)
     {
       ColorMonochromeSelectPosition* p = (ColorMonochromeSelectPosition*)*(int*)((IntPtr)e + 120);
       p->t = lTuneWC;
@@ -620,7 +620,7 @@ internal unsafe partial class Module1
       p->height = ChartDot;
     }
 
-    internal static int jev(FFTCtrlImageQualitySettings* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
+    internal static int ImageQualityDeviceChanged(FFTCtrlImageQualitySettings* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
     {
       int result;
       // Only priority mode 2 is handled; every other mode returns 0.
@@ -656,7 +656,7 @@ internal unsafe partial class Module1
       return result;
     }
 
-    internal static int jew(FFTCtrlImageQualitySettings* e)
+    internal static int ImageQualityConnected(FFTCtrlImageQualitySettings* e)
     {
       uint num = (uint)(*(int*)((IntPtr)e + 44));
       int result;
@@ -706,7 +706,7 @@ internal unsafe partial class Module1
       return result;
     }
 
-    internal static bool jez(FFTCtrlImageQualitySettings* e)
+    internal static bool ImageQualityShown(FFTCtrlImageQualitySettings* e)
     {
       return *((sbyte*)e + 112) != 0;
     }
@@ -716,22 +716,22 @@ internal unsafe partial class Module1
       return *(sbyte*)e != 0;
     }
 
-    internal static FFTCtrlHistogram* jiv(FFTCtrlLiveview* e)
+    internal static FFTCtrlHistogram* LiveviewGetHistogram(FFTCtrlLiveview* e)
     {
       return (FFTCtrlHistogram*)(*(int*)((IntPtr)e + 1048720));
     }
 
-    internal static FFTCtrlLiveviewNav* jiw(FFTCtrlLiveview* e)
+    internal static FFTCtrlLiveviewNav* LiveviewGetNav(FFTCtrlLiveview* e)
     {
       return (FFTCtrlLiveviewNav*)(*(int*)((IntPtr)e + 1048724));
     }
 
-    internal static FFTCtrlSequentialShooting* jix(FFTCtrlLiveview* e)
+    internal static FFTCtrlSequentialShooting* LiveviewGetSequentialShooting(FFTCtrlLiveview* e)
     {
       return (FFTCtrlSequentialShooting*)(*(int*)((IntPtr)e + 1048800));
     }
 
-    internal static bool jiy(FFTCtrlLiveview* e)
+    internal static bool LiveviewFocusChecking(FFTCtrlLiveview* e)
     {
       return *((sbyte*)e + 1048804) != 0;
     }
@@ -746,7 +746,7 @@ internal unsafe partial class Module1
     /// returns null, the global stays null and the next call tries again. If the constructor
     /// throws, the finally block frees the raw block before the exception leaves.
     /// </summary>
-    internal static FFTCtrlLiveview* jja()
+    internal static FFTCtrlLiveview* SharedLiveview()
     {
       if(Module1.g_pFFTCtrlLiveview == null)
       {
@@ -758,7 +758,7 @@ internal unsafe partial class Module1
         {
           if(ptr != null)
           {
-            ptr2 = Module1.jjb(ptr);
+            ptr2 = Module1.InitLiveview(ptr);
             flag = true;
           }
           else
@@ -786,9 +786,9 @@ internal unsafe partial class Module1
 
     /// <summary>
     /// Builds the shared live view: the camera of the program, the frame lock at 116 and the lock at
-    /// 1048740 of the held frame data, no attached controls, the state defaults of jnm and zoom 100.
+    /// 1048740 of the held frame data, no attached controls, the state defaults of LiveviewResetState and zoom 100.
     /// </summary>
-    internal static FFTCtrlLiveview* jjb(FFTCtrlLiveview* e)
+    internal static FFTCtrlLiveview* InitLiveview(FFTCtrlLiveview* e)
     {
       Module1.InitControl((FFTBase*)e);
       Module1.InitLock((BrilanixLRCriticalSection*)((IntPtr)e + 116));
@@ -807,7 +807,7 @@ internal unsafe partial class Module1
       *(int*)((IntPtr)e + 1048792) = 0;
       *(int*)((IntPtr)e + 1048796) = 0;
       *(int*)((IntPtr)e + 1048800) = 0;
-      Module1.jnm(e);
+      Module1.LiveviewResetState(e);
       *(int*)((IntPtr)e + 1048880) = 100;
       *(int*)((IntPtr)e + 1049044) = 0;
       *(int*)((IntPtr)e + 1049064) = 0;
@@ -820,7 +820,7 @@ internal unsafe partial class Module1
     /// Returns 0 when it runs (also when it already ran), 1 without a connected body. With bResume 0
     /// the zoom is set back to 100 and the last frame is dropped.
     /// </summary>
-    internal static int jji(FFTCtrlLiveview* e, int bResume)
+    internal static int LiveviewStart(FFTCtrlLiveview* e, int bResume)
     {
       // The live view works on the program's camera as it is when the view starts.
       Module1.ControlRefreshCamera((FFTBase*)e);
@@ -834,7 +834,7 @@ internal unsafe partial class Module1
       }
       if(bResume == 0)
       {
-        Module1.jkk(e, 100, true, true, false);
+        Module1.LiveviewSetZoom(e, 100, true, true, false);
         Module1.EnterLock((BrilanixLRCriticalSection*)((IntPtr)e + 116));
         *(int*)((IntPtr)e + 1048716) = 0;
         *(int*)((IntPtr)e + 1048960) = 0;
@@ -870,7 +870,7 @@ internal unsafe partial class Module1
         {
           if(System.Threading.Volatile.Read(ref Module1.liveViewGeneration) == generation)
           {
-            Module1.jjj(e, 1, 0, 0, 0);
+            Module1.LiveviewInterrupt(e, 1, 0, 0, 0);
             Module1.LiveView_SendEvent(e, 1004, 0, true);
           }
           break;
@@ -878,7 +878,7 @@ internal unsafe partial class Module1
         int length = frame.Length;
         int width = 0;
         int height = 0;
-        FFTCtrlHistogram* histogram = Module1.jiv(e);
+        FFTCtrlHistogram* histogram = Module1.LiveviewGetHistogram(e);
         try
         {
           using(System.IO.MemoryStream stream = new System.IO.MemoryStream(frame))
@@ -910,7 +910,7 @@ internal unsafe partial class Module1
                     pixel += 3;
                   }
                 }
-                Module1.jdh(histogram);
+                Module1.HistogramClear(histogram);
                 long* table = (long*)((IntPtr)histogram + 120);
                 for(int k = 0; k < 5; k++)
                 {
@@ -932,13 +932,13 @@ internal unsafe partial class Module1
                   *(double*)((IntPtr)histogram + 10520 + k * 8) = total != 0L ? (double)sum / total : 0;
                 }
                 *(long*)((IntPtr)histogram + 10424) = (long)width * height;
-                int rangeX = Module1.joe(e);
-                int rangeY = Module1.joh(e);
+                int rangeX = Module1.LiveviewFocusRangeWidth(e);
+                int rangeY = Module1.LiveviewFocusRangeHeight(e);
                 int posX = rangeX > 0 ? (int)((long)(*(int*)((IntPtr)e + 1048976) + rangeX / 2) * width / rangeX) : width / 2;
                 int posY = rangeY > 0 ? (int)((long)(*(int*)((IntPtr)e + 1048980) + rangeY / 2) * height / rangeY) : height / 2;
                 posX = Math.Max(0, Math.Min(width - 1, posX));
                 posY = Math.Max(0, Math.Min(height - 1, posY));
-                Module1.jdp(histogram, (byte*)bits.Scan0, (uint)width, (uint)height, (uint)bits.Stride, (uint)posX, (uint)posY, 4);
+                Module1.HistogramReadPixel(histogram, (byte*)bits.Scan0, (uint)width, (uint)height, (uint)bits.Stride, (uint)posX, (uint)posY, 4);
               }
               finally
               {
@@ -1037,14 +1037,14 @@ internal unsafe partial class Module1
     /// held frame data is released; with bSendEvent the controls are told (1003, lReason); with
     /// bRestart it is started again, keeping its last frame.
     /// </summary>
-    internal static void jjj(FFTCtrlLiveview* e, int bStop, int bSendEvent, int lReason, int bRestart)
+    internal static void LiveviewInterrupt(FFTCtrlLiveview* e, int bStop, int bSendEvent, int lReason, int bRestart)
     {
       if(bStop != 0 && *(int*)((IntPtr)e + 1048764) == 1)
       {
         *(int*)((IntPtr)e + 1048764) = 0;
         System.Threading.Interlocked.Increment(ref Module1.liveViewGeneration);
-        Module1.jkk(e, 100, true, true, bSendEvent != 0);
-        Module1.jnb(e);
+        Module1.LiveviewSetZoom(e, 100, true, true, bSendEvent != 0);
+        Module1.LiveviewReleaseFrameData(e);
       }
       if(bSendEvent != 0)
       {
@@ -1052,56 +1052,56 @@ internal unsafe partial class Module1
       }
       if(bRestart != 0)
       {
-        Module1.jji(e, 1);
+        Module1.LiveviewStart(e, 1);
       }
     }
 
     /// <summary>
     /// 1 while a frame is in the buffer, so that the image's place in a frame can be worked out.
     /// </summary>
-    internal static int jjk(FFTCtrlLiveview* e)
+    internal static int LiveviewHasFrame(FFTCtrlLiveview* e)
     {
       return *(int*)((IntPtr)e + 1048716) > 0 ? 1 : 0;
     }
 
-    internal static void jjl(FFTCtrlLiveview* e, FFTCtrlHistogram* pFFTCtrlHistogram)
+    internal static void LiveviewAttachHistogram(FFTCtrlLiveview* e, FFTCtrlHistogram* pFFTCtrlHistogram)
     {
       *(int*)((IntPtr)e + 1048720) = (int)pFFTCtrlHistogram;
     }
 
-    internal static void jjm(FFTCtrlLiveview* e, FFTCtrlLiveviewNav* pLiveviewNavCtrl)
+    internal static void LiveviewAttachNav(FFTCtrlLiveview* e, FFTCtrlLiveviewNav* pLiveviewNavCtrl)
     {
       *(int*)((IntPtr)e + 1048724) = (int)pLiveviewNavCtrl;
     }
 
-    internal static void jjn(FFTCtrlLiveview* e, FFTCtrlOverlaySetting* pOverlaySettingCtrl)
+    internal static void LiveviewAttachOverlaySetting(FFTCtrlLiveview* e, FFTCtrlOverlaySetting* pOverlaySettingCtrl)
     {
       *(int*)((IntPtr)e + 1048732) = (int)pOverlaySettingCtrl;
     }
 
-    internal static void jjo(FFTCtrlLiveview* e, FFTCtrlLiveViewSwitchAndZoom* pZoomControl)
+    internal static void LiveviewAttachZoomControl(FFTCtrlLiveview* e, FFTCtrlLiveViewSwitchAndZoom* pZoomControl)
     {
       *(int*)((IntPtr)e + 1048728) = (int)pZoomControl;
       // The pointer is stored before InitControl is run on the control.
       Module1.InitControl((FFTBase*)pZoomControl);
     }
 
-    internal static void jjp(FFTCtrlLiveview* e, FFTCtrlFocusSetting* pFocusSettingCtrl)
+    internal static void LiveviewAttachFocusSetting(FFTCtrlLiveview* e, FFTCtrlFocusSetting* pFocusSettingCtrl)
     {
       *(int*)((IntPtr)e + 1048788) = (int)pFocusSettingCtrl;
     }
 
-    internal static void jjq(FFTCtrlLiveview* e, FFTCtrlGuideline* pGuideLine)
+    internal static void LiveviewAttachGuideline(FFTCtrlLiveview* e, FFTCtrlGuideline* pGuideLine)
     {
       *(int*)((IntPtr)e + 1048792) = (int)pGuideLine;
     }
 
-    internal static void jjr(FFTCtrlLiveview* e, FFTCtrlWhiteBlackWarn* pWhiteBlackWarn)
+    internal static void LiveviewAttachWhiteBlackWarn(FFTCtrlLiveview* e, FFTCtrlWhiteBlackWarn* pWhiteBlackWarn)
     {
       *(int*)((IntPtr)e + 1048796) = (int)pWhiteBlackWarn;
     }
 
-    internal static void jjs(FFTCtrlLiveview* e, FFTCtrlSequentialShooting* pFFTCtrlSequentialShooting)
+    internal static void LiveviewAttachSequentialShooting(FFTCtrlLiveview* e, FFTCtrlSequentialShooting* pFFTCtrlSequentialShooting)
     {
       *(int*)((IntPtr)e + 1048800) = (int)pFFTCtrlSequentialShooting;
     }
@@ -1109,36 +1109,36 @@ internal unsafe partial class Module1
     /// <summary>
     /// The overlay image's path changed: the flag at 1048808 tells whether one is set.
     /// </summary>
-    internal static void jjt(FFTCtrlLiveview* e)
+    internal static void LiveviewOverlayChanged(FFTCtrlLiveview* e)
     {
       uint overlay = (uint)(*(int*)((IntPtr)e + 1048732));
       *((sbyte*)e + 1048808) = (sbyte)((overlay != 0u && *((sbyte*)overlay + 116) != 0) ? 1 : 0);
       Module1.LiveView_SendEvent(e, 1008, 4, false);
     }
 
-    internal static void jju(FFTCtrlLiveview* e)
+    internal static void LiveviewShowGrid(FFTCtrlLiveview* e)
     {
       *((sbyte*)e + 1048809) = 1;
       Module1.LiveView_SendEvent(e, 1008, 5, false);
     }
 
-    internal static void jjv(FFTCtrlLiveview* e)
+    internal static void LiveviewHideGrid(FFTCtrlLiveview* e)
     {
       *((sbyte*)e + 1048809) = 0;
       Module1.LiveView_SendEvent(e, 1008, 5, false);
     }
 
-    internal static void jkb(FFTCtrlLiveview* e)
+    internal static void LiveviewGridCountChanged(FFTCtrlLiveview* e)
     {
       Module1.LiveView_SendEvent(e, 1008, 7, false);
     }
 
     /// <summary>
-    /// With bCreateNew, a copy of the latest frame that the caller frees with jke (null when there is
+    /// With bCreateNew, a copy of the latest frame that the caller frees with LiveviewFreeFrame (null when there is
     /// none); its block is rounded up to 4 KB so that freed blocks are used again. Without it, the
-    /// shared buffer itself, to be read under jpg/jph and never freed. *pSize gets the frame's size.
+    /// shared buffer itself, to be read under LiveviewNavEnterLock/LiveviewNavLeaveLock and never freed. *pSize gets the frame's size.
     /// </summary>
-    internal static byte* jkc(FFTCtrlLiveview* e, int* pSize, int bCreateNew)
+    internal static byte* LiveviewGetFrame(FFTCtrlLiveview* e, int* pSize, int bCreateNew)
     {
       FFTCtrlLiveview* ptr = (FFTCtrlLiveview*)((IntPtr)e + 116);
       Module1.EnterLock((BrilanixLRCriticalSection*)ptr);
@@ -1168,11 +1168,11 @@ internal unsafe partial class Module1
     /// <summary>
     /// The number of the latest frame, counting from 1 after a start; 0 before the first.
     /// </summary>
-    internal static int jkd(FFTCtrlLiveview* e)
+    internal static int LiveviewFrameNumber(FFTCtrlLiveview* e)
     {
       return *(int*)((IntPtr)e + 1048960);
     }
-    internal static void jke(FFTCtrlLiveview* e, byte* pData)
+    internal static void LiveviewFreeFrame(FFTCtrlLiveview* e, byte* pData)
     {
       if(pData != null)
       {
@@ -1180,7 +1180,7 @@ internal unsafe partial class Module1
       }
     }
 
-    internal static int jkf(FFTCtrlLiveview* e)
+    internal static int LiveviewFrameSize(FFTCtrlLiveview* e)
     {
       FFTCtrlLiveview* ptr = (FFTCtrlLiveview*)((IntPtr)e + 116);
       Module1.EnterLock((BrilanixLRCriticalSection*)ptr);
@@ -1189,28 +1189,28 @@ internal unsafe partial class Module1
       return size;
     }
 
-    internal static void jkh(FFTCtrlLiveview* e, double width, double height)
+    internal static void LiveviewSetSize(FFTCtrlLiveview* e, double width, double height)
     {
       *(double*)((IntPtr)e + 1048864) = width;
       *(double*)((IntPtr)e + 1048872) = height;
-      // The size is stored first so that jki and jkr read the new values. jkr is called again with
+      // The size is stored first so that LiveviewSetHostFrameSize and LiveviewPlaceZoomArea read the new values. LiveviewPlaceZoomArea is called again with
       // the size saved at 1048928.
-      Module1.jki(e, width, height);
-      Module1.jkr(e, *(double*)((IntPtr)e + 1048928), *(double*)((IntPtr)e + 1048936));
+      Module1.LiveviewSetHostFrameSize(e, width, height);
+      Module1.LiveviewPlaceZoomArea(e, *(double*)((IntPtr)e + 1048928), *(double*)((IntPtr)e + 1048936));
     }
 
     /// <summary>
     /// Lays the image out in a display of width x height: the display size at 1048768, the fitted
     /// image's left, top, width and height at 1048896..1048920, and the frame size that suits the
-    /// width is asked of the body (jme).
+    /// width is asked of the body (LiveviewSetFrameSizeMode).
     /// </summary>
-    internal static void jki(FFTCtrlLiveview* e, double width, double height)
+    internal static void LiveviewSetHostFrameSize(FFTCtrlLiveview* e, double width, double height)
     {
       *(int*)((IntPtr)e + 1048768) = (int)width;
       *(int*)((IntPtr)e + 1048772) = (int)height;
       double imageWidth;
       double imageHeight;
-      if(!Module1.jnd(e, width, height, &imageWidth, &imageHeight))
+      if(!Module1.LiveviewFitImage(e, width, height, &imageWidth, &imageHeight))
       {
         imageWidth = 0;
         imageHeight = 0;
@@ -1221,23 +1221,23 @@ internal unsafe partial class Module1
       *(double*)((IntPtr)e + 1048920) = imageHeight;
       if(width >= 1.0)
       {
-        Module1.jme(e, (uint)width, (uint)height);
+        Module1.LiveviewSetFrameSizeMode(e, (uint)width, (uint)height);
       }
     }
 
-    internal static int jkj(FFTCtrlLiveview* e)
+    internal static int LiveviewRunning(FFTCtrlLiveview* e)
     {
       return *(int*)((IntPtr)e + 1048764);
     }
 
     /// <summary>
-    /// Sets the zoom (100 = none; lower values read as 100). With bApply a change goes through jkm,
+    /// Sets the zoom (100 = none; lower values read as 100). With bApply a change goes through LiveviewSwitchFocusCheck,
     /// which switches the body's magnified focus check, and a refused zoom leaves the old one; while
     /// the focus check is on, the body magnifies by 1, 2, 4 or 8 and the rest is done on the image.
     /// The zoomed area keeps its centre. With bUpdateNav the navigator takes the zoom; with
     /// bSendEvent a change is told (1007).
     /// </summary>
-    internal static void jkk(FFTCtrlLiveview* e, int lZoomVal, bool bApply, bool bUpdateNav, bool bSendEvent)
+    internal static void LiveviewSetZoom(FFTCtrlLiveview* e, int lZoomVal, bool bApply, bool bUpdateNav, bool bSendEvent)
     {
       if(lZoomVal < 100)
       {
@@ -1250,7 +1250,7 @@ internal unsafe partial class Module1
       }
       if(bApply && lZoomVal != oldZoom)
       {
-        if(!Module1.jkm(e, lZoomVal))
+        if(!Module1.LiveviewSwitchFocusCheck(e, lZoomVal))
         {
           lZoomVal = oldZoom;
         }
@@ -1265,7 +1265,7 @@ internal unsafe partial class Module1
           CFFCamera* camera = (CFFCamera*)*(int*)((IntPtr)e + 44);
           if(IsCameraConnected(camera) == 1 && CameraMovieMode(camera) == 0 && *(int*)((IntPtr)e + 1048820) != bodyZoom)
           {
-            Module1.jmw(e, bodyZoom);
+            Module1.LiveviewSetBodyZoom(e, bodyZoom);
           }
         }
       }
@@ -1274,7 +1274,7 @@ internal unsafe partial class Module1
       double rateY = *(double*)((IntPtr)e + 1048928) + (oldSpan - newSpan) * 0.5;
       double rateX = *(double*)((IntPtr)e + 1048936) + (oldSpan - newSpan) * 0.5;
       *(int*)((IntPtr)e + 1048880) = lZoomVal;
-      Module1.jkr(e, rateY, rateX);
+      Module1.LiveviewPlaceZoomArea(e, rateY, rateX);
       uint nav = (uint)(*(int*)((IntPtr)e + 1048724));
       if(bUpdateNav && nav != 0u)
       {
@@ -1289,12 +1289,12 @@ internal unsafe partial class Module1
     /// <summary>
     /// The zoom that the navigator sets; the navigator takes it back with bUpdateNav.
     /// </summary>
-    internal static void jkl(FFTCtrlLiveview* e, int lZoomVal, bool bSendEvent, bool bUpdateNav)
+    internal static void LiveviewSetZoomByNav(FFTCtrlLiveview* e, int lZoomVal, bool bSendEvent, bool bUpdateNav)
     {
-      Module1.jkk(e, lZoomVal, true, bUpdateNav, bSendEvent);
+      Module1.LiveviewSetZoom(e, lZoomVal, true, bUpdateNav, bSendEvent);
     }
 
-    internal static bool jkm(FFTCtrlLiveview* e, int lZoomVal)
+    internal static bool LiveviewSwitchFocusCheck(FFTCtrlLiveview* e, int lZoomVal)
     {
       // When CameraMovieMode reports nonzero, the zoom is accepted with no magnification handling.
       uint num2 = (uint)CameraMovieMode((CFFCamera*)*(int*)((IntPtr)e + 44));
@@ -1314,11 +1314,11 @@ internal unsafe partial class Module1
         {
           ShowFocusFrame((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
           SetCameraBusyStatus((CFFCamera*)*(int*)((IntPtr)e + 44), 1);
-          // If jmc fails, the magnification is torn down via jnn and SetFocusCheck(0), and false is
+          // If LiveviewBeginFocusCheck fails, the magnification is torn down via LiveviewEndFocusCheck and SetFocusCheck(0), and false is
           // returned.
-          if(!Module1.jmc(e))
+          if(!Module1.LiveviewBeginFocusCheck(e))
           {
-            Module1.jnn(e);
+            Module1.LiveviewEndFocusCheck(e);
             SetFocusCheck((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
             SetCameraBusyStatus((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
             result = false;
@@ -1335,7 +1335,7 @@ internal unsafe partial class Module1
         }
         else if(lZoomVal == 100)
         {
-          Module1.jnn(e);
+          Module1.LiveviewEndFocusCheck(e);
           SetFocusCheck((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
         }
       }
@@ -1354,7 +1354,7 @@ internal unsafe partial class Module1
       {
         uint num2 = (uint)(*(int*)((IntPtr)e + 1048880));
         result = true;
-        // Unlike jkm, this version has no 130 threshold.
+        // Unlike LiveviewSwitchFocusCheck, this version has no 130 threshold.
         if(num2 == 100u && lZoomVal >= 160)
         {
           if(IsFocusCheckOff((CFFCamera*)*(int*)((IntPtr)e + 44)) == 0)
@@ -1369,23 +1369,23 @@ internal unsafe partial class Module1
         }
         else if(lZoomVal == 100)
         {
-          Module1.jnn(e);
+          Module1.LiveviewEndFocusCheck(e);
           SetFocusCheck((CFFCamera*)*(int*)((IntPtr)e + 44), 0);
         }
       }
       return result;
     }
 
-    internal static void jkp(FFTCtrlLiveview* e, int lZoomVal, bool bUpdateNav, bool bSendEvent)
+    internal static void LiveviewApplyZoom(FFTCtrlLiveview* e, int lZoomVal, bool bUpdateNav, bool bSendEvent)
     {
-      Module1.jkk(e, lZoomVal, true, bUpdateNav, bSendEvent);
+      Module1.LiveviewSetZoom(e, lZoomVal, true, bUpdateNav, bSendEvent);
     }
 
     /// <summary>
     /// Places the zoomed area: its top and left as fractions of the image, kept inside the image
     /// (0 .. 1 - 100/zoom) at 1048928 (top) and 1048936 (left).
     /// </summary>
-    internal static void jkr(FFTCtrlLiveview* e, double rateY, double rateX)
+    internal static void LiveviewPlaceZoomArea(FFTCtrlLiveview* e, double rateY, double rateX)
     {
       int zoom = *(int*)((IntPtr)e + 1048880);
       double maxRate = zoom > 100 ? 1.0 - 100.0 / zoom : 0;
@@ -1417,7 +1417,7 @@ internal unsafe partial class Module1
 
     private static readonly int[] liveViewZoomStepsFine = { 100, 130, 200, 300, 400, 800 };
 
-    internal static int jks(FFTCtrlLiveview* e)
+    internal static int LiveviewZoomStepCount(FFTCtrlLiveview* e)
     {
       return Module1.liveViewZoomSteps.Length;
     }
@@ -1425,18 +1425,18 @@ internal unsafe partial class Module1
     /// <summary>
     /// Applies the zoom of a slider position and returns the zoom in effect afterwards.
     /// </summary>
-    internal static int jkt(FFTCtrlLiveview* e, int pos)
+    internal static int LiveviewSetZoomStep(FFTCtrlLiveview* e, int pos)
     {
       int[] steps = HasFineZoomSteps((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0 ? Module1.liveViewZoomStepsFine : Module1.liveViewZoomSteps;
       pos = Math.Max(1, Math.Min(steps.Length, pos));
-      Module1.jkk(e, steps[pos - 1], true, false, true);
+      Module1.LiveviewSetZoom(e, steps[pos - 1], true, false, true);
       return *(int*)((IntPtr)e + 1048880);
     }
 
     /// <summary>
     /// The slider position of the current zoom: the highest step not above it.
     /// </summary>
-    internal static int jku(FFTCtrlLiveview* e)
+    internal static int LiveviewZoomStep(FFTCtrlLiveview* e)
     {
       int[] steps = HasFineZoomSteps((CFFCamera*)*(int*)((IntPtr)e + 44)) != 0 ? Module1.liveViewZoomStepsFine : Module1.liveViewZoomSteps;
       int zoom = *(int*)((IntPtr)e + 1048880);
@@ -1451,13 +1451,13 @@ internal unsafe partial class Module1
       return pos;
     }
 
-    internal static void jkw(FFTCtrlLiveview* e)
+    internal static void LiveviewShowCenterMark(FFTCtrlLiveview* e)
     {
       *((sbyte*)e + 1048810) = 1;
       Module1.LiveView_SendEvent(e, 1008, 6, false);
     }
 
-    internal static void jkx(FFTCtrlLiveview* e)
+    internal static void LiveviewHideCenterMark(FFTCtrlLiveview* e)
     {
       *((sbyte*)e + 1048810) = 0;
       Module1.LiveView_SendEvent(e, 1008, 6, false);
@@ -1475,30 +1475,30 @@ internal unsafe partial class Module1
     /// and its kind: 1 guideline, 2 guideline colour, 3 white/black warning, 4 overlay image, 5 grid,
     /// 6 centre mark, 7 grid counts.
     /// </summary>
-    internal static void jle(FFTCtrlLiveview* e)
+    internal static void LiveviewShowGuideline(FFTCtrlLiveview* e)
     {
       *((sbyte*)e + 1048806) = 1;
       Module1.LiveView_SendEvent(e, 1008, 1, false);
     }
 
-    internal static void jlf(FFTCtrlLiveview* e)
+    internal static void LiveviewHideGuideline(FFTCtrlLiveview* e)
     {
       *((sbyte*)e + 1048806) = 0;
       Module1.LiveView_SendEvent(e, 1008, 1, false);
     }
 
-    internal static void jlg(FFTCtrlLiveview* e)
+    internal static void LiveviewGuidelineColorChanged(FFTCtrlLiveview* e)
     {
       Module1.LiveView_SendEvent(e, 1008, 2, false);
     }
 
-    internal static void jlh(FFTController* e)
+    internal static void LiveviewShowWhiteBlackWarn(FFTController* e)
     {
       *((sbyte*)e + 1048807) = 1;
       Module1.LiveView_SendEvent((FFTCtrlLiveview*)e, 1008, 3, false);
     }
 
-    internal static void jli(FFTController* e)
+    internal static void LiveviewHideWhiteBlackWarn(FFTController* e)
     {
       *((sbyte*)e + 1048807) = 0;
       Module1.LiveView_SendEvent((FFTCtrlLiveview*)e, 1008, 3, false);
@@ -1508,47 +1508,47 @@ internal unsafe partial class Module1
     /// Stops the live view and tells the controls (1003). A live view that the switch module did not
     /// start (bStartedBySwitchModule false) is left running.
     /// </summary>
-    internal static void jll(FFTCtrlLiveview* e, bool bStartedBySwitchModule)
+    internal static void LiveviewStopIfStarted(FFTCtrlLiveview* e, bool bStartedBySwitchModule)
     {
       if(*(int*)((IntPtr)e + 1048764) == 1 && bStartedBySwitchModule)
       {
-        Module1.jjj(e, 1, 1, 0, 0);
+        Module1.LiveviewInterrupt(e, 1, 1, 0, 0);
       }
     }
 
     /// <summary>
     /// Tells the controls the live view's state: stopped (1003) or running (1002), with lStatus.
     /// </summary>
-    internal static void jlm(FFTCtrlLiveview* e, int lStatus, bool bStopped)
+    internal static void LiveviewSendState(FFTCtrlLiveview* e, int lStatus, bool bStopped)
     {
       Module1.LiveView_SendEvent(e, bStopped ? 1003 : 1002, lStatus, true);
     }
 
-    internal static int jln(FFTCtrlLiveview* e)
+    internal static int LiveviewRotation(FFTCtrlLiveview* e)
     {
       return *(int*)((IntPtr)e + 1049044);
     }
 
-    internal static int jlp(FFTCtrlLiveview* e)
+    internal static int LiveviewFocusPointX(FFTCtrlLiveview* e)
     {
       return *(int*)((IntPtr)e + 1048976);
     }
 
-    internal static int jlq(FFTCtrlLiveview* e)
+    internal static int LiveviewFocusPointY(FFTCtrlLiveview* e)
     {
       return *(int*)((IntPtr)e + 1048980);
     }
 
     /// <summary>
     /// Moves the focus point (1048976, 1048980) by x, y, or to x, y with bAbsolute. Each coordinate
-    /// stays within the allowed movement (jml) or, when none is set, the half extent (joc/jod).
+    /// stays within the allowed movement (LiveviewSetAllowedMove) or, when none is set, the half extent (LiveviewSetFocusRangeWidth/LiveviewSetFocusRangeHeight).
     /// </summary>
-    internal static void jlv(FFTCtrlLiveview* e, int x, int y, bool bAbsolute, bool bSendEvent)
+    internal static void LiveviewMoveFocusPoint(FFTCtrlLiveview* e, int x, int y, bool bAbsolute, bool bSendEvent)
     {
       int newX = bAbsolute ? x : *(int*)((IntPtr)e + 1048976) + x;
       int newY = bAbsolute ? y : *(int*)((IntPtr)e + 1048980) + y;
-      int limitX = Module1.jok(e) > 0 ? Module1.jok(e) : Module1.jof(e);
-      int limitY = Module1.jol(e) > 0 ? Module1.jol(e) : Module1.joi(e);
+      int limitX = Module1.LiveviewAllowedMoveX(e) > 0 ? Module1.LiveviewAllowedMoveX(e) : Module1.LiveviewFocusRangeMaxX(e);
+      int limitY = Module1.LiveviewAllowedMoveY(e) > 0 ? Module1.LiveviewAllowedMoveY(e) : Module1.LiveviewFocusRangeMaxY(e);
       if(limitX > 0)
       {
         newX = Math.Max(-limitX, Math.Min(limitX, newX));
@@ -1565,17 +1565,17 @@ internal unsafe partial class Module1
       }
     }
 
-    internal static void jlw(FFTCtrlLiveview* e)
+    internal static void LiveviewBeginCameraUse(FFTCtrlLiveview* e)
     {
       SendCameraCommand((CFFCamera*)(*(int*)((IntPtr)e + 44)), 105);
     }
 
-    internal static void jlx(FFTCtrlLiveview* e)
+    internal static void LiveviewEndCameraUse(FFTCtrlLiveview* e)
     {
       SendCameraCommand((CFFCamera*)(*(int*)((IntPtr)e + 44)), 106);
     }
 
-    internal static void jma(FFTCtrlLiveview* e)
+    internal static void LiveviewUpdateNav(FFTCtrlLiveview* e)
     {
       uint num = (uint)(*(int*)((IntPtr)e + 1048724));
       if(num != 0u)
@@ -1587,7 +1587,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// Turns the body's magnified focus check on and records it at 1048804. True when it is on.
     /// </summary>
-    internal static bool jmc(FFTCtrlLiveview* e)
+    internal static bool LiveviewBeginFocusCheck(FFTCtrlLiveview* e)
     {
       CFFCamera* camera = (CFFCamera*)*(int*)((IntPtr)e + 44);
       if(IsCameraConnected(camera) != 1)
@@ -1607,11 +1607,11 @@ internal unsafe partial class Module1
       return true;
     }
 
-    internal static void jme(FFTCtrlLiveview* e, uint liveviewWidth, uint liveviewHeight)
+    internal static void LiveviewSetFrameSizeMode(FFTCtrlLiveview* e, uint liveviewWidth, uint liveviewHeight)
     {
       int num;
       // Widths up to 320 map to 3, widths up to 640 map to 2, and wider ones map to 1. For
-      // example, 800 maps to 1. jmf uses the same mapping.
+      // example, 800 maps to 1. LiveviewFrameSizeMode uses the same mapping.
       if(liveviewWidth <= 320u)
       {
         num = 3;
@@ -1641,7 +1641,7 @@ internal unsafe partial class Module1
       }
     }
 
-    internal static int jmf(FFTCtrlLiveview* e, uint liveviewWidth, uint liveviewHeight)
+    internal static int LiveviewFrameSizeMode(FFTCtrlLiveview* e, uint liveviewWidth, uint liveviewHeight)
     {
       int result;
       if(liveviewWidth <= 320u)
@@ -1668,7 +1668,7 @@ internal unsafe partial class Module1
       *(float*)((IntPtr)e + 1048836) = height;
     }
 
-    internal static void jml(FFTCtrlLiveview* e, int allowMovePointX, int allowMovePointY)
+    internal static void LiveviewSetAllowedMove(FFTCtrlLiveview* e, int allowMovePointX, int allowMovePointY)
     {
       *(int*)((IntPtr)e + 1049020) = allowMovePointX;
       *(int*)((IntPtr)e + 1049024) = allowMovePointY;
@@ -1678,7 +1678,7 @@ internal unsafe partial class Module1
     /// Reads the body's click operation into *pClickMode and ends the busy status. False without a
     /// body.
     /// </summary>
-    internal static bool jmp(FFTCtrlLiveview* e, int* pClickMode)
+    internal static bool LiveviewReadClickMode(FFTCtrlLiveview* e, int* pClickMode)
     {
       CFFCamera* camera = (CFFCamera*)*(int*)((IntPtr)e + 44);
       CameraBody body = IsCameraConnected(camera) == 1 ? CameraBody.Of(*(int*)((byte*)camera + 4192)) : null;
@@ -1690,7 +1690,7 @@ internal unsafe partial class Module1
       return body != null;
     }
 
-    internal static int jmv(FFTCtrlLiveview* e)
+    internal static int LiveviewReadBodyZoom(FFTCtrlLiveview* e)
     {
       FFTCtrlLiveview* ptr = (FFTCtrlLiveview*)((IntPtr)e + 1048820);
       int num = (int)((uint)GetLiveViewZoom((CFFCamera*)(*(int*)((IntPtr)e + 44)), (int*)ptr));
@@ -1702,7 +1702,7 @@ internal unsafe partial class Module1
       return *(int*)ptr;
     }
 
-    internal static void jmw(FFTCtrlLiveview* e, int lImageZoom)
+    internal static void LiveviewSetBodyZoom(FFTCtrlLiveview* e, int lImageZoom)
     {
       uint num = SetLiveViewZoom((CFFCamera*)(*(int*)((IntPtr)e + 44)), lImageZoom, true, false, 10000);
       // The cache is updated only when the camera call returns 0.
@@ -1717,11 +1717,11 @@ internal unsafe partial class Module1
     /// by the zoom left to do on the image, shifted so that the zoomed area fills the fitted place
     /// (centred while the body magnifies). Returns 0, or 1 when nothing can be placed.
     /// </summary>
-    internal static int jmy(FFTCtrlLiveview* e, float frameWidth, float frameHeight, float* pTransX, float* pTransY, float* pTransW, float* pTransH)
+    internal static int LiveviewDrawRect(FFTCtrlLiveview* e, float frameWidth, float frameHeight, float* pTransX, float* pTransY, float* pTransW, float* pTransH)
     {
       double imageWidth;
       double imageHeight;
-      if(!Module1.jnd(e, frameWidth, frameHeight, &imageWidth, &imageHeight))
+      if(!Module1.LiveviewFitImage(e, frameWidth, frameHeight, &imageWidth, &imageHeight))
       {
         return 1;
       }
@@ -1748,7 +1748,7 @@ internal unsafe partial class Module1
       return 0;
     }
 
-    internal static void jnb(FFTCtrlLiveview* e)
+    internal static void LiveviewReleaseFrameData(FFTCtrlLiveview* e)
     {
       FFTCtrlLiveview* ptr = (FFTCtrlLiveview*)((IntPtr)e + 1048740);
       // The lock guards the handle at 1048736 so that it is released and cleared only once.
@@ -1766,7 +1766,7 @@ internal unsafe partial class Module1
     /// The size of the image fitted into a frame, keeping the aspect of the frames (their pixel size
     /// at 1048944, or 4:3 before the first). False for an empty frame.
     /// </summary>
-    internal static bool jnd(FFTCtrlLiveview* e, double frameWidth, double frameHeight, double* pImageWidth, double* pImageHeight)
+    internal static bool LiveviewFitImage(FFTCtrlLiveview* e, double frameWidth, double frameHeight, double* pImageWidth, double* pImageHeight)
     {
       if(!(frameWidth > 0) || !(frameHeight > 0))
       {
@@ -1800,7 +1800,7 @@ internal unsafe partial class Module1
     /// Resets the live-view state to its defaults. The pair 4f, 3f is stored twice, and 32769 is
     /// written to two fields.
     /// </summary>
-    internal static void jnm(FFTCtrlLiveview* e)
+    internal static void LiveviewResetState(FFTCtrlLiveview* e)
     {
       *((sbyte*)e + 1048804) = 0;
       *((sbyte*)e + 1048805) = 0;
@@ -1854,10 +1854,10 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Ends the magnified focus check that jmc recorded: the body's focus frame is shown again and
+    /// Ends the magnified focus check that LiveviewBeginFocusCheck recorded: the body's focus frame is shown again and
     /// its image zoom goes back to 1. The caller turns the focus check off (SetFocusCheck).
     /// </summary>
-    internal static void jnn(FFTCtrlLiveview* e)
+    internal static void LiveviewEndFocusCheck(FFTCtrlLiveview* e)
     {
       if(*((sbyte*)e + 1048804) != 0)
       {
@@ -1866,7 +1866,7 @@ internal unsafe partial class Module1
         ShowFocusFrame(camera, 1);
         if(*(int*)((IntPtr)e + 1048820) > 1)
         {
-          Module1.jmw(e, 1);
+          Module1.LiveviewSetBodyZoom(e, 1);
         }
         Module1.LiveView_SendEvent(e, 1011, 0, true);
       }
@@ -1880,10 +1880,10 @@ internal unsafe partial class Module1
       if(clickMode != LiveViewDispClickOpeMode.LIVEVIEW_DISP_CLICK_OPE_MODE_LIVEVIEW_KIRINUKI)
       {
         SetCameraBusyStatus((CFFCamera*)*(int*)((IntPtr)e + 44), 1);
-        // If jmp fails, the click mode is set to NONE and false is returned.
-        if(!Module1.jmp(e, (int*)((IntPtr)e + 1049064)))
+        // If LiveviewReadClickMode fails, the click mode is set to NONE and false is returned.
+        if(!Module1.LiveviewReadClickMode(e, (int*)((IntPtr)e + 1049064)))
         {
-          Module1.jnq(e, LiveViewDispClickOpeMode.LIVEVIEW_DISP_CLICK_OPE_MODE_NONE, true);
+          Module1.LiveviewSetClickMode(e, LiveViewDispClickOpeMode.LIVEVIEW_DISP_CLICK_OPE_MODE_NONE, true);
           result = false;
         }
       }
@@ -1894,7 +1894,7 @@ internal unsafe partial class Module1
       return result;
     }
 
-    internal static void jnq(FFTCtrlLiveview* e, LiveViewDispClickOpeMode clickMode, bool bSendEvent)
+    internal static void LiveviewSetClickMode(FFTCtrlLiveview* e, LiveViewDispClickOpeMode clickMode, bool bSendEvent)
     {
       *(int*)((IntPtr)e + 1049064) = (int)clickMode;
       SetClickMode((CFFCamera*)*(int*)((IntPtr)e + 44), (int)clickMode);
@@ -1904,7 +1904,7 @@ internal unsafe partial class Module1
       }
     }
 
-    internal static void joc(FFTCtrlLiveview* e, int width)
+    internal static void LiveviewSetFocusRangeWidth(FFTCtrlLiveview* e, int width)
     {
       // Sizes are kept odd so that they have a centre pixel. For example, 640 becomes 641, and the
       // half-extent 641/2 = 320 then gives a range of -320..320.
@@ -1915,7 +1915,7 @@ internal unsafe partial class Module1
       *(int*)((IntPtr)e + 1048852) = width;
     }
 
-    internal static void jod(FFTCtrlLiveview* e, int height)
+    internal static void LiveviewSetFocusRangeHeight(FFTCtrlLiveview* e, int height)
     {
       if(height % 2 == 0)
       {
@@ -1927,7 +1927,7 @@ internal unsafe partial class Module1
     /// <summary>
     /// A negative or zero stored width reads as 0.
     /// </summary>
-    internal static int joe(FFTCtrlLiveview* e)
+    internal static int LiveviewFocusRangeWidth(FFTCtrlLiveview* e)
     {
       int num = *(int*)((IntPtr)e + 1048852);
       int result;
@@ -1942,19 +1942,19 @@ internal unsafe partial class Module1
       return result;
     }
 
-    internal static int jof(FFTCtrlLiveview* e)
+    internal static int LiveviewFocusRangeMaxX(FFTCtrlLiveview* e)
     {
       return *(int*)((IntPtr)e + 1048852) / 2;
     }
 
-    internal static int jog(FFTCtrlLiveview* e)
+    internal static int LiveviewFocusRangeMinX(FFTCtrlLiveview* e)
     {
       // Dividing by -2 gives the negative half-extent, which C# truncates toward zero: 641 gives
       // -320.
       return *(int*)((IntPtr)e + 1048852) / -2;
     }
 
-    internal static int joh(FFTCtrlLiveview* e)
+    internal static int LiveviewFocusRangeHeight(FFTCtrlLiveview* e)
     {
       int num = *(int*)((IntPtr)e + 1048856);
       int result;
@@ -1969,131 +1969,131 @@ internal unsafe partial class Module1
       return result;
     }
 
-    internal static int joi(FFTCtrlLiveview* e)
+    internal static int LiveviewFocusRangeMaxY(FFTCtrlLiveview* e)
     {
       return *(int*)((IntPtr)e + 1048856) / 2;
     }
 
-    internal static int joj(FFTCtrlLiveview* e)
+    internal static int LiveviewFocusRangeMinY(FFTCtrlLiveview* e)
     {
       return *(int*)((IntPtr)e + 1048856) / -2;
     }
 
-    internal static int jok(FFTCtrlLiveview* e)
+    internal static int LiveviewAllowedMoveX(FFTCtrlLiveview* e)
     {
       return *(int*)((IntPtr)e + 1049020);
     }
 
-    internal static int jol(FFTCtrlLiveview* e)
+    internal static int LiveviewAllowedMoveY(FFTCtrlLiveview* e)
     {
       return *(int*)((IntPtr)e + 1049024);
     }
 
-    internal static byte* jos(FFTCtrlLiveviewNav* e)
+    internal static byte* LiveviewNavFrameBuffer(FFTCtrlLiveviewNav* e)
     {
       // Every navigator accessor ignores e and works on the shared live view.
-      return (byte*)Module1.jja() + 140;
+      return (byte*)Module1.SharedLiveview() + 140;
     }
 
-    internal static int jot(FFTCtrlLiveviewNav* e)
+    internal static int LiveviewNavFrameSizeNoLock(FFTCtrlLiveviewNav* e)
     {
-      return *(int*)((IntPtr)Module1.jja() + 1048716);
+      return *(int*)((IntPtr)Module1.SharedLiveview() + 1048716);
     }
 
-    internal static byte* jou(FFTCtrlLiveviewNav* e, int* pSize, int bCreateNew)
+    internal static byte* LiveviewNavGetFrame(FFTCtrlLiveviewNav* e, int* pSize, int bCreateNew)
     {
-      FFTCtrlLiveview* pt = Module1.jja();
-      return Module1.jkc(pt, pSize, bCreateNew);
+      FFTCtrlLiveview* pt = Module1.SharedLiveview();
+      return Module1.LiveviewGetFrame(pt, pSize, bCreateNew);
     }
 
-    internal static void jov(FFTCtrlLiveviewNav* e, byte* pData)
+    internal static void LiveviewNavFreeFrame(FFTCtrlLiveviewNav* e, byte* pData)
     {
-      Module1.jke(Module1.jja(), pData);
+      Module1.LiveviewFreeFrame(Module1.SharedLiveview(), pData);
     }
 
-    internal static int jow(FFTCtrlLiveviewNav* e)
+    internal static int LiveviewNavFrameSize(FFTCtrlLiveviewNav* e)
     {
-      FFTCtrlLiveview* pt = Module1.jja();
-      return Module1.jkf(pt);
+      FFTCtrlLiveview* pt = Module1.SharedLiveview();
+      return Module1.LiveviewFrameSize(pt);
     }
 
-    internal static int jox(FFTCtrlLiveviewNav* e)
+    internal static int LiveviewNavRotation(FFTCtrlLiveviewNav* e)
     {
-      return Module1.jln(Module1.jja());
+      return Module1.LiveviewRotation(Module1.SharedLiveview());
     }
 
-    internal static int joy(FFTCtrlLiveviewNav* e)
+    internal static int LiveviewNavPixelWidth(FFTCtrlLiveviewNav* e)
     {
-      return *(int*)((IntPtr)Module1.jja() + 1048944);
+      return *(int*)((IntPtr)Module1.SharedLiveview() + 1048944);
     }
 
-    internal static int joz(FFTCtrlLiveviewNav* e)
+    internal static int LiveviewNavPixelHeight(FFTCtrlLiveviewNav* e)
     {
-      return *(int*)((IntPtr)Module1.jja() + 1048948);
+      return *(int*)((IntPtr)Module1.SharedLiveview() + 1048948);
     }
 
-    internal static int jpa(FFTCtrlLiveviewNav* e)
+    internal static int LiveviewNavFocusPointX(FFTCtrlLiveviewNav* e)
     {
-      FFTCtrlLiveview* pt = Module1.jja();
-      return Module1.jlp(pt);
+      FFTCtrlLiveview* pt = Module1.SharedLiveview();
+      return Module1.LiveviewFocusPointX(pt);
     }
 
-    internal static int jpb(FFTCtrlLiveviewNav* e)
+    internal static int LiveviewNavFocusPointY(FFTCtrlLiveviewNav* e)
     {
-      FFTCtrlLiveview* pt = Module1.jja();
-      return Module1.jlq(pt);
+      FFTCtrlLiveview* pt = Module1.SharedLiveview();
+      return Module1.LiveviewFocusPointY(pt);
     }
 
-    internal static int jpc(FFTCtrlLiveviewNav* e)
+    internal static int LiveviewNavZoom(FFTCtrlLiveviewNav* e)
     {
-      return *(int*)((IntPtr)Module1.jja() + 1048880);
+      return *(int*)((IntPtr)Module1.SharedLiveview() + 1048880);
     }
 
-    internal static bool jpd(FFTCtrlLiveviewNav* e)
+    internal static bool LiveviewNavFocusChecking(FFTCtrlLiveviewNav* e)
     {
-      return *((sbyte*)Module1.jja() + 1048804) != 0;
+      return *((sbyte*)Module1.SharedLiveview() + 1048804) != 0;
     }
 
     /// <summary>
     /// 1 while the live view runs, so that a new frame follows; 0 while it is stopped.
     /// </summary>
-    internal static int jpe(FFTCtrlLiveviewNav* e)
+    internal static int LiveviewNavRunning(FFTCtrlLiveviewNav* e)
     {
-      return *(int*)((IntPtr)Module1.jja() + 1048764);
+      return *(int*)((IntPtr)Module1.SharedLiveview() + 1048764);
     }
 
-    internal static int jpf(FFTCtrlLiveviewNav* e)
+    internal static int LiveviewNavFrameNumber(FFTCtrlLiveviewNav* e)
     {
-      FFTCtrlLiveview* pt = Module1.jja();
-      return Module1.jkd(pt);
+      FFTCtrlLiveview* pt = Module1.SharedLiveview();
+      return Module1.LiveviewFrameNumber(pt);
     }
 
-    internal static void jpg(FFTCtrlLiveviewNav* e)
+    internal static void LiveviewNavEnterLock(FFTCtrlLiveviewNav* e)
     {
-      // jpg and jph must be called in pairs around the use of the shared data.
-      Module1.EnterLock((BrilanixLRCriticalSection*)((IntPtr)Module1.jja() + 116));
+      // LiveviewNavEnterLock and LiveviewNavLeaveLock must be called in pairs around the use of the shared data.
+      Module1.EnterLock((BrilanixLRCriticalSection*)((IntPtr)Module1.SharedLiveview() + 116));
     }
 
-    internal static void jph(FFTCtrlLiveviewNav* e)
+    internal static void LiveviewNavLeaveLock(FFTCtrlLiveviewNav* e)
     {
-      Module1.LeaveLock((BrilanixLRCriticalSection*)((IntPtr)Module1.jja() + 116));
+      Module1.LeaveLock((BrilanixLRCriticalSection*)((IntPtr)Module1.SharedLiveview() + 116));
     }
 
-    internal static int jpi(FFTCtrlLiveviewNav* e)
+    internal static int LiveviewNavZoomStepCount(FFTCtrlLiveviewNav* e)
     {
-      FFTCtrlLiveview* pt = Module1.jja();
-      return Module1.jks(pt);
+      FFTCtrlLiveview* pt = Module1.SharedLiveview();
+      return Module1.LiveviewZoomStepCount(pt);
     }
 
-    internal static int jpj(FFTCtrlLiveviewNav* e, int pos)
+    internal static int LiveviewNavSetZoomStep(FFTCtrlLiveviewNav* e, int pos)
     {
-      FFTCtrlLiveview* pt = Module1.jja();
-      return Module1.jkt(pt, pos);
+      FFTCtrlLiveview* pt = Module1.SharedLiveview();
+      return Module1.LiveviewSetZoomStep(pt, pos);
     }
 
-    internal static int jpk(FFTCtrlLiveviewNav* e)
+    internal static int LiveviewNavZoomStep(FFTCtrlLiveviewNav* e)
     {
-      FFTCtrlLiveview* pt = Module1.jja();
-      return Module1.jku(pt);
+      FFTCtrlLiveview* pt = Module1.SharedLiveview();
+      return Module1.LiveviewZoomStep(pt);
     }
   }
