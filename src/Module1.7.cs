@@ -887,7 +887,7 @@ partial class Module1
     }
     /// <summary>
     /// The shutter was pressed fully: the controller that holds it (iya) shoots its bracket series
-    /// (juc), or starts its time-lapse (jyv) unless one is being shot; without a controller one
+    /// (SequentialStartBracket), or starts its time-lapse (TimelapseStart) unless one is being shot; without a controller one
     /// picture is taken, unless a series is being shot.
     /// </summary>
     unsafe internal static void ShutterPressed(FFTCtrlCamera *_this)
@@ -901,17 +901,17 @@ partial class Module1
         foreach (IntPtr control in controls)
         {
             FFTCtrlSequentialShooting *sequence = (FFTCtrlSequentialShooting *)control;
-            FFTCtrlTimelapse *timelapse = jsm(sequence);
+            FFTCtrlTimelapse *timelapse = SequentialTimelapse(sequence);
             if (controller == (int)sequence)
             {
-                juc(sequence);
+                SequentialStartBracket(sequence);
                 return;
             }
             if (controller == (int)timelapse)
             {
-                if (kab(timelapse) && ixv(_this) == 0)
+                if (TimelapseIsOn(timelapse) && ixv(_this) == 0)
                 {
-                    jyv(timelapse);
+                    TimelapseStart(timelapse);
                 }
                 return;
             }

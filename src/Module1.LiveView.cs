@@ -1278,7 +1278,7 @@ internal unsafe partial class Module1
       uint nav = (uint)(*(int*)((IntPtr)e + 1048724));
       if(bUpdateNav && nav != 0u)
       {
-        Module1.jpq((FFTCtrlLiveviewNav*)nav, lZoomVal);
+        Module1.LiveviewNavTakeZoom((FFTCtrlLiveviewNav*)nav, lZoomVal);
       }
       if(bSendEvent && lZoomVal != oldZoom)
       {
@@ -1580,7 +1580,7 @@ internal unsafe partial class Module1
       uint num = (uint)(*(int*)((IntPtr)e + 1048724));
       if(num != 0u)
       {
-        jpr(num);
+        LiveviewNavUpdateFrame(num);
       }
     }
 

@@ -168,15 +168,15 @@ public unsafe class CameraTests
 	{
 		var timelapse = (FFTCtrlTimelapse*)Module1.@new((uint)sizeof(FFTCtrlTimelapse));
 		Module1.InitControl((FFTBase*)timelapse);
-		Module1.jzv(timelapse, 0);
-		Module1.jzw(timelapse, 0);
-		Assert.Equal(1, Module1.jzt(timelapse));
+		Module1.TimelapseSetHours(timelapse, 0);
+		Module1.TimelapseSetMinutes(timelapse, 0);
+		Assert.Equal(1, Module1.TimelapseGetSeconds(timelapse));
 		int min, max;
-		Module1.jzd(timelapse, &min, &max);
+		Module1.TimelapseSecondRange(timelapse, &min, &max);
 		Assert.Equal(1, min);
-		Module1.jzv(timelapse, 24);
-		Assert.Equal(0, Module1.jzs(timelapse));
-		Module1.jzc(timelapse, &min, &max);
+		Module1.TimelapseSetHours(timelapse, 24);
+		Assert.Equal(0, Module1.TimelapseGetMinutes(timelapse));
+		Module1.TimelapseMinuteRange(timelapse, &min, &max);
 		Assert.Equal(0, max);
 	}
 }

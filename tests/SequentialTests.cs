@@ -107,7 +107,7 @@ public unsafe class SequentialTests : IDisposable
 	public void AFocusBracketShootsItsShotsFromTheStartToTheEndPoint()
 	{
 		Field<CheckBox>("fb_Check").Checked = true;
-		Assert.True(Until(() => Module1.jtf(panel.FFTCtrl)));
+		Assert.True(Until(() => Module1.IsFocusBracketMode(panel.FFTCtrl)));
 		SetEnd("fb_epSld1", "fb_epBtn1", 1000);
 		SetEnd("fb_epSld2", "fb_epBtn2", 3000);
 		Field<TextBox>("fb_ShotsCnt").Text = "3";
@@ -131,8 +131,8 @@ public unsafe class SequentialTests : IDisposable
 	public void ATimeLapseOfThreeShotsAtOneSecondShootsThreeAndStops()
 	{
 		SetTimeLapse(1, 3);
-		Assert.Equal(1, Module1.jzt(panel.FFTCtrl_tl));
-		Assert.Equal(3, Module1.jzu(panel.FFTCtrl_tl));
+		Assert.Equal(1, Module1.TimelapseGetSeconds(panel.FFTCtrl_tl));
+		Assert.Equal(3, Module1.TimelapseGetShotCount(panel.FFTCtrl_tl));
 
 		PressShutter();
 
@@ -164,7 +164,7 @@ public unsafe class SequentialTests : IDisposable
 		Assert.True(Until(() => shots.Text == "31"));
 		Call("ShotsCnt_MouseWheel", Field<PictureBox>("eb_pictureBoxShotsCnt"), new HandledMouseEventArgs(MouseButtons.None, 0, 0, 0, -120));
 		Thread.Sleep(100);
-		Assert.True(Until(() => Module1.jta(panel.FFTCtrl) == 31));
+		Assert.True(Until(() => Module1.ExposureBracketShotCount(panel.FFTCtrl) == 31));
 
 		Pick("contextMenuStep", "contextMenuStep_Opening", "1 EV");
 		Assert.True(Until(() => Field<Label>("eb_labelStepValue").Text == "1 EV" && shots.Text == "3"));
@@ -172,7 +172,7 @@ public unsafe class SequentialTests : IDisposable
 		Assert.Equal(Enumerable.Range(3, 9).Select(i => i.ToString()), Field<ContextMenuStripEx>("contextMenuShotsCnt").Items.Cast<ToolStripItem>().Select(i => i.Text));
 
 		Pick("contextMenuOrder", "contextMenuOrder_Opening", "+ / 0 / -");
-		Assert.True(Until(() => Module1.jsy(panel.FFTCtrl) == 2 && Field<Label>("eb_labelOrderValue").Text == "+ / 0 / -"));
+		Assert.True(Until(() => Module1.ExposureBracketOrder(panel.FFTCtrl) == 2 && Field<Label>("eb_labelOrderValue").Text == "+ / 0 / -"));
 	}
 
 	[Fact]
@@ -181,15 +181,15 @@ public unsafe class SequentialTests : IDisposable
 		TextBox box = Field<TextBox>("fb_ShotsCnt");
 		box.Text = "1a2";
 		Assert.Equal("12", box.Text);
-		Assert.Equal(12, Module1.jtv(panel.FFTCtrl));
+		Assert.Equal(12, Module1.FocusBracketShotCount(panel.FFTCtrl));
 		box.Text = "0";
 		Assert.Equal("1", box.Text);
 		box.Text = "999";
-		Assert.Equal(999, Module1.jtv(panel.FFTCtrl));
+		Assert.Equal(999, Module1.FocusBracketShotCount(panel.FFTCtrl));
 		box.Text = "7";
-		Assert.Equal(7, Module1.jtv(panel.FFTCtrl));
-		Assert.Equal(999, Module1.jtw(panel.FFTCtrl, 999));
-		Assert.Equal(999, Module1.jtv(panel.FFTCtrl));
+		Assert.Equal(7, Module1.FocusBracketShotCount(panel.FFTCtrl));
+		Assert.Equal(999, Module1.FocusBracketSetShotCount(panel.FFTCtrl, 999));
+		Assert.Equal(999, Module1.FocusBracketShotCount(panel.FFTCtrl));
 	}
 
 	[Fact]
@@ -198,7 +198,7 @@ public unsafe class SequentialTests : IDisposable
 		ComboBox box = Field<ComboBox>("tl_ShotsCnt");
 		box.Text = "x7";
 		Assert.Equal("7", box.Text);
-		Assert.Equal(7, Module1.jzu(panel.FFTCtrl_tl));
+		Assert.Equal(7, Module1.TimelapseGetShotCount(panel.FFTCtrl_tl));
 		box.Text = "0";
 		Call("shotsCntTextLostFocus", box, EventArgs.Empty);
 		Assert.Equal("7", box.Text);
@@ -213,18 +213,18 @@ public unsafe class SequentialTests : IDisposable
 		Assert.Equal(FocusBKT_End_Position.Minus, FocusBKT_End_Position.FOCUSBKT_END_START);
 		Assert.Equal(FocusBKT_End_Position.Plus, FocusBKT_End_Position.FOCUSBKT_END_INF);
 		Field<CheckBox>("fb_epBtn1").Checked = true;
-		Assert.False(Module1.jtp(panel.FFTCtrl));
+		Assert.False(Module1.FocusBracketIsMinusEndOn(panel.FFTCtrl));
 
 		Field<CheckBox>("fb_Check").Checked = true;
-		Assert.True(Until(() => Module1.jtf(panel.FFTCtrl)));
+		Assert.True(Until(() => Module1.IsFocusBracketMode(panel.FFTCtrl)));
 		Field<CheckBox>("fb_epBtn1").Checked = false;
 		SetEnd("fb_epSld1", "fb_epBtn1", 500);
-		Assert.True(Module1.jtp(panel.FFTCtrl));
+		Assert.True(Module1.FocusBracketIsMinusEndOn(panel.FFTCtrl));
 		SetEnd("fb_epSld1", "fb_epBtn1", 800);
 		Assert.Equal(800, Module1.FocusBracketPosition(panel.FFTCtrl, FocusBKT_End_Position.Minus));
 
 		Field<CheckBox>("fb_epBtn1").Checked = false;
-		Assert.False(Module1.jtp(panel.FFTCtrl));
+		Assert.False(Module1.FocusBracketIsMinusEndOn(panel.FFTCtrl));
 		Assert.Equal(*(int*)((byte*)panel.FFTCtrl + 344), Module1.FocusBracketPosition(panel.FFTCtrl, FocusBKT_End_Position.Minus));
 	}
 

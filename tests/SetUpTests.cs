@@ -244,7 +244,7 @@ public unsafe class SetUpTests : IDisposable
 		Assert.True(Until(() => dialog.IsDisposed || !dialog.Visible));
 		Assert.Equal(1, Body.Get(BodyProp.DispMMode));
 		Assert.Equal(5, Body.Get(BodyProp.ImageQuality));
-		Assert.Equal(0, Module1.jvz(panel.FFTCtrl, 1));
+		Assert.Equal(0, Module1.SetupCtrl_ResetSettings(panel.FFTCtrl, 1));
 		Assert.Equal(2, Body.Get(BodyProp.ImageQuality));
 	}
 

@@ -90,7 +90,7 @@ namespace tether_dravonor
 		{
 			m_FFCamera = Module1.GlobalCamera();
 			m_DetailSettings = Module1.irl((FFTContainerDetailSettings*)Module1.@new(108u));
-			m_CtrlTitlePain = Module1.kaf((FFTCtrlTitlePain*)Module1.@new(124u));
+			m_CtrlTitlePain = Module1.TitlePaneInit((FFTCtrlTitlePain*)Module1.@new(124u));
 			BackColor = Preferences.BackgroundColor;
 			Point location;
 			if (Preferences.TryGetPoint("ProControlPanel.Location", out location))
@@ -177,7 +177,7 @@ namespace tether_dravonor
 		unsafe private void UpdateCameraInfo()
 		{
 			XSDK_DeviceInformation info;
-			lblCameraInfo.Text = Module1.kap(m_CtrlTitlePain) != 0 && Module1.kao(m_CtrlTitlePain, &info) == 0
+			lblCameraInfo.Text = Module1.TitlePaneIsConnected(m_CtrlTitlePain) != 0 && Module1.TitlePaneDeviceInfo(m_CtrlTitlePain, &info) == 0
 				? new string((sbyte*)&info) + " " + new string((sbyte*)&info + 256) : "";
 		}
 

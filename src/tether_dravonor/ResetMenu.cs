@@ -84,9 +84,9 @@ namespace tether_dravonor
                         return;
                     }
             }
-            // A nonzero return from Module1.jvz is treated as failure and shows the error dialog;
+            // A nonzero return from Module1.SetupCtrl_ResetSettings is treated as failure and shows the error dialog;
             // zero closes the form. Either way the form closes.
-            if (Module1.jvz(resetMenu.FFTCtrl, unchecked((uint)setUpMode)) != 0)
+            if (Module1.SetupCtrl_ResetSettings(resetMenu.FFTCtrl, unchecked((uint)setUpMode)) != 0)
             {
                 resetMenu.Invoke(new voidDelegate(resetMenu.showErrorDialog));
             }

@@ -136,8 +136,8 @@ namespace tether_dravonor
 		/// </summary>
 		unsafe private void SetupDateTime_Load(object sender, System.EventArgs e)
 		{
-			long now = Module1.jvj(null);
-			local = Module1.jvi(&now);
+			long now = Module1.CurrentTime(null);
+			local = Module1.LocalTime(&now);
 			if (local != null)
 			{
 				int* t = (int*)local;

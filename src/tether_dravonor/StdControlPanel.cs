@@ -277,7 +277,7 @@ namespace tether_dravonor
 			UnRegisterDetailSettingsFunc();
 
 			// コントロールパネルペイン破棄
-			Module1.kbj((FFTWinBase*)m_StdControlPanelPane);
+			Module1.DeleteWinBase((FFTWinBase*)m_StdControlPanelPane);
 			// 詳細設定リスト破棄
 			Module1.DeleteControl((FFTBase*)m_DetailSettings);
 			// 上部メニュー破棄
@@ -329,7 +329,7 @@ namespace tether_dravonor
 			{
 				if (pCtrlTitlePain != null)
 				{
-					pCtrlTitlePain2 = Module1.kaf(pCtrlTitlePain);
+					pCtrlTitlePain2 = Module1.TitlePaneInit(pCtrlTitlePain);
 					b_initFin2 = true;
 				}
 				else
@@ -598,7 +598,7 @@ namespace tether_dravonor
 		unsafe private void UpdateBufferCapacity()
 		{
 			int shootNum, totalNum;
-			Module1.kat(m_CtrlTitlePain, &shootNum, &totalNum);
+			Module1.TitlePaneShotCounts(m_CtrlTitlePain, &shootNum, &totalNum);
 			progressBarImageBuffer.Maximum = Math.Max(totalNum, 1);
 			progressBarImageBuffer.Value = Math.Max(totalNum - shootNum, 0);
 		}
@@ -609,7 +609,7 @@ namespace tether_dravonor
 		unsafe private void UpdateCameraConnect(int eventType)
 		{
 			XSDK_DeviceInformation info;
-			if (Module1.kap(m_CtrlTitlePain) != 0 && Module1.kao(m_CtrlTitlePain, &info) == 0)
+			if (Module1.TitlePaneIsConnected(m_CtrlTitlePain) != 0 && Module1.TitlePaneDeviceInfo(m_CtrlTitlePain, &info) == 0)
 			{
 				lblCameraInfo.Text = new string((sbyte*)&info) + " " + new string((sbyte*)&info + 256);
 				UpdateReferenceCameraPropKeys();
@@ -626,7 +626,7 @@ namespace tether_dravonor
 		/// </summary>
 		unsafe private void UpdateReferenceCameraPropKeys()
 		{
-			m_lastPriorityMode = Module1.kan(m_CtrlTitlePain);
+			m_lastPriorityMode = Module1.TitlePanePriorityMode(m_CtrlTitlePain);
 			SetPriorityMode(m_lastPriorityMode);
 			UpdateBufferCapacity();
 		}

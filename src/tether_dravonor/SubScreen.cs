@@ -150,25 +150,25 @@ namespace tether_dravonor
                 case 2:
                     screenImage.Width = this.scrWidth;
                     screenImage.Height = this.scrHeight;
-                    this.zoomFocusPointX = Module1.jqf(FFTCtrl);
-                    this.zoomFocusPointY = Module1.jqg(FFTCtrl);
+                    this.zoomFocusPointX = Module1.LiveviewNavDisplayHeight(FFTCtrl);
+                    this.zoomFocusPointY = Module1.LiveviewNavDisplayWidth(FFTCtrl);
                     break;
                 case 1:
                 case 3:
                     screenImage.Width = this.scrHeight;
                     screenImage.Height = this.scrWidth;
-                    this.zoomFocusPointX = Module1.jqg(FFTCtrl);
-                    this.zoomFocusPointY = Module1.jqf(FFTCtrl);
+                    this.zoomFocusPointX = Module1.LiveviewNavDisplayWidth(FFTCtrl);
+                    this.zoomFocusPointY = Module1.LiveviewNavDisplayHeight(FFTCtrl);
                     break;
             }
 
             // 画像ビューエリア設定（ズーム値は変更なし）
-            Module1.jpm(FFTCtrl, this.scrWidth, this.scrHeight);
-            // jpm always gets the unswapped viewport size. Only the picture box itself is turned.
-            Module1.jpn(FFTCtrl, this.m_ScreenImageWidth, this.m_ScreenImageHeight);
+            Module1.LiveviewNavSetImageSize(FFTCtrl, this.scrWidth, this.scrHeight);
+            // LiveviewNavSetImageSize always gets the unswapped viewport size. Only the picture box itself is turned.
+            Module1.LiveviewNavSetAreaSize(FFTCtrl, this.m_ScreenImageWidth, this.m_ScreenImageHeight);
 
             // ズーム値を初期化して画像ビューエリアと一致させる
-            Module1.jpq(FFTCtrl, 100);
+            Module1.LiveviewNavTakeZoom(FFTCtrl, 100);
 
             // ズームバー最大値を取得
             this.zoomSlider.Maximum = Module1.LiveviewNavZoomStepCount(FFTCtrl);
@@ -232,11 +232,11 @@ namespace tether_dravonor
             switch (eventId)
             {
                 case 1005:
-                    Module1.jpo(FFTCtrl, this.naviTop, this.naviLeft, false);
+                    Module1.LiveviewNavSetPosition(FFTCtrl, this.naviTop, this.naviLeft, false);
                     break;
                 case 1007:
                     // ズーム値更新
-                    Module1.jpp(FFTCtrl, val, true);
+                    Module1.LiveviewNavSetZoom(FFTCtrl, val, true);
                     break;
             }
         }
@@ -257,24 +257,24 @@ namespace tether_dravonor
                 case 2:
                     screenImage.Width = this.scrWidth;
                     screenImage.Height = this.scrHeight;
-                    this.zoomFocusPointX = Module1.jqf(FFTCtrl);
-                    this.zoomFocusPointY = Module1.jqg(FFTCtrl);
+                    this.zoomFocusPointX = Module1.LiveviewNavDisplayHeight(FFTCtrl);
+                    this.zoomFocusPointY = Module1.LiveviewNavDisplayWidth(FFTCtrl);
                     break;
                 case 1:
                 case 3:
                     screenImage.Width = this.scrHeight;
                     screenImage.Height = this.scrWidth;
-                    this.zoomFocusPointX = Module1.jqg(FFTCtrl);
-                    this.zoomFocusPointY = Module1.jqf(FFTCtrl);
+                    this.zoomFocusPointX = Module1.LiveviewNavDisplayWidth(FFTCtrl);
+                    this.zoomFocusPointY = Module1.LiveviewNavDisplayHeight(FFTCtrl);
                     break;
             }
 
             // 画像ビューエリア設定（ズーム値は変更なし）
-            Module1.jpm(FFTCtrl, this.scrWidth, this.scrHeight);
-            Module1.jpn(FFTCtrl, this.m_ScreenImageWidth, this.m_ScreenImageHeight);
+            Module1.LiveviewNavSetImageSize(FFTCtrl, this.scrWidth, this.scrHeight);
+            Module1.LiveviewNavSetAreaSize(FFTCtrl, this.m_ScreenImageWidth, this.m_ScreenImageHeight);
 
             // 表示エリアを再計算
-            Module1.jpr(FFTCtrl);
+            Module1.LiveviewNavUpdateFrame(FFTCtrl);
 
             setNaviPosition();
             setNaviUiLocate();
@@ -423,16 +423,16 @@ namespace tether_dravonor
                 // dx), case 2 as (-dx, -dy), case 3 as (dy, -dx). For example, a move of (5, 0)
                 // becomes (0, 5) in case 1.
                 case 0:
-                    Module1.jpt(FFTCtrl, displayPointMoveX, displayPointMoveY);
+                    Module1.LiveviewNavMoveFocusPoint(FFTCtrl, displayPointMoveX, displayPointMoveY);
                     break;
                 case 1:
-                    Module1.jpt(FFTCtrl, (-1) * displayPointMoveY, displayPointMoveX);
+                    Module1.LiveviewNavMoveFocusPoint(FFTCtrl, (-1) * displayPointMoveY, displayPointMoveX);
                     break;
                 case 2:
-                    Module1.jpt(FFTCtrl, (-1) * displayPointMoveX, (-1) * displayPointMoveY);
+                    Module1.LiveviewNavMoveFocusPoint(FFTCtrl, (-1) * displayPointMoveX, (-1) * displayPointMoveY);
                     break;
                 case 3:
-                    Module1.jpt(FFTCtrl, displayPointMoveY, (-1) * displayPointMoveX);
+                    Module1.LiveviewNavMoveFocusPoint(FFTCtrl, displayPointMoveY, (-1) * displayPointMoveX);
                     break;
             }
         }
@@ -550,7 +550,7 @@ namespace tether_dravonor
                 ui_enable();
             }
 
-            Module1.jpq(FFTCtrl, Module1.LiveviewNavZoom(FFTCtrl));
+            Module1.LiveviewNavTakeZoom(FFTCtrl, Module1.LiveviewNavZoom(FFTCtrl));
             moveZoomSlider(FFTCtrl->lClmTbCId);
             ui_naviRotate();
         }
@@ -669,7 +669,7 @@ namespace tether_dravonor
             this.naviLeft = left;
             if (bMouseUp)
             {
-                Module1.jpo(FFTCtrl, this.naviTop, this.naviLeft, true);
+                Module1.LiveviewNavSetPosition(FFTCtrl, this.naviTop, this.naviLeft, true);
             }
             else
             {
@@ -726,7 +726,7 @@ namespace tether_dravonor
             }
 
             double fitWidth = 0, fitHeight = 0;
-            if (!Module1.jqc(FFTCtrl, scrWidth, scrHeight, &fitWidth, &fitHeight))
+            if (!Module1.LiveviewNavFittedSize(FFTCtrl, scrWidth, scrHeight, &fitWidth, &fitHeight))
             {
                 fitWidth = scrWidth;
                 fitHeight = scrHeight;

@@ -512,22 +512,22 @@ namespace tether_dravonor
 					if (on)
 					{
 						Module1.GuidelineShow(this.ctrlGuideline);
-						Module1.jsg(this.ctrlOverlay);
+						Module1.OverlayShowGrid(this.ctrlOverlay);
 					}
 					else
 					{
 						Module1.GuidelineHide(this.ctrlGuideline);
-						Module1.jsh(this.ctrlOverlay);
+						Module1.OverlayHideGrid(this.ctrlOverlay);
 					}
 					break;
 				case 2:
 					if (on)
 					{
-						Module1.kbd(this.ctrlWhiteBlackWarn);
+						Module1.WhiteBlackWarnShow(this.ctrlWhiteBlackWarn);
 					}
 					else
 					{
-						Module1.kbe(this.ctrlWhiteBlackWarn);
+						Module1.WhiteBlackWarnHide(this.ctrlWhiteBlackWarn);
 					}
 					break;
 				case 3:
@@ -556,7 +556,7 @@ namespace tether_dravonor
 				}
 				fixed (byte* p = text)
 				{
-					Module1.jry(this.ctrlOverlay, (sbyte*)p);
+					Module1.OverlaySetImagePath(this.ctrlOverlay, (sbyte*)p);
 				}
 				break;
 			}
@@ -1003,18 +1003,18 @@ namespace tether_dravonor
 		private unsafe void contextMenuGuideLineGridItem_Click(object sender, EventArgs e)
 		{
 			int[] grid = (int[])((ToolStripItem)sender).Tag;
-			Module1.jsl(this.ctrlOverlay, grid[0], grid[1]);
+			Module1.OverlaySetGridCounts(this.ctrlOverlay, grid[0], grid[1]);
 		}
 
 		private unsafe void contextMenuGuideLineCenterMark_Click(object sender, EventArgs e)
 		{
 			if (this.ctrlOverlay->btnCenterMark)
 			{
-				Module1.jsj(this.ctrlOverlay);
+				Module1.OverlayHideCenterMark(this.ctrlOverlay);
 			}
 			else
 			{
-				Module1.jsi(this.ctrlOverlay);
+				Module1.OverlayShowCenterMark(this.ctrlOverlay);
 			}
 		}
 

@@ -38,7 +38,7 @@ namespace tether_dravonor
             {
                 m_FFCamera = Callback.CFFCamera_GetCamera();
                 FFTCtrl = Module1.NewSequentialShooting();
-                FFTCtrl_tl = Module1.jsm(FFTCtrl);
+                FFTCtrl_tl = Module1.SequentialTimelapse(FFTCtrl);
             }
 
             if (!init)
@@ -46,7 +46,7 @@ namespace tether_dravonor
                 initializeContextMenuStripEx();
 
                 int min, max;
-                Module1.jze(FFTCtrl_tl, &min, &max);
+                Module1.TimelapseShotCountRange(FFTCtrl_tl, &min, &max);
                 tl_ShotsCnt.Items.Clear();
                 for (int i = min; i <= max; i++)
                     tl_ShotsCnt.Items.Add(i.ToString());
@@ -79,7 +79,7 @@ namespace tether_dravonor
             tetherENV.m_eventflag = true;
 
             eb_Check.Checked = FFTCtrl_SequentialShooting_bGetExpBktMode(FFTCtrl);
-            fb_Check.Checked = Module1.jtf(FFTCtrl);
+            fb_Check.Checked = Module1.IsFocusBracketMode(FFTCtrl);
             fb_epBtn1.Checked = FFTCtrl_SequentialShooting_bGetFocusBktMode_Start(FFTCtrl);
             fb_epBtn2.Checked = FFTCtrl_SequentialShooting_bGetFocusBktMode_Inf(FFTCtrl);
             fb_epSld1.Value = Module1.FocusBracketPosition(FFTCtrl, FocusBKT_End_Position.FOCUSBKT_END_START);
@@ -92,7 +92,7 @@ namespace tether_dravonor
             UpdateStep();
             UpdateShotsCnt();
             UpdateTimeLapse_TimeValue();
-            tl_ShotsCnt.Text = Module1.jzu(FFTCtrl_tl).ToString();
+            tl_ShotsCnt.Text = Module1.TimelapseGetShotCount(FFTCtrl_tl).ToString();
 
             tetherENV.m_eventflag = eventflag;
 
@@ -158,8 +158,8 @@ namespace tether_dravonor
 
             if (m_TimeLapseRunning)
             {
-                int interval = Math.Max(1, Module1.jzr(FFTCtrl_tl) * 3600 + Module1.jzs(FFTCtrl_tl) * 60 + Module1.jzt(FFTCtrl_tl));
-                int count = Module1.jzu(FFTCtrl_tl);
+                int interval = Math.Max(1, Module1.TimelapseGetHours(FFTCtrl_tl) * 3600 + Module1.TimelapseGetMinutes(FFTCtrl_tl) * 60 + Module1.TimelapseGetSeconds(FFTCtrl_tl));
+                int count = Module1.TimelapseGetShotCount(FFTCtrl_tl);
                 int elapsed = (int)(DateTime.Now - m_TimeLapseStart).TotalSeconds;
                 int shots = Math.Min(count, elapsed / interval + 1);
                 tl_labelCountDownTime.Text = "Next shot in " + TimeSpan.FromSeconds(interval - elapsed % interval).ToString();
@@ -209,22 +209,22 @@ namespace tether_dravonor
 
         unsafe private bool FFTCtrl_SequentialShooting_bGetExpBktMode(FFTCtrlSequentialShooting* ctrl)
         {
-            return ctrl != null && Module1.jsx(ctrl);
+            return ctrl != null && Module1.IsExposureBracketMode(ctrl);
         }
 
         unsafe private void FFTCtrl_SequentialShooting_bSetExpBktMode(FFTCtrlSequentialShooting* ctrl, bool isOn)
         {
-            Module1.jtb(ctrl, isOn);
+            Module1.SetExposureBracketMode(ctrl, isOn);
         }
 
         unsafe private bool FFTCtrl_SequentialShooting_bGetFocusBktMode_Start(FFTCtrlSequentialShooting* ctrl)
         {
-            return ctrl != null && Module1.jtp(ctrl);
+            return ctrl != null && Module1.FocusBracketIsMinusEndOn(ctrl);
         }
 
         unsafe private bool FFTCtrl_SequentialShooting_bGetFocusBktMode_Inf(FFTCtrlSequentialShooting* ctrl)
         {
-            return ctrl != null && Module1.jtr(ctrl);
+            return ctrl != null && Module1.FocusBracketIsPlusEndOn(ctrl);
         }
 
         unsafe private void FFTCtrl_SequentialShooting_bSetFocusBktMode(FFTCtrlSequentialShooting* ctrl, bool isOn, bool bNotify)
@@ -234,12 +234,12 @@ namespace tether_dravonor
 
         unsafe private bool FFTCtrl_SequentialShooting_bGetTimeLapseMode(FFTCtrlSequentialShooting* ctrl)
         {
-            return ctrl != null && Module1.jtz(ctrl);
+            return ctrl != null && Module1.IsTimelapseMode(ctrl);
         }
 
         unsafe private void FFTCtrl_SequentialShooting_bSetTimeLapseMode(FFTCtrlSequentialShooting* ctrl, bool isOn)
         {
-            Module1.jua(ctrl, isOn);
+            Module1.SetTimelapseMode(ctrl, isOn);
         }
 
         /// <summary>
@@ -253,11 +253,11 @@ namespace tether_dravonor
             bool isStart = endPosition == FocusBKT_End_Position.FOCUSBKT_END_START;
 
             if (isOn)
-                result = isStart ? Module1.jts(ctrl) : Module1.jtt(ctrl);
+                result = isStart ? Module1.FocusBracketMarkMinusEnd(ctrl) : Module1.FocusBracketMarkPlusEnd(ctrl);
             else if (isStart)
-                Module1.jto(ctrl, false);
+                Module1.FocusBracketSetMinusEndOn(ctrl, false);
             else
-                Module1.jtq(ctrl, false);
+                Module1.FocusBracketSetPlusEndOn(ctrl, false);
 
             Module1.NotifyControlChanged((FFTBase*)ctrl);
             return result;
@@ -270,7 +270,7 @@ namespace tether_dravonor
 
         unsafe private int FFTCtrl_SequentialShooting_u32GetShootNo(FFTCtrlSequentialShooting* ctrl)
         {
-            return ctrl != null ? Module1.jtv(ctrl) : 0;
+            return ctrl != null ? Module1.FocusBracketShotCount(ctrl) : 0;
         }
 
         /// <summary>
@@ -281,10 +281,10 @@ namespace tether_dravonor
         {
             if (ctrl == null)
                 return shootNo;
-            int stored = Module1.jtw(ctrl, Math.Max(1, shootNo));
-            if (stored != Module1.jtv(ctrl))
-                Module1.jtw(ctrl, 0);
-            return Module1.jtv(ctrl);
+            int stored = Module1.FocusBracketSetShotCount(ctrl, Math.Max(1, shootNo));
+            if (stored != Module1.FocusBracketShotCount(ctrl))
+                Module1.FocusBracketSetShotCount(ctrl, 0);
+            return Module1.FocusBracketShotCount(ctrl);
         }
 
         unsafe private void FFTCtrl_SequentialShooting_destructor(FFTCtrlSequentialShooting* ctrl)
@@ -301,15 +301,15 @@ namespace tether_dravonor
         /// <summary>The shots of the exposure bracket.</summary>
         unsafe private int FFTCtrl_EnableSetShootNo(FFTCtrlSequentialShooting* ctrl)
         {
-            return ctrl != null ? Module1.jta(ctrl) : 0;
+            return ctrl != null ? Module1.ExposureBracketShotCount(ctrl) : 0;
         }
 
-        /// <summary>Steps the exposure bracket's shots by step, within what its step allows (juy).</summary>
+        /// <summary>Steps the exposure bracket's shots by step, within what its step allows (ExposureBracketShotRange).</summary>
         unsafe private void FFTCtrl_EnableSetShootNo_inc_dec(FFTCtrlSequentialShooting* ctrl, int step)
         {
             int first, last;
-            Module1.juy(ctrl, &first, &last);
-            Module1.jte(ctrl, Math.Max(first, Math.Min(last, Module1.jta(ctrl) + step)));
+            Module1.ExposureBracketShotRange(ctrl, &first, &last);
+            Module1.ExposureBracketSetShotCount(ctrl, Math.Max(first, Math.Min(last, Module1.ExposureBracketShotCount(ctrl) + step)));
         }
 
         #endregion sequential shooting control
@@ -318,35 +318,35 @@ namespace tether_dravonor
 
         unsafe private void TLCtrlp_bSetHour(FFTCtrlTimelapse* ctrl, int value)
         {
-            Module1.jzv(ctrl, value);
+            Module1.TimelapseSetHours(ctrl, value);
         }
 
         unsafe private void TLCtrlp_bSetMin(FFTCtrlTimelapse* ctrl, int value)
         {
-            Module1.jzw(ctrl, value);
+            Module1.TimelapseSetMinutes(ctrl, value);
         }
 
         unsafe private void TLCtrlp_bSetSec(FFTCtrlTimelapse* ctrl, int value)
         {
-            Module1.jzx(ctrl, value);
+            Module1.TimelapseSetSeconds(ctrl, value);
         }
 
         unsafe private void TLCtrlp_bSetShootNo(FFTCtrlTimelapse* ctrl, int value)
         {
-            Module1.jzy(ctrl, value);
+            Module1.TimelapseSetShotCount(ctrl, value);
         }
 
         /// <summary>The time-lapse is on: a full press of the shutter starts it.</summary>
         unsafe private void TLCtrlp_bSetTlFlagOn(FFTCtrlTimelapse* ctrl)
         {
-            Module1.jzz(ctrl);
+            Module1.TimelapseTurnOn(ctrl);
         }
 
         /// <summary>The time-lapse is off, and stops if it is being shot.</summary>
         unsafe private void TLCtrlp_bSetTlFlagOff(FFTCtrlTimelapse* ctrl)
         {
-            Module1.kaa(ctrl);
-            Module1.jyw(ctrl);
+            Module1.TimelapseTurnOff(ctrl);
+            Module1.TimelapseStop(ctrl);
         }
 
         #endregion time-lapse control
@@ -355,13 +355,13 @@ namespace tether_dravonor
 
         unsafe private void UpdateOrder()
         {
-            int mode = Module1.jsy(FFTCtrl);
+            int mode = Module1.ExposureBracketOrder(FFTCtrl);
             eb_labelOrderValue.Text = 0 <= mode && mode < OrderTexts.Length ? OrderTexts[mode] : "";
         }
 
         unsafe private void UpdateStep()
         {
-            int speedType = Module1.jsz(FFTCtrl);
+            int speedType = Module1.ExposureBracketStep(FFTCtrl);
             eb_labelStepValue.Text = 0 <= speedType && speedType < StepTexts.Length ? StepTexts[speedType] : "";
         }
 
@@ -375,12 +375,12 @@ namespace tether_dravonor
             tetherENV.m_eventflag = true;
 
             int min, max;
-            Module1.jzb(FFTCtrl_tl, &min, &max);
-            fillCombo(tl_Hour, min, max, Module1.jzr(FFTCtrl_tl));
-            Module1.jzc(FFTCtrl_tl, &min, &max);
-            fillCombo(tl_Min, min, max, Module1.jzs(FFTCtrl_tl));
-            Module1.jzd(FFTCtrl_tl, &min, &max);
-            fillCombo(tl_Sec, min, max, Module1.jzt(FFTCtrl_tl));
+            Module1.TimelapseHourRange(FFTCtrl_tl, &min, &max);
+            fillCombo(tl_Hour, min, max, Module1.TimelapseGetHours(FFTCtrl_tl));
+            Module1.TimelapseMinuteRange(FFTCtrl_tl, &min, &max);
+            fillCombo(tl_Min, min, max, Module1.TimelapseGetMinutes(FFTCtrl_tl));
+            Module1.TimelapseSecondRange(FFTCtrl_tl, &min, &max);
+            fillCombo(tl_Sec, min, max, Module1.TimelapseGetSeconds(FFTCtrl_tl));
 
             tetherENV.m_eventflag = eventflag;
         }
@@ -399,14 +399,14 @@ namespace tether_dravonor
         {
             int mode = Array.IndexOf(OrderTexts, (string)e.Argument);
             if (0 <= mode)
-                Module1.jtc(FFTCtrl, mode);
+                Module1.ExposureBracketSetOrder(FFTCtrl, mode);
         }
 
         unsafe private void backgroundStep(object sender, DoWorkEventArgs e)
         {
             int speedType = Array.IndexOf(StepTexts, (string)e.Argument);
             if (0 <= speedType)
-                Module1.jtd(FFTCtrl, speedType);
+                Module1.ExposureBracketSetStep(FFTCtrl, speedType);
         }
 
         /// <summary>The count typed into the time-lapse's shots: digits only, at most the maximum.</summary>
@@ -424,7 +424,7 @@ namespace tether_dravonor
                 return;
 
             int min, max;
-            Module1.jze(FFTCtrl_tl, &min, &max);
+            Module1.TimelapseShotCountRange(FFTCtrl_tl, &min, &max);
             long val = long.Parse(digits);
             if (max < val)
                 tl_ShotsCnt.Text = max.ToString();
@@ -439,10 +439,10 @@ namespace tether_dravonor
                 return;
 
             int min, max;
-            Module1.jze(FFTCtrl_tl, &min, &max);
+            Module1.TimelapseShotCountRange(FFTCtrl_tl, &min, &max);
             long val;
             if (!long.TryParse(tl_ShotsCnt.Text, out val) || val < min)
-                tl_ShotsCnt.Text = Module1.jzu(FFTCtrl_tl).ToString();
+                tl_ShotsCnt.Text = Module1.TimelapseGetShotCount(FFTCtrl_tl).ToString();
         }
 
         #endregion values
@@ -458,7 +458,7 @@ namespace tether_dravonor
             }
 
             contextMenuOrder.Items.Clear();
-            int mode = Module1.jsy(FFTCtrl);
+            int mode = Module1.ExposureBracketOrder(FFTCtrl);
             for (int i = 0; i < OrderTexts.Length; i++)
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(OrderTexts[i]);
@@ -478,7 +478,7 @@ namespace tether_dravonor
             }
 
             contextMenuStep.Items.Clear();
-            int speedType = Module1.jsz(FFTCtrl);
+            int speedType = Module1.ExposureBracketStep(FFTCtrl);
             for (int i = 0; i < StepTexts.Length; i++)
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(StepTexts[i]);
@@ -500,8 +500,8 @@ namespace tether_dravonor
 
             contextMenuShotsCnt.Items.Clear();
             int first, last;
-            Module1.juy(FFTCtrl, &first, &last);
-            int count = Module1.jta(FFTCtrl);
+            Module1.ExposureBracketShotRange(FFTCtrl, &first, &last);
+            int count = Module1.ExposureBracketShotCount(FFTCtrl);
             for (int i = first; i <= last; i++)
             {
                 ToolStripMenuItem item = new ToolStripMenuItem(i.ToString());
@@ -532,7 +532,7 @@ namespace tether_dravonor
             if (FFTCtrl == null || steps == 0)
                 return;
 
-            int mode = Math.Max(0, Math.Min(OrderTexts.Length - 1, Module1.jsy(FFTCtrl) + steps));
+            int mode = Math.Max(0, Math.Min(OrderTexts.Length - 1, Module1.ExposureBracketOrder(FFTCtrl) + steps));
             BackgroundWorker backgroundOrderProc = new BackgroundWorker();
             backgroundOrderProc.DoWork += new DoWorkEventHandler(backgroundOrder);
             backgroundOrderProc.RunWorkerCompleted += new RunWorkerCompletedEventHandler(backgroundOrderCompleted);
@@ -545,8 +545,8 @@ namespace tether_dravonor
             if (FFTCtrl == null || steps == 0)
                 return;
 
-            int speedType = Math.Max(0, Math.Min(StepTexts.Length - 1, Module1.jsz(FFTCtrl) + steps));
-            if (speedType == Module1.jsz(FFTCtrl))
+            int speedType = Math.Max(0, Math.Min(StepTexts.Length - 1, Module1.ExposureBracketStep(FFTCtrl) + steps));
+            if (speedType == Module1.ExposureBracketStep(FFTCtrl))
                 return;
             BackgroundWorker backgroundStepProc = new BackgroundWorker();
             backgroundStepProc.DoWork += new DoWorkEventHandler(backgroundStep);

@@ -818,7 +818,7 @@ namespace tether_dravonor
         {
             // Tag is unboxed to int first and then cast to uint; unboxing it straight to uint
             // would throw.
-            Module1.jwj(FFTCtrl, (uint)(int)e.Argument);
+            Module1.SetupCtrl_SetDispMMode(FFTCtrl, (uint)(int)e.Argument);
         }
 
         private void contextMenuDispMModeItem_Click(object sender, EventArgs e)
@@ -983,7 +983,7 @@ namespace tether_dravonor
             m_MenuFolderSelectBackgroundWorker = null;
 
             //Modeに関わらずカメラ側の設定を再リクエスト
-            Module1.jxd(FFTCtrl);
+            Module1.SetupCtrl_RestoreLiveview(FFTCtrl);
         }
 
         void contextMenuFolderSelect_Click(object sender, EventArgs e)
@@ -1208,7 +1208,7 @@ namespace tether_dravonor
         {
             lbl_FormatMemoryCard.Enabled = true;
             buttonSlot1.Enabled = Module1.SetupCtrl_CardState(FFTCtrl, 1) == 1;
-            buttonSlot2.Enabled = Module1.jvu(FFTCtrl) >= 2 && Module1.SetupCtrl_CardState(FFTCtrl, 2) == 1;
+            buttonSlot2.Enabled = Module1.SetupCtrl_SlotCount(FFTCtrl) >= 2 && Module1.SetupCtrl_CardState(FFTCtrl, 2) == 1;
 
             lbl_DateTimeDispFormat.Enabled = true;
             buttonDateTime.Enabled = true;
@@ -1228,7 +1228,7 @@ namespace tether_dravonor
             buttonBackup.Enabled = true;
             buttonRestore.Enabled = true;
 
-            bool writable = !Module1.jvs(FFTCtrl) && Module1.SetupCtrl_CardState(FFTCtrl, 1) == 1;
+            bool writable = !Module1.SetupCtrl_IsWriteProtected(FFTCtrl) && Module1.SetupCtrl_CardState(FFTCtrl, 1) == 1;
             lbl_SelectMediaFolder.Enabled = writable;
             textBox_FolderNo.Enabled = writable;
             textBox_FolderName.Enabled = writable;
@@ -1386,7 +1386,7 @@ namespace tether_dravonor
             int count = 0;
             int index = -1;
             current = -1;
-            if (FFTCtrl == null || Module1.jxb(FFTCtrl, &count, &index, 0, null) != 0)
+            if (FFTCtrl == null || Module1.SetupCtrl_GetFolders(FFTCtrl, &count, &index, 0, null) != 0)
             {
                 return folders;
             }
@@ -1394,7 +1394,7 @@ namespace tether_dravonor
             _SDK_FOLDER_INFO info;
             for (int i = 0; i < count; i++)
             {
-                if (Module1.jxb(FFTCtrl, &count, &index, i, &info) != 0)
+                if (Module1.SetupCtrl_GetFolders(FFTCtrl, &count, &index, i, &info) != 0)
                 {
                     break;
                 }
@@ -1441,14 +1441,14 @@ namespace tether_dravonor
             int index = -1;
             if (FFTCtrl != null)
             {
-                Module1.jxb(FFTCtrl, &count, &index, 0, null);
+                Module1.SetupCtrl_GetFolders(FFTCtrl, &count, &index, 0, null);
             }
             while (!worker.CancellationPending && !IsDisposed && FFTCtrl != null)
             {
                 System.Threading.Thread.Sleep(200);
                 int newCount = -1;
                 int newIndex = -1;
-                Module1.jxb(FFTCtrl, &newCount, &newIndex, 0, null);
+                Module1.SetupCtrl_GetFolders(FFTCtrl, &newCount, &newIndex, 0, null);
                 if ((newCount != count || newIndex != index) && !updateMenuFolderSelectProcessing && IsHandleCreated && !worker.CancellationPending)
                 {
                     count = newCount;

@@ -10,18 +10,18 @@ partial class Module1
     {
         FFTCtrlLiveviewNav* e = (FFTCtrlLiveviewNav*) @new((uint) sizeof(FFTCtrlLiveviewNav));
         InitControl((FFTBase*) e);
-        jpq(e, LiveviewNavZoom(e));
+        LiveviewNavTakeZoom(e, LiveviewNavZoom(e));
         LiveviewAttachNav(SharedLiveview(), e);
         return e;
     }
 
-    internal static unsafe void jpm(FFTCtrlLiveviewNav* e, double width, double height)
+    internal static unsafe void LiveviewNavSetImageSize(FFTCtrlLiveviewNav* e, double width, double height)
     {
         e->liveImageWidth = width;
         e->liveImageHeight = height;
     }
 
-    internal static unsafe void jpn(FFTCtrlLiveviewNav* e, double width, double height)
+    internal static unsafe void LiveviewNavSetAreaSize(FFTCtrlLiveviewNav* e, double width, double height)
     {
         e->liveAreaWidth = width;
         e->liveAreaHeight = height;
@@ -32,7 +32,7 @@ partial class Module1
     /// 1 and 3 swap the two) and the zoomed area with it; the frame is then worked out again, so
     /// that it stays on the image. With bSendEvent the attached controls are told (1009).
     /// </summary>
-    internal static unsafe void jpo(FFTCtrlLiveviewNav* e, double top, double left, bool bSendEvent)
+    internal static unsafe void LiveviewNavSetPosition(FFTCtrlLiveviewNav* e, double top, double left, bool bSendEvent)
     {
         switch (LiveviewNavRotation(e)) {
             case 1:
@@ -46,22 +46,22 @@ partial class Module1
                 break;
         }
 
-        jpu(e);
-        jpr(e);
+        LiveviewNavApplyPosition(e);
+        LiveviewNavUpdateFrame(e);
 
         if (bSendEvent) {
             LiveView_SendEvent(SharedLiveview(), 1009, 0, true);
         }
     }
 
-    internal static unsafe void jpp(FFTCtrlLiveviewNav* e, int val, bool bSendEvent)
+    internal static unsafe void LiveviewNavSetZoom(FFTCtrlLiveviewNav* e, int val, bool bSendEvent)
     {
         LiveviewSetZoomByNav(SharedLiveview(), val, bSendEvent, true);
     }
 
-    internal static unsafe void jpq(FFTCtrlLiveviewNav* e, int val)
+    internal static unsafe void LiveviewNavTakeZoom(FFTCtrlLiveviewNav* e, int val)
     {
-        // Zoom values below 100 are raised to 100, so the zoom rate used in jpu is never below
+        // Zoom values below 100 are raised to 100, so the zoom rate used in LiveviewNavApplyPosition is never below
         // 1.0.
         if (val < 100) {
             e->zoom = 100;
@@ -70,7 +70,7 @@ partial class Module1
             e->zoom = val;
         }
 
-        jpr(e);
+        LiveviewNavUpdateFrame(e);
     }
 
     /// <summary>
@@ -78,7 +78,7 @@ partial class Module1
     /// navigator's area (the whole area while no frame is there), the frame that size divided by the
     /// navigator's zoom, placed at the zoomed area's top and left. No event is sent.
     /// </summary>
-    internal static unsafe void jpr(FFTCtrlLiveviewNav* e)
+    internal static unsafe void LiveviewNavUpdateFrame(FFTCtrlLiveviewNav* e)
     {
         FFTCtrlLiveview* liveview = SharedLiveview();
         double imageWidth = e->liveImageWidth;
@@ -96,17 +96,17 @@ partial class Module1
         e->navPosY = (e->liveImageHeight - imageHeight) * 0.5 + *(double*) ((byte*) liveview + 1048928) * imageHeight;
     }
 
-    internal static unsafe void jpr(uint e)
+    internal static unsafe void LiveviewNavUpdateFrame(uint e)
     {
-        jpr((FFTCtrlLiveviewNav*) e);
+        LiveviewNavUpdateFrame((FFTCtrlLiveviewNav*) e);
     }
 
-    internal static unsafe void jpt(FFTCtrlLiveviewNav* e, int x, int y)
+    internal static unsafe void LiveviewNavMoveFocusPoint(FFTCtrlLiveviewNav* e, int x, int y)
     {
         LiveviewMoveFocusPoint(SharedLiveview(), x, y, false, true);
     }
 
-    internal static unsafe void jpu(FFTCtrlLiveviewNav* e)
+    internal static unsafe void LiveviewNavApplyPosition(FFTCtrlLiveviewNav* e)
     {
         if (LiveviewHasFrame(SharedLiveview()) != 0) {
             double zoomRate = (double) e->zoom / 100.0;
@@ -130,54 +130,54 @@ partial class Module1
         }
     }
 
-    internal static unsafe int jqb(FFTCtrlLiveviewNav* e, float frameWidth, float frameHeight, float* pTransX, float* pTransY, float* pTransW, float* pTransH)
+    internal static unsafe int LiveviewNavImagePlacement(FFTCtrlLiveviewNav* e, float frameWidth, float frameHeight, float* pTransX, float* pTransY, float* pTransW, float* pTransH)
     {
         return LiveviewDrawRect(SharedLiveview(), frameWidth, frameHeight, pTransX, pTransY, pTransW, pTransH);
     }
 
-    internal static unsafe bool jqc(FFTCtrlLiveviewNav* e, double frameWidth, double frameHeight, double* pImageWidth, double* pImageHeight)
+    internal static unsafe bool LiveviewNavFittedSize(FFTCtrlLiveviewNav* e, double frameWidth, double frameHeight, double* pImageWidth, double* pImageHeight)
     {
         return LiveviewFitImage(SharedLiveview(), frameWidth, frameHeight, pImageWidth, pImageHeight);
     }
 
-    internal static unsafe int jqd(FFTCtrlLiveviewNav* e)
+    internal static unsafe int LiveviewNavHasFrame(FFTCtrlLiveviewNav* e)
     {
         return LiveviewHasFrame(SharedLiveview());
     }
 
-    internal static unsafe int jqe(FFTCtrlLiveviewNav* e)
+    internal static unsafe int LiveviewNavGetStatus(FFTCtrlLiveviewNav* e)
     {
         return LiveviewRunning(SharedLiveview());
     }
 
-    internal static unsafe int jqf(FFTCtrlLiveviewNav* e)
+    internal static unsafe int LiveviewNavDisplayHeight(FFTCtrlLiveviewNav* e)
     {
         return SharedLiveview()->hostFrameHeight;
     }
 
-    internal static unsafe int jqg(FFTCtrlLiveviewNav* e)
+    internal static unsafe int LiveviewNavDisplayWidth(FFTCtrlLiveviewNav* e)
     {
         return SharedLiveview()->hostFrameWidth;
     }
 
-    internal static unsafe int jqh(FFTCtrlLiveview* e)
+    internal static unsafe int LiveviewGetStatus(FFTCtrlLiveview* e)
     {
         return e->liveviewStatus;
     }
 
-    internal static unsafe void jqp(FFTCtrlLiveViewSwitchAndZoom* e)
+    internal static unsafe void SwitchAndZoomToggleFocusCheck(FFTCtrlLiveViewSwitchAndZoom* e)
     {
         SendCameraCommand(e->mutexHandle, 0x200E);
     }
 
-    internal static unsafe int jqq(FFTCtrlLiveViewSwitchAndZoom* e)
+    internal static unsafe int SwitchAndZoomStartLiveview(FFTCtrlLiveViewSwitchAndZoom* e)
     {
         // The LiveviewStart call is bracketed by two SendCameraCommand calls on the same mutex handle, and both run
         // whatever status LiveviewStart returns.
         SendCameraCommand(e->mutexHandle, 0x69);
         int stat = LiveviewStart(SharedLiveview(), 0);
 
-        // The flag is set only when LiveviewStart returns status 0. jqx later passes it to LiveviewStopIfStarted.
+        // The flag is set only when LiveviewStart returns status 0. SwitchAndZoomStopLiveview later passes it to LiveviewStopIfStarted.
         if (stat == 0) {
             e->bStartedBySwitchModule = true;
         }
@@ -188,53 +188,53 @@ partial class Module1
     }
 
     /// <summary>
-    /// The zoom change is bracketed by the same pair of SendCameraCommand calls as jqq.
+    /// The zoom change is bracketed by the same pair of SendCameraCommand calls as SwitchAndZoomStartLiveview.
     /// </summary>
-    internal static unsafe void jqs(FFTCtrlLiveViewSwitchAndZoom* e, int zoom)
+    internal static unsafe void SwitchAndZoomSetZoomExclusive(FFTCtrlLiveViewSwitchAndZoom* e, int zoom)
     {
         SendCameraCommand(e->mutexHandle, 0x69);
         LiveviewApplyZoom(SharedLiveview(), zoom, true, true);
         SendCameraCommand(e->mutexHandle, 0x6A);
     }
 
-    internal static unsafe int jqt(FFTCtrlLiveViewSwitchAndZoom* e)
+    internal static unsafe int SwitchAndZoomBodyZoom(FFTCtrlLiveViewSwitchAndZoom* e)
     {
         return SharedLiveview()->zoomInLens;
     }
 
-    internal static unsafe int jqu(FFTCtrlLiveViewSwitchAndZoom* e)
+    internal static unsafe int SwitchAndZoomStepCount(FFTCtrlLiveViewSwitchAndZoom* e)
     {
         return LiveviewZoomStepCount(SharedLiveview());
     }
 
-    internal static unsafe int jqv(FFTCtrlLiveViewSwitchAndZoom* e, int pos)
+    internal static unsafe int SwitchAndZoomSetStep(FFTCtrlLiveViewSwitchAndZoom* e, int pos)
     {
         return LiveviewSetZoomStep(SharedLiveview(), pos);
     }
 
-    internal static unsafe int jqw(FFTCtrlLiveViewSwitchAndZoom* e)
+    internal static unsafe int SwitchAndZoomGetStep(FFTCtrlLiveViewSwitchAndZoom* e)
     {
         return LiveviewZoomStep(SharedLiveview());
     }
 
-    internal static unsafe void jqx(FFTCtrlLiveViewSwitchAndZoom* e)
+    internal static unsafe void SwitchAndZoomStopLiveview(FFTCtrlLiveViewSwitchAndZoom* e)
     {
         LiveviewStopIfStarted(SharedLiveview(), e->bStartedBySwitchModule != false);
     }
 
-    internal static unsafe int jqy(FFTCtrlLiveViewSwitchAndZoom* e)
+    internal static unsafe int SwitchAndZoomGetStatus(FFTCtrlLiveViewSwitchAndZoom* e)
     {
         return LiveviewRunning(SharedLiveview());
     }
 
-    internal static unsafe void jqz(FFTCtrlLiveViewSwitchAndZoom* e, bool isLiveviewRunning)
+    internal static unsafe void SwitchAndZoomNotifyStatus(FFTCtrlLiveViewSwitchAndZoom* e, bool isLiveviewRunning)
     {
         // The current status is read before LiveviewSendState runs, and the running state is passed inverted.
         int liveviewStatus = SharedLiveview()->liveviewStatus;
         LiveviewSendState(SharedLiveview(), liveviewStatus, !isLiveviewRunning);
     }
 
-    internal static unsafe void jra(FFTCtrlLiveViewSwitchAndZoom* e, int zoomVal)
+    internal static unsafe void SwitchAndZoomSetZoom(FFTCtrlLiveViewSwitchAndZoom* e, int zoomVal)
     {
         LiveviewSetZoom(SharedLiveview(), zoomVal, true, true, true);
     }
@@ -343,7 +343,7 @@ partial class Module1
         LiveviewOverlayChanged(SharedLiveview());
     }
 
-    internal static unsafe void jry(FFTCtrlOverlaySetting* e, sbyte* overlayImagePath)
+    internal static unsafe void OverlaySetImagePath(FFTCtrlOverlaySetting* e, sbyte* overlayImagePath)
     {
         // Copies byte by byte up to and including the terminating zero, so the destination must
         // hold the whole source string plus its terminator.
@@ -367,31 +367,31 @@ partial class Module1
     {
     }
 
-    internal static unsafe void jsg(FFTCtrlOverlaySetting* e)
+    internal static unsafe void OverlayShowGrid(FFTCtrlOverlaySetting* e)
     {
         e->btnGrid = true;
         LiveviewShowGrid(SharedLiveview());
     }
 
-    internal static unsafe void jsh(FFTCtrlOverlaySetting* e)
+    internal static unsafe void OverlayHideGrid(FFTCtrlOverlaySetting* e)
     {
         e->btnGrid = false;
         LiveviewHideGrid(SharedLiveview());
     }
 
-    internal static unsafe void jsi(FFTCtrlOverlaySetting* e)
+    internal static unsafe void OverlayShowCenterMark(FFTCtrlOverlaySetting* e)
     {
         e->btnCenterMark = true;
         LiveviewShowCenterMark(SharedLiveview());
     }
 
-    internal static unsafe void jsj(FFTCtrlOverlaySetting* e)
+    internal static unsafe void OverlayHideCenterMark(FFTCtrlOverlaySetting* e)
     {
         e->btnCenterMark = false;
         LiveviewHideCenterMark(SharedLiveview());
     }
 
-    internal static unsafe void jsl(FFTCtrlOverlaySetting* e, int verticalVal, int horizontalVal)
+    internal static unsafe void OverlaySetGridCounts(FFTCtrlOverlaySetting* e, int verticalVal, int horizontalVal)
     {
         e->verticalNumGridSelected = verticalVal;
         e->horizonNumGridSelected = horizontalVal;
@@ -422,13 +422,13 @@ partial class Module1
         *(int*) ((byte*) e + 156) = 4096;
         *(int*) ((byte*) e + 344) = 2047;
 
-        FFTCtrlTimelapse* timelapse = jsm(e);
+        FFTCtrlTimelapse* timelapse = SequentialTimelapse(e);
         InitControl((FFTBase*) timelapse);
         timelapse->timeCount_h = 0;
         timelapse->timeCount_min = 0;
         timelapse->timeCount_sec = 10;
         timelapse->cyclicShootCount = 10;
-        jza(timelapse);
+        TimelapseUpdateRanges(timelapse);
 
         LiveviewAttachSequentialShooting(SharedLiveview(), e);
 
@@ -452,9 +452,9 @@ partial class Module1
             sequentialControls.Remove((IntPtr) e);
         }
 
-        FFTCtrlTimelapse* timelapse = jsm(e);
-        jyw(timelapse);
-        juf(e);
+        FFTCtrlTimelapse* timelapse = SequentialTimelapse(e);
+        TimelapseStop(timelapse);
+        SequentialCancelBracket(e);
 
         if (e->bktAreaMutexHandle != null && WaitForSingleObject(e->bktAreaMutexHandle, 5000) == 0)
         {
@@ -478,13 +478,13 @@ partial class Module1
     }
 
     /// <summary>
-    /// Turns the focus bracket on or off; while it is on the bracket holds the shutter (jub). With
+    /// Turns the focus bracket on or off; while it is on the bracket holds the shutter (SequentialAssignShutter). With
     /// bNotify the handler is told (NotifyControlChanged).
     /// </summary>
     internal static unsafe void SetFocusBracketMode(FFTCtrlSequentialShooting* e, bool isOn, bool bNotify)
     {
         e->isBKTmode = isOn;
-        jub(e);
+        SequentialAssignShutter(e);
 
         if (bNotify)
         {
@@ -528,7 +528,7 @@ partial class Module1
         return *(int*) ((byte*) e + 344);
     }
 
-    internal static unsafe FFTCtrlTimelapse* jsm(FFTCtrlSequentialShooting* e)
+    internal static unsafe FFTCtrlTimelapse* SequentialTimelapse(FFTCtrlSequentialShooting* e)
     {
         return &e->timelapseShoot;
     }
@@ -537,7 +537,7 @@ partial class Module1
     /// Only priority mode 2 with a non-empty addinfo string is forwarded to ControlDeviceChanged. Every other case
     /// returns 0.
     /// </summary>
-    internal static unsafe int jst(FFTCtrlSequentialShooting* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
+    internal static unsafe int SequentialDeviceChanged(FFTCtrlSequentialShooting* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
     {
         int result;
 
@@ -566,53 +566,53 @@ partial class Module1
         return result;
     }
 
-    internal static unsafe bool jsx(FFTCtrlSequentialShooting* e)
+    internal static unsafe bool IsExposureBracketMode(FFTCtrlSequentialShooting* e)
     {
         return e->physicalShutterMode != false;
     }
 
-    internal static unsafe int jsy(FFTCtrlSequentialShooting* e)
+    internal static unsafe int ExposureBracketOrder(FFTCtrlSequentialShooting* e)
     {
         return e->mode;
     }
 
-    internal static unsafe int jsz(FFTCtrlSequentialShooting* e)
+    internal static unsafe int ExposureBracketStep(FFTCtrlSequentialShooting* e)
     {
         return e->speedType;
     }
 
-    internal static unsafe int jta(FFTCtrlSequentialShooting* e)
+    internal static unsafe int ExposureBracketShotCount(FFTCtrlSequentialShooting* e)
     {
         return e->shootCount;
     }
 
-    internal static unsafe void jtb(FFTCtrlSequentialShooting* e, bool isOn)
+    internal static unsafe void SetExposureBracketMode(FFTCtrlSequentialShooting* e, bool isOn)
     {
         e->physicalShutterMode = isOn;
-        jub(e);
+        SequentialAssignShutter(e);
     }
 
-    internal static unsafe void jtc(FFTCtrlSequentialShooting* e, int value)
+    internal static unsafe void ExposureBracketSetOrder(FFTCtrlSequentialShooting* e, int value)
     {
         e->mode = value;
     }
 
     /// <summary>
-    /// Changing the speed type always resets the shot count to 3, the lowest value juy allows for
+    /// Changing the speed type always resets the shot count to 3, the lowest value ExposureBracketShotRange allows for
     /// every speed type.
     /// </summary>
-    internal static unsafe void jtd(FFTCtrlSequentialShooting* e, int value)
+    internal static unsafe void ExposureBracketSetStep(FFTCtrlSequentialShooting* e, int value)
     {
         e->speedType = value;
         e->shootCount = 3;
     }
 
-    internal static unsafe void jte(FFTCtrlSequentialShooting* e, int value)
+    internal static unsafe void ExposureBracketSetShotCount(FFTCtrlSequentialShooting* e, int value)
     {
         e->shootCount = value;
     }
 
-    internal static unsafe bool jtf(FFTCtrlSequentialShooting* e)
+    internal static unsafe bool IsFocusBracketMode(FFTCtrlSequentialShooting* e)
     {
         return e->isBKTmode != false;
     }
@@ -620,7 +620,7 @@ partial class Module1
     /// <summary>
     /// True only in BKT mode with at least one end position, minus or plus, turned on.
     /// </summary>
-    internal static unsafe bool jtg(FFTCtrlSequentialShooting* e)
+    internal static unsafe bool FocusBracketHasEnd(FFTCtrlSequentialShooting* e)
     {
         if ((e->isBKTmode != false) && ((e->isEndPosMinus != false || e->isEndPosPlus != false)))
         {
@@ -630,46 +630,46 @@ partial class Module1
         return false;
     }
 
-    internal static unsafe void jti(FFTCtrlSequentialShooting* e, bool val)
+    internal static unsafe void SequentialSetPhotoDuringBracket(FFTCtrlSequentialShooting* e, bool val)
     {
         e->isPhotoDuringBKT = val;
     }
 
-    internal static unsafe bool jtj(FFTCtrlSequentialShooting* e)
+    internal static unsafe bool SequentialIsPhotoDuringBracket(FFTCtrlSequentialShooting* e)
     {
         return e->isPhotoDuringBKT != false;
     }
 
-    internal static unsafe void jto(FFTCtrlSequentialShooting* e, bool isOn)
+    internal static unsafe void FocusBracketSetMinusEndOn(FFTCtrlSequentialShooting* e, bool isOn)
     {
         e->isEndPosMinus = isOn;
     }
 
-    internal static unsafe bool jtp(FFTCtrlSequentialShooting* e)
+    internal static unsafe bool FocusBracketIsMinusEndOn(FFTCtrlSequentialShooting* e)
     {
         return e->isEndPosMinus != false;
     }
 
-    internal static unsafe void jtq(FFTCtrlSequentialShooting* e, bool isOn)
+    internal static unsafe void FocusBracketSetPlusEndOn(FFTCtrlSequentialShooting* e, bool isOn)
     {
         e->isEndPosPlus = isOn;
     }
 
-    internal static unsafe bool jtr(FFTCtrlSequentialShooting* e)
+    internal static unsafe bool FocusBracketIsPlusEndOn(FFTCtrlSequentialShooting* e)
     {
         return e->isEndPosPlus != false;
     }
 
     /// <summary>
-    /// jtu runs only when CameraSeries returns 0 and BKT mode is on. Otherwise 0x811 is returned.
+    /// FocusBracketMarkEnd runs only when CameraSeries returns 0 and BKT mode is on. Otherwise 0x811 is returned.
     /// </summary>
-    internal static unsafe int jts(FFTCtrlSequentialShooting* e)
+    internal static unsafe int FocusBracketMarkMinusEnd(FFTCtrlSequentialShooting* e)
     {
         int result;
 
         if (CameraSeries(e->sdkHandle) == '\0' && e->isBKTmode != false)
         {
-            result = jtu(e, FocusBKT_End_Position.Minus);
+            result = FocusBracketMarkEnd(e, FocusBKT_End_Position.Minus);
         }
         else
         {
@@ -679,13 +679,13 @@ partial class Module1
         return result;
     }
 
-    internal static unsafe int jtt(FFTCtrlSequentialShooting* e)
+    internal static unsafe int FocusBracketMarkPlusEnd(FFTCtrlSequentialShooting* e)
     {
         int result;
 
         if (CameraSeries(e->sdkHandle) == '\0' && e->isBKTmode != false)
         {
-            result = jtu(e, FocusBKT_End_Position.Plus);
+            result = FocusBracketMarkEnd(e, FocusBKT_End_Position.Plus);
         }
         else
         {
@@ -700,7 +700,7 @@ partial class Module1
     /// it) as the minus (152) or plus (156) end, and turns that end on. Returns 0, or 0x811 without
     /// a connected body.
     /// </summary>
-    internal static unsafe int jtu(FFTCtrlSequentialShooting* e, FocusBKT_End_Position endPosition)
+    internal static unsafe int FocusBracketMarkEnd(FFTCtrlSequentialShooting* e, FocusBKT_End_Position endPosition)
     {
         if (IsCameraConnected(e->sdkHandle) != 1)
         {
@@ -727,7 +727,7 @@ partial class Module1
     /// A stored count of 0 means no count has been chosen yet, so the maximum is reported. When CameraSeries
     /// returns non-zero the result is always 0.
     /// </summary>
-    internal static unsafe int jtv(FFTCtrlSequentialShooting* e)
+    internal static unsafe int FocusBracketShotCount(FFTCtrlSequentialShooting* e)
     {
         if (CameraSeries(e->sdkHandle) == '\0')
         {
@@ -748,7 +748,7 @@ partial class Module1
     /// maximum. A request above the maximum returns the maximum and leaves shootCountInBKT
     /// unchanged.
     /// </summary>
-    internal static unsafe int jtw(FFTCtrlSequentialShooting* e, int iShootCnt)
+    internal static unsafe int FocusBracketSetShotCount(FFTCtrlSequentialShooting* e, int iShootCnt)
     {
         int maxShootCount = e->maxShootCountInBKT;
 
@@ -766,23 +766,23 @@ partial class Module1
         return maxShootCount;
     }
 
-    internal static unsafe bool jtz(FFTCtrlSequentialShooting* e)
+    internal static unsafe bool IsTimelapseMode(FFTCtrlSequentialShooting* e)
     {
         return (e->bNowPendingShootingProc != false);
     }
 
-    internal static unsafe void jua(FFTCtrlSequentialShooting* e, bool isPending)
+    internal static unsafe void SetTimelapseMode(FFTCtrlSequentialShooting* e, bool isPending)
     {
         e->bNowPendingShootingProc = isPending;
-        jub(e);
+        SequentialAssignShutter(e);
     }
 
     /// <summary>
     /// This controller is handed to iya only when physical shutter mode or BKT mode is on.
     /// Otherwise iya gets 0, or, while a shooting process is pending, the timelapse part receives
-    /// jys with 1 instead.
+    /// TimelapseAssignShutter with 1 instead.
     /// </summary>
-    internal static unsafe void jub(FFTCtrlSequentialShooting* e)
+    internal static unsafe void SequentialAssignShutter(FFTCtrlSequentialShooting* e)
     {
         if (e->physicalShutterMode == false && e->isBKTmode == false)
         {
@@ -792,7 +792,7 @@ partial class Module1
             }
             else
             {
-                jys(&e->timelapseShoot, 1);
+                TimelapseAssignShutter(&e->timelapseShoot, 1);
             }
         }
         else
@@ -801,16 +801,16 @@ partial class Module1
         }
     }
 
-    internal static unsafe void juc(FFTCtrlSequentialShooting* e)
+    internal static unsafe void SequentialStartBracket(FFTCtrlSequentialShooting* e)
     {
-        jue(e);
+        SequentialStartBracketThread(e);
     }
 
     /// <summary>
     /// While the BKT thread runs, the flag only asks it to stop. The thread itself then calls ixp
     /// when it finishes, so ixp is called directly only when no thread is running.
     /// </summary>
-    internal static unsafe void jud(FFTCtrlSequentialShooting* e)
+    internal static unsafe void SequentialStopBracket(FFTCtrlSequentialShooting* e)
     {
         if (e->isBKTshootThreadExec != false)
         {
@@ -826,7 +826,7 @@ partial class Module1
     /// Starts a bracket sequence on a background thread, unless one is running. The sequence's mutex
     /// is made on first use.
     /// </summary>
-    internal static unsafe void jue(FFTCtrlSequentialShooting* e)
+    internal static unsafe void SequentialStartBracketThread(FFTCtrlSequentialShooting* e)
     {
         if (e->isBKTshootThreadExec != false)
         {
@@ -851,16 +851,16 @@ partial class Module1
         // Waits without timeout, so only one BKT sequence uses this area at a time.
         WaitForSingleObject(e->bktAreaMutexHandle, 0xFFFFFFFF);
         e->isBKTshootThreadExec = true;
-        juh(e);
+        SequentialShootBracket(e);
         // The running flag is cleared before ixp and before the mutex is released, so a cancel
-        // arriving after this point goes straight to ixp in jud.
+        // arriving after this point goes straight to ixp in SequentialStopBracket.
         e->isBKTshootThreadExec = false;
         ixp(iur(), 0);
         ReleaseMutex(e->bktAreaMutexHandle);
         return 0;
     }
 
-    internal static unsafe void juf(FFTCtrlSequentialShooting* e)
+    internal static unsafe void SequentialCancelBracket(FFTCtrlSequentialShooting* e)
     {
         e->seq_CancelShootSeq = true;
     }
@@ -869,11 +869,11 @@ partial class Module1
     /// Shoots the bracket until it is done or cancelled. In BKT mode it is a focus bracket of
     /// shootCountInBKT pictures (0: the maximum), the lens position at 344 going in even steps from
     /// the minus end to the plus end (an end that is off is the current position). Otherwise it is
-    /// an exposure bracket of shootCount pictures, the offset of each (in steps, as juj counts them:
+    /// an exposure bracket of shootCount pictures, the offset of each (in steps, as ExposureBracketCountChanges counts them:
     /// mode 0 starts with the centre shot) at 348. Each picture is told to the handler (event 3,
     /// lParam1 the pictures taken); a failed release ends the sequence.
     /// </summary>
-    internal static unsafe void juh(FFTCtrlSequentialShooting* e)
+    internal static unsafe void SequentialShootBracket(FFTCtrlSequentialShooting* e)
     {
         ixp(iur(), 1);
         bool isFocusBKT = e->isBKTmode != false;
@@ -930,7 +930,7 @@ partial class Module1
     /// Counts how many shots in the bracket produce a shutter/aperture pair different from the shot
     /// before, starting from the original pair.
     /// </summary>
-    internal static unsafe int juj(FFTCtrlSequentialShooting* e, int ss_org, uint ss_min, uint ss_max, int ap_org, uint ap_min, uint ap_max, int lAEModeVal)
+    internal static unsafe int ExposureBracketCountChanges(FFTCtrlSequentialShooting* e, int ss_org, uint ss_min, uint ss_max, int ap_org, uint ap_min, uint ap_max, int lAEModeVal)
     {
         int prevSS = ss_org;
         int prevAP = ap_org;
@@ -1070,7 +1070,7 @@ partial class Module1
     /// <summary>
     /// Shot-count range per speed type. An unknown speed type gives 0 and 0.
     /// </summary>
-    internal static unsafe void juy(FFTCtrlSequentialShooting* e, int* first, int* last)
+    internal static unsafe void ExposureBracketShotRange(FFTCtrlSequentialShooting* e, int* first, int* last)
     {
         *first = 0;
         *last = 0;
@@ -1094,7 +1094,7 @@ partial class Module1
         }
     }
 
-    internal static unsafe bool jvc(FFTCtrlSequentialShooting* e)
+    internal static unsafe bool SequentialIsCameraShooting(FFTCtrlSequentialShooting* e)
     {
         bool isNotMatched_1;
 
@@ -1122,17 +1122,17 @@ partial class Module1
         return e;
     }
 
-    internal static unsafe tm* jvi(long* _Time)
+    internal static unsafe tm* LocalTime(long* _Time)
     {
         return _localtime64(_Time);
     }
 
-    internal static unsafe long jvj(long* _Time)
+    internal static unsafe long CurrentTime(long* _Time)
     {
         return _time64(_Time);
     }
 
-    internal static unsafe int jvr(FFTCtrlSetUp* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
+    internal static unsafe int SetupCtrl_DeviceChanged(FFTCtrlSetUp* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
     {
         int result;
 
@@ -1169,27 +1169,27 @@ partial class Module1
         return result;
     }
 
-    internal static unsafe bool jvs(FFTCtrlSetUp* e)
+    internal static unsafe bool SetupCtrl_IsWriteProtected(FFTCtrlSetUp* e)
     {
         return e->isSdCardWriteProtected != false;
     }
 
-    internal static unsafe int jvt(FFTCtrlSetUp* e)
+    internal static unsafe int SetupCtrl_Series(FFTCtrlSetUp* e)
     {
         return CameraSeries(e->sdkHandle);
     }
 
-    internal static unsafe int jvu(FFTCtrlSetUp* e)
+    internal static unsafe int SetupCtrl_SlotCount(FFTCtrlSetUp* e)
     {
         return CardSlotCount(e->sdkHandle);
     }
 
-    internal static unsafe int jxb(FFTCtrlSetUp* e, int* plNumFolders, int* plCurrentFolderIndex, int lPriorityIndex, _SDK_FOLDER_INFO* pFolderInfo)
+    internal static unsafe int SetupCtrl_GetFolders(FFTCtrlSetUp* e, int* plNumFolders, int* plCurrentFolderIndex, int lPriorityIndex, _SDK_FOLDER_INFO* pFolderInfo)
     {
         return GetFolderInfo(e->sdkHandle, plNumFolders, plCurrentFolderIndex, lPriorityIndex, pFolderInfo);
     }
 
-    internal static unsafe int jxd(FFTCtrlSetUp* e)
+    internal static unsafe int SetupCtrl_RestoreLiveview(FFTCtrlSetUp* e)
     {
         int result = 0;
 
@@ -1220,7 +1220,7 @@ partial class Module1
     }
 
     // FFTCtrlSetUp, the set-up: the camera at 44, the write protection of slot 1's card at 116, and
-    // what jxd puts back after the folder menu: the live-view zoom at 120 (1: none), and at 124
+    // what SetupCtrl_RestoreLiveview puts back after the folder menu: the live-view zoom at 120 (1: none), and at 124
     // whether there is anything to put back.
 
     /// <summary>
@@ -1258,7 +1258,7 @@ partial class Module1
     /// balance, 3 nothing) and tells the handler to update. Returns 0,
     /// 1 without a body, 2 for a value the body does not allow.
     /// </summary>
-    internal static unsafe int jwj(FFTCtrlSetUp* e, uint dispMMode)
+    internal static unsafe int SetupCtrl_SetDispMMode(FFTCtrlSetUp* e, uint dispMMode)
     {
         return SetupCtrl_Done(e, CameraSet(e->sdkHandle, BodyProp.DispMMode, (int)dispMMode));
     }
@@ -1277,7 +1277,7 @@ partial class Module1
     /// Resets the body's settings: setUpMode 1 the shooting menu, 2 the set-up. Returns 0, else the
     /// body's error.
     /// </summary>
-    internal static unsafe int jvz(FFTCtrlSetUp* e, uint setUpMode)
+    internal static unsafe int SetupCtrl_ResetSettings(FFTCtrlSetUp* e, uint setUpMode)
     {
         CameraBody body = BodyOf(e->sdkHandle);
         return SetupCtrl_Done(e, body != null ? body.ResetSettings((int)setUpMode) : 1);
@@ -1439,7 +1439,7 @@ partial class Module1
         return e;
     }
 
-    internal static unsafe int jxq(FFTCtrlShootingSettings* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
+    internal static unsafe int ShootingSettingsDeviceChanged(FFTCtrlShootingSettings* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
     {
         int result;
 
@@ -1471,7 +1471,7 @@ partial class Module1
         return result;
     }
 
-    internal static unsafe bool jxr(FFTCtrlShootingSettings* e)
+    internal static unsafe bool ShootingSettingsIsWriteProtected(FFTCtrlShootingSettings* e)
     {
         return e->isSdCardWriteProtected != false;
     }
@@ -1480,7 +1480,7 @@ partial class Module1
     /// A pending time-lapse (nonzero) takes the body's shutter button; otherwise plain shooting has
     /// it back.
     /// </summary>
-    internal static unsafe void jys(FFTCtrlTimelapse* e, int bPending)
+    internal static unsafe void TimelapseAssignShutter(FFTCtrlTimelapse* e, int bPending)
     {
         if (bPending != 0)
         {
@@ -1496,7 +1496,7 @@ partial class Module1
     /// Priority mode 1 returns 0. Any other mode calls ControlDeviceChanged but still returns 1, whatever ControlDeviceChanged
     /// returns.
     /// </summary>
-    internal static unsafe int jyt(FFTCtrlTimelapse* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
+    internal static unsafe int TimelapseDeviceChanged(FFTCtrlTimelapse* e, int priorityMode, XSDK_DeviceInformation* deviceInfo)
     {
         int result = 1;
 
@@ -1517,49 +1517,49 @@ partial class Module1
     /// arguments are written after it. A zero total interval is first bumped to 1 second, then the
     /// seconds are set from the argument, and the ranges are recomputed after each step.
     /// </summary>
-    internal static unsafe void jyu(FFTCtrlTimelapse* e, int hour, int min, int sec, int repeatCount)
+    internal static unsafe void TimelapseSetAndStart(FFTCtrlTimelapse* e, int hour, int min, int sec, int repeatCount)
     {
-        jzv(e, hour);
+        TimelapseSetHours(e, hour);
         e->timeCount_min = min;
         if (e->timeCount_h == 0 && min == 0 && e->timeCount_sec == 0) {
             e->timeCount_sec = 1;
         }
-        jza(e);
+        TimelapseUpdateRanges(e);
 
         e->timeCount_sec = sec;
-        jza(e);
+        TimelapseUpdateRanges(e);
 
         e->cyclicShootCount = repeatCount;
         // The interval event receives the fields as adjusted above, not the raw arguments.
-        kpm(&e->intervalEvent, e->timeCount_h, e->timeCount_min, e->timeCount_sec, repeatCount);
+        IntervalEventStart(&e->intervalEvent, e->timeCount_h, e->timeCount_min, e->timeCount_sec, repeatCount);
     }
 
-    internal static unsafe void jyv(FFTCtrlTimelapse* e)
+    internal static unsafe void TimelapseStart(FFTCtrlTimelapse* e)
     {
-        kpm(&e->intervalEvent, e->timeCount_h, e->timeCount_min, e->timeCount_sec, e->cyclicShootCount);
+        IntervalEventStart(&e->intervalEvent, e->timeCount_h, e->timeCount_min, e->timeCount_sec, e->cyclicShootCount);
     }
 
-    internal static unsafe void jyw(FFTCtrlTimelapse* e)
+    internal static unsafe void TimelapseStop(FFTCtrlTimelapse* e)
     {
-        kpn(&e->intervalEvent);
+        IntervalEventStop(&e->intervalEvent);
     }
 
-    internal static unsafe void jyx(FFTCtrlTimelapse* e)
+    internal static unsafe void TimelapseEndShooting(FFTCtrlTimelapse* e)
     {
         ixp(iur(), 0);
     }
 
-    internal static unsafe void jyz(FFTCtrlTimelapse* e)
+    internal static unsafe void TimelapseRefreshCamera(FFTCtrlTimelapse* e)
     {
         ControlRefreshCamera((FFTBase*) e);
-        jza(e);
+        TimelapseUpdateRanges(e);
     }
 
     /// <summary>
     /// At 24 hours no seconds or repeat value is allowed (both ranges 0..0). When hours and minutes
     /// are both 0 the repeat minimum is 1. Minutes always range 0 to 24.
     /// </summary>
-    internal static unsafe void jza(FFTCtrlTimelapse* e)
+    internal static unsafe void TimelapseUpdateRanges(FFTCtrlTimelapse* e)
     {
         if (e->timeCount_h == 24)
         {
@@ -1590,51 +1590,51 @@ partial class Module1
         }
     }
 
-    internal static unsafe void jzb(FFTCtrlTimelapse* e, int* min, int* max)
+    internal static unsafe void TimelapseHourRange(FFTCtrlTimelapse* e, int* min, int* max)
     {
         *min = e->minValue_minText;
         *max = e->maxValue_minText;
     }
 
-    internal static unsafe void jzc(FFTCtrlTimelapse* e, int* min, int* max)
+    internal static unsafe void TimelapseMinuteRange(FFTCtrlTimelapse* e, int* min, int* max)
     {
         *min = e->minValue_secText;
         *max = e->maxValue_secText;
     }
 
-    internal static unsafe void jzd(FFTCtrlTimelapse* e, int* min, int* max)
+    internal static unsafe void TimelapseSecondRange(FFTCtrlTimelapse* e, int* min, int* max)
     {
         *min = e->minValue_cyclicText;
         *max = e->maxValue_cyclicText;
     }
 
-    internal static unsafe void jze(FFTCtrlTimelapse* e, int* min, int* max)
+    internal static unsafe void TimelapseShotCountRange(FFTCtrlTimelapse* e, int* min, int* max)
     {
         *min = 1;
         *max = 999;
     }
 
-    internal static unsafe int jzr(FFTCtrlTimelapse *e)
+    internal static unsafe int TimelapseGetHours(FFTCtrlTimelapse *e)
     {
         return e->timeCount_h;
     }
 
-    internal static unsafe int jzs(FFTCtrlTimelapse* e)
+    internal static unsafe int TimelapseGetMinutes(FFTCtrlTimelapse* e)
     {
         return e->timeCount_min;
     }
 
-    internal static unsafe int jzt(FFTCtrlTimelapse* e)
+    internal static unsafe int TimelapseGetSeconds(FFTCtrlTimelapse* e)
     {
         return e->timeCount_sec;
     }
 
-    internal static unsafe int jzu(FFTCtrlTimelapse* e)
+    internal static unsafe int TimelapseGetShotCount(FFTCtrlTimelapse* e)
     {
         return e->cyclicShootCount;
     }
 
-    internal static unsafe void jzv(FFTCtrlTimelapse *e, int value)
+    internal static unsafe void TimelapseSetHours(FFTCtrlTimelapse *e, int value)
     {
         e->timeCount_h = value;
 
@@ -1650,10 +1650,10 @@ partial class Module1
             e->timeCount_sec = 1;
         }
 
-        jza(e);
+        TimelapseUpdateRanges(e);
     }
 
-    internal static unsafe void jzw(FFTCtrlTimelapse *e, int value)
+    internal static unsafe void TimelapseSetMinutes(FFTCtrlTimelapse *e, int value)
     {
         e->timeCount_min = value;
 
@@ -1662,42 +1662,42 @@ partial class Module1
             e->timeCount_sec = 1;
         }
 
-        jza(e);
+        TimelapseUpdateRanges(e);
     }
 
-    internal static unsafe void jzx(FFTCtrlTimelapse *e, int value)
+    internal static unsafe void TimelapseSetSeconds(FFTCtrlTimelapse *e, int value)
     {
         e->timeCount_sec = value;
-        jza(e);
+        TimelapseUpdateRanges(e);
     }
 
-    internal static unsafe void jzy(FFTCtrlTimelapse* e, int value)
+    internal static unsafe void TimelapseSetShotCount(FFTCtrlTimelapse* e, int value)
     {
         e->cyclicShootCount = value;
     }
 
-    internal static unsafe void jzz(FFTCtrlTimelapse* e)
+    internal static unsafe void TimelapseTurnOn(FFTCtrlTimelapse* e)
     {
         e->bisUsedSeqShootForIntval = true;
     }
 
-    internal static unsafe void kaa(FFTCtrlTimelapse* e)
+    internal static unsafe void TimelapseTurnOff(FFTCtrlTimelapse* e)
     {
         e->bisUsedSeqShootForIntval = false;
     }
 
-    internal static unsafe bool kab(FFTCtrlTimelapse* e)
+    internal static unsafe bool TimelapseIsOn(FFTCtrlTimelapse* e)
     {
         return e->bisUsedSeqShootForIntval;
     }
 
-    internal static unsafe void kad(FFTCtrlTimelapse* e)
+    internal static unsafe void TimelapseResetStopWatch(FFTCtrlTimelapse* e)
     {
         e->triggerStopWatchHour_1 = 0;
         e->triggerStopWatchMin_2 = 0;
     }
 
-    internal static unsafe FFTCtrlLiveViewSwitchAndZoom* kae(FFTCtrlLiveview* e)
+    internal static unsafe FFTCtrlLiveViewSwitchAndZoom* LiveviewSwitchAndZoom(FFTCtrlLiveview* e)
     {
         return e->ctrlLiveViewSwitchAndZoom;
     }
@@ -1706,29 +1706,29 @@ partial class Module1
     /// Builds the title pane (the camera's name, priority mode and shot count above a panel) over
     /// the program's camera.
     /// </summary>
-    internal static unsafe FFTCtrlTitlePain* kaf(FFTCtrlTitlePain* e)
+    internal static unsafe FFTCtrlTitlePain* TitlePaneInit(FFTCtrlTitlePain* e)
     {
         InitControl((FFTBase*) e);
         e->bCompareResultForSlideOpen = 0;
         return e;
     }
 
-    internal static unsafe void kal(FFTCtrlTitlePain* e)
+    internal static unsafe void TitlePaneUpdate(FFTCtrlTitlePain* e)
     {
         NotifyControlChanged((FFTBase*) e);
     }
 
-    internal static unsafe int kan(FFTCtrlTitlePain* e)
+    internal static unsafe int TitlePanePriorityMode(FFTCtrlTitlePain* e)
     {
         return CameraPriorityMode(e->sdkHandle, 1);
     }
 
-    internal static unsafe int kao(FFTCtrlTitlePain* e, XSDK_DeviceInformation* deviceInfo)
+    internal static unsafe int TitlePaneDeviceInfo(FFTCtrlTitlePain* e, XSDK_DeviceInformation* deviceInfo)
     {
         return GetCameraDeviceInfo(e->sdkHandle, deviceInfo);
     }
 
-    internal static unsafe int kap(FFTCtrlTitlePain* e)
+    internal static unsafe int TitlePaneIsConnected(FFTCtrlTitlePain* e)
     {
         uint handle = (uint) (e->sdkHandle);
 
@@ -1745,7 +1745,7 @@ partial class Module1
         return e->bCompareResultForSlideOpen;
     }
 
-    internal static unsafe void kat(FFTCtrlTitlePain* e, int* plShootNum, int* plTotalNum)
+    internal static unsafe void TitlePaneShotCounts(FFTCtrlTitlePain* e, int* plShootNum, int* plTotalNum)
     {
         GetShotCounts(e->sdkHandle, plShootNum, plTotalNum);
     }
@@ -1762,7 +1762,7 @@ partial class Module1
         return e;
     }
 
-    internal static unsafe void kbd(FFTCtrlWhiteBlackWarn* e)
+    internal static unsafe void WhiteBlackWarnShow(FFTCtrlWhiteBlackWarn* e)
     {
         FFTController *ctrlHandle;
 
@@ -1771,7 +1771,7 @@ partial class Module1
         LiveviewShowWhiteBlackWarn(ctrlHandle);
     }
 
-    internal static unsafe void kbe(FFTCtrlWhiteBlackWarn* e)
+    internal static unsafe void WhiteBlackWarnHide(FFTCtrlWhiteBlackWarn* e)
     {
         FFTController *ctrlHandle;
 
@@ -1783,7 +1783,7 @@ partial class Module1
     /// <summary>
     /// Increments before returning, so a counter at 0 gives 1 for the first object.
     /// </summary>
-    internal static unsafe int kbi(FFTWinBase* e)
+    internal static unsafe int WinBaseNextUniqueNumber(FFTWinBase* e)
     {
         int uniqueNumber_1 = e->ctrlObjectUniqueNumber + 1;
         int uniqueNumber_2 = uniqueNumber_1;
@@ -1794,7 +1794,7 @@ partial class Module1
     /// <summary>
     /// Releases a window object made with @new; a null one is left alone.
     /// </summary>
-    internal static unsafe void kbj(FFTWinBase* e)
+    internal static unsafe void DeleteWinBase(FFTWinBase* e)
     {
         if (e != null)
         {
@@ -1807,22 +1807,22 @@ partial class Module1
         return;
     }
 
-    internal static unsafe void kbq(FFTWinPane* e, uint wideWidth)
+    internal static unsafe void WinPaneSetWideWidth(FFTWinPane* e, uint wideWidth)
     {
         e->wideWidth = (int) wideWidth;
     }
 
-    internal static unsafe void kbr(FFTWinPane* e, uint narrowWidth)
+    internal static unsafe void WinPaneSetNarrowWidth(FFTWinPane* e, uint narrowWidth)
     {
         e->narrowWidth = (int) narrowWidth;
     }
 
-    internal static unsafe bool kbu(std.akb* e, std.akb* _Right)
+    internal static unsafe bool WinObjectIteratorNotEqual(std.akb* e, std.akb* _Right)
     {
         return *(int *)e != *(int *)_Right;
     }
 
-    internal static unsafe FFTWinObject* kbw(std.akc* e)
+    internal static unsafe FFTWinObject* WinObjectIteratorValue(std.akc* e)
     {
         return *(FFTWinObject **)e;
     }
@@ -1830,32 +1830,32 @@ partial class Module1
     /// <summary>
     /// Copies the word at offset 0 into offset 4.
     /// </summary>
-    internal static unsafe void kbx(std.akd* e)
+    internal static unsafe void ClearWinObjectVector(std.akd* e)
     {
         *(int *)((byte *)e + 4) = *(int *)e;
     }
 
-    internal static unsafe std.akc* kca(std.akd* e, std.akc* g)
+    internal static unsafe std.akc* WinObjectVectorEnd(std.akd* e, std.akc* g)
     {
         *(int *)g = *(int *)((byte *)e + 4);
         return g;
     }
 
-    internal static unsafe std.akc* kcb(std.akd* e, std.akc* g)
+    internal static unsafe std.akc* WinObjectVectorBegin(std.akd* e, std.akc* g)
     {
         *(int *)g = *(int *)e;
         return g;
     }
 
-    internal static unsafe void kcc(std.akd* e)
+    internal static unsafe void DestroyWinObjectVector(std.akd* e)
     {
-        kcq(e);
+        FreeWinObjectVector(e);
     }
 
     /// <summary>
     /// Zeroes the three 32-bit words at offsets 0, 4 and 8.
     /// </summary>
-    internal static unsafe std.akd* kcd(std.akd* e)
+    internal static unsafe std.akd* InitWinObjectVector(std.akd* e)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
@@ -1869,7 +1869,7 @@ partial class Module1
         return _Val;
     }
 
-    internal static unsafe bool kcf(std.akb *e, std.akb *_Right)
+    internal static unsafe bool WinObjectIteratorEqual(std.akb *e, std.akb *_Right)
     {
         return *(int *)e == *(int *)_Right;
     }
@@ -1877,18 +1877,18 @@ partial class Module1
     /// <summary>
     /// Advances the stored 32-bit value by 8.
     /// </summary>
-    internal static unsafe std.akc* kbv(std.akc* e)
+    internal static unsafe std.akc* WinObjectIteratorIncrement(std.akc* e)
     {
         *(int *)e = *(int *)e + 8;
         return e;
     }
 
-    internal static unsafe FFTWinObject* kcg(std.akc *e)
+    internal static unsafe FFTWinObject* WinObjectIteratorPointer(std.akc *e)
     {
         return *(FFTWinObject **) e;
     }
 
-    internal static unsafe std.akc* kch(std.akc* e, FFTWinObject* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std.akc* InitWinObjectIterator(std.akc* e, FFTWinObject* _Parg, std._Container_base0* _Pvector)
     {
         *(FFTWinObject **)e = _Parg;
         return e;
@@ -1907,7 +1907,7 @@ partial class Module1
     /// <summary>
     /// Frees the vector's storage (8-byte elements) and leaves it empty.
     /// </summary>
-    internal static unsafe void kcq(std.akd* e)
+    internal static unsafe void FreeWinObjectVector(std.akd* e)
     {
         uint first = (uint) *(int *)e;
 
@@ -1927,13 +1927,13 @@ partial class Module1
 
     /// <summary>
     /// Starts the interval timer: one picture at once and then one every hour:min:sec (at least a
-    /// second), repeatCount pictures in all (0: until kpn). The event holds the interval in seconds
+    /// second), repeatCount pictures in all (0: until IntervalEventStop). The event holds the interval in seconds
     /// at 0, the repeat count at 4, the pictures taken at 8 and the number of its timer in
     /// intervalTimers at 12 (0 when stopped). A failed release ends it.
     /// </summary>
-    internal static unsafe void kpm(FFTIntervalEvent* e, int hour, int min, int sec, int repeatCount)
+    internal static unsafe void IntervalEventStart(FFTIntervalEvent* e, int hour, int min, int sec, int repeatCount)
     {
-        kpn(e);
+        IntervalEventStop(e);
         int interval = hour * 3600 + min * 60 + sec;
 
         if (interval <= 0)
@@ -1974,7 +1974,7 @@ partial class Module1
 
                     if (path == null || (repeat != 0 && shots >= repeat))
                     {
-                        kpn(intervalEvent);
+                        IntervalEventStop(intervalEvent);
                     }
                 }
                 finally
@@ -1990,7 +1990,7 @@ partial class Module1
         timer.Change(0, interval * 1000);
     }
 
-    internal static unsafe void kpn(FFTIntervalEvent* e)
+    internal static unsafe void IntervalEventStop(FFTIntervalEvent* e)
     {
         int number = System.Threading.Interlocked.Exchange(ref *(int*) ((byte*) e + 12), 0);
 
