@@ -466,7 +466,7 @@ partial class Module1
 
         if (controller == (int) e || controller == (int) timelapse)
         {
-            iya(camera, null);
+            SetShutterController(camera, null);
         }
 
         if (g_pFFTCtrlLiveview != null && LiveviewGetSequentialShooting(g_pFFTCtrlLiveview) == e)
@@ -778,8 +778,8 @@ partial class Module1
     }
 
     /// <summary>
-    /// This controller is handed to iya only when physical shutter mode or BKT mode is on.
-    /// Otherwise iya gets 0, or, while a shooting process is pending, the timelapse part receives
+    /// This controller is handed to SetShutterController only when physical shutter mode or BKT mode is on.
+    /// Otherwise SetShutterController gets 0, or, while a shooting process is pending, the timelapse part receives
     /// TimelapseAssignShutter with 1 instead.
     /// </summary>
     internal static unsafe void SequentialAssignShutter(FFTCtrlSequentialShooting* e)
@@ -788,7 +788,7 @@ partial class Module1
         {
             if (e->bNowPendingShootingProc == false)
             {
-                iya(iur(), null);
+                SetShutterController(iur(), null);
             }
             else
             {
@@ -797,7 +797,7 @@ partial class Module1
         }
         else
         {
-            iya(iur(), (FFTController*) e);
+            SetShutterController(iur(), (FFTController*) e);
         }
     }
 
@@ -807,8 +807,8 @@ partial class Module1
     }
 
     /// <summary>
-    /// While the BKT thread runs, the flag only asks it to stop. The thread itself then calls ixp
-    /// when it finishes, so ixp is called directly only when no thread is running.
+    /// While the BKT thread runs, the flag only asks it to stop. The thread itself then calls SetShootingState
+    /// when it finishes, so SetShootingState is called directly only when no thread is running.
     /// </summary>
     internal static unsafe void SequentialStopBracket(FFTCtrlSequentialShooting* e)
     {
@@ -818,7 +818,7 @@ partial class Module1
         }
         else
         {
-            ixp(iur(), 0);
+            SetShootingState(iur(), 0);
         }
     }
 
@@ -852,10 +852,10 @@ partial class Module1
         WaitForSingleObject(e->bktAreaMutexHandle, 0xFFFFFFFF);
         e->isBKTshootThreadExec = true;
         SequentialShootBracket(e);
-        // The running flag is cleared before ixp and before the mutex is released, so a cancel
-        // arriving after this point goes straight to ixp in SequentialStopBracket.
+        // The running flag is cleared before SetShootingState and before the mutex is released, so a cancel
+        // arriving after this point goes straight to SetShootingState in SequentialStopBracket.
         e->isBKTshootThreadExec = false;
-        ixp(iur(), 0);
+        SetShootingState(iur(), 0);
         ReleaseMutex(e->bktAreaMutexHandle);
         return 0;
     }
@@ -875,7 +875,7 @@ partial class Module1
     /// </summary>
     internal static unsafe void SequentialShootBracket(FFTCtrlSequentialShooting* e)
     {
-        ixp(iur(), 1);
+        SetShootingState(iur(), 1);
         bool isFocusBKT = e->isBKTmode != false;
         int shootCount = isFocusBKT ? (e->shootCountInBKT != 0 ? e->shootCountInBKT : e->maxShootCountInBKT) : e->shootCount;
         int* focusPosition = (int*) ((byte*) e + 344);
@@ -1098,7 +1098,7 @@ partial class Module1
     {
         bool isNotMatched_1;
 
-        if (ixv(iur()) == 1 || ixs(iur()) == 1 || ixx(iur()) == 1)
+        if (IsShootingTimelapse(iur()) == 1 || IsShootingBracket(iur()) == 1 || IsRecordingMovie(iur()) == 1)
         {
             isNotMatched_1 = true;
         }
@@ -1484,11 +1484,11 @@ partial class Module1
     {
         if (bPending != 0)
         {
-            iya(iur(), (FFTController*) e);
+            SetShutterController(iur(), (FFTController*) e);
         }
         else
         {
-            iya(iur(), null);
+            SetShutterController(iur(), null);
         }
     }
 
@@ -1546,7 +1546,7 @@ partial class Module1
 
     internal static unsafe void TimelapseEndShooting(FFTCtrlTimelapse* e)
     {
-        ixp(iur(), 0);
+        SetShootingState(iur(), 0);
     }
 
     internal static unsafe void TimelapseRefreshCamera(FFTCtrlTimelapse* e)
@@ -1986,7 +1986,7 @@ partial class Module1
         }
 
         *(int*) ((byte*) e + 12) = number;
-        ixp(iur(), 2);
+        SetShootingState(iur(), 2);
         timer.Change(0, interval * 1000);
     }
 
@@ -2014,6 +2014,6 @@ partial class Module1
             timer.Dispose();
         }
 
-        ixp(iur(), 0);
+        SetShootingState(iur(), 0);
     }
 }

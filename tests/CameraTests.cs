@@ -118,9 +118,9 @@ public unsafe class CameraTests
 			Assert.True(Module1.search_kvL((FFTContainerDataSource*)classic, FFTKind.FFT_field_247) != null);
 			*Module1.search_kvL((FFTContainerDataSource*)full, FFTKind.FFT_field_247) = 1234;
 			Body(Module1.g_pFFCamera).Disconnect();
-			Module1.ilj((FFTContainerDataSource*)classic);
+			Module1.DetailSettingsRebuild((FFTContainerDataSource*)classic);
 			Assert.True(Module1.search_kvL((FFTContainerDataSource*)classic, FFTKind.FFT_field_247) == null);
-			Module1.ilj((FFTContainerDataSource*)full);
+			Module1.DetailSettingsRebuild((FFTContainerDataSource*)full);
 			Assert.Equal(1234, *Module1.search_kvL((FFTContainerDataSource*)full, FFTKind.FFT_field_247));
 		}
 		finally

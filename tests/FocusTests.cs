@@ -148,13 +148,13 @@ public unsafe class FocusTests : IDisposable
 		var box = Field<CheckBox>("ui_FocusArea");
 		box.Checked = true;
 		Assert.True(Until(() => !Module1.ent && Body.Get(BodyProp.FocusArea) == 1));
-		Assert.True(Module1.lea(panel.FFTCtrl));
+		Assert.True(Module1.FocusAreaIsOn(panel.FFTCtrl));
 		Assert.Equal(2, Body.Get(BodyProp.FocusMode));
 		Assert.True(Until(() => !Field<Label>("lbl_FocusModeValue").Enabled && Field<TrackBar>("trackBarFocusSize").Enabled));
 		box.Checked = false;
 		Assert.Equal(0, Body.Get(BodyProp.FocusArea));
 		Assert.Equal(1, Body.Get(BodyProp.FocusMode));
-		Assert.False(Module1.lea(panel.FFTCtrl));
+		Assert.False(Module1.FocusAreaIsOn(panel.FFTCtrl));
 	}
 
 	[Fact]
@@ -162,7 +162,7 @@ public unsafe class FocusTests : IDisposable
 	{
 		Panel();
 		Field<CheckBox>("ui_FocusArea").Checked = true;
-		Assert.True(Until(() => !Module1.ent && Module1.lea(panel.FFTCtrl)));
+		Assert.True(Until(() => !Module1.ent && Module1.FocusAreaIsOn(panel.FFTCtrl)));
 		var bar = Field<TrackBar>("trackBarFocusSize");
 		bar.Value = 5;
 		Call("trackBarFocusSize_MouseUp", bar, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
@@ -175,10 +175,10 @@ public unsafe class FocusTests : IDisposable
 	{
 		Panel();
 		Body.Set(BodyProp.FocusAreaSize, 2);
-		Assert.Equal(0, Module1.jag(panel.FFTCtrl, 32770));
+		Assert.Equal(0, Module1.AFModeSet(panel.FFTCtrl, 32770));
 		Assert.Equal(3, Body.Get(BodyProp.FocusAreaSize));
 		Assert.Equal(7, Module1.jbg(panel.FFTCtrl, 32770, 4));
-		Assert.Equal(5, Module1.jbi(panel.FFTCtrl, 32770, 7));
+		Assert.Equal(5, Module1.FocusTrackBarPosition(panel.FFTCtrl, 32770, 7));
 		Body.Set(BodyProp.AFMode, 32771);
 		var bar = Field<TrackBar>("trackBarFocusSize");
 		bar.Value = 5;

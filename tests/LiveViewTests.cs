@@ -274,8 +274,8 @@ public unsafe class LiveViewTests : IDisposable
 		string path = RedImage();
 		Call("pictureBoxOverlayImage_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
 		Field<CheckBox>("checkBoxOverlay").Checked = true;
-		Assert.Equal(path, Module1.lbw(Module1.kyk(tool.ctrlOverlay)));
-		Assert.True(Module1.kza(Module1.SharedLiveview()) && Module1.kyj(tool.ctrlOverlay));
+		Assert.Equal(path, Module1.ToManagedString(Module1.kyk(tool.ctrlOverlay)));
+		Assert.True(Module1.LiveviewHasOverlayImage(Module1.SharedLiveview()) && Module1.OverlayShown(tool.ctrlOverlay));
 		Assert.NotNull(Field<PictureBox>("pictureBoxOverlayImage").Image);
 
 		Call("ev_Alpha", null, 100);
@@ -296,7 +296,7 @@ public unsafe class LiveViewTests : IDisposable
 			dismiss.Start();
 			Call("pictureBoxOverlayImage_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { gif }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
 		}
-		Assert.Equal(gif, Module1.lbw(Module1.kyk(tool.ctrlOverlay)));
+		Assert.Equal(gif, Module1.ToManagedString(Module1.kyk(tool.ctrlOverlay)));
 		Assert.NotNull(Field<PictureBox>("pictureBoxOverlayImage").Image);
 	}
 
@@ -306,11 +306,11 @@ public unsafe class LiveViewTests : IDisposable
 		UiAssistTool tool = Panel<UiAssistTool>();
 		Call("ev_Scale", null, 1000);
 		Call("ev_Rotate", null, -90);
-		Assert.Equal(400, Module1.kym(tool.ctrlOverlay));
-		Assert.Equal(-90, Module1.kyn(tool.ctrlOverlay));
+		Assert.Equal(400, Module1.OverlayScale(tool.ctrlOverlay));
+		Assert.Equal(-90, Module1.OverlayRotation(tool.ctrlOverlay));
 		Field<Button>("buttonReset").PerformClick();
-		Assert.Equal(100, Module1.kym(tool.ctrlOverlay));
-		Assert.Equal(0, Module1.kyn(tool.ctrlOverlay));
+		Assert.Equal(100, Module1.OverlayScale(tool.ctrlOverlay));
+		Assert.Equal(0, Module1.OverlayRotation(tool.ctrlOverlay));
 		Assert.Equal("100", Field<Slider>("Scale").textValue.Text);
 	}
 
@@ -319,8 +319,8 @@ public unsafe class LiveViewTests : IDisposable
 	{
 		UiAssistTool tool = Panel<UiAssistTool>();
 		Field<CheckBox>("checkBoxGuideLine").Checked = true;
-		Assert.True(Module1.kyr(tool.ctrlGuideline));
-		Assert.True(Module1.kzb(Module1.SharedLiveview()));
+		Assert.True(Module1.GuidelineShown(tool.ctrlGuideline));
+		Assert.True(Module1.LiveviewGridOn(Module1.SharedLiveview()));
 		Pick("Red");
 		Assert.True(Until(() => Field<Label>("lbl_GuideLineColorValue").Text == "Red"));
 		Assert.Equal(2, Module1.GuidelineColor(tool.ctrlGuideline));
@@ -337,7 +337,7 @@ public unsafe class LiveViewTests : IDisposable
 		Assert.Equal(6, tool.ctrlOverlay->verticalNumGridSelected);
 		Assert.Equal(4, tool.ctrlOverlay->horizonNumGridSelected);
 		Assert.True(tool.ctrlOverlay->btnCenterMark);
-		Assert.True(Module1.kzd(Module1.SharedLiveview()));
+		Assert.True(Module1.LiveviewCenterMarkOn(Module1.SharedLiveview()));
 	}
 
 	[Fact]
@@ -346,9 +346,9 @@ public unsafe class LiveViewTests : IDisposable
 		UiAssistTool tool = Panel<UiAssistTool>();
 		var box = Field<CheckBox>("checkBoxOverUnderExposedWarning");
 		box.Checked = true;
-		Assert.True(Module1.ldz(tool.ctrlWhiteBlackWarn) && Module1.kyz(Module1.SharedLiveview()));
+		Assert.True(Module1.WhiteBlackWarnShown(tool.ctrlWhiteBlackWarn) && Module1.LiveviewWhiteBlackWarnOn(Module1.SharedLiveview()));
 		box.Checked = false;
-		Assert.False(Module1.ldz(tool.ctrlWhiteBlackWarn) || Module1.kyz(Module1.SharedLiveview()));
+		Assert.False(Module1.WhiteBlackWarnShown(tool.ctrlWhiteBlackWarn) || Module1.LiveviewWhiteBlackWarnOn(Module1.SharedLiveview()));
 	}
 
 	[Fact]

@@ -106,7 +106,7 @@ public unsafe class NativeLayerTests
 		Module1.widen(narrow, wide);
 		Assert.Equal("Folder 101", new string((char*)*(int*)wide, 0, *((int*)wide + 4)));
 		fixed (byte* bytes = System.Text.Encoding.ASCII.GetBytes("abc"))
-			Assert.Equal("abc", Module1.lbw((sbyte*)bytes));
+			Assert.Equal("abc", Module1.ToManagedString((sbyte*)bytes));
 	}
 
 	[Fact]

@@ -386,7 +386,7 @@ namespace tether_dravonor
 		/// </summary>
 		unsafe private void ReloadDetailSettings()
 		{
-			Module1.ilj((FFTContainerDataSource*)m_DetailSettings);
+			Module1.DetailSettingsRebuild((FFTContainerDataSource*)m_DetailSettings);
 		}
 
 		/// <summary>

@@ -720,7 +720,7 @@ namespace tether_dravonor
             FFTCtrlLiveview* liveview = Module1.SharedLiveview();
             m_ScreenImageWidth = frame.Width;
             m_ScreenImageHeight = frame.Height;
-            if (Module1.kyz(liveview))
+            if (Module1.LiveviewWhiteBlackWarnOn(liveview))
             {
                 markWhiteBlack(frame);
             }
@@ -816,20 +816,20 @@ namespace tether_dravonor
         private unsafe void drawAssist(Graphics g, RectangleF area, FFTCtrlLiveview* liveview)
         {
             FFTCtrlOverlaySetting* overlay = (FFTCtrlOverlaySetting*)*(int*)((byte*)liveview + 1048732);
-            if (overlay != null && Module1.kza(liveview) && Module1.kyj(overlay))
+            if (overlay != null && Module1.LiveviewHasOverlayImage(liveview) && Module1.OverlayShown(overlay))
             {
-                Image image = overlayImageOf(Module1.lbw(Module1.kyk(overlay)));
+                Image image = overlayImageOf(Module1.ToManagedString(Module1.kyk(overlay)));
                 if (image != null)
                 {
-                    float scale = Math.Min(area.Width / image.Width, area.Height / image.Height) * Module1.kym(overlay) / 100f;
+                    float scale = Math.Min(area.Width / image.Width, area.Height / image.Height) * Module1.OverlayScale(overlay) / 100f;
                     float width = image.Width * scale;
                     float height = image.Height * scale;
                     GraphicsState state = g.Save();
-                    g.TranslateTransform(area.X + area.Width * (0.5f + Module1.kyo(overlay) / 100f), area.Y + area.Height * (0.5f + Module1.kyp(overlay) / 100f));
-                    g.RotateTransform(Module1.kyn(overlay));
+                    g.TranslateTransform(area.X + area.Width * (0.5f + Module1.OverlayHorizontalShift(overlay) / 100f), area.Y + area.Height * (0.5f + Module1.OverlayVerticalShift(overlay) / 100f));
+                    g.RotateTransform(Module1.OverlayRotation(overlay));
                     using (ImageAttributes attributes = new ImageAttributes())
                     {
-                        attributes.SetColorMatrix(new ColorMatrix { Matrix33 = Module1.kyl(overlay) / 100f });
+                        attributes.SetColorMatrix(new ColorMatrix { Matrix33 = Module1.OverlayOpacity(overlay) / 100f });
                         g.DrawImage(image, new Rectangle((int)(-width / 2), (int)(-height / 2), (int)width, (int)height), 0, 0, image.Width, image.Height, GraphicsUnit.Pixel, attributes);
                     }
                     g.Restore(state);
@@ -844,7 +844,7 @@ namespace tether_dravonor
             int color = guideline != null ? Module1.GuidelineColor(guideline) : 0;
             using (Pen pen = new Pen(UiAssistTool.GuideLineColors[Math.Max(0, Math.Min(UiAssistTool.GuideLineColors.Length - 1, color))]))
             {
-                if (overlay != null && Module1.kzb(liveview))
+                if (overlay != null && Module1.LiveviewGridOn(liveview))
                 {
                     int columns = Math.Max(1, overlay->verticalNumGridSelected);
                     int rows = Math.Max(1, overlay->horizonNumGridSelected);
@@ -859,7 +859,7 @@ namespace tether_dravonor
                         g.DrawLine(pen, area.Left, y, area.Right, y);
                     }
                 }
-                if (Module1.kzd(liveview))
+                if (Module1.LiveviewCenterMarkOn(liveview))
                 {
                     float centreX = area.X + area.Width / 2;
                     float centreY = area.Y + area.Height / 2;

@@ -223,7 +223,7 @@ namespace tether_dravonor
 
 		public unsafe void reflectionMainScreen()
 		{
-			string text = Module1.lbw((sbyte*)((nint)this.ctrlOverlay + 116));
+			string text = Module1.ToManagedString((sbyte*)((nint)this.ctrlOverlay + 116));
 			this.dispImg(text);
 			this.checkEV(this.checkBoxGuideLine.Checked, 1);
 			this.checkEV(this.checkBoxOverUnderExposedWarning.Checked, 2);
@@ -419,7 +419,7 @@ namespace tether_dravonor
 		private unsafe void updateUI()
 		{
 			this.updateOverlay();
-			string text = Module1.lbw((sbyte*)((nint)this.ctrlOverlay + 116));
+			string text = Module1.ToManagedString((sbyte*)((nint)this.ctrlOverlay + 116));
 			if (!string.IsNullOrEmpty(text))
 			{
 				this.initialDirectoryPath = Path.GetDirectoryName(text);
@@ -569,17 +569,17 @@ namespace tether_dravonor
 		private unsafe void updateOverlay()
 		{
 			this.createControls();
-			this.setSliderVal(this.Alpha, 0, 100, Module1.kyl(this.ctrlOverlay));
-			this.setSliderVal(this.Scale, 25, 400, Module1.kym(this.ctrlOverlay));
-			this.setSliderVal(this.Rotate, -180, 180, Module1.kyn(this.ctrlOverlay));
-			this.setSliderVal(this.Horizontal, -50, 50, Module1.kyo(this.ctrlOverlay));
-			this.setSliderVal(this.Vertical, -50, 50, Module1.kyp(this.ctrlOverlay));
+			this.setSliderVal(this.Alpha, 0, 100, Module1.OverlayOpacity(this.ctrlOverlay));
+			this.setSliderVal(this.Scale, 25, 400, Module1.OverlayScale(this.ctrlOverlay));
+			this.setSliderVal(this.Rotate, -180, 180, Module1.OverlayRotation(this.ctrlOverlay));
+			this.setSliderVal(this.Horizontal, -50, 50, Module1.OverlayHorizontalShift(this.ctrlOverlay));
+			this.setSliderVal(this.Vertical, -50, 50, Module1.OverlayVerticalShift(this.ctrlOverlay));
 			this.checkBoxHandTool.Checked = *(byte*)((nint)this.ctrlOverlay + 378) != 0;
 		}
 
 		private unsafe void updateGuideline()
 		{
-			bool on = Module1.kyr(this.ctrlGuideline);
+			bool on = Module1.GuidelineShown(this.ctrlGuideline);
 			if (this.checkBoxGuideLine.Checked != on)
 			{
 				this.checkBoxGuideLine.Checked = on;
@@ -591,7 +591,7 @@ namespace tether_dravonor
 
 		private unsafe void updateWhiteBlackWarn()
 		{
-			bool on = Module1.ldz(this.ctrlWhiteBlackWarn);
+			bool on = Module1.WhiteBlackWarnShown(this.ctrlWhiteBlackWarn);
 			if (this.checkBoxOverUnderExposedWarning.Checked != on)
 			{
 				this.checkBoxOverUnderExposedWarning.Checked = on;

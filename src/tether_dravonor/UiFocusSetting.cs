@@ -137,17 +137,17 @@ namespace tether_dravonor
 				this.ui_disable();
 				return;
 			}
-			int focusAreaType = Module1.jac(this.FFTCtrl);
-			this.lbl_FocusModeValue.Text = this.valueText(BodyProp.FocusMode, Module1.izx(this.FFTCtrl));
+			int focusAreaType = Module1.AFModeGet(this.FFTCtrl);
+			this.lbl_FocusModeValue.Text = this.valueText(BodyProp.FocusMode, Module1.FocusModeGet(this.FFTCtrl));
 			this.lbl_AFModeValue.Text = this.valueText(BodyProp.AFMode, focusAreaType);
 			this.lbl_FocusPointsValue.Text = this.valueText(BodyProp.FocusPoints, Module1.ControlGet(this.FFTCtrl, BodyProp.FocusPoints));
 			this.lbl_FaceDetectValue.Text = this.valueText(BodyProp.FaceDetection, Module1.ControlGet(this.FFTCtrl, BodyProp.FaceDetection));
 			this.lbl_FaceEyeDetectValue.Text = this.faceEyeText(this.getFaceEyeDetect());
 			this.lbl_FocusLimiterModeValue.Text = this.valueText(BodyProp.FocusLimiter, Module1.ControlGet(this.FFTCtrl, BodyProp.FocusLimiter));
-			this.trackBarFocusSize.Value = Module1.jbi(this.FFTCtrl, focusAreaType, Module1.jbg(this.FFTCtrl));
-			if (!Module1.ent && this.ui_FocusArea.Checked != Module1.lea(this.FFTCtrl))
+			this.trackBarFocusSize.Value = Module1.FocusTrackBarPosition(this.FFTCtrl, focusAreaType, Module1.jbg(this.FFTCtrl));
+			if (!Module1.ent && this.ui_FocusArea.Checked != Module1.FocusAreaIsOn(this.FFTCtrl))
 			{
-				if (Module1.lea(this.FFTCtrl))
+				if (Module1.FocusAreaIsOn(this.FFTCtrl))
 				{
 					this.ui_FocusArea.Checked = true;
 				}
@@ -235,8 +235,8 @@ namespace tether_dravonor
 		/// </summary>
 		private unsafe void ui_enable()
 		{
-			int focusMode = Module1.izx(this.FFTCtrl);
-			int focusAreaType = Module1.jac(this.FFTCtrl);
+			int focusMode = Module1.FocusModeGet(this.FFTCtrl);
+			int focusAreaType = Module1.AFModeGet(this.FFTCtrl);
 			if (Module1.CameraSeries(this.m_FFCamera) != 0)
 			{
 				this.lbl_FocusPoints.Enabled = false;
@@ -527,9 +527,9 @@ namespace tether_dravonor
 			if (this.ui_FocusArea.Checked)
 			{
 				// The flag is raised before the thread starts so that a second toggle cannot slip
-				// in before izq runs. The thread clears it only after izq returns.
+				// in before FocusAreaTurnOn runs. The thread clears it only after FocusAreaTurnOn returns.
 				Module1.ent = true;
-				if (Module1.jac(this.FFTCtrl) != 32771)
+				if (Module1.AFModeGet(this.FFTCtrl) != 32771)
 				{
 					this.enableFocusSize(true);
 				}
@@ -557,7 +557,7 @@ namespace tether_dravonor
 				this.lbl_FocusLimiterMode.Enabled = false;
 				this.lbl_FocusLimiterModeValue.Enabled = false;
 				this.pictureBoxFocusLimiterMode.Enabled = false;
-				// izq runs on a separate thread, so the UI stays responsive while the area is
+				// FocusAreaTurnOn runs on a separate thread, so the UI stays responsive while the area is
 				// applied.
 				new Thread(new ParameterizedThreadStart(UiFocusSetting.threadCtrlEvent)).Start(this);
 				return;
@@ -584,9 +584,9 @@ namespace tether_dravonor
 				this.lbl_FaceEyeDetectValue.Enabled = true;
 				this.pictureBoxFaceEyeDetect.Enabled = true;
 			}
-			// Unchecking calls izr synchronously on the UI thread; only the checked path uses a
+			// Unchecking calls FocusAreaTurnOff synchronously on the UI thread; only the checked path uses a
 			// thread.
-			Module1.izr(this.FFTCtrl);
+			Module1.FocusAreaTurnOff(this.FFTCtrl);
 		}
 
 		private void changeAFAreaOff()
@@ -606,7 +606,7 @@ namespace tether_dravonor
 		private unsafe static void threadCtrlEvent(object Arguments)
 		{
 			FFTCtrlFocusSetting* ptr = ((UiFocusSetting)Arguments).getCtrl();
-			Module1.izq(ptr);
+			Module1.FocusAreaTurnOn(ptr);
 			Module1.ent = false;
 		}
 
@@ -628,7 +628,7 @@ namespace tether_dravonor
 			// The slider position (1 to 5) is mapped through jbg with the current area type. If
 			// that gives the size already in use, nothing is sent.
 			int currentSize = Module1.jbg(this.FFTCtrl);
-			int focusAreaType = Module1.jac(this.FFTCtrl);
+			int focusAreaType = Module1.AFModeGet(this.FFTCtrl);
 			if (currentSize == Module1.jbg(this.FFTCtrl, focusAreaType, this.trackBarFocusSize.Value))
 			{
 				return;
@@ -652,21 +652,21 @@ namespace tether_dravonor
 		private unsafe void backgroundtrackBarFocusSizeMouseUp(object sender, DoWorkEventArgs e)
 		{
 			int trackBarValue = (int)e.Argument;
-			int focusAreaType = Module1.jac(this.FFTCtrl);
+			int focusAreaType = Module1.AFModeGet(this.FFTCtrl);
 			int focusSize = Module1.jbg(this.FFTCtrl, focusAreaType, trackBarValue);
-			Module1.jbf(this.FFTCtrl, focusSize);
+			Module1.FocusAreaSizeSet(this.FFTCtrl, focusSize);
 		}
 
 		/// <summary>
 		/// Runs on the UI thread, since the worker was started there. The slider is reset from the
-		/// camera value at offset 3864, mapped back through jbi, so it shows the camera side rather
+		/// camera value at offset 3864, mapped back through FocusTrackBarPosition, so it shows the camera side rather
 		/// than the dragged position.
 		/// </summary>
 		private unsafe void backgroundtrackBarFocusSizeMouseUpComplete(object sender, RunWorkerCompletedEventArgs e)
 		{
 			this.enableFocusSize(true);
-			int focusAreaType = Module1.jac(this.FFTCtrl);
-			this.trackBarFocusSize.Value = Module1.jbi(this.FFTCtrl, focusAreaType, *(int*)((long)this.m_FFCamera + 3864L));
+			int focusAreaType = Module1.AFModeGet(this.FFTCtrl);
+			this.trackBarFocusSize.Value = Module1.FocusTrackBarPosition(this.FFTCtrl, focusAreaType, *(int*)((long)this.m_FFCamera + 3864L));
 		}
 
 		private void InitializeComponent()
@@ -1110,12 +1110,12 @@ namespace tether_dravonor
 
 		private unsafe void contextMenuFocusMode_Opening(object sender, CancelEventArgs e)
 		{
-			this.fillMenu(this.contextMenuFocusMode, e, BodyProp.FocusMode, Module1.izx(this.FFTCtrl), this.backgroundFocusMode);
+			this.fillMenu(this.contextMenuFocusMode, e, BodyProp.FocusMode, Module1.FocusModeGet(this.FFTCtrl), this.backgroundFocusMode);
 		}
 
 		private unsafe void contextMenuAFMode_Opening(object sender, CancelEventArgs e)
 		{
-			this.fillMenu(this.contextMenuAFMode, e, BodyProp.AFMode, Module1.jac(this.FFTCtrl), this.backgroundAFMode);
+			this.fillMenu(this.contextMenuAFMode, e, BodyProp.AFMode, Module1.AFModeGet(this.FFTCtrl), this.backgroundAFMode);
 		}
 
 		private unsafe void contextMenuFocusPoints_Opening(object sender, CancelEventArgs e)
@@ -1194,7 +1194,7 @@ namespace tether_dravonor
 		private unsafe void backgroundFocusMode(object sender, DoWorkEventArgs e)
 		{
 			int value = (int)e.Argument;
-			Module1.jab(this.FFTCtrl, (uint)value);
+			Module1.FocusModeSet(this.FFTCtrl, (uint)value);
 		}
 
 		private void FocusMode_Click(object sender, EventArgs e)
@@ -1214,13 +1214,13 @@ namespace tether_dravonor
 
 		private unsafe void FocusMode_MouseWheel(object sender, MouseEventArgs e)
 		{
-			this.stepValue(sender, e, this.allowedValues(BodyProp.FocusMode), Module1.izx(this.FFTCtrl), this.backgroundFocusMode);
+			this.stepValue(sender, e, this.allowedValues(BodyProp.FocusMode), Module1.FocusModeGet(this.FFTCtrl), this.backgroundFocusMode);
 		}
 
 		private unsafe void backgroundAFMode(object sender, DoWorkEventArgs e)
 		{
 			int value = (int)e.Argument;
-			Module1.jag(this.FFTCtrl, (uint)value);
+			Module1.AFModeSet(this.FFTCtrl, (uint)value);
 		}
 
 		private void AFMode_Click(object sender, EventArgs e)
@@ -1236,13 +1236,13 @@ namespace tether_dravonor
 
 		private unsafe void AFMode_MouseWheel(object sender, MouseEventArgs e)
 		{
-			this.stepValue(sender, e, this.allowedValues(BodyProp.AFMode), Module1.jac(this.FFTCtrl), this.backgroundAFMode);
+			this.stepValue(sender, e, this.allowedValues(BodyProp.AFMode), Module1.AFModeGet(this.FFTCtrl), this.backgroundAFMode);
 		}
 
 		private unsafe void backgroundFocusPoints(object sender, DoWorkEventArgs e)
 		{
 			int value = (int)e.Argument;
-			Module1.jal(this.FFTCtrl, (uint)value);
+			Module1.FocusPointsSet(this.FFTCtrl, (uint)value);
 		}
 
 		private void FocusPoints_Click(object sender, EventArgs e)
@@ -1264,7 +1264,7 @@ namespace tether_dravonor
 		private unsafe void backgroundFaceDetect(object sender, DoWorkEventArgs e)
 		{
 			int value = (int)e.Argument;
-			Module1.jav(this.FFTCtrl, (uint)value);
+			Module1.FaceDetectionSet(this.FFTCtrl, (uint)value);
 		}
 
 		private void FaceDetect_Click(object sender, EventArgs e)
@@ -1284,15 +1284,15 @@ namespace tether_dravonor
 		}
 
 		/// <summary>
-		/// Unpacks two 4-bit fields. Bits 4 to 7 go to jav, the same call the face detect row uses,
-		/// and bits 0 to 3 go to jaq. Higher bits are dropped. For example, 0x21 (33) sends 2 to
-		/// jav and 1 to jaq.
+		/// Unpacks two 4-bit fields. Bits 4 to 7 go to FaceDetectionSet, the same call the face detect row uses,
+		/// and bits 0 to 3 go to EyeDetectionSet. Higher bits are dropped. For example, 0x21 (33) sends 2 to
+		/// FaceDetectionSet and 1 to EyeDetectionSet.
 		/// </summary>
 		private unsafe void backgroundFaceEyeDetect(object sender, DoWorkEventArgs e)
 		{
 			int value = (int)e.Argument;
-			Module1.jav(this.FFTCtrl, (uint)(value >> 4 & 15));
-			Module1.jaq(this.FFTCtrl, (uint)(value & 15));
+			Module1.FaceDetectionSet(this.FFTCtrl, (uint)(value >> 4 & 15));
+			Module1.EyeDetectionSet(this.FFTCtrl, (uint)(value & 15));
 		}
 
 		private void FaceEyeDetect_Click(object sender, EventArgs e)
@@ -1314,7 +1314,7 @@ namespace tether_dravonor
 		private unsafe void backgroundFocusLimiterMode(object sender, DoWorkEventArgs e)
 		{
 			int value = (int)e.Argument;
-			Module1.jba(this.FFTCtrl, (uint)value);
+			Module1.FocusLimiterSet(this.FFTCtrl, (uint)value);
 		}
 
 		private void FocusLimiterMode_Click(object sender, EventArgs e)

@@ -187,7 +187,7 @@ namespace tether_dravonor
                 return;
             }
             this.dataMode = Preferences.Get("Histogram", "Luminance") == "RGB" ? 1 : 0;
-            this.whiteBlackWarnShow = Module1.kyz(Module1.SharedLiveview());
+            this.whiteBlackWarnShow = Module1.LiveviewWhiteBlackWarnOn(Module1.SharedLiveview());
             bool rgb = this.dataMode == 1;
             long* table = (long*)(histogram + 120);
             long peak = 1L;

@@ -584,9 +584,9 @@ namespace tether_dravonor
         bool IsShooting()
         {
             bool ret = false;
-            uint status = Module1.ixv(Module1.iur());
-            uint status1 = Module1.ixs(Module1.iur());
-            uint status2 = Module1.ixx(Module1.iur());
+            uint status = Module1.IsShootingTimelapse(Module1.iur());
+            uint status1 = Module1.IsShootingBracket(Module1.iur());
+            uint status2 = Module1.IsRecordingMovie(Module1.iur());
 
             // The camera counts as shooting when any one of the three status values equals 1.
             if ((1 == status) || 
@@ -744,9 +744,9 @@ namespace tether_dravonor
         {
             ComboBox cb = (ComboBox)s;
 
-            // The control's id comes from Module1.led and the selected index is passed on as the
+            // The control's id comes from Module1.ControlTagId and the selected index is passed on as the
             // value; an index of -1 (no selection) goes through unchanged.
-            int id = Module1.led(cb);
+            int id = Module1.ControlTagId(cb);
             double val = (double)(cb.SelectedIndex);
 
             ctrlEvent(id, (int)val);

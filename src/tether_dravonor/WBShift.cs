@@ -226,7 +226,7 @@ namespace tether_dravonor
 
 		private unsafe void buttonCancel_Click(object sender, EventArgs e)
 		{
-			Module1.iwc(this.m_CtrlCamera, this.m_Ro, this.m_Bo);
+			Module1.WBShiftSet(this.m_CtrlCamera, this.m_Ro, this.m_Bo);
 			base.Close();
 		}
 
@@ -240,7 +240,7 @@ namespace tether_dravonor
 			{
 				if (this.m_CtrlCamera != null)
 				{
-					Module1.iwc(this.m_CtrlCamera, this.m_Ri, this.m_Bi);
+					Module1.WBShiftSet(this.m_CtrlCamera, this.m_Ri, this.m_Bi);
 				}
 			}
 		}
@@ -440,7 +440,7 @@ namespace tether_dravonor
 				this.m_Bi = this.m_Bo;
 				lock (this.m_Send)
 				{
-					Module1.iwc(this.m_CtrlCamera, this.m_Ro, this.m_Bo);
+					Module1.WBShiftSet(this.m_CtrlCamera, this.m_Ro, this.m_Bo);
 				}
 			}
 		}

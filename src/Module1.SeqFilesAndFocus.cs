@@ -4,13 +4,13 @@ partial class Module1
 {
     /// <summary>
     /// Switches reading to the single byte stored at offset 60. The previous read pointers are
-    /// first saved at offsets 80 and 84 so kvp can bring them back.
+    /// first saved at offsets 80 and 84 so FileBufResetBack can bring them back.
     /// </summary>
-    unsafe internal static void kvo(std.apx *e)
+    unsafe internal static void FileBufSetBack(std.apx *e)
     {
         sbyte *g = (sbyte *)e + 60;
         // Saving is skipped when the one-byte area is already in use. Saving then would overwrite
-        // the earlier pointers with ones into the byte itself, and kvp could never restore them.
+        // the earlier pointers with ones into the byte itself, and FileBufResetBack could never restore them.
         if (basic_streambuf_eback((std.ds *)e) != g)
         {
             *(sbyte **)((byte *)e + 80) = basic_streambuf_eback((std.ds *)e);
@@ -19,10 +19,10 @@ partial class Module1
         basic_streambuf_setg((std.ds *)e, g, g, g + 1);
     }
     /// <summary>
-    /// Undoes kvo. It acts only while reading still points into the byte at offset 60; otherwise
+    /// Undoes FileBufSetBack. It acts only while reading still points into the byte at offset 60; otherwise
     /// the saved pointers are stale and are left unused.
     /// </summary>
-    unsafe internal static void kvp(std.apx *e)
+    unsafe internal static void FileBufResetBack(std.apx *e)
     {
         if (basic_streambuf_eback((std.ds *)e) == (sbyte *)e + 60)
         {
@@ -32,7 +32,7 @@ partial class Module1
             basic_streambuf_setg((std.ds *)e, x, x, *(sbyte **)((byte *)e + 84));
         }
     }
-    unsafe internal static void kvq(std.apx *e, std.cy *_Newpcvt)
+    unsafe internal static void FileBufInitConverter(std.apx *e, std.cy *_Newpcvt)
     {
         // When codecvt_base_always_noconv reports true for the new converter, the slot at offset 56 is cleared and basic_streambuf_Init is
         // not called.
@@ -46,7 +46,7 @@ partial class Module1
             basic_streambuf_Init((std.ds *)e);
         }
     }
-    unsafe internal static long kvw(std.dn *e)
+    unsafe internal static long StreamSeekPosition(std.dn *e)
     {
         return *(long *)((byte *)e + 8);
     }
@@ -58,7 +58,7 @@ partial class Module1
     {
         return (std.aqb *)e;
     }
-    unsafe internal static void kwa(std.apq *e, std.apq *A_0)
+    unsafe internal static void CompatibleSeqFileIterators(std.apq *e, std.apq *A_0)
     {
     }
     /// <summary>
@@ -82,7 +82,7 @@ partial class Module1
     /// Frees _Count records of 48 bytes each, so _Count must match the count they were allocated
     /// with.
     /// </summary>
-    unsafe internal static void kwe(std.aqb *e, SeqFileInfo *_Ptr, uint _Count)
+    unsafe internal static void SeqFileVectorAllocatorDeallocate(std.aqb *e, SeqFileInfo *_Ptr, uint _Count)
     {
         DeallocateBytes((void *)_Ptr, _Count, 48u);
     }
@@ -90,10 +90,10 @@ partial class Module1
     {
         return (std.aqa *)e;
     }
-    unsafe internal static void kwf(std.apz *e)
+    unsafe internal static void DestroySeqFileVectorData(std.apz *e)
     {
     }
-    unsafe internal static uint kwi(std.apw *e, uint _Count)
+    unsafe internal static uint CalculateSeqFileGrowth(std.apw *e, uint _Count)
     {
         // This is capacity, not size: offset 8 is the end of storage, offset 0 the first record,
         // and records are 48 bytes apart.
@@ -126,13 +126,13 @@ partial class Module1
         _Grown = _Tmp_1;
         return _Grown;
     }
-    unsafe internal static uint kwj(std.apw *e)
+    unsafe internal static uint SeqFileVectorMaxSize(std.apw *e)
     {
         // 89478485 is the largest record count whose byte size still fits in 32 bits: 89478485 *
         // 48 = 4294967280.
         return (89478485u);
     }
-    unsafe internal static uint kwk(std.apw *e)
+    unsafe internal static uint SeqFileVectorUnusedCapacity(std.apw *e)
     {
         // This is spare room: the end of storage at offset 8 minus the last used record at offset
         // 4, in 48-byte records.
@@ -146,7 +146,7 @@ partial class Module1
     {
         return (std.aqa *)e;
     }
-    unsafe internal static uint kwl(std.aqb *e, std._Nil A_0)
+    unsafe internal static uint SeqFileVectorAllocatorMaxSize(std.aqb *e, std._Nil A_0)
     {
         return (89478485u);
     }
@@ -168,11 +168,11 @@ partial class Module1
     /// <summary>
     /// Capacity in records, from offset 0 to the end of storage at offset 8.
     /// </summary>
-    unsafe internal static uint kwn(std.apw *e)
+    unsafe internal static uint SeqFileVectorCapacity(std.apw *e)
     {
         return (uint)((*(byte **)((byte *)e + 8) - *(byte **)e) / 48);
     }
-    unsafe internal static void kwo(std.aqe *e, SeqFileInfo *_Ptr, uint _Count)
+    unsafe internal static void SeqFileAllocatorDeallocate(std.aqe *e, SeqFileInfo *_Ptr, uint _Count)
     {
         DeallocateBytes((void *)_Ptr, _Count, 48u);
     }
@@ -180,7 +180,7 @@ partial class Module1
     {
         return (std.aqb *)e;
     }
-    unsafe internal static uint kwp(std.aqe *_Al)
+    unsafe internal static uint SeqFileAllocatorTraitsMaxSize(std.aqe *_Al)
     {
         return (89478485u);
     }
@@ -188,7 +188,7 @@ partial class Module1
     {
         return (SeqFileInfo *)AllocateBytes(_Count, 48u, true);
     }
-    unsafe internal static uint kwr(std.aqe *e)
+    unsafe internal static uint SeqFileAllocatorMaxSize(std.aqe *e)
     {
         return (89478485u);
     }
@@ -359,7 +359,7 @@ partial class Module1
     /// <summary>
     /// Builds a copy of *_Val in place at _Ptr. A null slot is skipped and counts as success.
     /// </summary>
-    unsafe internal static void kwx(std.aqb *e, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    unsafe internal static void SeqFileVectorAllocatorConstructCopy(std.aqb *e, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
     {
         SeqFileInfo *_Tmp = _Ptr;
         bool _Ok = false;
@@ -427,7 +427,7 @@ partial class Module1
     /// Calls kyb on every record in [_First, _Last) in order, stepping 48 bytes. An empty range
     /// does nothing.
     /// </summary>
-    unsafe internal static void kxc(SeqFileInfo *_First, SeqFileInfo *_Last, std.aqb *_Al)
+    unsafe internal static void DestroySeqFileRange(SeqFileInfo *_First, SeqFileInfo *_Last, std.aqb *_Al)
     {
         SeqFileInfo *_Next = _First;
         if (_First != _Last)
@@ -455,13 +455,13 @@ partial class Module1
         {
             for (; _First != _Last; _First = (SeqFileInfo *)((byte *)_First + 48))
             {
-                kya(_Al, _Next, _First);
+                SeqFileVectorAllocatorConstructMove(_Al, _Next, _First);
                 _Next = (SeqFileInfo *)((byte *)_Next + 48);
             }
         }
         catch
         {
-            kxc(_Ptr, _Next, _Al);
+            DestroySeqFileRange(_Ptr, _Next, _Al);
             throw;
         }
         return _Next;
@@ -592,7 +592,7 @@ partial class Module1
     {
         return _Arg;
     }
-    unsafe internal static void kxk(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    unsafe internal static void SeqFileAllocatorTraitsConstructCopy(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
     {
         SeqFileInfo *_Tmp = _Ptr;
         bool _Ok = false;
@@ -714,7 +714,7 @@ partial class Module1
             }
         }
     }
-    unsafe internal static void kxt(std.aqb *e, SeqFileInfo *_Ptr)
+    unsafe internal static void SeqFileVectorAllocatorDestroy(std.aqb *e, SeqFileInfo *_Ptr)
     {
         kyb(_Ptr, 0u);
     }
@@ -727,11 +727,11 @@ partial class Module1
         *_Dest = _Src;
         return _Dest;
     }
-    unsafe internal static void kxx(std.aqe *_Al, SeqFileInfo *_Ptr)
+    unsafe internal static void SeqFileAllocatorTraitsDestroy(std.aqe *_Al, SeqFileInfo *_Ptr)
     {
         kyb(_Ptr, 0u);
     }
-    unsafe internal static void kxz(std.aqe *e, SeqFileInfo *_Ptr)
+    unsafe internal static void SeqFileAllocatorDestroy(std.aqe *e, SeqFileInfo *_Ptr)
     {
         kyb(_Ptr, 0u);
     }
@@ -749,7 +749,7 @@ partial class Module1
         }
         return _Ptr;
     }
-    unsafe internal static void kya(std.aqb *e, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
+    unsafe internal static void SeqFileVectorAllocatorConstructMove(std.aqb *e, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
     {
         if (_Ptr != null)
         {
@@ -769,14 +769,14 @@ partial class Module1
     {
         return _Arg;
     }
-    unsafe internal static void kyd(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
+    unsafe internal static void SeqFileAllocatorTraitsConstructMove(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
     {
         if (_Ptr != null)
         {
             lya(_Ptr, _Other);
         }
     }
-    unsafe internal static void kye(std.aqe *e, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
+    unsafe internal static void SeqFileAllocatorConstructMove(std.aqe *e, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
     {
         if (_Ptr != null)
         {
@@ -791,7 +791,7 @@ partial class Module1
     /// A null pointer behind _from_object gives null; otherwise the text is read up to its first
     /// zero char. _from_object itself must not be null.
     /// </summary>
-    unsafe internal static string kyi(char **_from_object)
+    unsafe internal static string ToManagedStringRef(char **_from_object)
     {
         char *_ptr = *_from_object;
         if (_ptr == null)
@@ -802,9 +802,9 @@ partial class Module1
         return str;
     }
     /// <summary>
-    /// Reads the same byte at offset 376 as ldy, so the two always agree.
+    /// Reads the same byte at offset 376 as OverlayIsShown, so the two always agree.
     /// </summary>
-    unsafe internal static bool kyj(FFTCtrlOverlaySetting *_this)
+    unsafe internal static bool OverlayShown(FFTCtrlOverlaySetting *_this)
     {
         return *((byte *)_this + 376) != 0;
     }
@@ -812,31 +812,31 @@ partial class Module1
     {
         return (sbyte *)((byte *)_this + 116);
     }
-    unsafe internal static int kyl(FFTCtrlOverlaySetting *_this)
+    unsafe internal static int OverlayOpacity(FFTCtrlOverlaySetting *_this)
     {
         return *(int *)((byte *)_this + 380);
     }
-    unsafe internal static int kym(FFTCtrlOverlaySetting *_this)
+    unsafe internal static int OverlayScale(FFTCtrlOverlaySetting *_this)
     {
         return *(int *)((byte *)_this + 384);
     }
-    unsafe internal static int kyn(FFTCtrlOverlaySetting *_this)
+    unsafe internal static int OverlayRotation(FFTCtrlOverlaySetting *_this)
     {
         return *(int *)((byte *)_this + 388);
     }
-    unsafe internal static int kyo(FFTCtrlOverlaySetting *_this)
+    unsafe internal static int OverlayHorizontalShift(FFTCtrlOverlaySetting *_this)
     {
         return *(int *)((byte *)_this + 392);
     }
-    unsafe internal static int kyp(FFTCtrlOverlaySetting *_this)
+    unsafe internal static int OverlayVerticalShift(FFTCtrlOverlaySetting *_this)
     {
         return *(int *)((byte *)_this + 396);
     }
-    unsafe internal static bool kyq(FFTCtrlOverlaySetting *_this)
+    unsafe internal static bool OverlayCenterMarkShown(FFTCtrlOverlaySetting *_this)
     {
         return *((byte *)_this + 400) != 0;
     }
-    unsafe internal static bool kyr(FFTCtrlGuideline *_this)
+    unsafe internal static bool GuidelineShown(FFTCtrlGuideline *_this)
     {
         return *((byte *)_this + 116) != 0;
     }
@@ -881,12 +881,12 @@ partial class Module1
     /// Hands the body's shutter button to a controller (a sequence or time-lapse control), or back
     /// to plain shooting with null.
     /// </summary>
-    unsafe internal static void iya(FFTCtrlCamera *_this, FFTController *controller)
+    unsafe internal static void SetShutterController(FFTCtrlCamera *_this, FFTController *controller)
     {
         *(int *)((IntPtr)_this + 116) = (int)controller;
     }
     /// <summary>
-    /// The shutter was pressed fully: the controller that holds it (iya) shoots its bracket series
+    /// The shutter was pressed fully: the controller that holds it (SetShutterController) shoots its bracket series
     /// (SequentialStartBracket), or starts its time-lapse (TimelapseStart) unless one is being shot; without a controller one
     /// picture is taken, unless a series is being shot.
     /// </summary>
@@ -909,14 +909,14 @@ partial class Module1
             }
             if (controller == (int)timelapse)
             {
-                if (TimelapseIsOn(timelapse) && ixv(_this) == 0)
+                if (TimelapseIsOn(timelapse) && IsShootingTimelapse(_this) == 0)
                 {
                     TimelapseStart(timelapse);
                 }
                 return;
             }
         }
-        if (ixs(_this) == 0 && ixv(_this) == 0)
+        if (IsShootingBracket(_this) == 0 && IsShootingTimelapse(_this) == 0)
         {
             ReleaseShutter(GlobalCamera());
         }
@@ -924,40 +924,40 @@ partial class Module1
     /// <summary>
     /// Records what is being shot (0 when shooting ended) and tells the control's handler.
     /// </summary>
-    unsafe internal static void ixp(FFTCtrlCamera *_this, int state)
+    unsafe internal static void SetShootingState(FFTCtrlCamera *_this, int state)
     {
         *(int *)((IntPtr)_this + 120) = state;
         SendControlEvent((FFTBase *)_this, 2, state, null);
     }
     /// <summary>1 while a bracket sequence is being shot.</summary>
-    unsafe internal static uint ixs(FFTCtrlCamera *_this)
+    unsafe internal static uint IsShootingBracket(FFTCtrlCamera *_this)
     {
         return *(int *)((IntPtr)_this + 120) == 1 ? 1u : 0u;
     }
     /// <summary>1 while a time-lapse is being shot.</summary>
-    unsafe internal static uint ixv(FFTCtrlCamera *_this)
+    unsafe internal static uint IsShootingTimelapse(FFTCtrlCamera *_this)
     {
         return *(int *)((IntPtr)_this + 120) == 2 ? 1u : 0u;
     }
     /// <summary>1 while a movie is being recorded.</summary>
-    unsafe internal static uint ixx(FFTCtrlCamera *_this)
+    unsafe internal static uint IsRecordingMovie(FFTCtrlCamera *_this)
     {
         return *(int *)((IntPtr)_this + 120) == 3 ? 1u : 0u;
     }
     /// <summary>1 while a bracket sequence is being shot.</summary>
     unsafe internal static int is_OnlyShooting(FFTCtrlCamera *_this)
     {
-        return (int)ixs(_this);
+        return (int)IsShootingBracket(_this);
     }
     /// <summary>1 while a movie is being recorded.</summary>
     unsafe internal static int is_OneTouchShooting(FFTCtrlCamera *_this)
     {
-        return (int)ixx(_this);
+        return (int)IsRecordingMovie(_this);
     }
     /// <summary>1 while a time-lapse is being shot.</summary>
     unsafe internal static int is_Remocon_Running(FFTCtrlCamera *_this)
     {
-        return (int)ixv(_this);
+        return (int)IsShootingTimelapse(_this);
     }
     // FFTCtrlCamera, the shooting control: the white balance shift.
     /// <summary>
@@ -974,7 +974,7 @@ partial class Module1
     /// Sets the white balance shift of red and blue (-9..9). Returns 0, 1 without a body, 2 for a
     /// shift the body does not allow (nothing is then changed).
     /// </summary>
-    unsafe internal static int iwc(FFTCtrlCamera *_this, int r, int b)
+    unsafe internal static int WBShiftSet(FFTCtrlCamera *_this, int r, int b)
     {
         CFFCamera *camera = (CFFCamera *)*(int *)((IntPtr)_this + 44);
         int oldR = CameraGet(camera, BodyProp.WBShiftR);
@@ -999,7 +999,7 @@ partial class Module1
         *r = connected ? CameraGet(camera, BodyProp.WBShiftR) : 0;
         *b = connected ? CameraGet(camera, BodyProp.WBShiftB) : 0;
     }
-    unsafe internal static void kyw(FFTCtrlAFArea *_this, float width)
+    unsafe internal static void AFAreaSetWidth(FFTCtrlAFArea *_this, float width)
     {
         *(float *)((byte *)_this + 116) = width;
     }
@@ -1015,26 +1015,26 @@ partial class Module1
     {
         *(int *)((byte *)_this + 1048840) = width;
     }
-    unsafe internal static bool kyz(FFTCtrlLiveview *_this)
+    unsafe internal static bool LiveviewWhiteBlackWarnOn(FFTCtrlLiveview *_this)
     {
         return *((byte *)_this + 1048807) != 0;
     }
-    unsafe internal static bool kza(FFTCtrlLiveview *_this)
+    unsafe internal static bool LiveviewHasOverlayImage(FFTCtrlLiveview *_this)
     {
         return *((byte *)_this + 1048808) != 0;
     }
-    unsafe internal static bool kzb(FFTCtrlLiveview *_this)
+    unsafe internal static bool LiveviewGridOn(FFTCtrlLiveview *_this)
     {
         return *((byte *)_this + 1048809) != 0;
     }
     /// <summary>
-    /// Stores exactly 1 or 0, matching kzb, which treats any non-zero byte as true.
+    /// Stores exactly 1 or 0, matching LiveviewGridOn, which treats any non-zero byte as true.
     /// </summary>
-    unsafe internal static void kzc(FFTCtrlLiveview *_this, bool value)
+    unsafe internal static void LiveviewSetGridOn(FFTCtrlLiveview *_this, bool value)
     {
         *((byte *)_this + 1048809) = value ? (byte)1 : (byte)0;
     }
-    unsafe internal static bool kzd(FFTCtrlLiveview *_this)
+    unsafe internal static bool LiveviewCenterMarkOn(FFTCtrlLiveview *_this)
     {
         return *((byte *)_this + 1048810) != 0;
     }
@@ -1064,7 +1064,7 @@ partial class Module1
     /// <summary>
     /// Iterators are equal only when they hold the same node pointer.
     /// </summary>
-    unsafe internal static bool kzo(std.asa *e, std.asa *_Right)
+    unsafe internal static bool KindMapIteratorEqual(std.asa *e, std.asa *_Right)
     {
         return *(int *)e == *(int *)_Right;
     }
@@ -1072,7 +1072,7 @@ partial class Module1
     {
         return (std.vo *)e;
     }
-    unsafe internal static void kzq(std.ash *e)
+    unsafe internal static void KindMapFreeHead(std.ash *e)
     {
         DeallocateBytes(*(void **)e, 1u, 24u);
     }
@@ -1094,7 +1094,7 @@ partial class Module1
         std.ase *_Pnode = (std.ase *)*(int *)((byte *)_Wherenode + 4);
         while (*((sbyte *)_Pnode + 13) == 0)
         {
-            if (lcj(e, kzr(e, _Pnode), _Keyval))
+            if (KindMapKeyLess(e, kzr(e, _Pnode), _Keyval))
             {
                 _Pnode = (std.ase *)*(int *)((byte *)_Pnode + 8);
             }
@@ -1146,7 +1146,7 @@ partial class Module1
     /// <summary>
     /// Nodes are freed one at a time, 24 bytes each.
     /// </summary>
-    unsafe internal static void lac(std.ash *e, std.ase *_Pnode)
+    unsafe internal static void KindMapFreeNode(std.ash *e, std.ase *_Pnode)
     {
         DeallocateBytes((void *)_Pnode, 1u, 24u);
     }
@@ -1186,7 +1186,7 @@ partial class Module1
     {
         return (std.ask *)e;
     }
-    unsafe internal static bool lak(std.asa *e, std.asa *_Right)
+    unsafe internal static bool KindMapIteratorNotEqual(std.asa *e, std.asa *_Right)
     {
         return *(int *)e != *(int *)_Right;
     }
@@ -1203,7 +1203,7 @@ partial class Module1
     {
         return (std.asg *)((byte *)_Pnode + 16);
     }
-    unsafe internal static void lap(std.asm *e, std.ase *_Ptr, uint _Count)
+    unsafe internal static void KindMapAllocatorDeallocate(std.asm *e, std.ase *_Ptr, uint _Count)
     {
         DeallocateBytes((void *)_Ptr, _Count, 24u);
     }
@@ -1211,7 +1211,7 @@ partial class Module1
     {
         return (std.asm *)e;
     }
-    unsafe internal static void lar(std.ash *e)
+    unsafe internal static void KindMapInitHead(std.ash *e)
     {
         *(std.ase **)e = lbe(e);
     }
@@ -1314,7 +1314,7 @@ partial class Module1
     {
         return (std.ase **)_Pnode;
     }
-    unsafe internal static void lbc(std.asn *e, std.ase *_Ptr, uint _Count)
+    unsafe internal static void KindNodeAllocatorDeallocate(std.asn *e, std.ase *_Ptr, uint _Count)
     {
         DeallocateBytes((void *)_Ptr, _Count, 24u);
     }
@@ -1327,7 +1327,7 @@ partial class Module1
         return (std.ase **)e;
     }
     /// <summary>
-    /// Offset 13 is the byte that lbn treats as the stop marker.
+    /// Offset 13 is the byte that KindMapEraseSubtree treats as the stop marker.
     /// </summary>
     unsafe internal static sbyte *lbh(std.ase *_Pnode)
     {
@@ -1349,7 +1349,7 @@ partial class Module1
     /// Frees a whole subtree of 24-byte nodes. A non-zero byte at offset 13 marks the stopping
     /// node, which is never freed here.
     /// </summary>
-    unsafe internal static void lbn(std.asc *e, std.ase *_Rootnode)
+    unsafe internal static void KindMapEraseSubtree(std.asc *e, std.ase *_Rootnode)
     {
         std.ase *_Tree = _Rootnode;
         if (*((sbyte *)_Rootnode + 13) == 0)
@@ -1358,7 +1358,7 @@ partial class Module1
             {
                 // Recurses into the link at offset 8 but walks the link at offset 0 in a loop, so
                 // stack depth grows only with chains of offset-8 links.
-                lbn(e, (std.ase *)*(int *)((byte *)_Tree + 8));
+                KindMapEraseSubtree(e, (std.ase *)*(int *)((byte *)_Tree + 8));
                 // The next node is read before the current one is freed. Swapping these two lines
                 // would read freed memory.
                 _Tree = (std.ase *)*(int *)_Tree;
@@ -1396,7 +1396,7 @@ partial class Module1
     {
         return (std.ase *)AllocateBytes(_Count, 24u, true);
     }
-    unsafe internal static string lbw(char *_from_object)
+    unsafe internal static string ToManagedString(char *_from_object)
     {
         if (_from_object == null)
         {
@@ -1410,7 +1410,7 @@ partial class Module1
     /// "ab" followed by a zero byte passes 2, and the terminator is not included. Null input gives
     /// null, not an empty string.
     /// </summary>
-    unsafe internal static string lbw(sbyte *_from_object)
+    unsafe internal static string ToManagedString(sbyte *_from_object)
     {
         if (_from_object == null)
         {
@@ -1454,7 +1454,7 @@ partial class Module1
         while (*((sbyte *)_Trynode + 13) == 0)
         {
             _Wherenode = _Trynode;
-            _Addleft = _Leftish ? !lcj(e, kzr(e, _Trynode), laf(e, _Val)) : lcj(e, laf(e, _Val), kzr(e, _Trynode));
+            _Addleft = _Leftish ? !KindMapKeyLess(e, kzr(e, _Trynode), laf(e, _Val)) : KindMapKeyLess(e, laf(e, _Val), kzr(e, _Trynode));
             _Trynode = (std.ase *)*(int *)((byte *)_Trynode + (_Addleft ? 0 : 8));
         }
         // The key is new when the node before the insertion place (if any) has a smaller key.
@@ -1466,14 +1466,14 @@ partial class Module1
             {
                 lct(&_Where);
             }
-            if (!lcj(e, kzr(e, (std.ase *)*(int *)&_Where), laf(e, _Val)))
+            if (!KindMapKeyLess(e, kzr(e, (std.ase *)*(int *)&_Where), laf(e, _Val)))
             {
                 *(int *)_Result = *(int *)&_Where;
                 *((byte *)_Result + 4) = 0;
                 return _Result;
             }
         }
-        if (ldg(e) - 1u <= *(uint *)((byte *)e + 4))
+        if (KindMapMaxSize(e) - 1u <= *(uint *)((byte *)e + 4))
         {
             fixed (byte *_Msg = System.Text.Encoding.ASCII.GetBytes("map/set<T> too long\0"))
             {
@@ -1585,7 +1585,7 @@ partial class Module1
         kzl((std.aru *)((byte *)e + 48));
         *(int *)((byte *)e + 96) = 0;
         *(int *)((byte *)e + 100) = 0;
-        ilj((FFTContainerDataSource *)e);
+        DetailSettingsRebuild((FFTContainerDataSource *)e);
         return e;
     }
 
@@ -1604,7 +1604,7 @@ partial class Module1
     /// function the model offers. The controls already attached to kinds that stay are kept. The
     /// container's handler is told.
     /// </summary>
-    unsafe internal static void ilj(FFTContainerDataSource *e)
+    unsafe internal static void DetailSettingsRebuild(FFTContainerDataSource *e)
     {
         std.asc *map = (std.asc *)((byte *)e + 48);
         CFFCamera *camera = (CFFCamera *)*(int *)((byte *)e + 44);
@@ -1618,7 +1618,7 @@ partial class Module1
             lbo(&it);
             node = (std.ase *)*(int *)&it;
         }
-        lbn(map, (std.ase *)*(int *)((byte *)head + 4));
+        KindMapEraseSubtree(map, (std.ase *)*(int *)((byte *)head + 4));
         *(int *)head = (int)head;
         *(int *)((byte *)head + 4) = (int)head;
         *(int *)((byte *)head + 8) = (int)head;
@@ -1667,7 +1667,7 @@ partial class Module1
     {
         return _Arg;
     }
-    unsafe internal static void lce(std.asm *e, std.ase **_Ptr)
+    unsafe internal static void KindMapAllocatorDestroyLink(std.asm *e, std.ase **_Ptr)
     {
     }
     unsafe internal static std.asj *lcf(std.asj *e, std._One_then_variadic_args_t __unnamed000, std.vo *_Val1, std._Zero_then_variadic_args_t *_Val2)
@@ -1680,13 +1680,13 @@ partial class Module1
     {
         return (int *)_Val;
     }
-    unsafe internal static void lch(std.asm *e, std.asg *_Ptr)
+    unsafe internal static void KindMapAllocatorDestroyValue(std.asm *e, std.asg *_Ptr)
     {
     }
     /// <summary>
     /// A null target is skipped; otherwise the pointer is copied over.
     /// </summary>
-    unsafe internal static void lci(std.asm *e, std.ase **_Ptr, std.ase **_Val)
+    unsafe internal static void KindMapAllocatorConstructLink(std.asm *e, std.ase **_Ptr, std.ase **_Val)
     {
         if (_Ptr != null)
         {
@@ -1696,7 +1696,7 @@ partial class Module1
     /// <summary>
     /// Keys are ordered by plain int less-than, so keys equal as ints compare neither way.
     /// </summary>
-    unsafe internal static bool lcj(std.asc *e, int *_Left, int *_Right)
+    unsafe internal static bool KindMapKeyLess(std.asc *e, int *_Left, int *_Right)
     {
         return *_Left < *_Right;
     }
@@ -1720,7 +1720,7 @@ partial class Module1
     {
         return _Arg;
     }
-    unsafe internal static void lco(std.asn *_Al, std.ase **_Ptr)
+    unsafe internal static void KindNodeAllocatorTraitsDestroyLink(std.asn *_Al, std.ase **_Ptr)
     {
     }
     unsafe internal static std.asl *lcp(std.asl *e, std._Zero_then_variadic_args_t A_0)
@@ -1729,14 +1729,14 @@ partial class Module1
         *(int *)((byte *)e + 4) = 0;
         return e;
     }
-    unsafe internal static void lcq(std.asn *_Al, std.asg *_Ptr)
+    unsafe internal static void KindNodeAllocatorTraitsDestroyValue(std.asn *_Al, std.asg *_Ptr)
     {
     }
     unsafe internal static std.ase **lcr(std.ase **_Arg)
     {
         return _Arg;
     }
-    unsafe internal static void lcs(std.asn *_Al, std.ase **_Ptr, std.ase **_Val)
+    unsafe internal static void KindNodeAllocatorTraitsConstructLink(std.asn *_Al, std.ase **_Ptr, std.ase **_Val)
     {
         if (_Ptr != null)
         {
@@ -1770,26 +1770,26 @@ partial class Module1
     {
         return e;
     }
-    unsafe internal static void ldd(std.asn *e, std.ase **_Ptr)
+    unsafe internal static void KindNodeAllocatorDestroyLink(std.asn *e, std.ase **_Ptr)
     {
     }
-    unsafe internal static void lde(std.asn *e, std.asg *_Ptr)
+    unsafe internal static void KindNodeAllocatorDestroyValue(std.asn *e, std.asg *_Ptr)
     {
     }
-    unsafe internal static void ldf(std.asn *e, std.ase **_Ptr, std.ase **_Val)
+    unsafe internal static void KindNodeAllocatorConstructLink(std.asn *e, std.ase **_Ptr, std.ase **_Val)
     {
         if (_Ptr != null)
         {
             *_Ptr = *_Val;
         }
     }
-    unsafe internal static uint ldg(std.asc *e)
+    unsafe internal static uint KindMapMaxSize(std.asc *e)
     {
         // 178956970 is the largest node count whose byte size still fits in 32 bits: 178956970 *
         // 24 = 4294967280.
         return (178956970u);
     }
-    unsafe internal static uint ldh(std.asm *e, std._Nil A_0)
+    unsafe internal static uint KindMapAllocatorMaxSize(std.asm *e, std._Nil A_0)
     {
         return (178956970u);
     }
@@ -1801,11 +1801,11 @@ partial class Module1
     {
         return (std.asm *)e;
     }
-    unsafe internal static uint ldi(std.asn *_Al)
+    unsafe internal static uint KindNodeAllocatorTraitsMaxSize(std.asn *_Al)
     {
         return (178956970u);
     }
-    unsafe internal static uint ldj(std.asn *e)
+    unsafe internal static uint KindNodeAllocatorMaxSize(std.asn *e)
     {
         return (178956970u);
     }
@@ -1863,7 +1863,7 @@ partial class Module1
     /// Returns seconds since 1970 as a 64-bit value. When _Time is not null, the same value is also
     /// stored there.
     /// </summary>
-    unsafe internal static long ldw(long *_Time)
+    unsafe internal static long UnixTime(long *_Time)
     {
         return _time64(_Time);
     }
@@ -1875,15 +1875,15 @@ partial class Module1
     {
         System.Windows.Forms.Application.Exit();
     }
-    unsafe internal static bool ldy(FFTCtrlOverlaySetting *_this)
+    unsafe internal static bool OverlayIsShown(FFTCtrlOverlaySetting *_this)
     {
         return *((byte *)_this + 376) != 0;
     }
-    unsafe internal static bool ldz(FFTCtrlWhiteBlackWarn *_this)
+    unsafe internal static bool WhiteBlackWarnShown(FFTCtrlWhiteBlackWarn *_this)
     {
         return *((byte *)_this + 116) != 0;
     }
-    unsafe internal static bool lea(FFTCtrlFocusSetting *_this)
+    unsafe internal static bool FocusAreaIsOn(FFTCtrlFocusSetting *_this)
     {
         return *((byte *)_this + 116) != 0;
     }
@@ -1913,14 +1913,14 @@ partial class Module1
     /// <summary>
     /// The focus mode the camera keeps (1 manual, 2 single AF, 3 continuous AF, 4 zone AF).
     /// </summary>
-    unsafe internal static int izx(FFTCtrlFocusSetting *_this)
+    unsafe internal static int FocusModeGet(FFTCtrlFocusSetting *_this)
     {
         return _this->sdkHandle->M_PLIVESetting.u32FocusMode;
     }
     /// <summary>
     /// The focus area's type, the AF mode of the body; -1 without a body.
     /// </summary>
-    unsafe internal static int jac(FFTCtrlFocusSetting *_this)
+    unsafe internal static int AFModeGet(FFTCtrlFocusSetting *_this)
     {
         return CameraGet(_this->sdkHandle, BodyProp.AFMode);
     }
@@ -1937,7 +1937,7 @@ partial class Module1
         }
         return result;
     }
-    unsafe internal static int jab(FFTCtrlFocusSetting *_this, uint focusMode)
+    unsafe internal static int FocusModeSet(FFTCtrlFocusSetting *_this, uint focusMode)
     {
         return FocusSettingSet(_this, BodyProp.FocusMode, (int)focusMode);
     }
@@ -1945,14 +1945,14 @@ partial class Module1
     /// Sets the AF mode. The area's size is carried over to the new type at the same track bar
     /// position (a single point of 2 becomes a zone of 3).
     /// </summary>
-    unsafe internal static int jag(FFTCtrlFocusSetting *_this, uint afMode)
+    unsafe internal static int AFModeSet(FFTCtrlFocusSetting *_this, uint afMode)
     {
-        int oldType = jac(_this);
+        int oldType = AFModeGet(_this);
         int result = CameraSet(_this->sdkHandle, BodyProp.AFMode, (int)afMode);
         if (result == 0)
         {
             int size = jbg(_this);
-            int fitted = jbg(_this, (int)afMode, jbi(_this, oldType, size));
+            int fitted = jbg(_this, (int)afMode, FocusTrackBarPosition(_this, oldType, size));
             if (fitted != size)
             {
                 CameraSet(_this->sdkHandle, BodyProp.FocusAreaSize, fitted);
@@ -1961,23 +1961,23 @@ partial class Module1
         }
         return result;
     }
-    unsafe internal static int jal(FFTCtrlFocusSetting *_this, uint focusPoints)
+    unsafe internal static int FocusPointsSet(FFTCtrlFocusSetting *_this, uint focusPoints)
     {
         return FocusSettingSet(_this, BodyProp.FocusPoints, (int)focusPoints);
     }
-    unsafe internal static int jaq(FFTCtrlFocusSetting *_this, uint eyeDetection)
+    unsafe internal static int EyeDetectionSet(FFTCtrlFocusSetting *_this, uint eyeDetection)
     {
         return FocusSettingSet(_this, BodyProp.EyeDetection, (int)eyeDetection);
     }
-    unsafe internal static int jav(FFTCtrlFocusSetting *_this, uint faceDetection)
+    unsafe internal static int FaceDetectionSet(FFTCtrlFocusSetting *_this, uint faceDetection)
     {
         return FocusSettingSet(_this, BodyProp.FaceDetection, (int)faceDetection);
     }
-    unsafe internal static int jba(FFTCtrlFocusSetting *_this, uint focusLimiter)
+    unsafe internal static int FocusLimiterSet(FFTCtrlFocusSetting *_this, uint focusLimiter)
     {
         return FocusSettingSet(_this, BodyProp.FocusLimiter, (int)focusLimiter);
     }
-    unsafe internal static int jbf(FFTCtrlFocusSetting *_this, int focusSize)
+    unsafe internal static int FocusAreaSizeSet(FFTCtrlFocusSetting *_this, int focusSize)
     {
         return FocusSettingSet(_this, BodyProp.FocusAreaSize, focusSize);
     }
@@ -2009,7 +2009,7 @@ partial class Module1
     /// <summary>
     /// The track bar position (1..5) that shows a size of an area type; the inverse of jbg.
     /// </summary>
-    unsafe internal static int jbi(FFTCtrlFocusSetting *_this, int focusAreaType, int focusSize)
+    unsafe internal static int FocusTrackBarPosition(FFTCtrlFocusSetting *_this, int focusAreaType, int focusSize)
     {
         if (focusAreaType == FocusAreaZone)
         {
@@ -2022,7 +2022,7 @@ partial class Module1
     /// AF, the body's area and focus frame are turned on. Does nothing when the area is on already.
     /// Returns 0, or the body's error (the area then stays off).
     /// </summary>
-    unsafe internal static int izq(FFTCtrlFocusSetting *_this)
+    unsafe internal static int FocusAreaTurnOn(FFTCtrlFocusSetting *_this)
     {
         if (_this->isFocusAreaOn)
         {
@@ -2034,7 +2034,7 @@ partial class Module1
             return 1;
         }
         KeepFocusSetting(camera);
-        int result = izx(_this) == 1 ? CameraSet(camera, BodyProp.FocusMode, 2) : 0;
+        int result = FocusModeGet(_this) == 1 ? CameraSet(camera, BodyProp.FocusMode, 2) : 0;
         if (result == 0)
         {
             result = CameraSet(camera, BodyProp.FocusArea, 1);
@@ -2048,10 +2048,10 @@ partial class Module1
         return result;
     }
     /// <summary>
-    /// Turns the focus area off and gives back the focus mode that izq kept. Does nothing when the
+    /// Turns the focus area off and gives back the focus mode that FocusAreaTurnOn kept. Does nothing when the
     /// area is off. Returns 0, or the body's error.
     /// </summary>
-    unsafe internal static int izr(FFTCtrlFocusSetting *_this)
+    unsafe internal static int FocusAreaTurnOff(FFTCtrlFocusSetting *_this)
     {
         if (!_this->isFocusAreaOn)
         {
@@ -2061,7 +2061,7 @@ partial class Module1
         _this->isFocusAreaOn = false;
         int result = CameraSet(camera, BodyProp.FocusArea, 0);
         int kept = *(int *)((byte *)camera + 3876);
-        if (result == 0 && kept != 0 && kept != izx(_this))
+        if (result == 0 && kept != 0 && kept != FocusModeGet(_this))
         {
             result = CameraSet(camera, BodyProp.FocusMode, kept);
         }
@@ -2072,7 +2072,7 @@ partial class Module1
     /// An index below 0, or at or past the item count, clears the selection to -1 instead of
     /// throwing.
     /// </summary>
-    internal static void lec(System.Windows.Forms.ComboBox cmb, int index)
+    internal static void SelectComboBoxIndex(System.Windows.Forms.ComboBox cmb, int index)
     {
         if (index >= 0 && cmb.Items.Count > index)
         {
@@ -2091,13 +2091,13 @@ partial class Module1
     /// s must be a Control, and its Tag must be null or a boxed int; anything else throws
     /// InvalidCastException. A null Tag yields -1.
     /// </summary>
-    internal static int led(object s)
+    internal static int ControlTagId(object s)
     {
         System.Windows.Forms.Control ctrl = (System.Windows.Forms.Control)s;
         return ctrl.Tag == null ? -1 : (int)ctrl.Tag;
     }
     internal static int get_CompID(object s)
     {
-        return led(s);
+        return ControlTagId(s);
     }
 }
