@@ -1,35 +1,35 @@
 internal partial class Module1
 {
-	internal static unsafe PropertyRegister.PropertyAttr** AttrVectorLast(std.sq* self)
+	internal static unsafe PropertyRegister.PropertyAttr** AttrVectorLast(std._Vector_alloc_PropertyAttr* self)
 	{
 		return (PropertyRegister.PropertyAttr**)((byte*)self + 4);
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr** AttrVectorFirst(std.sq* self)
+	internal static unsafe PropertyRegister.PropertyAttr** AttrVectorFirst(std._Vector_alloc_PropertyAttr* self)
 	{
 		return (PropertyRegister.PropertyAttr**)self;
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr** AttrVectorFirstRef(std.sq* self)
+	internal static unsafe PropertyRegister.PropertyAttr** AttrVectorFirstRef(std._Vector_alloc_PropertyAttr* self)
 	{
 		return (PropertyRegister.PropertyAttr**)self;
 	}
 
-	internal static unsafe std.sr* AttrVectorValues(std.sq* self)
+	internal static unsafe std._Vector_val_PropertyAttr* AttrVectorValues(std._Vector_alloc_PropertyAttr* self)
 	{
-		return (std.sr*)self;
+		return (std._Vector_val_PropertyAttr*)self;
 	}
 
-	internal static unsafe std.ss* AttrVectorAllocator(std.sq* self)
+	internal static unsafe std._Wrap_alloc_PropertyAttr* AttrVectorAllocator(std._Vector_alloc_PropertyAttr* self)
 	{
-		return (std.ss*)self;
+		return (std._Wrap_alloc_PropertyAttr*)self;
 	}
 
-	internal static unsafe void gti(std.sq* self)
+	internal static unsafe void gti(std._Vector_alloc_PropertyAttr* self)
 	{
 	}
 
-	internal static unsafe std.sq* InitAttrVectorData(std.sq* self)
+	internal static unsafe std._Vector_alloc_PropertyAttr* InitAttrVectorData(std._Vector_alloc_PropertyAttr* self)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
@@ -37,11 +37,11 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void gtk(std.sn* self, PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last)
+	internal static unsafe void gtk(std.vector_PropertyAttr* self, PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last)
 	{
 	}
 
-	internal static unsafe void AttrVectorFreeStorage(std.sn* self)
+	internal static unsafe void AttrVectorFreeStorage(std.vector_PropertyAttr* self)
 	{
 		uint _Old = (uint)((int*)self)[0];
 		if (_Old != 0)
@@ -56,7 +56,7 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe bool AttrVectorContains(std.sn* self, PropertyRegister.PropertyAttr* _Ptr)
+	internal static unsafe bool AttrVectorContains(std.vector_PropertyAttr* self, PropertyRegister.PropertyAttr* _Ptr)
 	{
 		uint _Address = (uint)_Ptr;
 		// This is a half-open range test, first <= ptr < last. A pointer equal to last is outside,
@@ -64,54 +64,54 @@ internal partial class Module1
 		return !(_Address >= ((uint*)self)[1]) && !(((uint*)self)[0] > _Address);
 	}
 
-	internal static unsafe void gto(std.sn* self, PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last)
+	internal static unsafe void gto(std.vector_PropertyAttr* self, PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last)
 	{
 	}
 
-	internal static unsafe std.sr* AttrVectorPairValues(std.su* self)
+	internal static unsafe std._Vector_val_PropertyAttr* AttrVectorPairValues(std._Compressed_pair_Vector_val_PropertyAttr* self)
 	{
-		return (std.sr*)self;
+		return (std._Vector_val_PropertyAttr*)self;
 	}
 
-	internal static unsafe std.ss* AttrVectorPairAllocator(std.su* self)
+	internal static unsafe std._Wrap_alloc_PropertyAttr* AttrVectorPairAllocator(std._Compressed_pair_Vector_val_PropertyAttr* self)
 	{
-		return (std.ss*)self;
+		return (std._Wrap_alloc_PropertyAttr*)self;
 	}
 
-	internal static unsafe void gtr(std.sl* self, std.sl* _Right)
+	internal static unsafe void gtr(std._Vector_const_iterator_PropertyAttr* self, std._Vector_const_iterator_PropertyAttr* _Right)
 	{
 	}
 
-	internal static unsafe std.sl* IncrementAttrIterator(std.sl* self)
+	internal static unsafe std._Vector_const_iterator_PropertyAttr* IncrementAttrIterator(std._Vector_const_iterator_PropertyAttr* self)
 	{
 		((int*)self)[0] += 20;
 		return self;
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr* AttrIteratorValue(std.sl* self)
+	internal static unsafe PropertyRegister.PropertyAttr* AttrIteratorValue(std._Vector_const_iterator_PropertyAttr* self)
 	{
 		return *(PropertyRegister.PropertyAttr**)self;
 	}
 
-	internal static unsafe std.sl* InitAttrIterator(std.sl* self, PropertyRegister.PropertyAttr* _Parg, std._Container_base0* _Pvector)
+	internal static unsafe std._Vector_const_iterator_PropertyAttr* InitAttrIterator(std._Vector_const_iterator_PropertyAttr* self, PropertyRegister.PropertyAttr* _Parg, std._Container_base0* _Pvector)
 	{
 		*(PropertyRegister.PropertyAttr**)self = _Parg;
 		return self;
 	}
 
-	internal static unsafe void DeallocateAttrs(std.ss* self, PropertyRegister.PropertyAttr* _Ptr, uint _Count)
+	internal static unsafe void DeallocateAttrs(std._Wrap_alloc_PropertyAttr* self, PropertyRegister.PropertyAttr* _Ptr, uint _Count)
 	{
 		// Releases a block of _Count 20-byte elements. The count must match the one used when it
 		// was allocated.
 		DeallocateBytes((void*)_Ptr, _Count, 20u);
 	}
 
-	internal static unsafe std.sr* AttrVectorValuesRef(std.sq* self)
+	internal static unsafe std._Vector_val_PropertyAttr* AttrVectorValuesRef(std._Vector_alloc_PropertyAttr* self)
 	{
-		return (std.sr*)self;
+		return (std._Vector_val_PropertyAttr*)self;
 	}
 
-	internal static unsafe uint CalculateAttrGrowth(std.sn* self, uint _Count)
+	internal static unsafe uint CalculateAttrGrowth(std.vector_PropertyAttr* self, uint _Count)
 	{
 		uint newCapacity;
 		uint oldCapacity = (uint)((((int*)self)[2] - ((int*)self)[0]) / 20);
@@ -126,72 +126,72 @@ internal partial class Module1
 		return newCapacity;
 	}
 
-	internal static unsafe uint AttrVectorMaxSize(std.sn* self)
+	internal static unsafe uint AttrVectorMaxSize(std.vector_PropertyAttr* self)
 	{
 		// Fixed maximum element count for these 20-byte-element lists. CalculateAttrGrowth's growth guard compares
 		// against this same value.
 		return 214748364u;
 	}
 
-	internal static unsafe uint AttrVectorUnusedCapacity(std.sn* self)
+	internal static unsafe uint AttrVectorUnusedCapacity(std.vector_PropertyAttr* self)
 	{
 		// Unused capacity is the number of 20-byte slots between the last element and the end of
 		// storage.
 		return (uint)((((int*)self)[2] - ((int*)self)[1]) / 20);
 	}
 
-	internal static unsafe std.sr* AttrVectorPairValuesRef(std.su* self)
+	internal static unsafe std._Vector_val_PropertyAttr* AttrVectorPairValuesRef(std._Compressed_pair_Vector_val_PropertyAttr* self)
 	{
-		return (std.sr*)self;
+		return (std._Vector_val_PropertyAttr*)self;
 	}
 
-	internal static unsafe uint gub(std.ss* self, std._Nil _Al)
+	internal static unsafe uint gub(std._Wrap_alloc_PropertyAttr* self, std._Nil _Al)
 	{
 		return 214748364u;
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr* AllocateAttrs(std.ss* self, uint _Count)
+	internal static unsafe PropertyRegister.PropertyAttr* AllocateAttrs(std._Wrap_alloc_PropertyAttr* self, uint _Count)
 	{
 		return (PropertyRegister.PropertyAttr*)AllocateBytes(_Count, 20u, true);
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr** AttrVectorEndOfStorage(std.sq* self)
+	internal static unsafe PropertyRegister.PropertyAttr** AttrVectorEndOfStorage(std._Vector_alloc_PropertyAttr* self)
 	{
 		return (PropertyRegister.PropertyAttr**)((byte*)self + 8);
 	}
 
-	internal static unsafe std.ss* AttrVectorAllocatorRef(std.sq* self)
+	internal static unsafe std._Wrap_alloc_PropertyAttr* AttrVectorAllocatorRef(std._Vector_alloc_PropertyAttr* self)
 	{
-		return (std.ss*)self;
+		return (std._Wrap_alloc_PropertyAttr*)self;
 	}
 
-	internal static unsafe uint AttrVectorCapacity(std.sn* self)
+	internal static unsafe uint AttrVectorCapacity(std.vector_PropertyAttr* self)
 	{
 		// Capacity is in 20-byte elements. For example, 100 bytes of storage gives 5.
 		return (uint)((((int*)self)[2] - ((int*)self)[0]) / 20);
 	}
 
-	internal static unsafe void gue(std.sv* self, PropertyRegister.PropertyAttr* _Ptr, uint _Count)
+	internal static unsafe void gue(std.allocator_PropertyAttr* self, PropertyRegister.PropertyAttr* _Ptr, uint _Count)
 	{
 		DeallocateBytes((void*)_Ptr, _Count, 20u);
 	}
 
-	internal static unsafe std.ss* AttrVectorPairAllocatorRef(std.su* self)
+	internal static unsafe std._Wrap_alloc_PropertyAttr* AttrVectorPairAllocatorRef(std._Compressed_pair_Vector_val_PropertyAttr* self)
 	{
-		return (std.ss*)self;
+		return (std._Wrap_alloc_PropertyAttr*)self;
 	}
 
-	internal static unsafe uint guf(std.sv* _Al)
+	internal static unsafe uint guf(std.allocator_PropertyAttr* _Al)
 	{
 		return 214748364u;
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr* gug(std.sv* self, uint _Count)
+	internal static unsafe PropertyRegister.PropertyAttr* gug(std.allocator_PropertyAttr* self, uint _Count)
 	{
 		return (PropertyRegister.PropertyAttr*)AllocateBytes(_Count, 20u, true);
 	}
 
-	internal static unsafe uint guh(std.sv* self)
+	internal static unsafe uint guh(std.allocator_PropertyAttr* self)
 	{
 		return 214748364u;
 	}
@@ -211,7 +211,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe std.su* InitAttrVectorPair(std.su* self, std._Zero_then_variadic_args_t _Vals)
+	internal static unsafe std._Compressed_pair_Vector_val_PropertyAttr* InitAttrVectorPair(std._Compressed_pair_Vector_val_PropertyAttr* self, std._Zero_then_variadic_args_t _Vals)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
@@ -219,11 +219,11 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void gun(PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last, std.ss* _Al)
+	internal static unsafe void gun(PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last, std._Wrap_alloc_PropertyAttr* _Al)
 	{
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr* guo(std.sn* self, PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last, PropertyRegister.PropertyAttr* _Ptr)
+	internal static unsafe PropertyRegister.PropertyAttr* guo(std.vector_PropertyAttr* self, PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last, PropertyRegister.PropertyAttr* _Ptr)
 	{
 		// The count is in bytes, not elements. Three 20-byte elements move 60 bytes.
 		uint _Count = (uint)((byte*)_Last - (byte*)_First);
@@ -234,7 +234,7 @@ internal partial class Module1
 		return (PropertyRegister.PropertyAttr*)((byte*)_Ptr + _Count);
 	}
 
-	internal static unsafe std.sr* InitAttrVectorValues(std.sr* self)
+	internal static unsafe std._Vector_val_PropertyAttr* InitAttrVectorValues(std._Vector_val_PropertyAttr* self)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
@@ -242,21 +242,21 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.ss* guq(std.ss* self)
+	internal static unsafe std._Wrap_alloc_PropertyAttr* guq(std._Wrap_alloc_PropertyAttr* self)
 	{
 		return self;
 	}
 
-	internal static unsafe std.sv* gur(std.sv* self)
+	internal static unsafe std.allocator_PropertyAttr* gur(std.allocator_PropertyAttr* self)
 	{
 		return self;
 	}
 
-	internal static unsafe void gut(PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last, std.ss* _Al, std.bb _Unguarded)
+	internal static unsafe void gut(PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last, std._Wrap_alloc_PropertyAttr* _Al, std.true_type _Unguarded)
 	{
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr* guu(PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last, PropertyRegister.PropertyAttr* _Dest, std.ss* _Al)
+	internal static unsafe PropertyRegister.PropertyAttr* guu(PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last, PropertyRegister.PropertyAttr* _Dest, std._Wrap_alloc_PropertyAttr* _Al)
 	{
 		uint _Count = (uint)((byte*)_Last - (byte*)_First);
 		memmove((void*)_Dest, (void*)_First, _Count);
@@ -268,7 +268,7 @@ internal partial class Module1
 		return _Src;
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr* gux(PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last, PropertyRegister.PropertyAttr* _Dest, std.ss* _Al)
+	internal static unsafe PropertyRegister.PropertyAttr* gux(PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last, PropertyRegister.PropertyAttr* _Dest, std._Wrap_alloc_PropertyAttr* _Al)
 	{
 		uint _Count = (uint)((byte*)_Last - (byte*)_First);
 		memmove((void*)_Dest, (void*)_First, _Count);
@@ -286,7 +286,7 @@ internal partial class Module1
 		return _Strategy;
 	}
 
-	internal static unsafe PropertyRegister.PropertyAttr* gva(PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last, PropertyRegister.PropertyAttr* _Dest, std.ss* _Al, std._Really_trivial_ptr_iterator_tag _Strategy, std.bb _Unguarded)
+	internal static unsafe PropertyRegister.PropertyAttr* gva(PropertyRegister.PropertyAttr* _First, PropertyRegister.PropertyAttr* _Last, PropertyRegister.PropertyAttr* _Dest, std._Wrap_alloc_PropertyAttr* _Al, std._Really_trivial_ptr_iterator_tag _Strategy, std.true_type _Unguarded)
 	{
 		uint _Count = (uint)((byte*)_Last - (byte*)_First);
 		memmove((void*)_Dest, (void*)_First, _Count);
@@ -315,7 +315,7 @@ internal partial class Module1
 		return *(double*)((byte*)self + 8);
 	}
 
-	internal static unsafe void gvl(AgLuaTE* self, std.dq* _Stream)
+	internal static unsafe void gvl(AgLuaTE* self, std.basic_ostream_char* _Stream)
 	{
 	}
 
@@ -405,13 +405,13 @@ internal partial class Module1
 		return false;
 	}
 
-	internal static unsafe AgLuaTEString* InitAgLuaString(AgLuaTEString* self, std.ch* _Value)
+	internal static unsafe AgLuaTEString* InitAgLuaString(AgLuaTEString* self, std.basic_string_char* _Value)
 	{
 		// Word 0 stands for the table of virtual functions, which nothing here reads; word 1 is
 		// the type tag.
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 3;
-		std.ch* _Str = (std.ch*)((byte*)self + 8);
+		std.basic_string_char* _Str = (std.basic_string_char*)((byte*)self + 8);
 		((int*)_Str)[4] = 0;
 		((int*)_Str)[5] = 15;
 		*(sbyte*)_Str = 0;
@@ -428,7 +428,7 @@ internal partial class Module1
 		AgLuaTEString* _Ret;
 		try
 		{
-			_Ret = _Mem != null ? InitAgLuaString(_Mem, (std.ch*)((byte*)self + 8)) : null;
+			_Ret = _Mem != null ? InitAgLuaString(_Mem, (std.basic_string_char*)((byte*)self + 8)) : null;
 			// The flag is set only after construction returns, so the finally block frees the
 			// memory only on an exception.
 			_Constructed = true;
@@ -443,7 +443,7 @@ internal partial class Module1
 		return (AgLuaTE*)_Ret;
 	}
 
-	internal static unsafe int StringCompare(std.ch* self, std.ch* _Right)
+	internal static unsafe int StringCompare(std.basic_string_char* self, std.basic_string_char* _Right)
 	{
 		uint _Left_size = ((uint*)self)[4];
 		uint _Right_size = ((uint*)_Right)[4];
@@ -473,7 +473,7 @@ internal partial class Module1
 			return false;
 		}
 		// Same-type strings are ordered by the result of StringCompare on the strings stored at offset 8.
-		return StringCompare((std.ch*)((byte*)self + 8), (std.ch*)((byte*)_Rhs + 8)) < 0;
+		return StringCompare((std.basic_string_char*)((byte*)self + 8), (std.basic_string_char*)((byte*)_Rhs + 8)) < 0;
 	}
 
 	internal static unsafe bool AgLuaNumberLess(AgLuaTENumber* self, AgLuaTE* _Rhs)
@@ -600,66 +600,66 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.tn* AgLuaIteratorValue(std.tl* self)
+	internal static unsafe std.tn* AgLuaIteratorValue(std._Tree_iterator_AgLuaTE_ptr* self)
 	{
 		// Node values start at offset 16, after three link pointers and the two flag bytes at 12
 		// and 13.
 		return (std.tn*)(*(byte**)self + 16);
 	}
 
-	internal static unsafe bool AgLuaConstIteratorNotEqual(std.th* self, std.th* _Right)
+	internal static unsafe bool AgLuaConstIteratorNotEqual(std._Tree_const_iterator_AgLuaTE_ptr* self, std._Tree_const_iterator_AgLuaTE_ptr* _Right)
 	{
 		// Positions compare by the node address alone.
 		return *(int*)self != *(int*)_Right;
 	}
 
-	internal static unsafe std.tn* AgLuaConstIteratorValue(std.th* self)
+	internal static unsafe std.tn* AgLuaConstIteratorValue(std._Tree_const_iterator_AgLuaTE_ptr* self)
 	{
 		return (std.tn*)(*(byte**)self + 16);
 	}
 
-	internal static unsafe std.tn* AgLuaConstIteratorValueRef(std.th* self)
+	internal static unsafe std.tn* AgLuaConstIteratorValueRef(std._Tree_const_iterator_AgLuaTE_ptr* self)
 	{
 		return (std.tn*)(*(byte**)self + 16);
 	}
 
-	internal static unsafe std.th* InitAgLuaConstIterator(std.th* self)
+	internal static unsafe std._Tree_const_iterator_AgLuaTE_ptr* InitAgLuaConstIterator(std._Tree_const_iterator_AgLuaTE_ptr* self)
 	{
 		*(int*)self = 0;
 		return self;
 	}
 
-	internal static unsafe uint AgLuaTreeSize(std.tp* self)
+	internal static unsafe uint AgLuaTreeSize(std._Tree_AgLuaTE_ptr* self)
 	{
 		return (uint)((int*)self)[1];
 	}
 
-	internal static unsafe std.th* AgLuaTreeEnd(std.tp* self, std.th* _Result)
+	internal static unsafe std._Tree_const_iterator_AgLuaTE_ptr* AgLuaTreeEnd(std._Tree_AgLuaTE_ptr* self, std._Tree_const_iterator_AgLuaTE_ptr* _Result)
 	{
 		*(int*)_Result = *(int*)self;
 		return _Result;
 	}
 
-	internal static unsafe std.tl* AgLuaTreeEnd(std.tp* self, std.tl* _Result)
+	internal static unsafe std._Tree_iterator_AgLuaTE_ptr* AgLuaTreeEnd(std._Tree_AgLuaTE_ptr* self, std._Tree_iterator_AgLuaTE_ptr* _Result)
 	{
 		*(int*)_Result = *(int*)self;
 		return _Result;
 	}
 
-	internal static unsafe std.ti* InitAgLuaMap(std.ti* self)
+	internal static unsafe std.map_AgLuaTE_ptr* InitAgLuaMap(std.map_AgLuaTE_ptr* self)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
-		((int*)self)[0] = (int)AgLuaTreeBuyHead((std.tw*)self);
+		((int*)self)[0] = (int)AgLuaTreeBuyHead((std._Tree_comp_alloc_AgLuaTE_ptr*)self);
 		return self;
 	}
 
-	internal static unsafe void StringResize(std.ch* self, uint _Newsize)
+	internal static unsafe void StringResize(std.basic_string_char* self, uint _Newsize)
 	{
 		StringResize(self, _Newsize, (sbyte)0);
 	}
 
-	internal static unsafe void StringResize(std.ch* self, uint _Newsize, sbyte _Ch)
+	internal static unsafe void StringResize(std.basic_string_char* self, uint _Newsize, sbyte _Ch)
 	{
 		uint _Oldsize = ((uint*)self)[4];
 		uint _Oldres = ((uint*)self)[5];
@@ -679,12 +679,12 @@ internal partial class Module1
 			{
 				_Newres = _Oldres <= 4294967294u - _Oldres / 2 ? _Oldres + _Oldres / 2 : 4294967294u;
 			}
-			sbyte* _Newptr = AllocateChars((std.et*)self, _Newres + 1u);
+			sbyte* _Newptr = AllocateChars((std.allocator_char*)self, _Newres + 1u);
 			sbyte* _Oldptr = _Oldres >= 16u ? (sbyte*)*(int*)self : (sbyte*)self;
 			memmove(_Newptr, _Oldptr, _Oldsize);
 			if (_Oldres >= 16u)
 			{
-				DeallocateChars((std.et*)self, _Oldptr, _Oldres + 1u);
+				DeallocateChars((std.allocator_char*)self, _Oldptr, _Oldres + 1u);
 			}
 			*(int*)self = (int)_Newptr;
 			((uint*)self)[5] = _Newres;
@@ -708,42 +708,42 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal static unsafe std.tt* AgLuaBaseIteratorNode(std.ts* self)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr* AgLuaBaseIteratorNode(std._Tree_unchecked_const_iterator_AgLuaTE_ptr* self)
 	{
-		return *(std.tt**)self;
+		return *(std._Tree_node_AgLuaTE_ptr**)self;
 	}
 
-	internal static unsafe std.ts* InitAgLuaBaseIterator(std.ts* self)
+	internal static unsafe std._Tree_unchecked_const_iterator_AgLuaTE_ptr* InitAgLuaBaseIterator(std._Tree_unchecked_const_iterator_AgLuaTE_ptr* self)
 	{
 		*(int*)self = 0;
 		return self;
 	}
 
-	internal static unsafe std.tn* AgLuaIteratorValueRef(std.tl* self)
+	internal static unsafe std.tn* AgLuaIteratorValueRef(std._Tree_iterator_AgLuaTE_ptr* self)
 	{
 		return (std.tn*)(*(byte**)self + 16);
 	}
 
-	internal static unsafe std.tl* InitAgLuaIterator(std.tl* self, std.tt* _Pnode, std.tu* _Plist)
+	internal static unsafe std._Tree_iterator_AgLuaTE_ptr* InitAgLuaIterator(std._Tree_iterator_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr* _Pnode, std._Tree_val_AgLuaTE_ptr* _Plist)
 	{
-		*(std.tt**)self = _Pnode;
+		*(std._Tree_node_AgLuaTE_ptr**)self = _Pnode;
 		return self;
 	}
 
-	internal static unsafe bool AgLuaConstIteratorEqual(std.th* self, std.th* _Right)
+	internal static unsafe bool AgLuaConstIteratorEqual(std._Tree_const_iterator_AgLuaTE_ptr* self, std._Tree_const_iterator_AgLuaTE_ptr* _Right)
 	{
 		return *(int*)self == *(int*)_Right;
 	}
 
-	internal static unsafe std.th* DecrementAgLuaConstIterator(std.th* self)
+	internal static unsafe std._Tree_const_iterator_AgLuaTE_ptr* DecrementAgLuaConstIterator(std._Tree_const_iterator_AgLuaTE_ptr* self)
 	{
-		DecrementAgLuaBaseIterator((std.ts*)self);
+		DecrementAgLuaBaseIterator((std._Tree_unchecked_const_iterator_AgLuaTE_ptr*)self);
 		return self;
 	}
 
-	internal static unsafe std.ts* DecrementAgLuaBaseIterator(std.ts* self)
+	internal static unsafe std._Tree_unchecked_const_iterator_AgLuaTE_ptr* DecrementAgLuaBaseIterator(std._Tree_unchecked_const_iterator_AgLuaTE_ptr* self)
 	{
-		std.tt* _Ptr = (std.tt*)*(int*)self;
+		std._Tree_node_AgLuaTE_ptr* _Ptr = (std._Tree_node_AgLuaTE_ptr*)*(int*)self;
 		if (*AgLuaNodeIsNil(_Ptr) != 0)
 		{
 			// Stepping back from the end lands on the rightmost node.
@@ -759,7 +759,7 @@ internal partial class Module1
 		}
 		else
 		{
-			std.tt* _Pnode;
+			std._Tree_node_AgLuaTE_ptr* _Pnode;
 			while (*AgLuaNodeIsNil(_Pnode = AgLuaLink(_Ptr, 4)) == 0 && _Ptr == AgLuaLink(_Pnode, 0))
 			{
 				_Ptr = _Pnode;
@@ -770,125 +770,125 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.th* InitAgLuaConstIterator(std.th* self, std.tt* _Pnode, std.tu* _Plist)
+	internal static unsafe std._Tree_const_iterator_AgLuaTE_ptr* InitAgLuaConstIterator(std._Tree_const_iterator_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr* _Pnode, std._Tree_val_AgLuaTE_ptr* _Plist)
 	{
-		*(std.tt**)self = _Pnode;
+		*(std._Tree_node_AgLuaTE_ptr**)self = _Pnode;
 		return self;
 	}
 
-	internal static unsafe std.tn* AgLuaNodeValue(std.tt* _Pnode)
+	internal static unsafe std.tn* AgLuaNodeValue(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
 		return (std.tn*)((byte*)_Pnode + 16);
 	}
 
-	internal static unsafe void DeallocateAgLuaNodes(std.tv* self, std.tt* _Ptr, uint _Count)
+	internal static unsafe void DeallocateAgLuaNodes(std._Wrap_alloc_Tree_node_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr* _Ptr, uint _Count)
 	{
 		// Tree nodes are 24 bytes. The count must match the allocation.
 		DeallocateBytes((void*)_Ptr, _Count, 24u);
 	}
 
-	internal static unsafe uint* AgLuaTreeSizeField(std.tw* self)
+	internal static unsafe uint* AgLuaTreeSizeField(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
 		return (uint*)((byte*)self + 4);
 	}
 
-	internal static unsafe uint* AgLuaTreeSizeFieldRef(std.tw* self)
+	internal static unsafe uint* AgLuaTreeSizeFieldRef(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
 		return (uint*)((byte*)self + 4);
 	}
 
-	internal static unsafe std.tt** AgLuaTreeHead(std.tw* self)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** AgLuaTreeHead(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
-		return (std.tt**)self;
+		return (std._Tree_node_AgLuaTE_ptr**)self;
 	}
 
-	internal static unsafe std.tt** AgLuaTreeHeadRef(std.tw* self)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** AgLuaTreeHeadRef(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
-		return (std.tt**)self;
+		return (std._Tree_node_AgLuaTE_ptr**)self;
 	}
 
-	internal static unsafe std.tu* AgLuaTreeValues(std.tw* self)
+	internal static unsafe std._Tree_val_AgLuaTE_ptr* AgLuaTreeValues(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
-		return (std.tu*)self;
+		return (std._Tree_val_AgLuaTE_ptr*)self;
 	}
 
-	internal static unsafe std.tu* AgLuaTreeValuesRef(std.tw* self)
+	internal static unsafe std._Tree_val_AgLuaTE_ptr* AgLuaTreeValuesRef(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
-		return (std.tu*)self;
+		return (std._Tree_val_AgLuaTE_ptr*)self;
 	}
 
-	internal static unsafe std.tv* AgLuaTreeAllocator(std.tw* self)
+	internal static unsafe std._Wrap_alloc_Tree_node_AgLuaTE_ptr* AgLuaTreeAllocator(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
-		return (std.tv*)self;
+		return (std._Wrap_alloc_Tree_node_AgLuaTE_ptr*)self;
 	}
 
-	internal static unsafe ltalte* AgLuaTreeComparator(std.tw* self)
+	internal static unsafe AgLuaTELess* AgLuaTreeComparator(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
-		return (ltalte*)self;
+		return (AgLuaTELess*)self;
 	}
 
-	internal static unsafe void AgLuaTreeFreeHead(std.tw* self)
+	internal static unsafe void AgLuaTreeFreeHead(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
 		// Frees the single head node stored in the first field.
 		DeallocateBytes(*(void**)self, 1u, 24u);
 	}
 
-	internal static unsafe std.tn* AgLuaNodeValueRef(std.tt* _Pnode)
+	internal static unsafe std.tn* AgLuaNodeValueRef(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
 		return (std.tn*)((byte*)_Pnode + 16);
 	}
 
-	internal static unsafe std.tt** AgLuaNodeRight(std.tt* _Pnode)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** AgLuaNodeRight(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
-		return (std.tt**)((byte*)_Pnode + 8);
+		return (std._Tree_node_AgLuaTE_ptr**)((byte*)_Pnode + 8);
 	}
 
-	internal static unsafe std.tt** AgLuaNodeParent(std.tt* _Pnode)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** AgLuaNodeParent(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
-		return (std.tt**)((byte*)_Pnode + 4);
+		return (std._Tree_node_AgLuaTE_ptr**)((byte*)_Pnode + 4);
 	}
 
-	internal static unsafe std.tt** AgLuaNodeLeft(std.tt* _Pnode)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** AgLuaNodeLeft(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
-		return (std.tt**)_Pnode;
+		return (std._Tree_node_AgLuaTE_ptr**)_Pnode;
 	}
 
-	internal static unsafe sbyte* AgLuaNodeIsNil(std.tt* _Pnode)
+	internal static unsafe sbyte* AgLuaNodeIsNil(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
 		// The byte at offset 13 marks a sentinel node, as tested in AgLuaTreeEraseSubtree.
 		return (sbyte*)((byte*)_Pnode + 13);
 	}
 
-	internal static unsafe sbyte* AgLuaNodeColor(std.tt* _Pnode)
+	internal static unsafe sbyte* AgLuaNodeColor(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
 		return (sbyte*)((byte*)_Pnode + 12);
 	}
 
-	internal static unsafe AgLuaTE** AgLuaTreeNodeKey(std.tp* self, std.tt* _Pnode)
+	internal static unsafe AgLuaTE** AgLuaTreeNodeKey(std._Tree_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
 		return (AgLuaTE**)((byte*)_Pnode + 16);
 	}
 
-	internal static unsafe std.tt** AgLuaTreeRoot(std.tp* self)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** AgLuaTreeRoot(std._Tree_AgLuaTE_ptr* self)
 	{
-		return (std.tt**)(*(byte**)self + 4);
+		return (std._Tree_node_AgLuaTE_ptr**)(*(byte**)self + 4);
 	}
 
-	internal static unsafe std.tt** AgLuaTreeRightmost(std.tp* self)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** AgLuaTreeRightmost(std._Tree_AgLuaTE_ptr* self)
 	{
-		return (std.tt**)(*(byte**)self + 8);
+		return (std._Tree_node_AgLuaTE_ptr**)(*(byte**)self + 8);
 	}
 
-	internal static unsafe std.tt** AgLuaTreeLeftmost(std.tp* self)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** AgLuaTreeLeftmost(std._Tree_AgLuaTE_ptr* self)
 	{
-		return (std.tt**)*(void**)self;
+		return (std._Tree_node_AgLuaTE_ptr**)*(void**)self;
 	}
 
-	internal static unsafe std.tt* AgLuaTreeLowerBoundNode(std.tp* self, AgLuaTE** _Keyval)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr* AgLuaTreeLowerBoundNode(std._Tree_AgLuaTE_ptr* self, AgLuaTE** _Keyval)
 	{
 		AgLuaTE* _Key = (AgLuaTE*)*(int*)_Keyval;
-		std.tt* _Wherenode = (std.tt*)*(int*)self;
-		std.tt* _Pnode = AgLuaLink(_Wherenode, 4);
+		std._Tree_node_AgLuaTE_ptr* _Wherenode = (std._Tree_node_AgLuaTE_ptr*)*(int*)self;
+		std._Tree_node_AgLuaTE_ptr* _Pnode = AgLuaLink(_Wherenode, 4);
 		// The head, the end position, is the answer when every key is less than the one sought.
 		while (*AgLuaNodeIsNil(_Pnode) == 0)
 		{
@@ -905,92 +905,92 @@ internal partial class Module1
 		return _Wherenode;
 	}
 
-	internal static unsafe std.tl* AgLuaTreeLowerBound(std.tp* self, std.tl* _Result, AgLuaTE** _Keyval)
+	internal static unsafe std._Tree_iterator_AgLuaTE_ptr* AgLuaTreeLowerBound(std._Tree_AgLuaTE_ptr* self, std._Tree_iterator_AgLuaTE_ptr* _Result, AgLuaTE** _Keyval)
 	{
 		*(int*)_Result = (int)AgLuaTreeLowerBoundNode(self, _Keyval);
 		return _Result;
 	}
 
-	internal static unsafe std.tp* InitAgLuaTree(std.tp* self, ltalte* _Parg)
+	internal static unsafe std._Tree_AgLuaTE_ptr* InitAgLuaTree(std._Tree_AgLuaTE_ptr* self, AgLuaTELess* _Parg)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
-		((int*)self)[0] = (int)AgLuaTreeBuyHead((std.tw*)self);
+		((int*)self)[0] = (int)AgLuaTreeBuyHead((std._Tree_comp_alloc_AgLuaTE_ptr*)self);
 		return self;
 	}
 
-	internal static unsafe std.ts* InitAgLuaBaseIterator(std.ts* self, std.tt* _Pnode, std.tu* _Plist)
+	internal static unsafe std._Tree_unchecked_const_iterator_AgLuaTE_ptr* InitAgLuaBaseIterator(std._Tree_unchecked_const_iterator_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr* _Pnode, std._Tree_val_AgLuaTE_ptr* _Plist)
 	{
-		*(std.tt**)self = _Pnode;
+		*(std._Tree_node_AgLuaTE_ptr**)self = _Pnode;
 		return self;
 	}
 
-	internal static unsafe std.ty* gzg(std.tx* self)
+	internal static unsafe std._Compressed_pair_Tree_val_AgLuaTE_ptr* gzg(std._Compressed_pair_AgLuaTELess_AgLuaTE_ptr* self)
 	{
-		return (std.ty*)self;
+		return (std._Compressed_pair_Tree_val_AgLuaTE_ptr*)self;
 	}
 
-	internal static unsafe std.ty* lun(std.tx* self)
+	internal static unsafe std._Compressed_pair_Tree_val_AgLuaTE_ptr* lun(std._Compressed_pair_AgLuaTELess_AgLuaTE_ptr* self)
 	{
-		return (std.ty*)self;
+		return (std._Compressed_pair_Tree_val_AgLuaTE_ptr*)self;
 	}
 
-	internal static unsafe ltalte* gzh(std.tx* self)
+	internal static unsafe AgLuaTELess* gzh(std._Compressed_pair_AgLuaTELess_AgLuaTE_ptr* self)
 	{
-		return (ltalte*)self;
+		return (AgLuaTELess*)self;
 	}
 
-	internal static unsafe std.tu* gzi(std.ty* self)
+	internal static unsafe std._Tree_val_AgLuaTE_ptr* gzi(std._Compressed_pair_Tree_val_AgLuaTE_ptr* self)
 	{
-		return (std.tu*)self;
+		return (std._Tree_val_AgLuaTE_ptr*)self;
 	}
 
-	internal static unsafe std.tu* lup(std.ty* self)
+	internal static unsafe std._Tree_val_AgLuaTE_ptr* lup(std._Compressed_pair_Tree_val_AgLuaTE_ptr* self)
 	{
-		return (std.tu*)self;
+		return (std._Tree_val_AgLuaTE_ptr*)self;
 	}
 
-	internal static unsafe std.tv* gzj(std.ty* self)
+	internal static unsafe std._Wrap_alloc_Tree_node_AgLuaTE_ptr* gzj(std._Compressed_pair_Tree_val_AgLuaTE_ptr* self)
 	{
-		return (std.tv*)self;
+		return (std._Wrap_alloc_Tree_node_AgLuaTE_ptr*)self;
 	}
 
-	internal static unsafe std.tt** AgLuaNodeRightRef(std.tt* _Pnode)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** AgLuaNodeRightRef(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
-		return (std.tt**)((byte*)_Pnode + 8);
+		return (std._Tree_node_AgLuaTE_ptr**)((byte*)_Pnode + 8);
 	}
 
-	internal static unsafe std.tt** AgLuaNodeParentRef(std.tt* _Pnode)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** AgLuaNodeParentRef(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
-		return (std.tt**)((byte*)_Pnode + 4);
+		return (std._Tree_node_AgLuaTE_ptr**)((byte*)_Pnode + 4);
 	}
 
-	internal static unsafe std.tt** AgLuaNodeLeftRef(std.tt* _Pnode)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** AgLuaNodeLeftRef(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
-		return (std.tt**)_Pnode;
+		return (std._Tree_node_AgLuaTE_ptr**)_Pnode;
 	}
 
-	internal static unsafe sbyte* AgLuaNodeIsNilRef(std.tt* _Pnode)
+	internal static unsafe sbyte* AgLuaNodeIsNilRef(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
 		return (sbyte*)((byte*)_Pnode + 13);
 	}
 
-	internal static unsafe sbyte* AgLuaNodeColorRef(std.tt* _Pnode)
+	internal static unsafe sbyte* AgLuaNodeColorRef(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
 		return (sbyte*)((byte*)_Pnode + 12);
 	}
 
-	internal static unsafe void gzr(std.tz* self, std.tt* _Ptr, uint _Count)
+	internal static unsafe void gzr(std.allocator_Tree_node_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr* _Ptr, uint _Count)
 	{
 		DeallocateBytes((void*)_Ptr, _Count, 24u);
 	}
 
-	internal static unsafe void gzs(std.tw* self, std.tt* _Pnode)
+	internal static unsafe void gzs(std._Tree_comp_alloc_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
 		DeallocateBytes((void*)_Pnode, 1u, 24u);
 	}
 
-	internal static unsafe std.tw* InitAgLuaTreeBase(std.tw* self, ltalte* _Parg)
+	internal static unsafe std._Tree_comp_alloc_AgLuaTE_ptr* InitAgLuaTreeBase(std._Tree_comp_alloc_AgLuaTE_ptr* self, AgLuaTELess* _Parg)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
@@ -998,19 +998,19 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe AgLuaTE** AgLuaTreeValueKey(std.tp* self, std.tn* _Val)
+	internal static unsafe AgLuaTE** AgLuaTreeValueKey(std._Tree_AgLuaTE_ptr* self, std.tn* _Val)
 	{
 		return (AgLuaTE**)_Val;
 	}
 
-	internal static unsafe void AgLuaTreeCreateHead(std.tw* self)
+	internal static unsafe void AgLuaTreeCreateHead(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
 		((int*)self)[0] = (int)AgLuaTreeBuyHead(self);
 	}
 
-	internal static unsafe std.tt* AgLuaTreeBuyHead(std.tw* self)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr* AgLuaTreeBuyHead(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
-		std.tt* _Pnode = AllocateAgLuaNodes(AgLuaTreeAllocator(self), 1u);
+		std._Tree_node_AgLuaTE_ptr* _Pnode = AllocateAgLuaNodes(AgLuaTreeAllocator(self), 1u);
 		AgLuaSetLink(_Pnode, 0, _Pnode);
 		AgLuaSetLink(_Pnode, 4, _Pnode);
 		AgLuaSetLink(_Pnode, 8, _Pnode);
@@ -1019,9 +1019,9 @@ internal partial class Module1
 		return _Pnode;
 	}
 
-	internal static unsafe void AgLuaTreeEraseSubtree(std.tp* self, std.tt* _Rootnode)
+	internal static unsafe void AgLuaTreeEraseSubtree(std._Tree_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr* _Rootnode)
 	{
-		std.tt* _Pnode = _Rootnode;
+		std._Tree_node_AgLuaTE_ptr* _Pnode = _Rootnode;
 		// The byte at offset 13 of a node is nonzero for the sentinel that ends each branch, so a
 		// sentinel root means an empty subtree and nothing is freed.
 		if (*((sbyte*)_Rootnode + 13) == 0)
@@ -1031,10 +1031,10 @@ internal partial class Module1
 				// Frees the subtree behind the pointer at offset 8 recursively first. The loop
 				// then walks the first pointer, so recursion depth follows only one direction of
 				// the tree.
-				AgLuaTreeEraseSubtree(self, *(std.tt**)((byte*)_Pnode + 8));
+				AgLuaTreeEraseSubtree(self, *(std._Tree_node_AgLuaTE_ptr**)((byte*)_Pnode + 8));
 				// The next node is read before the current one is freed, because its links are
 				// gone after the release.
-				_Pnode = *(std.tt**)_Pnode;
+				_Pnode = *(std._Tree_node_AgLuaTE_ptr**)_Pnode;
 				DeallocateBytes((void*)_Rootnode, 1u, 24u);
 				_Rootnode = _Pnode;
 			}
@@ -1042,14 +1042,14 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.tt* AllocateAgLuaNodes(std.tv* self, uint _Count)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr* AllocateAgLuaNodes(std._Wrap_alloc_Tree_node_AgLuaTE_ptr* self, uint _Count)
 	{
-		return (std.tt*)AllocateBytes(_Count, 24u, true);
+		return (std._Tree_node_AgLuaTE_ptr*)AllocateBytes(_Count, 24u, true);
 	}
 
-	internal static unsafe std.tt* haa(std.tz* self, uint _Count)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr* haa(std.allocator_Tree_node_AgLuaTE_ptr* self, uint _Count)
 	{
-		return (std.tt*)AllocateBytes(_Count, 24u, true);
+		return (std._Tree_node_AgLuaTE_ptr*)AllocateBytes(_Count, 24u, true);
 	}
 
 	internal static unsafe std.tn* hab(std.tn* _Val)
@@ -1057,29 +1057,29 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal static unsafe void hac(std.tv* self, std.tn* _Ptr)
+	internal static unsafe void hac(std._Wrap_alloc_Tree_node_AgLuaTE_ptr* self, std.tn* _Ptr)
 	{
 	}
 
-	internal static unsafe std.ua* AgLuaMapEqualRange(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
+	internal static unsafe std.ua* AgLuaMapEqualRange(std.map_AgLuaTE_ptr* self, std.ua* _Result, AgLuaTE** _Keyval)
 	{
 		AgLuaMapEqualRangeNodes(self, _Result, _Keyval);
 		return _Result;
 	}
 
-	internal static unsafe std.ua* AgLuaMapEqualRangeRef(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
+	internal static unsafe std.ua* AgLuaMapEqualRangeRef(std.map_AgLuaTE_ptr* self, std.ua* _Result, AgLuaTE** _Keyval)
 	{
 		AgLuaMapEqualRangeNodesRef(self, _Result, _Keyval);
 		return _Result;
 	}
 
-	internal static unsafe std.ua* AgLuaMapEqualRangeNodes(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
+	internal static unsafe std.ua* AgLuaMapEqualRangeNodes(std.map_AgLuaTE_ptr* self, std.ua* _Result, AgLuaTE** _Keyval)
 	{
 		AgLuaTE* _Key = (AgLuaTE*)*(int*)_Keyval;
-		std.tt* _Head = (std.tt*)*(int*)self;
-		std.tt* _Pnode = AgLuaLink(_Head, 4);
-		std.tt* _Lonode = _Head;
-		std.tt* _Hinode = _Head;
+		std._Tree_node_AgLuaTE_ptr* _Head = (std._Tree_node_AgLuaTE_ptr*)*(int*)self;
+		std._Tree_node_AgLuaTE_ptr* _Pnode = AgLuaLink(_Head, 4);
+		std._Tree_node_AgLuaTE_ptr* _Lonode = _Head;
+		std._Tree_node_AgLuaTE_ptr* _Hinode = _Head;
 		while (*AgLuaNodeIsNil(_Pnode) == 0)
 		{
 			if (AgLuaKeyLess(AgLuaNodeKey(_Pnode), _Key))
@@ -1115,7 +1115,7 @@ internal partial class Module1
 		return _Result;
 	}
 
-	internal static unsafe std.ua* AgLuaMapEqualRangeNodesRef(std.ti* self, std.ua* _Result, AgLuaTE** _Keyval)
+	internal static unsafe std.ua* AgLuaMapEqualRangeNodesRef(std.map_AgLuaTE_ptr* self, std.ua* _Result, AgLuaTE** _Keyval)
 	{
 		return AgLuaMapEqualRangeNodes(self, _Result, _Keyval);
 	}
@@ -1130,16 +1130,16 @@ internal partial class Module1
 		return _Val;
 	}
 
-	internal static unsafe std.tt** hah(std.tt** _Val)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** hah(std._Tree_node_AgLuaTE_ptr** _Val)
 	{
 		return _Val;
 	}
 
-	internal static unsafe void hai(std.tv* self, std.tt** _Ptr)
+	internal static unsafe void hai(std._Wrap_alloc_Tree_node_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr** _Ptr)
 	{
 	}
 
-	internal static unsafe std.tx* haj(std.tx* self, std._One_then_variadic_args_t _Fake, ltalte* _Val1, std._Zero_then_variadic_args_t* _Vals2)
+	internal static unsafe std._Compressed_pair_AgLuaTELess_AgLuaTE_ptr* haj(std._Compressed_pair_AgLuaTELess_AgLuaTE_ptr* self, std._One_then_variadic_args_t _Fake, AgLuaTELess* _Val1, std._Zero_then_variadic_args_t* _Vals2)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
@@ -1151,7 +1151,7 @@ internal partial class Module1
 		return (AgLuaTE**)_Val;
 	}
 
-	internal static unsafe void hal(std.tv* self, std.tt** _Ptr, std.tt** _Src)
+	internal static unsafe void hal(std._Wrap_alloc_Tree_node_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr** _Ptr, std._Tree_node_AgLuaTE_ptr** _Src)
 	{
 		// A null destination is skipped, so nothing is written through it.
 		if (_Ptr != null)
@@ -1160,42 +1160,42 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe ltalte* AgLuaTreeComparatorRef(std.tw* self)
+	internal static unsafe AgLuaTELess* AgLuaTreeComparatorRef(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
-		return (ltalte*)self;
+		return (AgLuaTELess*)self;
 	}
 
-	internal static unsafe ltalte* luo(std.tx* self)
+	internal static unsafe AgLuaTELess* luo(std._Compressed_pair_AgLuaTELess_AgLuaTE_ptr* self)
 	{
-		return (ltalte*)self;
+		return (AgLuaTELess*)self;
 	}
 
-	internal static unsafe void han(std.tz* _Al, std.tn* _Ptr)
-	{
-	}
-
-	internal static unsafe void haq(std.tz* _Al, std.tt** _Ptr)
+	internal static unsafe void han(std.allocator_Tree_node_AgLuaTE_ptr* _Al, std.tn* _Ptr)
 	{
 	}
 
-	internal static unsafe ltalte* har(ltalte* _Arg)
+	internal static unsafe void haq(std.allocator_Tree_node_AgLuaTE_ptr* _Al, std._Tree_node_AgLuaTE_ptr** _Ptr)
+	{
+	}
+
+	internal static unsafe AgLuaTELess* har(AgLuaTELess* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe std.ty* has(std.ty* self, std._Zero_then_variadic_args_t _Vals)
+	internal static unsafe std._Compressed_pair_Tree_val_AgLuaTE_ptr* has(std._Compressed_pair_Tree_val_AgLuaTE_ptr* self, std._Zero_then_variadic_args_t _Vals)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
 		return self;
 	}
 
-	internal static unsafe std.tt** hat(std.tt** _Arg)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr** hat(std._Tree_node_AgLuaTE_ptr** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe void hau(std.tz* _Al, std.tt** _Ptr, std.tt** _Src)
+	internal static unsafe void hau(std.allocator_Tree_node_AgLuaTE_ptr* _Al, std._Tree_node_AgLuaTE_ptr** _Ptr, std._Tree_node_AgLuaTE_ptr** _Src)
 	{
 		if (_Ptr != null)
 		{
@@ -1203,24 +1203,24 @@ internal partial class Module1
 		}
 	}
 
-	internal static unsafe std.tu* InitAgLuaTreeValues(std.tu* self)
+	internal static unsafe std._Tree_val_AgLuaTE_ptr* InitAgLuaTreeValues(std._Tree_val_AgLuaTE_ptr* self)
 	{
 		((int*)self)[0] = 0;
 		((int*)self)[1] = 0;
 		return self;
 	}
 
-	internal static unsafe std.tv* haw(std.tv* self)
+	internal static unsafe std._Wrap_alloc_Tree_node_AgLuaTE_ptr* haw(std._Wrap_alloc_Tree_node_AgLuaTE_ptr* self)
 	{
 		return self;
 	}
 
-	internal static unsafe std.tz* hax(std.tz* self)
+	internal static unsafe std.allocator_Tree_node_AgLuaTE_ptr* hax(std.allocator_Tree_node_AgLuaTE_ptr* self)
 	{
 		return self;
 	}
 
-	internal static unsafe void hay(std.tz* self, std.tn* _Ptr)
+	internal static unsafe void hay(std.allocator_Tree_node_AgLuaTE_ptr* self, std.tn* _Ptr)
 	{
 	}
 
@@ -1235,26 +1235,26 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.tt* AgLuaTreeBuyKeyNode(std.tw* self, std.piecewise_construct_t* _Piecewise, std.ud* _Keyval, std.jb* _Tuple)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr* AgLuaTreeBuyKeyNode(std._Tree_comp_alloc_AgLuaTE_ptr* self, std.piecewise_construct_t* _Piecewise, std.ud* _Keyval, std.tuple_empty* _Tuple)
 	{
 		return AgLuaBuyNode(self, AgLuaKeyTupleGet(_Keyval));
 	}
 
-	internal static unsafe std.tl* AgLuaTreeEmplaceHint(std.tp* self, std.tl* _Result, std.th _Where, std.piecewise_construct_t* _Piecewise, std.ud* _Keyval, std.jb* _Tuple)
+	internal static unsafe std._Tree_iterator_AgLuaTE_ptr* AgLuaTreeEmplaceHint(std._Tree_AgLuaTE_ptr* self, std._Tree_iterator_AgLuaTE_ptr* _Result, std._Tree_const_iterator_AgLuaTE_ptr _Where, std.piecewise_construct_t* _Piecewise, std.ud* _Keyval, std.tuple_empty* _Tuple)
 	{
 		// The node is built with key and value before being linked in. AgLuaTreeInsertHint receives both the node
 		// and its value part at offset 16.
-		std.tt* _Newnode = AgLuaTreeBuyKeyNode((std.tw*)self, _Piecewise, _Keyval, _Tuple);
+		std._Tree_node_AgLuaTE_ptr* _Newnode = AgLuaTreeBuyKeyNode((std._Tree_comp_alloc_AgLuaTE_ptr*)self, _Piecewise, _Keyval, _Tuple);
 		AgLuaTreeInsertHint(self, _Result, _Where, (std.tn*)((byte*)_Newnode + 16), _Newnode);
 		return _Result;
 	}
 
-	internal static unsafe std.tl* AgLuaTreeInsertHint(std.tp* self, std.tl* _Result, std.th _Where, std.tn* _Val, std.tt* _Newnode)
+	internal static unsafe std._Tree_iterator_AgLuaTE_ptr* AgLuaTreeInsertHint(std._Tree_AgLuaTE_ptr* self, std._Tree_iterator_AgLuaTE_ptr* _Result, std._Tree_const_iterator_AgLuaTE_ptr _Where, std.tn* _Val, std._Tree_node_AgLuaTE_ptr* _Newnode)
 	{
-		std.tt* _Head = (std.tt*)*(int*)self;
-		std.tt* _Wherenode = (std.tt*)*(int*)&_Where;
+		std._Tree_node_AgLuaTE_ptr* _Head = (std._Tree_node_AgLuaTE_ptr*)*(int*)self;
+		std._Tree_node_AgLuaTE_ptr* _Wherenode = (std._Tree_node_AgLuaTE_ptr*)*(int*)&_Where;
 		AgLuaTE* _Key = (AgLuaTE*)*(int*)_Val;
-		std.tt* _Node = null;
+		std._Tree_node_AgLuaTE_ptr* _Node = null;
 		// The hint is used when the key fits just before or just after it; otherwise the position
 		// is searched from the root.
 		if (((int*)self)[1] == 0)
@@ -1278,11 +1278,11 @@ internal partial class Module1
 		else
 		{
 			int _Next = (int)_Wherenode;
-			DecrementAgLuaBaseIterator((std.ts*)&_Next);
-			std.tt* _Prev = (std.tt*)_Next;
+			DecrementAgLuaBaseIterator((std._Tree_unchecked_const_iterator_AgLuaTE_ptr*)&_Next);
+			std._Tree_node_AgLuaTE_ptr* _Prev = (std._Tree_node_AgLuaTE_ptr*)_Next;
 			_Next = (int)_Wherenode;
-			IncrementAgLuaBaseIterator((std.ts*)&_Next);
-			std.tt* _Succ = (std.tt*)_Next;
+			IncrementAgLuaBaseIterator((std._Tree_unchecked_const_iterator_AgLuaTE_ptr*)&_Next);
+			std._Tree_node_AgLuaTE_ptr* _Succ = (std._Tree_node_AgLuaTE_ptr*)_Next;
 			if (AgLuaKeyLess(_Key, AgLuaNodeKey(_Wherenode)) && AgLuaKeyLess(AgLuaNodeKey(_Prev), _Key))
 			{
 				_Node = *AgLuaNodeIsNil(AgLuaLink(_Prev, 8)) != 0 ? AgLuaInsertAt(self, false, _Prev, _Newnode) : AgLuaInsertAt(self, true, _Wherenode, _Newnode);
@@ -1294,8 +1294,8 @@ internal partial class Module1
 		}
 		if (_Node == null)
 		{
-			std.tt* _Trynode = AgLuaLink(_Head, 4);
-			std.tt* _Parent = _Head;
+			std._Tree_node_AgLuaTE_ptr* _Trynode = AgLuaLink(_Head, 4);
+			std._Tree_node_AgLuaTE_ptr* _Parent = _Head;
 			bool _Addleft = true;
 			while (*AgLuaNodeIsNil(_Trynode) == 0)
 			{
@@ -1312,9 +1312,9 @@ internal partial class Module1
 			{
 				if (_Addleft)
 				{
-					DecrementAgLuaBaseIterator((std.ts*)&_Pos);
+					DecrementAgLuaBaseIterator((std._Tree_unchecked_const_iterator_AgLuaTE_ptr*)&_Pos);
 				}
-				if (AgLuaKeyLess(AgLuaNodeKey((std.tt*)_Pos), _Key))
+				if (AgLuaKeyLess(AgLuaNodeKey((std._Tree_node_AgLuaTE_ptr*)_Pos), _Key))
 				{
 					_Node = AgLuaInsertAt(self, _Addleft, _Parent, _Newnode);
 				}
@@ -1323,7 +1323,7 @@ internal partial class Module1
 					// An equal key is already present: the new node is released and the position
 					// of the existing one is returned.
 					AgLuaTreeFreeNode(self, _Newnode);
-					_Node = (std.tt*)_Pos;
+					_Node = (std._Tree_node_AgLuaTE_ptr*)_Pos;
 				}
 			}
 		}
@@ -1335,9 +1335,9 @@ internal partial class Module1
 	/// Links _Newnode as the left or right child of _Wherenode (the head for an empty tree), counts
 	/// it, and restores the red-black rules by recoloring and rotating up the tree.
 	/// </summary>
-	private static unsafe std.tt* AgLuaInsertAt(std.tp* self, bool _Addleft, std.tt* _Wherenode, std.tt* _Newnode)
+	private static unsafe std._Tree_node_AgLuaTE_ptr* AgLuaInsertAt(std._Tree_AgLuaTE_ptr* self, bool _Addleft, std._Tree_node_AgLuaTE_ptr* _Wherenode, std._Tree_node_AgLuaTE_ptr* _Newnode)
 	{
-		std.tt* _Head = (std.tt*)*(int*)self;
+		std._Tree_node_AgLuaTE_ptr* _Head = (std._Tree_node_AgLuaTE_ptr*)*(int*)self;
 		((int*)self)[1]++;
 		AgLuaSetLink(_Newnode, 4, _Wherenode);
 		if (_Wherenode == _Head)
@@ -1362,14 +1362,14 @@ internal partial class Module1
 				AgLuaSetLink(_Head, 8, _Newnode);
 			}
 		}
-		for (std.tt* _Pnode = _Newnode; *AgLuaNodeColor(AgLuaLink(_Pnode, 4)) == 0; )
+		for (std._Tree_node_AgLuaTE_ptr* _Pnode = _Newnode; *AgLuaNodeColor(AgLuaLink(_Pnode, 4)) == 0; )
 		{
-			std.tt* _Parent = AgLuaLink(_Pnode, 4);
-			std.tt* _Grand = AgLuaLink(_Parent, 4);
+			std._Tree_node_AgLuaTE_ptr* _Parent = AgLuaLink(_Pnode, 4);
+			std._Tree_node_AgLuaTE_ptr* _Grand = AgLuaLink(_Parent, 4);
 			// _Near is the link on the parent's own side of the grandparent, _Far the other one.
 			int _Near = _Parent == AgLuaLink(_Grand, 0) ? 0 : 8;
 			int _Far = 8 - _Near;
-			std.tt* _Uncle = AgLuaLink(_Grand, _Far);
+			std._Tree_node_AgLuaTE_ptr* _Uncle = AgLuaLink(_Grand, _Far);
 			if (*AgLuaNodeColor(_Uncle) == 0)
 			{
 				*AgLuaNodeColor(_Parent) = 1;
@@ -1397,16 +1397,16 @@ internal partial class Module1
 	/// Moves the child behind link _Far up into _Wherenode's place: _Near 0 and _Far 8 rotate left,
 	/// _Near 8 and _Far 0 rotate right.
 	/// </summary>
-	private static unsafe void AgLuaRotate(std.tp* self, std.tt* _Wherenode, int _Near, int _Far)
+	private static unsafe void AgLuaRotate(std._Tree_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr* _Wherenode, int _Near, int _Far)
 	{
-		std.tt* _Head = (std.tt*)*(int*)self;
-		std.tt* _Pnode = AgLuaLink(_Wherenode, _Far);
+		std._Tree_node_AgLuaTE_ptr* _Head = (std._Tree_node_AgLuaTE_ptr*)*(int*)self;
+		std._Tree_node_AgLuaTE_ptr* _Pnode = AgLuaLink(_Wherenode, _Far);
 		AgLuaSetLink(_Wherenode, _Far, AgLuaLink(_Pnode, _Near));
 		if (*AgLuaNodeIsNil(AgLuaLink(_Pnode, _Near)) == 0)
 		{
 			AgLuaSetLink(AgLuaLink(_Pnode, _Near), 4, _Wherenode);
 		}
-		std.tt* _Parent = AgLuaLink(_Wherenode, 4);
+		std._Tree_node_AgLuaTE_ptr* _Parent = AgLuaLink(_Wherenode, 4);
 		AgLuaSetLink(_Pnode, 4, _Parent);
 		if (_Wherenode == AgLuaLink(_Head, 4))
 		{
@@ -1428,10 +1428,10 @@ internal partial class Module1
 	/// Buys a red node whose left, parent and right links are the head, holding the key and a zero
 	/// mapped value.
 	/// </summary>
-	private static unsafe std.tt* AgLuaBuyNode(std.tw* self, AgLuaTE** _Keyval)
+	private static unsafe std._Tree_node_AgLuaTE_ptr* AgLuaBuyNode(std._Tree_comp_alloc_AgLuaTE_ptr* self, AgLuaTE** _Keyval)
 	{
-		std.tt* _Head = (std.tt*)*(int*)self;
-		std.tt* _Pnode = AllocateAgLuaNodes(AgLuaTreeAllocator(self), 1u);
+		std._Tree_node_AgLuaTE_ptr* _Head = (std._Tree_node_AgLuaTE_ptr*)*(int*)self;
+		std._Tree_node_AgLuaTE_ptr* _Pnode = AllocateAgLuaNodes(AgLuaTreeAllocator(self), 1u);
 		AgLuaSetLink(_Pnode, 0, _Head);
 		AgLuaSetLink(_Pnode, 4, _Head);
 		AgLuaSetLink(_Pnode, 8, _Head);
@@ -1443,17 +1443,17 @@ internal partial class Module1
 	}
 
 	/// <summary>The node pointer in the 32-bit link slot at _Offset: 0 left, 4 parent, 8 right.</summary>
-	private static unsafe std.tt* AgLuaLink(std.tt* _Pnode, int _Offset)
+	private static unsafe std._Tree_node_AgLuaTE_ptr* AgLuaLink(std._Tree_node_AgLuaTE_ptr* _Pnode, int _Offset)
 	{
-		return (std.tt*)*(int*)((byte*)_Pnode + _Offset);
+		return (std._Tree_node_AgLuaTE_ptr*)*(int*)((byte*)_Pnode + _Offset);
 	}
 
-	private static unsafe void AgLuaSetLink(std.tt* _Pnode, int _Offset, std.tt* _Value)
+	private static unsafe void AgLuaSetLink(std._Tree_node_AgLuaTE_ptr* _Pnode, int _Offset, std._Tree_node_AgLuaTE_ptr* _Value)
 	{
 		*(int*)((byte*)_Pnode + _Offset) = (int)_Value;
 	}
 
-	private static unsafe AgLuaTE* AgLuaNodeKey(std.tt* _Pnode)
+	private static unsafe AgLuaTE* AgLuaNodeKey(std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
 		return (AgLuaTE*)*(int*)((byte*)_Pnode + 16);
 	}
@@ -1490,23 +1490,23 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.tt* hbr(std.tw* self, std.piecewise_construct_t* _Piecewise, std.ue* _Keyval, std.jb* _Tuple)
+	internal static unsafe std._Tree_node_AgLuaTE_ptr* hbr(std._Tree_comp_alloc_AgLuaTE_ptr* self, std.piecewise_construct_t* _Piecewise, std.ue* _Keyval, std.tuple_empty* _Tuple)
 	{
 		return AgLuaBuyNode(self, hcx(_Keyval));
 	}
 
-	internal static unsafe std.tl* hbg(std.tp* self, std.tl* _Result, std.th _Where, std.piecewise_construct_t* _Piecewise, std.ue* _Keyval, std.jb* _Tuple)
+	internal static unsafe std._Tree_iterator_AgLuaTE_ptr* hbg(std._Tree_AgLuaTE_ptr* self, std._Tree_iterator_AgLuaTE_ptr* _Result, std._Tree_const_iterator_AgLuaTE_ptr _Where, std.piecewise_construct_t* _Piecewise, std.ue* _Keyval, std.tuple_empty* _Tuple)
 	{
-		std.tt* _Newnode = hbr((std.tw*)self, _Piecewise, _Keyval, _Tuple);
+		std._Tree_node_AgLuaTE_ptr* _Newnode = hbr((std._Tree_comp_alloc_AgLuaTE_ptr*)self, _Piecewise, _Keyval, _Tuple);
 		AgLuaTreeInsertHint(self, _Result, _Where, (std.tn*)((byte*)_Newnode + 16), _Newnode);
 		return _Result;
 	}
 
-	internal static unsafe void hbh(std.tz* self, std.tt** _Ptr)
+	internal static unsafe void hbh(std.allocator_Tree_node_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr** _Ptr)
 	{
 	}
 
-	internal static unsafe void hbi(std.tz* self, std.tt** _Ptr, std.tt** _Src)
+	internal static unsafe void hbi(std.allocator_Tree_node_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr** _Ptr, std._Tree_node_AgLuaTE_ptr** _Src)
 	{
 		if (_Ptr != null)
 		{
@@ -1525,12 +1525,12 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe std.tl* hbn(std.tl* _Arg)
+	internal static unsafe std._Tree_iterator_AgLuaTE_ptr* hbn(std._Tree_iterator_AgLuaTE_ptr* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe std.tl* hbo(std.tl* _Arg)
+	internal static unsafe std._Tree_iterator_AgLuaTE_ptr* hbo(std._Tree_iterator_AgLuaTE_ptr* _Arg)
 	{
 		return _Arg;
 	}
@@ -1546,19 +1546,19 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe std.th* IncrementAgLuaConstIterator(std.th* self)
+	internal static unsafe std._Tree_const_iterator_AgLuaTE_ptr* IncrementAgLuaConstIterator(std._Tree_const_iterator_AgLuaTE_ptr* self)
 	{
-		IncrementAgLuaBaseIterator((std.ts*)self);
+		IncrementAgLuaBaseIterator((std._Tree_unchecked_const_iterator_AgLuaTE_ptr*)self);
 		return self;
 	}
 
-	internal static unsafe std.ts* IncrementAgLuaBaseIterator(std.ts* self)
+	internal static unsafe std._Tree_unchecked_const_iterator_AgLuaTE_ptr* IncrementAgLuaBaseIterator(std._Tree_unchecked_const_iterator_AgLuaTE_ptr* self)
 	{
-		std.tt* _Ptr = (std.tt*)*(int*)self;
+		std._Tree_node_AgLuaTE_ptr* _Ptr = (std._Tree_node_AgLuaTE_ptr*)*(int*)self;
 		// The end position stays where it is.
 		if (*AgLuaNodeIsNil(_Ptr) == 0)
 		{
-			std.tt* _Pnode = AgLuaLink(_Ptr, 8);
+			std._Tree_node_AgLuaTE_ptr* _Pnode = AgLuaLink(_Ptr, 8);
 			if (*AgLuaNodeIsNil(_Pnode) == 0)
 			{
 				while (*AgLuaNodeIsNil(AgLuaLink(_Pnode, 0)) == 0)
@@ -1580,12 +1580,12 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void hbt(std.tw* self, std.tt* _Pnode)
+	internal static unsafe void hbt(std._Tree_comp_alloc_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr* _Pnode)
 	{
 		DeallocateBytes((void*)_Pnode, 1u, 24u);
 	}
 
-	internal static unsafe void AgLuaTreeFreeNode(std.tp* self, std.tt* _Newnode)
+	internal static unsafe void AgLuaTreeFreeNode(std._Tree_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr* _Newnode)
 	{
 		DeallocateBytes((void*)_Newnode, 1u, 24u);
 	}
@@ -1607,44 +1607,44 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe std.tl* IncrementAgLuaIterator(std.tl* self)
+	internal static unsafe std._Tree_iterator_AgLuaTE_ptr* IncrementAgLuaIterator(std._Tree_iterator_AgLuaTE_ptr* self)
 	{
-		IncrementAgLuaBaseIterator((std.ts*)self);
+		IncrementAgLuaBaseIterator((std._Tree_unchecked_const_iterator_AgLuaTE_ptr*)self);
 		return self;
 	}
 
-	internal static unsafe uint AgLuaTreeMaxSize(std.tp* self)
+	internal static unsafe uint AgLuaTreeMaxSize(std._Tree_AgLuaTE_ptr* self)
 	{
 		// Fixed maximum node count for the 24-byte tree nodes.
 		return 178956970u;
 	}
 
-	internal static unsafe uint hcg(std.tv* self, std._Nil _Al)
+	internal static unsafe uint hcg(std._Wrap_alloc_Tree_node_AgLuaTE_ptr* self, std._Nil _Al)
 	{
 		return 178956970u;
 	}
 
-	internal static unsafe std.tv* AgLuaTreeAllocatorRef(std.tw* self)
+	internal static unsafe std._Wrap_alloc_Tree_node_AgLuaTE_ptr* AgLuaTreeAllocatorRef(std._Tree_comp_alloc_AgLuaTE_ptr* self)
 	{
-		return (std.tv*)self;
+		return (std._Wrap_alloc_Tree_node_AgLuaTE_ptr*)self;
 	}
 
-	internal static unsafe std.tv* luq(std.ty* self)
+	internal static unsafe std._Wrap_alloc_Tree_node_AgLuaTE_ptr* luq(std._Compressed_pair_Tree_val_AgLuaTE_ptr* self)
 	{
-		return (std.tv*)self;
+		return (std._Wrap_alloc_Tree_node_AgLuaTE_ptr*)self;
 	}
 
-	internal static unsafe uint hch(std.tz* _Al)
-	{
-		return 178956970u;
-	}
-
-	internal static unsafe uint hci(std.tz* self)
+	internal static unsafe uint hch(std.allocator_Tree_node_AgLuaTE_ptr* _Al)
 	{
 		return 178956970u;
 	}
 
-	internal static unsafe std.tt* hck(std.tp* self, std.tt* _Node, std.tn* _Val)
+	internal static unsafe uint hci(std.allocator_Tree_node_AgLuaTE_ptr* self)
+	{
+		return 178956970u;
+	}
+
+	internal static unsafe std._Tree_node_AgLuaTE_ptr* hck(std._Tree_AgLuaTE_ptr* self, std._Tree_node_AgLuaTE_ptr* _Node, std.tn* _Val)
 	{
 		return _Node;
 	}
@@ -1676,6 +1676,6 @@ internal partial class Module1
 
 	internal static unsafe void DestroyByteStreamBuf(bytestreambuf* self)
 	{
-		basic_streambuf_dtor((std.ds*)self);
+		basic_streambuf_dtor((std.basic_streambuf_char*)self);
 	}
 }

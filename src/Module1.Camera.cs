@@ -8,7 +8,7 @@ internal partial class Module1
 	/// <summary>
 	/// Moves the stored 64-bit position by _Off, which may be negative.
 	/// </summary>
-	unsafe internal static std.dn* StreamPositionAdd(std.dn* this_0, long _Off)
+	unsafe internal static std.fpos_Mbstatet* StreamPositionAdd(std.fpos_Mbstatet* this_0, long _Off)
 	{
 		*(long*)this_0 += _Off;
 		return this_0;
@@ -171,9 +171,9 @@ internal partial class Module1
 		return (std.vm*)this_0;
 	}
 
-	unsafe internal static std.vo* IntMapCompare(std.vn* this_0)
+	unsafe internal static std.less_int* IntMapCompare(std.vn* this_0)
 	{
-		return (std.vo*)this_0;
+		return (std.less_int*)this_0;
 	}
 
 	unsafe internal static void IntMapFreeHead(std.vn* this_0)
@@ -206,7 +206,7 @@ internal partial class Module1
 	/// <summary>
 	/// Head and size start at zero, then the head node built by IntMapNewHead is stored at offset 0.
 	/// </summary>
-	unsafe internal static std.vi* InitIntMapTree(std.vi* this_0, std.vo* _Parg)
+	unsafe internal static std.vi* InitIntMapTree(std.vi* this_0, std.less_int* _Parg)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
@@ -215,7 +215,7 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool IntMapCompareLess(std.vo* this_0, int* _Left, int* _Right)
+	unsafe internal static bool IntMapCompareLess(std.less_int* this_0, int* _Left, int* _Right)
 	{
 		return *_Left < *_Right;
 	}
@@ -264,9 +264,9 @@ internal partial class Module1
 		return (std.vs*)this_0;
 	}
 
-	unsafe internal static std.vo* IntMapPairCompare(std.vr* this_0)
+	unsafe internal static std.less_int* IntMapPairCompare(std.vr* this_0)
 	{
-		return (std.vo*)this_0;
+		return (std.less_int*)this_0;
 	}
 
 	unsafe internal static std.vm* IntMapAllocPairData(std.vs* this_0)
@@ -309,7 +309,7 @@ internal partial class Module1
 		DeallocateBytes(_Pnode, (uint)1, (uint)24);
 	}
 
-	unsafe internal static std.vn* InitIntMapBase(std.vn* this_0, std.vo* _Parg)
+	unsafe internal static std.vn* InitIntMapBase(std.vn* this_0, std.less_int* _Parg)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
@@ -584,7 +584,7 @@ internal partial class Module1
 	{
 	}
 
-	unsafe internal static std.vr* InitIntMapPair(std.vr* this_0, std._One_then_variadic_args_t __unnamed000, std.vo* _Val1, std._Zero_then_variadic_args_t* _Args)
+	unsafe internal static std.vr* InitIntMapPair(std.vr* this_0, std._One_then_variadic_args_t __unnamed000, std.less_int* _Val1, std._Zero_then_variadic_args_t* _Args)
 	{
 		std._Zero_then_variadic_args_t args;
 		args = *_Args;
@@ -617,14 +617,14 @@ internal partial class Module1
 		return *_Left < *_Right;
 	}
 
-	unsafe internal static std.vo* IntMapCompareRef(std.vn* this_0)
+	unsafe internal static std.less_int* IntMapCompareRef(std.vn* this_0)
 	{
-		return (std.vo*)this_0;
+		return (std.less_int*)this_0;
 	}
 
-	unsafe internal static std.vo* IntMapPairCompareRef(std.vr* this_0)
+	unsafe internal static std.less_int* IntMapPairCompareRef(std.vr* this_0)
 	{
-		return (std.vo*)this_0;
+		return (std.less_int*)this_0;
 	}
 
 	/// <summary>
@@ -640,8 +640,8 @@ internal partial class Module1
 		if (*(int*)&_Where == *(int*)this_0 || IntMapKeyLess((std.vi*)this_0, _Keyval, IntMapNodeKey((std.vi*)this_0, (std.vl*)*(int*)&_Where)))
 		{
 			std.piecewise_construct_t _Tag;
-			std.vz _Val1;
-			std.jb _Val2;
+			std.tuple_int_ref _Val1;
+			std.tuple_empty _Val2;
 			std.ve _Hint;
 			int* _Key;
 			_Key = (int*)@new((uint)4);
@@ -665,7 +665,7 @@ internal partial class Module1
 	{
 	}
 
-	unsafe internal static std.vo* hhd(std.vo* _Arg)
+	unsafe internal static std.less_int* hhd(std.less_int* _Arg)
 	{
 		return _Arg;
 	}
@@ -720,7 +720,7 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	unsafe internal static std.vz* InitIntMapKeyTupleValue(std.vz* this_0, int* _First)
+	unsafe internal static std.tuple_int_ref* InitIntMapKeyTupleValue(std.tuple_int_ref* this_0, int* _First)
 	{
 		*(int*)this_0 = (int)_First;
 		return this_0;
@@ -730,7 +730,7 @@ internal partial class Module1
 	/// The node is built before it is linked at _Where. Its payload at offset 16 is what IntMapInsertNode
 	/// receives as the value.
 	/// </summary>
-	unsafe internal static std.vd* IntMapEmplaceHint(std.vi* this_0, std.vd* result, std.ve _Where, std.piecewise_construct_t* _Tag, std.vz* _Val1, std.jb* _Val2)
+	unsafe internal static std.vd* IntMapEmplaceHint(std.vi* this_0, std.vd* result, std.ve _Where, std.piecewise_construct_t* _Tag, std.tuple_int_ref* _Val1, std.tuple_empty* _Val2)
 	{
 		std.vl* _Newnode;
 		_Newnode = IntMapNewNode((std.vn*)this_0, _Tag, _Val1, _Val2);
@@ -762,13 +762,13 @@ internal partial class Module1
 		return _Val;
 	}
 
-	unsafe internal static std.vz* InitIntMapKeyTuple(std.vz* this_0, int* _This_arg)
+	unsafe internal static std.tuple_int_ref* InitIntMapKeyTuple(std.tuple_int_ref* this_0, int* _This_arg)
 	{
 		*(int*)this_0 = (int)_This_arg;
 		return this_0;
 	}
 
-	unsafe internal static std.vz* hhy(std.vz* _Val)
+	unsafe internal static std.tuple_int_ref* hhy(std.tuple_int_ref* _Val)
 	{
 		return _Val;
 	}
@@ -777,7 +777,7 @@ internal partial class Module1
 	/// A red node whose links point at the head, keyed by the int the tuple refers to, with its
 	/// value word zeroed.
 	/// </summary>
-	unsafe internal static std.vl* IntMapNewNode(std.vn* this_0, std.piecewise_construct_t* _Tag, std.vz* _Val1, std.jb* _Val2)
+	unsafe internal static std.vl* IntMapNewNode(std.vn* this_0, std.piecewise_construct_t* _Tag, std.tuple_int_ref* _Val1, std.tuple_empty* _Val2)
 	{
 		std.vl* _Pnode;
 		_Pnode = IntMapAllocateNodes((std.vt*)this_0, (uint)1);
@@ -1040,7 +1040,7 @@ internal partial class Module1
 		return this_0;
 	}
 
-	unsafe internal static std.wa* hih(std.wa* this_0, int* _Arg)
+	unsafe internal static std._Tuple_val_int_ref* hih(std._Tuple_val_int_ref* this_0, int* _Arg)
 	{
 		*(int*)this_0 = (int)_Arg;
 		return this_0;
@@ -1096,12 +1096,12 @@ internal partial class Module1
 		return _Node;
 	}
 
-	unsafe internal static std.vz* hix(std.vz* _Val)
+	unsafe internal static std.tuple_int_ref* hix(std.tuple_int_ref* _Val)
 	{
 		return _Val;
 	}
 
-	unsafe internal static int* IntMapKeyTupleGet(std.vz* _Tuple)
+	unsafe internal static int* IntMapKeyTupleGet(std.tuple_int_ref* _Tuple)
 	{
 		return (int*)*(int*)_Tuple;
 	}
@@ -1399,7 +1399,7 @@ internal partial class Module1
 					while (*end != 0);
 					length = (uint)(end - name);
 				}
-				AssignStringPart((std.ch*)((byte*)entry + 8), name, length);
+				AssignStringPart((std.basic_string_char*)((byte*)entry + 8), name, length);
 				index = index + 1;
 				entry = (CapsNameValue*)((byte*)pNameValues + index * 32);
 			}
@@ -1411,7 +1411,7 @@ internal partial class Module1
 	{
 		*(int*)this_0 = *(int*)other;
 		*(int*)((byte*)this_0 + 4) = *(int*)((byte*)other + 4);
-		CopyConstructString((std.ch*)((byte*)this_0 + 8), (std.ch*)((byte*)other + 8));
+		CopyConstructString((std.basic_string_char*)((byte*)this_0 + 8), (std.basic_string_char*)((byte*)other + 8));
 		return this_0;
 	}
 
@@ -1423,7 +1423,7 @@ internal partial class Module1
 	{
 		*(int*)this_0 = *(int*)other;
 		*(int*)((byte*)this_0 + 4) = *(int*)((byte*)other + 4);
-		CopyConstructString((std.ch*)((byte*)this_0 + 8), (std.ch*)((byte*)other + 8));
+		CopyConstructString((std.basic_string_char*)((byte*)this_0 + 8), (std.basic_string_char*)((byte*)other + 8));
 		return this_0;
 	}
 
@@ -2038,23 +2038,23 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool ConstEventCallbackIteratorNotEqual(std.wj* _Left, std.wj* _Right)
+	unsafe internal static bool ConstEventCallbackIteratorNotEqual(std._Vector_const_iterator_EventCallbackInfo* _Left, std._Vector_const_iterator_EventCallbackInfo* _Right)
 	{
 		return !(*(int*)_Left == *(int*)_Right);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool ConstEventCallbackIteratorEqual(std.wj* _Left, std.wj* _Right)
+	unsafe internal static bool ConstEventCallbackIteratorEqual(std._Vector_const_iterator_EventCallbackInfo* _Left, std._Vector_const_iterator_EventCallbackInfo* _Right)
 	{
 		return *(int*)_Left == *(int*)_Right;
 	}
 
-	unsafe internal static EventCallbackInfo* EventCallbackIteratorValue(std.xh* this_0)
+	unsafe internal static EventCallbackInfo* EventCallbackIteratorValue(std._Vector_iterator_EventCallbackInfo* this_0)
 	{
 		return (EventCallbackInfo*)*(int*)this_0;
 	}
 
-	unsafe internal static EventCallbackInfo* EventCallbackIteratorPointer(std.xh* this_0)
+	unsafe internal static EventCallbackInfo* EventCallbackIteratorPointer(std._Vector_iterator_EventCallbackInfo* this_0)
 	{
 		return (EventCallbackInfo*)*(int*)this_0;
 	}
@@ -2085,29 +2085,29 @@ internal partial class Module1
 	/// Element count from the byte distance between the end at offset 4 and the start at offset 0,
 	/// using 12-byte elements: 36 bytes apart gives 3.
 	/// </summary>
-	unsafe internal static uint EventCallbackVectorSize(std.xg* this_0)
+	unsafe internal static uint EventCallbackVectorSize(std.vector_EventCallbackInfo* this_0)
 	{
 		return (uint)((*(int*)((byte*)this_0 + 4) - *(int*)this_0) / 12);
 	}
 
-	unsafe internal static std.xh* EventCallbackVectorEnd(std.xg* this_0, std.xh* result)
+	unsafe internal static std._Vector_iterator_EventCallbackInfo* EventCallbackVectorEnd(std.vector_EventCallbackInfo* this_0, std._Vector_iterator_EventCallbackInfo* result)
 	{
 		*(int*)result = *(int*)((byte*)this_0 + 4);
 		return result;
 	}
 
-	unsafe internal static std.xh* EventCallbackVectorBegin(std.xg* this_0, std.xh* result)
+	unsafe internal static std._Vector_iterator_EventCallbackInfo* EventCallbackVectorBegin(std.vector_EventCallbackInfo* this_0, std._Vector_iterator_EventCallbackInfo* result)
 	{
 		*(int*)result = *(int*)this_0;
 		return result;
 	}
 
-	unsafe internal static void DestroyEventCallbackVector(std.xg* this_0)
+	unsafe internal static void DestroyEventCallbackVector(std.vector_EventCallbackInfo* this_0)
 	{
 		FreeEventCallbackVector(this_0);
 	}
 
-	unsafe internal static std.xg* InitEventCallbackVector(std.xg* this_0)
+	unsafe internal static std.vector_EventCallbackInfo* InitEventCallbackVector(std.vector_EventCallbackInfo* this_0)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
@@ -2119,7 +2119,7 @@ internal partial class Module1
 	/// Frees the storage of capacity (end - first) / 12 elements and clears the three words. The
 	/// elements need no destruction.
 	/// </summary>
-	unsafe internal static void FreeEventCallbackVector(std.xg* this_0)
+	unsafe internal static void FreeEventCallbackVector(std.vector_EventCallbackInfo* this_0)
 	{
 		int first;
 		first = *(int*)this_0;
@@ -2133,34 +2133,34 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool StringSetIteratorNotEqual(std.rf* _Left, std.rf* _Right)
+	unsafe internal static bool StringSetIteratorNotEqual(std._Tree_const_iterator_string* _Left, std._Tree_const_iterator_string* _Right)
 	{
 		return !(*(int*)_Left == *(int*)_Right);
 	}
 
-	unsafe internal static std.ch* StringSetIteratorValue(std.rf* this_0)
+	unsafe internal static std.basic_string_char* StringSetIteratorValue(std._Tree_const_iterator_string* this_0)
 	{
-		return (std.ch*)(*(int*)this_0 + (uint)16);
+		return (std.basic_string_char*)(*(int*)this_0 + (uint)16);
 	}
 
 	/// <summary>
 	/// Empty exactly when the size at offset 4 is zero.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool StringSetEmpty(std.qz* this_0)
+	unsafe internal static bool StringSetEmpty(std._Tree_string* this_0)
 	{
 		return *(int*)((byte*)this_0 + 4) == 0;
 	}
 
-	unsafe internal static std.rf* StringSetEnd(std.qz* this_0, std.rf* result)
+	unsafe internal static std._Tree_const_iterator_string* StringSetEnd(std._Tree_string* this_0, std._Tree_const_iterator_string* result)
 	{
 		*(int*)result = *(int*)this_0;
 		return result;
 	}
 
-	unsafe internal static std.qd* AssignStringSet(std.qd* this_0, std.qd* _Right)
+	unsafe internal static std.set_string* AssignStringSet(std.set_string* this_0, std.set_string* _Right)
 	{
-		AssignStringSetTree((std.qz*)this_0, (std.qz*)_Right);
+		AssignStringSetTree((std._Tree_string*)this_0, (std._Tree_string*)_Right);
 		return this_0;
 	}
 
@@ -2168,7 +2168,7 @@ internal partial class Module1
 	/// Copy assignment of a set of strings (40-byte nodes, string at 16): every node of this set is
 	/// freed, then _Right's tree is copied node by node with the same shape and colours.
 	/// </summary>
-	unsafe internal static std.qz* AssignStringSetTree(std.qz* this_0, std.qz* _Right)
+	unsafe internal static std._Tree_string* AssignStringSetTree(std._Tree_string* this_0, std._Tree_string* _Right)
 	{
 		byte* head;
 		byte* root;
@@ -2210,7 +2210,7 @@ internal partial class Module1
 			{
 				Erase((byte*)*(int*)(node + 8));
 				next = (byte*)*(int*)node;
-				ResetString((std.ch*)(node + 16), true, (uint)0);
+				ResetString((std.basic_string_char*)(node + 16), true, (uint)0);
 				DeallocateBytes(node, (uint)1, (uint)40);
 				node = next;
 			}
@@ -2229,25 +2229,25 @@ internal partial class Module1
 			*(int*)(node + 4) = (int)parent;
 			*(node + 12) = *(src + 12);
 			*(node + 13) = 0;
-			CopyConstructString((std.ch*)(node + 16), (std.ch*)(src + 16));
+			CopyConstructString((std.basic_string_char*)(node + 16), (std.basic_string_char*)(src + 16));
 			*(int*)node = (int)Copy((byte*)*(int*)src, node, head);
 			*(int*)(node + 8) = (int)Copy((byte*)*(int*)(src + 8), node, head);
 			return node;
 		}
 	}
 
-	unsafe internal static std.qd* InitStringSet(std.qd* this_0)
+	unsafe internal static std.set_string* InitStringSet(std.set_string* this_0)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;
-		*(int*)this_0 = StringSetNewHead((std.rh*)this_0);
+		*(int*)this_0 = StringSetNewHead((std._Tree_comp_alloc_string*)this_0);
 		return this_0;
 	}
 
 	/// <summary>
 	/// Head node of the set of strings: 40 bytes like its nodes, links to itself, black, nil.
 	/// </summary>
-	unsafe internal static int StringSetNewHead(std.rh* this_0)
+	unsafe internal static int StringSetNewHead(std._Tree_comp_alloc_string* this_0)
 	{
 		byte* _Pnode;
 		_Pnode = (byte*)AllocateBytes((uint)1, (uint)40, true);
@@ -2304,23 +2304,23 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool IntVectorIteratorNotEqual(std.qu* _Left, std.qu* _Right)
+	unsafe internal static bool IntVectorIteratorNotEqual(std._Vector_const_iterator_int* _Left, std._Vector_const_iterator_int* _Right)
 	{
 		return !(*(int*)_Left == *(int*)_Right);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	unsafe internal static bool IntVectorIteratorEqual(std.qu* _Left, std.qu* _Right)
+	unsafe internal static bool IntVectorIteratorEqual(std._Vector_const_iterator_int* _Left, std._Vector_const_iterator_int* _Right)
 	{
 		return *(int*)_Left == *(int*)_Right;
 	}
 
-	unsafe internal static int* htu(std.py* this_0)
+	unsafe internal static int* htu(std._Vector_iterator_int* this_0)
 	{
 		return (int*)*(int*)this_0;
 	}
 
-	unsafe internal static int* IntVectorData(std.qb* this_0)
+	unsafe internal static int* IntVectorData(std.vector_int* this_0)
 	{
 		return (int*)*(int*)this_0;
 	}
@@ -2328,12 +2328,12 @@ internal partial class Module1
 	/// <summary>
 	/// Address of element _Pos among 4-byte ints. _Pos is not checked against any size.
 	/// </summary>
-	unsafe internal static int* IntVectorAt(std.qb* this_0, uint _Pos)
+	unsafe internal static int* IntVectorAt(std.vector_int* this_0, uint _Pos)
 	{
 		return (int*)((int)(_Pos * 4) + *(int*)this_0);
 	}
 
-	unsafe internal static std.xd* hty(std.xd* this_0, std.ch* _First_arg, std.ch* _Last_arg)
+	unsafe internal static std.xd* hty(std.xd* this_0, std.basic_string_char* _First_arg, std.basic_string_char* _Last_arg)
 	{
 		*(int*)this_0 = (int)_First_arg;
 		*(int*)((byte*)this_0 + 4) = (int)_Last_arg;
@@ -2361,13 +2361,13 @@ internal partial class Module1
 		return *(long*)this_0;
 	}
 
-	unsafe internal static std.jg* StringVectorEnd(std.cr* this_0, std.jg* result)
+	unsafe internal static std._Vector_iterator_string* StringVectorEnd(std.vector_string* this_0, std._Vector_iterator_string* result)
 	{
 		*(int*)result = *(int*)((byte*)this_0 + 4);
 		return result;
 	}
 
-	unsafe internal static std.jg* StringVectorBegin(std.cr* this_0, std.jg* result)
+	unsafe internal static std._Vector_iterator_string* StringVectorBegin(std.vector_string* this_0, std._Vector_iterator_string* result)
 	{
 		*(int*)result = *(int*)this_0;
 		return result;
@@ -2377,7 +2377,7 @@ internal partial class Module1
 	/// Measures the text up to its terminator and passes that length to the four-argument FindCString. An
 	/// empty string passes length 0.
 	/// </summary>
-	unsafe internal static uint FindCString(std.ch* this_0, sbyte* _Ptr, uint _Off)
+	unsafe internal static uint FindCString(std.basic_string_char* this_0, sbyte* _Ptr, uint _Off)
 	{
 		uint length = 0;
 		if (*_Ptr != 0)
@@ -2393,12 +2393,12 @@ internal partial class Module1
 		return FindCString(this_0, _Ptr, _Off, length);
 	}
 
-	unsafe internal static uint FindCString(std.ch* this_0, sbyte* _Ptr, uint _Off, uint _Count)
+	unsafe internal static uint FindCString(std.basic_string_char* this_0, sbyte* _Ptr, uint _Off, uint _Count)
 	{
 		return FindStringChars(this_0, _Ptr, _Off, _Count);
 	}
 
-	unsafe internal static std.ch* hug(std.ch* _Val)
+	unsafe internal static std.basic_string_char* hug(std.basic_string_char* _Val)
 	{
 		return _Val;
 	}
@@ -2418,11 +2418,11 @@ internal partial class Module1
 		return (std.xq*)*(int*)this_0;
 	}
 
-	unsafe internal static void CompatibleConstEventCallbackIterators(std.wj* this_0, std.wj* _Right)
+	unsafe internal static void CompatibleConstEventCallbackIterators(std._Vector_const_iterator_EventCallbackInfo* this_0, std._Vector_const_iterator_EventCallbackInfo* _Right)
 	{
 	}
 
-	unsafe internal static EventCallbackInfo* ConstEventCallbackIteratorValue(std.wj* this_0)
+	unsafe internal static EventCallbackInfo* ConstEventCallbackIteratorValue(std._Vector_const_iterator_EventCallbackInfo* this_0)
 	{
 		return (EventCallbackInfo*)*(int*)this_0;
 	}
@@ -2430,54 +2430,54 @@ internal partial class Module1
 	/// <summary>
 	/// Steps to the next 12-byte element, the same stride EventCallbackVectorSize divides by.
 	/// </summary>
-	unsafe internal static std.xh* IncrementEventCallbackIterator(std.xh* this_0)
+	unsafe internal static std._Vector_iterator_EventCallbackInfo* IncrementEventCallbackIterator(std._Vector_iterator_EventCallbackInfo* this_0)
 	{
 		*(int*)this_0 = *(int*)this_0 + 12;
 		return this_0;
 	}
 
-	unsafe internal static std.xh* InitEventCallbackIterator(std.xh* this_0, EventCallbackInfo* _Parg, std._Container_base0* _Pvector)
+	unsafe internal static std._Vector_iterator_EventCallbackInfo* InitEventCallbackIterator(std._Vector_iterator_EventCallbackInfo* this_0, EventCallbackInfo* _Parg, std._Container_base0* _Pvector)
 	{
 		*(int*)this_0 = (int)_Parg;
 		return this_0;
 	}
 
-	unsafe internal static EventCallbackInfo** EventCallbackVectorEndOfStorage(std.xr* this_0)
+	unsafe internal static EventCallbackInfo** EventCallbackVectorEndOfStorage(std._Vector_alloc_EventCallbackInfo* this_0)
 	{
 		return (EventCallbackInfo**)((byte*)this_0 + 8);
 	}
 
-	unsafe internal static EventCallbackInfo** EventCallbackVectorLast(std.xr* this_0)
+	unsafe internal static EventCallbackInfo** EventCallbackVectorLast(std._Vector_alloc_EventCallbackInfo* this_0)
 	{
 		return (EventCallbackInfo**)((byte*)this_0 + 4);
 	}
 
-	unsafe internal static EventCallbackInfo** EventCallbackVectorLastRef(std.xr* this_0)
+	unsafe internal static EventCallbackInfo** EventCallbackVectorLastRef(std._Vector_alloc_EventCallbackInfo* this_0)
 	{
 		return (EventCallbackInfo**)((byte*)this_0 + 4);
 	}
 
-	unsafe internal static EventCallbackInfo** EventCallbackVectorFirst(std.xr* this_0)
+	unsafe internal static EventCallbackInfo** EventCallbackVectorFirst(std._Vector_alloc_EventCallbackInfo* this_0)
 	{
 		return (EventCallbackInfo**)this_0;
 	}
 
-	unsafe internal static EventCallbackInfo** EventCallbackVectorFirstRef(std.xr* this_0)
+	unsafe internal static EventCallbackInfo** EventCallbackVectorFirstRef(std._Vector_alloc_EventCallbackInfo* this_0)
 	{
 		return (EventCallbackInfo**)this_0;
 	}
 
-	unsafe internal static std.xs* EventCallbackVectorPair(std.xr* this_0)
+	unsafe internal static std._Vector_val_EventCallbackInfo* EventCallbackVectorPair(std._Vector_alloc_EventCallbackInfo* this_0)
 	{
-		return (std.xs*)this_0;
+		return (std._Vector_val_EventCallbackInfo*)this_0;
 	}
 
-	unsafe internal static std.xt* EventCallbackVectorAllocator(std.xr* this_0)
+	unsafe internal static std._Wrap_alloc_EventCallbackInfo* EventCallbackVectorAllocator(std._Vector_alloc_EventCallbackInfo* this_0)
 	{
-		return (std.xt*)this_0;
+		return (std._Wrap_alloc_EventCallbackInfo*)this_0;
 	}
 
-	unsafe internal static std.xr* InitEventCallbackVectorData(std.xr* this_0)
+	unsafe internal static std._Vector_alloc_EventCallbackInfo* InitEventCallbackVectorData(std._Vector_alloc_EventCallbackInfo* this_0)
 	{
 		*(int*)this_0 = 0;
 		*(int*)((byte*)this_0 + 4) = 0;

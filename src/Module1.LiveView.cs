@@ -400,7 +400,7 @@ internal unsafe partial class Module1
     {
       for(int offset = 116; offset <= 164; offset += 24)
       {
-        std.cq* text = (std.cq*)((IntPtr)e + offset);
+        std.basic_string_wchar_t* text = (std.basic_string_wchar_t*)((IntPtr)e + offset);
         uint capacity = (uint)*(int*)((IntPtr)text + 20);
         if(capacity >= 8u)
         {
@@ -417,7 +417,7 @@ internal unsafe partial class Module1
     /// </summary>
     internal static string ImageInfomation_GetText(FFTCtrlImageInfomation* e, int index)
     {
-      std.cq* text = (std.cq*)((IntPtr)e + 116 + 24 * index);
+      std.basic_string_wchar_t* text = (std.basic_string_wchar_t*)((IntPtr)e + 116 + 24 * index);
       char* chars = *(int*)((IntPtr)text + 20) >= 8 ? (char*)*(int*)text : (char*)text;
       return new string(chars, 0, *(int*)((IntPtr)text + 16));
     }
@@ -426,7 +426,7 @@ internal unsafe partial class Module1
     {
       fixed(char* chars = value ?? "")
       {
-        AssignWideCString((std.cq*)((IntPtr)e + 116 + 24 * index), chars);
+        AssignWideCString((std.basic_string_wchar_t*)((IntPtr)e + 116 + 24 * index), chars);
       }
     }
 
@@ -537,7 +537,7 @@ internal unsafe partial class Module1
       char empty = '\0';
       for(int offset = 116; offset <= 164; offset += 24)
       {
-        std.cq* text = (std.cq*)((IntPtr)e + offset);
+        std.basic_string_wchar_t* text = (std.basic_string_wchar_t*)((IntPtr)e + offset);
         if(*(int*)((IntPtr)text + 20) < 7)
         {
           *(int*)((IntPtr)text + 20) = 7;
@@ -546,7 +546,7 @@ internal unsafe partial class Module1
       }
     }
 
-    internal static void jea(FFTCtrlImageInfomation* e, std.qd* pKeyMap)
+    internal static void jea(FFTCtrlImageInfomation* e, std.set_string* pKeyMap)
     {
     }
 

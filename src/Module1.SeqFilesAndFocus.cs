@@ -6,74 +6,74 @@ partial class Module1
     /// Switches reading to the single byte stored at offset 60. The previous read pointers are
     /// first saved at offsets 80 and 84 so FileBufResetBack can bring them back.
     /// </summary>
-    unsafe internal static void FileBufSetBack(std.apx *e)
+    unsafe internal static void FileBufSetBack(std.basic_filebuf_char *e)
     {
         sbyte *g = (sbyte *)e + 60;
         // Saving is skipped when the one-byte area is already in use. Saving then would overwrite
         // the earlier pointers with ones into the byte itself, and FileBufResetBack could never restore them.
-        if (basic_streambuf_eback((std.ds *)e) != g)
+        if (basic_streambuf_eback((std.basic_streambuf_char *)e) != g)
         {
-            *(sbyte **)((byte *)e + 80) = basic_streambuf_eback((std.ds *)e);
-            *(sbyte **)((byte *)e + 84) = basic_streambuf_egptr((std.ds *)e);
+            *(sbyte **)((byte *)e + 80) = basic_streambuf_eback((std.basic_streambuf_char *)e);
+            *(sbyte **)((byte *)e + 84) = basic_streambuf_egptr((std.basic_streambuf_char *)e);
         }
-        basic_streambuf_setg((std.ds *)e, g, g, g + 1);
+        basic_streambuf_setg((std.basic_streambuf_char *)e, g, g, g + 1);
     }
     /// <summary>
     /// Undoes FileBufSetBack. It acts only while reading still points into the byte at offset 60; otherwise
     /// the saved pointers are stale and are left unused.
     /// </summary>
-    unsafe internal static void FileBufResetBack(std.apx *e)
+    unsafe internal static void FileBufResetBack(std.basic_filebuf_char *e)
     {
-        if (basic_streambuf_eback((std.ds *)e) == (sbyte *)e + 60)
+        if (basic_streambuf_eback((std.basic_streambuf_char *)e) == (sbyte *)e + 60)
         {
             sbyte *x = *(sbyte **)((byte *)e + 80);
             // Begin and current both return to the saved position at offset 80, and the saved end
             // comes from offset 84.
-            basic_streambuf_setg((std.ds *)e, x, x, *(sbyte **)((byte *)e + 84));
+            basic_streambuf_setg((std.basic_streambuf_char *)e, x, x, *(sbyte **)((byte *)e + 84));
         }
     }
-    unsafe internal static void FileBufInitConverter(std.apx *e, std.cy *_Newpcvt)
+    unsafe internal static void FileBufInitConverter(std.basic_filebuf_char *e, std.codecvt_char_char_Mbstatet *_Newpcvt)
     {
         // When codecvt_base_always_noconv reports true for the new converter, the slot at offset 56 is cleared and basic_streambuf_Init is
         // not called.
         if (codecvt_base_always_noconv((std.codecvt_base *)_Newpcvt))
         {
-            *(std.cy **)((byte *)e + 56) = null;
+            *(std.codecvt_char_char_Mbstatet **)((byte *)e + 56) = null;
         }
         else
         {
-            *(std.cy **)((byte *)e + 56) = _Newpcvt;
-            basic_streambuf_Init((std.ds *)e);
+            *(std.codecvt_char_char_Mbstatet **)((byte *)e + 56) = _Newpcvt;
+            basic_streambuf_Init((std.basic_streambuf_char *)e);
         }
     }
-    unsafe internal static long StreamSeekPosition(std.dn *e)
+    unsafe internal static long StreamSeekPosition(std.fpos_Mbstatet *e)
     {
         return *(long *)((byte *)e + 8);
     }
-    unsafe internal static std.aqa *kvy(std.aqd *e)
+    unsafe internal static std._Vector_val_SeqFileInfo *kvy(std._Compressed_pair_Vector_val_SeqFileInfo *e)
     {
-        return (std.aqa *)e;
+        return (std._Vector_val_SeqFileInfo *)e;
     }
-    unsafe internal static std.aqb *kvz(std.aqd *e)
+    unsafe internal static std._Wrap_alloc_SeqFileInfo *kvz(std._Compressed_pair_Vector_val_SeqFileInfo *e)
     {
-        return (std.aqb *)e;
+        return (std._Wrap_alloc_SeqFileInfo *)e;
     }
-    unsafe internal static void CompatibleSeqFileIterators(std.apq *e, std.apq *A_0)
+    unsafe internal static void CompatibleSeqFileIterators(std._Vector_const_iterator_SeqFileInfo *e, std._Vector_const_iterator_SeqFileInfo *A_0)
     {
     }
     /// <summary>
     /// Steps to the next record; records are 48 bytes apart.
     /// </summary>
-    unsafe internal static std.apq *kwb(std.apq *e)
+    unsafe internal static std._Vector_const_iterator_SeqFileInfo *kwb(std._Vector_const_iterator_SeqFileInfo *e)
     {
         *(byte **)e = *(byte **)e + 48;
         return e;
     }
-    unsafe internal static SeqFileInfo *kwc(std.apq *e)
+    unsafe internal static SeqFileInfo *kwc(std._Vector_const_iterator_SeqFileInfo *e)
     {
         return *(SeqFileInfo **)e;
     }
-    unsafe internal static std.apq *kwd(std.apq *e, SeqFileInfo *_Parg, std._Container_base0 *_Pvector)
+    unsafe internal static std._Vector_const_iterator_SeqFileInfo *kwd(std._Vector_const_iterator_SeqFileInfo *e, SeqFileInfo *_Parg, std._Container_base0 *_Pvector)
     {
         *(SeqFileInfo **)e = _Parg;
         return e;
@@ -82,18 +82,18 @@ partial class Module1
     /// Frees _Count records of 48 bytes each, so _Count must match the count they were allocated
     /// with.
     /// </summary>
-    unsafe internal static void SeqFileVectorAllocatorDeallocate(std.aqb *e, SeqFileInfo *_Ptr, uint _Count)
+    unsafe internal static void SeqFileVectorAllocatorDeallocate(std._Wrap_alloc_SeqFileInfo *e, SeqFileInfo *_Ptr, uint _Count)
     {
         DeallocateBytes((void *)_Ptr, _Count, 48u);
     }
-    unsafe internal static std.aqa *lxv(std.apz *e)
+    unsafe internal static std._Vector_val_SeqFileInfo *lxv(std._Vector_alloc_SeqFileInfo *e)
     {
-        return (std.aqa *)e;
+        return (std._Vector_val_SeqFileInfo *)e;
     }
-    unsafe internal static void DestroySeqFileVectorData(std.apz *e)
+    unsafe internal static void DestroySeqFileVectorData(std._Vector_alloc_SeqFileInfo *e)
     {
     }
-    unsafe internal static uint CalculateSeqFileGrowth(std.apw *e, uint _Count)
+    unsafe internal static uint CalculateSeqFileGrowth(std.vector_SeqFileInfo *e, uint _Count)
     {
         // This is capacity, not size: offset 8 is the end of storage, offset 0 the first record,
         // and records are 48 bytes apart.
@@ -126,13 +126,13 @@ partial class Module1
         _Grown = _Tmp_1;
         return _Grown;
     }
-    unsafe internal static uint SeqFileVectorMaxSize(std.apw *e)
+    unsafe internal static uint SeqFileVectorMaxSize(std.vector_SeqFileInfo *e)
     {
         // 89478485 is the largest record count whose byte size still fits in 32 bits: 89478485 *
         // 48 = 4294967280.
         return (89478485u);
     }
-    unsafe internal static uint SeqFileVectorUnusedCapacity(std.apw *e)
+    unsafe internal static uint SeqFileVectorUnusedCapacity(std.vector_SeqFileInfo *e)
     {
         // This is spare room: the end of storage at offset 8 minus the last used record at offset
         // 4, in 48-byte records.
@@ -142,57 +142,57 @@ partial class Module1
     {
         return (uint *)((byte *)e + 20);
     }
-    unsafe internal static std.aqa *lxx(std.aqd *e)
+    unsafe internal static std._Vector_val_SeqFileInfo *lxx(std._Compressed_pair_Vector_val_SeqFileInfo *e)
     {
-        return (std.aqa *)e;
+        return (std._Vector_val_SeqFileInfo *)e;
     }
-    unsafe internal static uint SeqFileVectorAllocatorMaxSize(std.aqb *e, std._Nil A_0)
+    unsafe internal static uint SeqFileVectorAllocatorMaxSize(std._Wrap_alloc_SeqFileInfo *e, std._Nil A_0)
     {
         return (89478485u);
     }
     /// <summary>
     /// Allocates room for _Count records of 48 bytes.
     /// </summary>
-    unsafe internal static SeqFileInfo *kwm(std.aqb *e, uint _Count)
+    unsafe internal static SeqFileInfo *kwm(std._Wrap_alloc_SeqFileInfo *e, uint _Count)
     {
         return (SeqFileInfo *)AllocateBytes(_Count, 48u, true);
     }
-    unsafe internal static SeqFileInfo **lxs(std.apz *e)
+    unsafe internal static SeqFileInfo **lxs(std._Vector_alloc_SeqFileInfo *e)
     {
         return (SeqFileInfo **)((byte *)e + 8);
     }
-    unsafe internal static std.aqb *lxw(std.apz *e)
+    unsafe internal static std._Wrap_alloc_SeqFileInfo *lxw(std._Vector_alloc_SeqFileInfo *e)
     {
-        return (std.aqb *)e;
+        return (std._Wrap_alloc_SeqFileInfo *)e;
     }
     /// <summary>
     /// Capacity in records, from offset 0 to the end of storage at offset 8.
     /// </summary>
-    unsafe internal static uint SeqFileVectorCapacity(std.apw *e)
+    unsafe internal static uint SeqFileVectorCapacity(std.vector_SeqFileInfo *e)
     {
         return (uint)((*(byte **)((byte *)e + 8) - *(byte **)e) / 48);
     }
-    unsafe internal static void SeqFileAllocatorDeallocate(std.aqe *e, SeqFileInfo *_Ptr, uint _Count)
+    unsafe internal static void SeqFileAllocatorDeallocate(std.allocator_SeqFileInfo *e, SeqFileInfo *_Ptr, uint _Count)
     {
         DeallocateBytes((void *)_Ptr, _Count, 48u);
     }
-    unsafe internal static std.aqb *lxy(std.aqd *e)
+    unsafe internal static std._Wrap_alloc_SeqFileInfo *lxy(std._Compressed_pair_Vector_val_SeqFileInfo *e)
     {
-        return (std.aqb *)e;
+        return (std._Wrap_alloc_SeqFileInfo *)e;
     }
-    unsafe internal static uint SeqFileAllocatorTraitsMaxSize(std.aqe *_Al)
+    unsafe internal static uint SeqFileAllocatorTraitsMaxSize(std.allocator_SeqFileInfo *_Al)
     {
         return (89478485u);
     }
-    unsafe internal static SeqFileInfo *kwq(std.aqe *e, uint _Count)
+    unsafe internal static SeqFileInfo *kwq(std.allocator_SeqFileInfo *e, uint _Count)
     {
         return (SeqFileInfo *)AllocateBytes(_Count, 48u, true);
     }
-    unsafe internal static uint SeqFileAllocatorMaxSize(std.aqe *e)
+    unsafe internal static uint SeqFileAllocatorMaxSize(std.allocator_SeqFileInfo *e)
     {
         return (89478485u);
     }
-    unsafe internal static std.dr *kwt(std.dr *_Istr, std.ch *_Str)
+    unsafe internal static std.basic_istream_char *kwt(std.basic_istream_char *_Istr, std.basic_string_char *_Str)
     {
         return lxz(_Istr, _Str);
     }
@@ -201,22 +201,22 @@ partial class Module1
     /// until white space, end of file, or the field width, which is then reset to 0. Reading
     /// nothing sets failbit. basic_ios is a virtual base, found through the vbtable at offset 0.
     /// </summary>
-    unsafe internal static std.dr *lxz(std.dr *_Istr, std.ch *_Str)
+    unsafe internal static std.basic_istream_char *lxz(std.basic_istream_char *_Istr, std.basic_string_char *_Str)
     {
-        std.dt *_Ios = (std.dt *)((byte *)_Istr + *(int *)(*(int *)_Istr + 4));
+        std.basic_ios_char *_Ios = (std.basic_ios_char *)((byte *)_Istr + *(int *)(*(int *)_Istr + 4));
         int _State = 0;
         bool _Changed = false;
         // The sentry holds the buffer's lock (vtable slots 1 and 2) until the stream state is set.
-        std.ds *_Lockbuf = basic_ios_rdbuf(_Ios);
+        std.basic_streambuf_char *_Lockbuf = basic_ios_rdbuf(_Ios);
         if (_Lockbuf != null)
         {
-            ((delegate* unmanaged[Thiscall]<std.ds *, void>)(void *)*(int *)(*(int *)_Lockbuf + 4))(_Lockbuf);
+            ((delegate* unmanaged[Thiscall]<std.basic_streambuf_char *, void>)(void *)*(int *)(*(int *)_Lockbuf + 4))(_Lockbuf);
         }
         try
         {
             if (basic_istream_Ipfx(_Istr, false))
             {
-                std.cm *_Ctype_fac = lxzCtype((std.ios_base *)_Ios);
+                std.ctype_char *_Ctype_fac = lxzCtype((std.ios_base *)_Ios);
                 *(uint *)((byte *)_Str + 16) = 0;
                 *(*(uint *)((byte *)_Str + 20) >= 16u ? (sbyte *)*(int *)_Str : (sbyte *)_Str) = 0;
                 try
@@ -262,7 +262,7 @@ partial class Module1
         {
             if (_Lockbuf != null)
             {
-                ((delegate* unmanaged[Thiscall]<std.ds *, void>)(void *)*(int *)(*(int *)_Lockbuf + 8))(_Lockbuf);
+                ((delegate* unmanaged[Thiscall]<std.basic_streambuf_char *, void>)(void *)*(int *)(*(int *)_Lockbuf + 8))(_Lockbuf);
             }
         }
         return _Istr;
@@ -273,7 +273,7 @@ partial class Module1
     /// use_facet of the char ctype for the stream's locale. The facet is made once by _Getcat and
     /// kept for the life of the process; the locale copy from getloc is released again.
     /// </summary>
-    unsafe private static std.cm *lxzCtype(std.ios_base *_Ios)
+    unsafe private static std.ctype_char *lxzCtype(std.ios_base *_Ios)
     {
         std.locale _Loc;
         ios_base_getloc(_Ios, &_Loc);
@@ -302,7 +302,7 @@ partial class Module1
                 ((delegate* unmanaged[Thiscall]<std.locale._Locimp *, uint, void *>)(void *)*(int *)*(int *)_Imp)(_Imp, 1u);
             }
         }
-        return (std.cm *)lxzCtypeFacet;
+        return (std.ctype_char *)lxzCtypeFacet;
     }
     /// <summary>
     /// Copies the 48-byte records in [_First, _Last) to _Dest and returns the end of what was
@@ -321,8 +321,8 @@ partial class Module1
             int _Off = (int)((byte *)_First - (byte *)_Dest);
             do
             {
-                CopyConstructString((std.ch *)_Next, (std.ch *)_Next1);
-                CopyConstructString((std.ch *)((byte *)_Next + 24), (std.ch *)((byte *)_Next + _Off + 24));
+                CopyConstructString((std.basic_string_char *)_Next, (std.basic_string_char *)_Next1);
+                CopyConstructString((std.basic_string_char *)((byte *)_Next + 24), (std.basic_string_char *)((byte *)_Next + _Off + 24));
                 _Next = (SeqFileInfo *)((byte *)_Next + 48);
                 _Next1 = (SeqFileInfo *)((byte *)_Next1 + 48);
             }
@@ -344,14 +344,14 @@ partial class Module1
     /// </summary>
     unsafe internal static SeqFileInfo *ktm(SeqFileInfo *_Ptr, SeqFileInfo *_Val)
     {
-        CopyConstructString((std.ch *)_Ptr, (std.ch *)_Val);
+        CopyConstructString((std.basic_string_char *)_Ptr, (std.basic_string_char *)_Val);
         try
         {
-            CopyConstructString((std.ch *)((byte *)_Ptr + 24), (std.ch *)((byte *)_Val + 24));
+            CopyConstructString((std.basic_string_char *)((byte *)_Ptr + 24), (std.basic_string_char *)((byte *)_Val + 24));
         }
         catch
         {
-            ResetString((std.ch *)_Ptr, true, 0u);
+            ResetString((std.basic_string_char *)_Ptr, true, 0u);
             throw;
         }
         return _Ptr;
@@ -359,7 +359,7 @@ partial class Module1
     /// <summary>
     /// Builds a copy of *_Val in place at _Ptr. A null slot is skipped and counts as success.
     /// </summary>
-    unsafe internal static void SeqFileVectorAllocatorConstructCopy(std.aqb *e, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    unsafe internal static void SeqFileVectorAllocatorConstructCopy(std._Wrap_alloc_SeqFileInfo *e, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
     {
         SeqFileInfo *_Tmp = _Ptr;
         bool _Ok = false;
@@ -385,7 +385,7 @@ partial class Module1
             }
         }
     }
-    unsafe internal static void kwy(std.aqb *e, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    unsafe internal static void kwy(std._Wrap_alloc_SeqFileInfo *e, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
     {
         SeqFileInfo *_Tmp = _Ptr;
         bool _Ok = false;
@@ -416,7 +416,7 @@ partial class Module1
     /// <summary>
     /// All three pointers at 0 mean an empty vector with no storage.
     /// </summary>
-    unsafe internal static std.aqd *kxb(std.aqd *e, std._Zero_then_variadic_args_t A_0)
+    unsafe internal static std._Compressed_pair_Vector_val_SeqFileInfo *kxb(std._Compressed_pair_Vector_val_SeqFileInfo *e, std._Zero_then_variadic_args_t A_0)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
@@ -427,7 +427,7 @@ partial class Module1
     /// Calls kyb on every record in [_First, _Last) in order, stepping 48 bytes. An empty range
     /// does nothing.
     /// </summary>
-    unsafe internal static void DestroySeqFileRange(SeqFileInfo *_First, SeqFileInfo *_Last, std.aqb *_Al)
+    unsafe internal static void DestroySeqFileRange(SeqFileInfo *_First, SeqFileInfo *_Last, std._Wrap_alloc_SeqFileInfo *_Al)
     {
         SeqFileInfo *_Next = _First;
         if (_First != _Last)
@@ -440,15 +440,15 @@ partial class Module1
             while (_Next != _Last);
         }
     }
-    unsafe internal static SeqFileInfo *kxd(std.apw *e, SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Ptr)
+    unsafe internal static SeqFileInfo *kxd(std.vector_SeqFileInfo *e, SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Ptr)
     {
-        return kxo(_First, _Last, _Ptr, (std.aqb *)e);
+        return kxo(_First, _Last, _Ptr, (std._Wrap_alloc_SeqFileInfo *)e);
     }
     /// <summary>
     /// Moves the records in [_First, _Last) into the raw storage at _Ptr and returns the end of
     /// what was built. If a move throws, the records built so far are destroyed again.
     /// </summary>
-    unsafe internal static SeqFileInfo *kxo(SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Ptr, std.aqb *_Al)
+    unsafe internal static SeqFileInfo *kxo(SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Ptr, std._Wrap_alloc_SeqFileInfo *_Al)
     {
         SeqFileInfo *_Next = _Ptr;
         try
@@ -466,18 +466,18 @@ partial class Module1
         }
         return _Next;
     }
-    unsafe internal static std.aqa *kxe(std.aqa *e)
+    unsafe internal static std._Vector_val_SeqFileInfo *kxe(std._Vector_val_SeqFileInfo *e)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
         *(int *)((byte *)e + 8) = 0;
         return e;
     }
-    unsafe internal static std.aqb *kxf(std.aqb *e)
+    unsafe internal static std._Wrap_alloc_SeqFileInfo *kxf(std._Wrap_alloc_SeqFileInfo *e)
     {
         return e;
     }
-    unsafe internal static std.ch *ffv(std.ch *e, uint _Off, std.ch *_Right)
+    unsafe internal static std.basic_string_char *ffv(std.basic_string_char *e, uint _Off, std.basic_string_char *_Right)
     {
         return ffv(e, _Off, _Right, 0u, uint.MaxValue);
     }
@@ -486,7 +486,7 @@ partial class Module1
     /// string rule: the new size rounded up to 15 mod 16, or half again the old capacity if that
     /// is more. _Right may be this same string.
     /// </summary>
-    unsafe internal static std.ch *ffv(std.ch *e, uint _Off, std.ch *_Right, uint _Roff, uint _Count)
+    unsafe internal static std.basic_string_char *ffv(std.basic_string_char *e, uint _Off, std.basic_string_char *_Right, uint _Roff, uint _Count)
     {
         uint _Mysize = *(uint *)((byte *)e + 16);
         uint _Rsize = *(uint *)((byte *)_Right + 16);
@@ -532,12 +532,12 @@ partial class Module1
                 {
                     _Newres = _Myres <= 4294967294u - _Myres / 2 ? _Myres + _Myres / 2 : 4294967294u;
                 }
-                sbyte *_Ptr = AllocateChars((std.et *)e, _Newres + 1);
+                sbyte *_Ptr = AllocateChars((std.allocator_char *)e, _Newres + 1);
                 sbyte *_Old = _Myres >= 16u ? (sbyte *)*(int *)e : (sbyte *)e;
                 memmove(_Ptr, _Old, _Mysize + 1);
                 if (_Myres >= 16u)
                 {
-                    DeallocateChars((std.et *)e, _Old, _Myres + 1);
+                    DeallocateChars((std.allocator_char *)e, _Old, _Myres + 1);
                 }
                 *(int *)e = (int)_Ptr;
                 *(uint *)((byte *)e + 20) = _Newres;
@@ -569,7 +569,7 @@ partial class Module1
         _Data[_Num] = 0;
         return e;
     }
-    unsafe internal static std.aqe *kxg(std.aqe *e)
+    unsafe internal static std.allocator_SeqFileInfo *kxg(std.allocator_SeqFileInfo *e)
     {
         return e;
     }
@@ -579,8 +579,8 @@ partial class Module1
         {
             do
             {
-                CopyConstructString((std.ch *)_Dest, (std.ch *)_First);
-                CopyConstructString((std.ch *)((byte *)_Dest + 24), (std.ch *)((byte *)_First + 24));
+                CopyConstructString((std.basic_string_char *)_Dest, (std.basic_string_char *)_First);
+                CopyConstructString((std.basic_string_char *)((byte *)_Dest + 24), (std.basic_string_char *)((byte *)_First + 24));
                 _Dest = (SeqFileInfo *)((byte *)_Dest + 48);
                 _First = (SeqFileInfo *)((byte *)_First + 48);
             }
@@ -592,7 +592,7 @@ partial class Module1
     {
         return _Arg;
     }
-    unsafe internal static void SeqFileAllocatorTraitsConstructCopy(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    unsafe internal static void SeqFileAllocatorTraitsConstructCopy(std.allocator_SeqFileInfo *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
     {
         SeqFileInfo *_Tmp = _Ptr;
         bool _Ok = false;
@@ -620,7 +620,7 @@ partial class Module1
     {
         return _Arg;
     }
-    unsafe internal static void kxm(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    unsafe internal static void kxm(std.allocator_SeqFileInfo *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
     {
         SeqFileInfo *_Tmp = _Ptr;
         bool _Ok = false;
@@ -644,7 +644,7 @@ partial class Module1
             }
         }
     }
-    unsafe internal static void kxn(SeqFileInfo *_First, SeqFileInfo *_Last, std.aqb *_Al, std.bh __unnamed003)
+    unsafe internal static void kxn(SeqFileInfo *_First, SeqFileInfo *_Last, std._Wrap_alloc_SeqFileInfo *_Al, std.false_type __unnamed003)
     {
         if (_First != _Last)
         {
@@ -658,15 +658,15 @@ partial class Module1
     }
     unsafe internal static SeqFileInfo *kxp(SeqFileInfo *_Next, SeqFileInfo *_Val)
     {
-        CopyConstructString((std.ch *)_Next, (std.ch *)_Val);
-        CopyConstructString((std.ch *)((byte *)_Next + 24), (std.ch *)((byte *)_Val + 24));
+        CopyConstructString((std.basic_string_char *)_Next, (std.basic_string_char *)_Val);
+        CopyConstructString((std.basic_string_char *)((byte *)_Next + 24), (std.basic_string_char *)((byte *)_Val + 24));
         return _Next;
     }
     unsafe internal static SeqFileInfo *kxq(SeqFileInfo *_Arg)
     {
         return _Arg;
     }
-    unsafe internal static void kxr(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    unsafe internal static void kxr(std.allocator_SeqFileInfo *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
     {
         SeqFileInfo *_Tmp = _Ptr;
         bool _Ok = false;
@@ -690,7 +690,7 @@ partial class Module1
             }
         }
     }
-    unsafe internal static void kxs(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    unsafe internal static void kxs(std.allocator_SeqFileInfo *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Val)
     {
         SeqFileInfo *_Tmp = _Ptr;
         bool _Ok = false;
@@ -714,7 +714,7 @@ partial class Module1
             }
         }
     }
-    unsafe internal static void SeqFileVectorAllocatorDestroy(std.aqb *e, SeqFileInfo *_Ptr)
+    unsafe internal static void SeqFileVectorAllocatorDestroy(std._Wrap_alloc_SeqFileInfo *e, SeqFileInfo *_Ptr)
     {
         kyb(_Ptr, 0u);
     }
@@ -727,11 +727,11 @@ partial class Module1
         *_Dest = _Src;
         return _Dest;
     }
-    unsafe internal static void SeqFileAllocatorTraitsDestroy(std.aqe *_Al, SeqFileInfo *_Ptr)
+    unsafe internal static void SeqFileAllocatorTraitsDestroy(std.allocator_SeqFileInfo *_Al, SeqFileInfo *_Ptr)
     {
         kyb(_Ptr, 0u);
     }
-    unsafe internal static void SeqFileAllocatorDestroy(std.aqe *e, SeqFileInfo *_Ptr)
+    unsafe internal static void SeqFileAllocatorDestroy(std.allocator_SeqFileInfo *e, SeqFileInfo *_Ptr)
     {
         kyb(_Ptr, 0u);
     }
@@ -741,15 +741,15 @@ partial class Module1
     /// </summary>
     unsafe internal static void *kyb(SeqFileInfo *_Ptr, uint _Flags)
     {
-        ResetString((std.ch *)((byte *)_Ptr + 24), true, 0u);
-        ResetString((std.ch *)_Ptr, true, 0u);
+        ResetString((std.basic_string_char *)((byte *)_Ptr + 24), true, 0u);
+        ResetString((std.basic_string_char *)_Ptr, true, 0u);
         if ((_Flags & 1u) != 0)
         {
             delete((void *)_Ptr);
         }
         return _Ptr;
     }
-    unsafe internal static void SeqFileVectorAllocatorConstructMove(std.aqb *e, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
+    unsafe internal static void SeqFileVectorAllocatorConstructMove(std._Wrap_alloc_SeqFileInfo *e, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
     {
         if (_Ptr != null)
         {
@@ -761,22 +761,22 @@ partial class Module1
     /// </summary>
     unsafe internal static SeqFileInfo *lya(SeqFileInfo *_Ptr, SeqFileInfo *_Other)
     {
-        MoveString((std.ch *)_Ptr, (std.ch *)_Other);
-        MoveString((std.ch *)((byte *)_Ptr + 24), (std.ch *)((byte *)_Other + 24));
+        MoveString((std.basic_string_char *)_Ptr, (std.basic_string_char *)_Other);
+        MoveString((std.basic_string_char *)((byte *)_Ptr + 24), (std.basic_string_char *)((byte *)_Other + 24));
         return _Ptr;
     }
     unsafe internal static SeqFileInfo *kyc(SeqFileInfo *_Arg)
     {
         return _Arg;
     }
-    unsafe internal static void SeqFileAllocatorTraitsConstructMove(std.aqe *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
+    unsafe internal static void SeqFileAllocatorTraitsConstructMove(std.allocator_SeqFileInfo *_Al, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
     {
         if (_Ptr != null)
         {
             lya(_Ptr, _Other);
         }
     }
-    unsafe internal static void SeqFileAllocatorConstructMove(std.aqe *e, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
+    unsafe internal static void SeqFileAllocatorConstructMove(std.allocator_SeqFileInfo *e, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
     {
         if (_Ptr != null)
         {
@@ -1046,123 +1046,123 @@ partial class Module1
     /// Both words start at 0, so the count at offset 4 is empty before lbe supplies the head node
     /// stored at offset 0.
     /// </summary>
-    unsafe internal static std.aru *kzl(std.aru *e)
+    unsafe internal static std.map_int_int *kzl(std.map_int_int *e)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
-        *(std.ase **)e = lbe((std.ash *)e);
+        *(std._Tree_node_int_int **)e = lbe((std._Tree_comp_alloc_int_int *)e);
         return e;
     }
-    unsafe internal static std.ase *kzm(std.asd *e)
+    unsafe internal static std._Tree_node_int_int *kzm(std._Tree_unchecked_const_iterator_int_int *e)
     {
-        return *(std.ase **)e;
+        return *(std._Tree_node_int_int **)e;
     }
-    unsafe internal static std.asg *kzn(std.asf *e)
+    unsafe internal static std.pair_const_int_int *kzn(std._Tree_iterator_int_int *e)
     {
-        return (std.asg *)(*(byte **)e + 16);
+        return (std.pair_const_int_int *)(*(byte **)e + 16);
     }
     /// <summary>
     /// Iterators are equal only when they hold the same node pointer.
     /// </summary>
-    unsafe internal static bool KindMapIteratorEqual(std.asa *e, std.asa *_Right)
+    unsafe internal static bool KindMapIteratorEqual(std._Tree_const_iterator_int_int *e, std._Tree_const_iterator_int_int *_Right)
     {
         return *(int *)e == *(int *)_Right;
     }
-    unsafe internal static std.vo *kzp(std.ash *e)
+    unsafe internal static std.less_int *kzp(std._Tree_comp_alloc_int_int *e)
     {
-        return (std.vo *)e;
+        return (std.less_int *)e;
     }
-    unsafe internal static void KindMapFreeHead(std.ash *e)
+    unsafe internal static void KindMapFreeHead(std._Tree_comp_alloc_int_int *e)
     {
         DeallocateBytes(*(void **)e, 1u, 24u);
     }
-    unsafe internal static int *kzr(std.asc *e, std.ase *_Pnode)
+    unsafe internal static int *kzr(std._Tree_int_int *e, std._Tree_node_int_int *_Pnode)
     {
         return (int *)((byte *)_Pnode + 16);
     }
-    unsafe internal static std.asf *kzt(std.asc *e, std.asf *_WhereArg, int *_Keyval)
+    unsafe internal static std._Tree_iterator_int_int *kzt(std._Tree_int_int *e, std._Tree_iterator_int_int *_WhereArg, int *_Keyval)
     {
-        *(std.ase **)_WhereArg = lcb(e, _Keyval);
+        *(std._Tree_node_int_int **)_WhereArg = lcb(e, _Keyval);
         return _WhereArg;
     }
     /// <summary>
     /// The first node whose key is not less than *_Keyval, or the head node when there is none.
     /// </summary>
-    unsafe internal static std.ase *lcb(std.asc *e, int *_Keyval)
+    unsafe internal static std._Tree_node_int_int *lcb(std._Tree_int_int *e, int *_Keyval)
     {
-        std.ase *_Wherenode = (std.ase *)*(int *)e;
-        std.ase *_Pnode = (std.ase *)*(int *)((byte *)_Wherenode + 4);
+        std._Tree_node_int_int *_Wherenode = (std._Tree_node_int_int *)*(int *)e;
+        std._Tree_node_int_int *_Pnode = (std._Tree_node_int_int *)*(int *)((byte *)_Wherenode + 4);
         while (*((sbyte *)_Pnode + 13) == 0)
         {
             if (KindMapKeyLess(e, kzr(e, _Pnode), _Keyval))
             {
-                _Pnode = (std.ase *)*(int *)((byte *)_Pnode + 8);
+                _Pnode = (std._Tree_node_int_int *)*(int *)((byte *)_Pnode + 8);
             }
             else
             {
                 _Wherenode = _Pnode;
-                _Pnode = (std.ase *)*(int *)_Pnode;
+                _Pnode = (std._Tree_node_int_int *)*(int *)_Pnode;
             }
         }
         return _Wherenode;
     }
-    unsafe internal static std.asf *kzu(std.asc *e, std.asf *_WhereArg)
+    unsafe internal static std._Tree_iterator_int_int *kzu(std._Tree_int_int *e, std._Tree_iterator_int_int *_WhereArg)
     {
         *(int *)_WhereArg = *(int *)e;
         return _WhereArg;
     }
-    unsafe internal static std.asc *kzv(std.asc *e, std.vo *_Parg)
+    unsafe internal static std._Tree_int_int *kzv(std._Tree_int_int *e, std.less_int *_Parg)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
-        *(std.ase **)e = lbe((std.ash *)e);
+        *(std._Tree_node_int_int **)e = lbe((std._Tree_comp_alloc_int_int *)e);
         return e;
     }
-    unsafe internal static std.asg *kzw(std.asg *_Val)
+    unsafe internal static std.pair_const_int_int *kzw(std.pair_const_int_int *_Val)
     {
         return _Val;
     }
-    unsafe internal static std.vo *kzx(std.asj *e)
+    unsafe internal static std.less_int *kzx(std._Compressed_pair_less_int_int *e)
     {
-        return (std.vo *)e;
+        return (std.less_int *)e;
     }
-    unsafe internal static std.asg *kzy(std.asf *e)
+    unsafe internal static std.pair_const_int_int *kzy(std._Tree_iterator_int_int *e)
     {
-        return (std.asg *)(*(byte **)e + 16);
+        return (std.pair_const_int_int *)(*(byte **)e + 16);
     }
-    unsafe internal static std.asf *kzz(std.asf *e, std.ase *_Pnode, std.ask *_Plist)
+    unsafe internal static std._Tree_iterator_int_int *kzz(std._Tree_iterator_int_int *e, std._Tree_node_int_int *_Pnode, std._Tree_val_int_int *_Plist)
     {
-        *(std.ase **)e = _Pnode;
+        *(std._Tree_node_int_int **)e = _Pnode;
         return e;
     }
-    unsafe internal static std.ase **laa(std.ash *e)
+    unsafe internal static std._Tree_node_int_int **laa(std._Tree_comp_alloc_int_int *e)
     {
-        return (std.ase **)e;
+        return (std._Tree_node_int_int **)e;
     }
-    unsafe internal static std.ask *lab(std.ash *e)
+    unsafe internal static std._Tree_val_int_int *lab(std._Tree_comp_alloc_int_int *e)
     {
-        return (std.ask *)e;
+        return (std._Tree_val_int_int *)e;
     }
     /// <summary>
     /// Nodes are freed one at a time, 24 bytes each.
     /// </summary>
-    unsafe internal static void KindMapFreeNode(std.ash *e, std.ase *_Pnode)
+    unsafe internal static void KindMapFreeNode(std._Tree_comp_alloc_int_int *e, std._Tree_node_int_int *_Pnode)
     {
         DeallocateBytes((void *)_Pnode, 1u, 24u);
     }
-    unsafe internal static std.ash *lad(std.ash *e, std.vo *_Parg)
+    unsafe internal static std._Tree_comp_alloc_int_int *lad(std._Tree_comp_alloc_int_int *e, std.less_int *_Parg)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
-        *(std.ase **)e = lbe(e);
+        *(std._Tree_node_int_int **)e = lbe(e);
         return e;
     }
     /// <summary>
     /// A new head node: its left, parent and right links point to itself, black, and marked nil.
     /// </summary>
-    unsafe internal static std.ase *lbe(std.ash *e)
+    unsafe internal static std._Tree_node_int_int *lbe(std._Tree_comp_alloc_int_int *e)
     {
-        std.ase *_Pnode = lbt(laq(e), 1u);
+        std._Tree_node_int_int *_Pnode = lbt(laq(e), 1u);
         *(int *)_Pnode = (int)_Pnode;
         *(int *)((byte *)_Pnode + 4) = (int)_Pnode;
         *(int *)((byte *)_Pnode + 8) = (int)_Pnode;
@@ -1170,102 +1170,102 @@ partial class Module1
         *((byte *)_Pnode + 13) = 1;
         return _Pnode;
     }
-    unsafe internal static std.asg *lae(std.ase *_Pnode)
+    unsafe internal static std.pair_const_int_int *lae(std._Tree_node_int_int *_Pnode)
     {
-        return (std.asg *)((byte *)_Pnode + 16);
+        return (std.pair_const_int_int *)((byte *)_Pnode + 16);
     }
-    unsafe internal static int *laf(std.asc *e, std.asg *_Val)
+    unsafe internal static int *laf(std._Tree_int_int *e, std.pair_const_int_int *_Val)
     {
         return (int *)_Val;
     }
-    unsafe internal static std.asl *lai(std.asj *e)
+    unsafe internal static std._Compressed_pair_Tree_val_int_int *lai(std._Compressed_pair_less_int_int *e)
     {
-        return (std.asl *)e;
+        return (std._Compressed_pair_Tree_val_int_int *)e;
     }
-    unsafe internal static std.ask *laj(std.asl *e)
+    unsafe internal static std._Tree_val_int_int *laj(std._Compressed_pair_Tree_val_int_int *e)
     {
-        return (std.ask *)e;
+        return (std._Tree_val_int_int *)e;
     }
-    unsafe internal static bool KindMapIteratorNotEqual(std.asa *e, std.asa *_Right)
+    unsafe internal static bool KindMapIteratorNotEqual(std._Tree_const_iterator_int_int *e, std._Tree_const_iterator_int_int *_Right)
     {
         return *(int *)e != *(int *)_Right;
     }
-    unsafe internal static std.asg *lam(std.asa *e)
+    unsafe internal static std.pair_const_int_int *lam(std._Tree_const_iterator_int_int *e)
     {
-        return (std.asg *)(*(byte **)e + 16);
+        return (std.pair_const_int_int *)(*(byte **)e + 16);
     }
-    unsafe internal static std.asa *lan(std.asa *e, std.ase *_Pnode, std.ask *_Plist)
+    unsafe internal static std._Tree_const_iterator_int_int *lan(std._Tree_const_iterator_int_int *e, std._Tree_node_int_int *_Pnode, std._Tree_val_int_int *_Plist)
     {
-        *(std.ase **)e = _Pnode;
+        *(std._Tree_node_int_int **)e = _Pnode;
         return e;
     }
-    unsafe internal static std.asg *lao(std.ase *_Pnode)
+    unsafe internal static std.pair_const_int_int *lao(std._Tree_node_int_int *_Pnode)
     {
-        return (std.asg *)((byte *)_Pnode + 16);
+        return (std.pair_const_int_int *)((byte *)_Pnode + 16);
     }
-    unsafe internal static void KindMapAllocatorDeallocate(std.asm *e, std.ase *_Ptr, uint _Count)
+    unsafe internal static void KindMapAllocatorDeallocate(std._Wrap_alloc_Tree_node_int_int *e, std._Tree_node_int_int *_Ptr, uint _Count)
     {
         DeallocateBytes((void *)_Ptr, _Count, 24u);
     }
-    unsafe internal static std.asm *laq(std.ash *e)
+    unsafe internal static std._Wrap_alloc_Tree_node_int_int *laq(std._Tree_comp_alloc_int_int *e)
     {
-        return (std.asm *)e;
+        return (std._Wrap_alloc_Tree_node_int_int *)e;
     }
-    unsafe internal static void KindMapInitHead(std.ash *e)
+    unsafe internal static void KindMapInitHead(std._Tree_comp_alloc_int_int *e)
     {
-        *(std.ase **)e = lbe(e);
+        *(std._Tree_node_int_int **)e = lbe(e);
     }
-    unsafe internal static std.ase **las(std.ase *_Pnode)
+    unsafe internal static std._Tree_node_int_int **las(std._Tree_node_int_int *_Pnode)
     {
-        return (std.ase **)((byte *)_Pnode + 8);
+        return (std._Tree_node_int_int **)((byte *)_Pnode + 8);
     }
-    unsafe internal static std.ase **lat(std.ase *_Pnode)
+    unsafe internal static std._Tree_node_int_int **lat(std._Tree_node_int_int *_Pnode)
     {
-        return (std.ase **)((byte *)_Pnode + 4);
+        return (std._Tree_node_int_int **)((byte *)_Pnode + 4);
     }
-    unsafe internal static std.ase **lau(std.ase *_Pnode)
+    unsafe internal static std._Tree_node_int_int **lau(std._Tree_node_int_int *_Pnode)
     {
-        return (std.ase **)_Pnode;
+        return (std._Tree_node_int_int **)_Pnode;
     }
-    unsafe internal static std.ase **lav(std.asc *e)
+    unsafe internal static std._Tree_node_int_int **lav(std._Tree_int_int *e)
     {
-        return (std.ase **)(*(byte **)e);
+        return (std._Tree_node_int_int **)(*(byte **)e);
     }
-    unsafe internal static std.asd *lax(std.asd *e, std.ase *_Pnode, std.ask *_Plist)
+    unsafe internal static std._Tree_unchecked_const_iterator_int_int *lax(std._Tree_unchecked_const_iterator_int_int *e, std._Tree_node_int_int *_Pnode, std._Tree_val_int_int *_Plist)
     {
-        *(std.ase **)e = _Pnode;
+        *(std._Tree_node_int_int **)e = _Pnode;
         return e;
     }
-    unsafe internal static std.asm *lay(std.asl *e)
+    unsafe internal static std._Wrap_alloc_Tree_node_int_int *lay(std._Compressed_pair_Tree_val_int_int *e)
     {
-        return (std.asm *)e;
+        return (std._Wrap_alloc_Tree_node_int_int *)e;
     }
-    unsafe internal static std.asa *lal(std.asa *e)
+    unsafe internal static std._Tree_const_iterator_int_int *lal(std._Tree_const_iterator_int_int *e)
     {
-        lbo((std.asd *)e);
+        lbo((std._Tree_unchecked_const_iterator_int_int *)e);
         return e;
     }
     /// <summary>
     /// Steps to the in-order successor. The head node (end) does not move.
     /// </summary>
-    unsafe internal static std.asd *lbo(std.asd *e)
+    unsafe internal static std._Tree_unchecked_const_iterator_int_int *lbo(std._Tree_unchecked_const_iterator_int_int *e)
     {
-        std.ase *_Ptr = (std.ase *)*(int *)e;
+        std._Tree_node_int_int *_Ptr = (std._Tree_node_int_int *)*(int *)e;
         if (*((sbyte *)_Ptr + 13) != 0)
         {
             return e;
         }
-        std.ase *_Pnode = (std.ase *)*(int *)((byte *)_Ptr + 8);
+        std._Tree_node_int_int *_Pnode = (std._Tree_node_int_int *)*(int *)((byte *)_Ptr + 8);
         if (*((sbyte *)_Pnode + 13) == 0)
         {
             while (*((sbyte *)*(int *)_Pnode + 13) == 0)
             {
-                _Pnode = (std.ase *)*(int *)_Pnode;
+                _Pnode = (std._Tree_node_int_int *)*(int *)_Pnode;
             }
         }
         else
         {
-            while (*((sbyte *)(_Pnode = (std.ase *)*(int *)((byte *)_Ptr + 4)) + 13) == 0 && _Ptr == (std.ase *)*(int *)((byte *)_Pnode + 8))
+            while (*((sbyte *)(_Pnode = (std._Tree_node_int_int *)*(int *)((byte *)_Ptr + 4)) + 13) == 0 && _Ptr == (std._Tree_node_int_int *)*(int *)((byte *)_Pnode + 8))
             {
                 _Ptr = _Pnode;
             }
@@ -1276,25 +1276,25 @@ partial class Module1
     /// <summary>
     /// Steps to the in-order predecessor. From the head node (end) it goes to the rightmost node.
     /// </summary>
-    unsafe internal static std.asd *lcz(std.asd *e)
+    unsafe internal static std._Tree_unchecked_const_iterator_int_int *lcz(std._Tree_unchecked_const_iterator_int_int *e)
     {
-        std.ase *_Ptr = (std.ase *)*(int *)e;
-        std.ase *_Pnode;
+        std._Tree_node_int_int *_Ptr = (std._Tree_node_int_int *)*(int *)e;
+        std._Tree_node_int_int *_Pnode;
         if (*((sbyte *)_Ptr + 13) != 0)
         {
-            _Pnode = (std.ase *)*(int *)((byte *)_Ptr + 8);
+            _Pnode = (std._Tree_node_int_int *)*(int *)((byte *)_Ptr + 8);
         }
         else if (*((sbyte *)*(int *)_Ptr + 13) == 0)
         {
-            _Pnode = (std.ase *)*(int *)_Ptr;
+            _Pnode = (std._Tree_node_int_int *)*(int *)_Ptr;
             while (*((sbyte *)*(int *)((byte *)_Pnode + 8) + 13) == 0)
             {
-                _Pnode = (std.ase *)*(int *)((byte *)_Pnode + 8);
+                _Pnode = (std._Tree_node_int_int *)*(int *)((byte *)_Pnode + 8);
             }
         }
         else
         {
-            while (*((sbyte *)(_Pnode = (std.ase *)*(int *)((byte *)_Ptr + 4)) + 13) == 0 && _Ptr == (std.ase *)*(int *)_Pnode)
+            while (*((sbyte *)(_Pnode = (std._Tree_node_int_int *)*(int *)((byte *)_Ptr + 4)) + 13) == 0 && _Ptr == (std._Tree_node_int_int *)*(int *)_Pnode)
             {
                 _Ptr = _Pnode;
             }
@@ -1302,99 +1302,99 @@ partial class Module1
         *(int *)e = (int)_Pnode;
         return e;
     }
-    unsafe internal static std.ase **laz(std.ase *_Pnode)
+    unsafe internal static std._Tree_node_int_int **laz(std._Tree_node_int_int *_Pnode)
     {
-        return (std.ase **)((byte *)_Pnode + 8);
+        return (std._Tree_node_int_int **)((byte *)_Pnode + 8);
     }
-    unsafe internal static std.ase **lba(std.ase *_Pnode)
+    unsafe internal static std._Tree_node_int_int **lba(std._Tree_node_int_int *_Pnode)
     {
-        return (std.ase **)((byte *)_Pnode + 4);
+        return (std._Tree_node_int_int **)((byte *)_Pnode + 4);
     }
-    unsafe internal static std.ase **lbb(std.ase *_Pnode)
+    unsafe internal static std._Tree_node_int_int **lbb(std._Tree_node_int_int *_Pnode)
     {
-        return (std.ase **)_Pnode;
+        return (std._Tree_node_int_int **)_Pnode;
     }
-    unsafe internal static void KindNodeAllocatorDeallocate(std.asn *e, std.ase *_Ptr, uint _Count)
+    unsafe internal static void KindNodeAllocatorDeallocate(std.allocator_Tree_node_int_int *e, std._Tree_node_int_int *_Ptr, uint _Count)
     {
         DeallocateBytes((void *)_Ptr, _Count, 24u);
     }
-    unsafe internal static uint *lbd(std.ash *e)
+    unsafe internal static uint *lbd(std._Tree_comp_alloc_int_int *e)
     {
         return (uint *)((byte *)e + 4);
     }
-    unsafe internal static std.ase **lyd(std.ash *e)
+    unsafe internal static std._Tree_node_int_int **lyd(std._Tree_comp_alloc_int_int *e)
     {
-        return (std.ase **)e;
+        return (std._Tree_node_int_int **)e;
     }
     /// <summary>
     /// Offset 13 is the byte that KindMapEraseSubtree treats as the stop marker.
     /// </summary>
-    unsafe internal static sbyte *lbh(std.ase *_Pnode)
+    unsafe internal static sbyte *lbh(std._Tree_node_int_int *_Pnode)
     {
         return (sbyte *)((byte *)_Pnode + 13);
     }
-    unsafe internal static sbyte *lbi(std.ase *_Pnode)
+    unsafe internal static sbyte *lbi(std._Tree_node_int_int *_Pnode)
     {
         return (sbyte *)((byte *)_Pnode + 12);
     }
-    unsafe internal static std.ase **lbk(std.asc *e)
+    unsafe internal static std._Tree_node_int_int **lbk(std._Tree_int_int *e)
     {
-        return (std.ase **)(*(byte **)e + 4);
+        return (std._Tree_node_int_int **)(*(byte **)e + 4);
     }
-    unsafe internal static std.ase **lbl(std.asc *e)
+    unsafe internal static std._Tree_node_int_int **lbl(std._Tree_int_int *e)
     {
-        return (std.ase **)(*(byte **)e + 8);
+        return (std._Tree_node_int_int **)(*(byte **)e + 8);
     }
     /// <summary>
     /// Frees a whole subtree of 24-byte nodes. A non-zero byte at offset 13 marks the stopping
     /// node, which is never freed here.
     /// </summary>
-    unsafe internal static void KindMapEraseSubtree(std.asc *e, std.ase *_Rootnode)
+    unsafe internal static void KindMapEraseSubtree(std._Tree_int_int *e, std._Tree_node_int_int *_Rootnode)
     {
-        std.ase *_Tree = _Rootnode;
+        std._Tree_node_int_int *_Tree = _Rootnode;
         if (*((sbyte *)_Rootnode + 13) == 0)
         {
             do
             {
                 // Recurses into the link at offset 8 but walks the link at offset 0 in a loop, so
                 // stack depth grows only with chains of offset-8 links.
-                KindMapEraseSubtree(e, (std.ase *)*(int *)((byte *)_Tree + 8));
+                KindMapEraseSubtree(e, (std._Tree_node_int_int *)*(int *)((byte *)_Tree + 8));
                 // The next node is read before the current one is freed. Swapping these two lines
                 // would read freed memory.
-                _Tree = (std.ase *)*(int *)_Tree;
+                _Tree = (std._Tree_node_int_int *)*(int *)_Tree;
                 DeallocateBytes((void *)_Rootnode, 1u, 24u);
                 _Rootnode = _Tree;
             }
             while (*((sbyte *)_Tree + 13) == 0);
         }
     }
-    unsafe internal static sbyte *lbr(std.ase *_Pnode)
+    unsafe internal static sbyte *lbr(std._Tree_node_int_int *_Pnode)
     {
         return (sbyte *)((byte *)_Pnode + 13);
     }
-    unsafe internal static sbyte *lbs(std.ase *_Pnode)
+    unsafe internal static sbyte *lbs(std._Tree_node_int_int *_Pnode)
     {
         return (sbyte *)((byte *)_Pnode + 12);
     }
-    unsafe internal static std.ase *lbt(std.asm *e, uint _Count)
+    unsafe internal static std._Tree_node_int_int *lbt(std._Wrap_alloc_Tree_node_int_int *e, uint _Count)
     {
-        return (std.ase *)AllocateBytes(_Count, 24u, true);
+        return (std._Tree_node_int_int *)AllocateBytes(_Count, 24u, true);
     }
-    unsafe internal static std.ask *lye(std.ash *e)
+    unsafe internal static std._Tree_val_int_int *lye(std._Tree_comp_alloc_int_int *e)
     {
-        return (std.ask *)e;
+        return (std._Tree_val_int_int *)e;
     }
-    unsafe internal static std.asl *lyf(std.asj *e)
+    unsafe internal static std._Compressed_pair_Tree_val_int_int *lyf(std._Compressed_pair_less_int_int *e)
     {
-        return (std.asl *)e;
+        return (std._Compressed_pair_Tree_val_int_int *)e;
     }
-    unsafe internal static std.ask *lyg(std.asl *e)
+    unsafe internal static std._Tree_val_int_int *lyg(std._Compressed_pair_Tree_val_int_int *e)
     {
-        return (std.ask *)e;
+        return (std._Tree_val_int_int *)e;
     }
-    unsafe internal static std.ase *lbu(std.asn *e, uint _Count)
+    unsafe internal static std._Tree_node_int_int *lbu(std.allocator_Tree_node_int_int *e, uint _Count)
     {
-        return (std.ase *)AllocateBytes(_Count, 24u, true);
+        return (std._Tree_node_int_int *)AllocateBytes(_Count, 24u, true);
     }
     unsafe internal static string ToManagedString(char *_from_object)
     {
@@ -1428,13 +1428,13 @@ partial class Module1
     /// Fills an 8-byte pair: the kind as an int key at offset 0 and the value at offset 4. Nodes
     /// carry this pair at offset 16.
     /// </summary>
-    unsafe internal static std.asg *lbx(std.asg *e, FFTKind *_Val1, int *_Val2)
+    unsafe internal static std.pair_const_int_int *lbx(std.pair_const_int_int *e, FFTKind *_Val1, int *_Val2)
     {
         *(int *)e = *(int *)_Val1;
         *(int *)((byte *)e + 4) = *_Val2;
         return e;
     }
-    unsafe internal static std.aso *lby(std.asc *e, std.aso *_Newnode, std.asg *_Val)
+    unsafe internal static std.pair_Tree_iterator_int_int_bool *lby(std._Tree_int_int *e, std.pair_Tree_iterator_int_int_bool *_Newnode, std.pair_const_int_int *_Val)
     {
         std._Nil _Leavealone = new std._Nil();
         lcn(e, _Newnode, false, _Val, _Leavealone);
@@ -1445,28 +1445,28 @@ partial class Module1
     /// whether it was inserted. _Leftish sends an equal key left while searching; a _Nil _Node
     /// means the node is bought from _Val only when it is inserted.
     /// </summary>
-    unsafe internal static std.aso *lcn(std.asc *e, std.aso *_Result, bool _Leftish, std.asg *_Val, std._Nil _Node)
+    unsafe internal static std.pair_Tree_iterator_int_int_bool *lcn(std._Tree_int_int *e, std.pair_Tree_iterator_int_int_bool *_Result, bool _Leftish, std.pair_const_int_int *_Val, std._Nil _Node)
     {
-        std.ase *_Head = (std.ase *)*(int *)e;
-        std.ase *_Trynode = (std.ase *)*(int *)((byte *)_Head + 4);
-        std.ase *_Wherenode = _Head;
+        std._Tree_node_int_int *_Head = (std._Tree_node_int_int *)*(int *)e;
+        std._Tree_node_int_int *_Trynode = (std._Tree_node_int_int *)*(int *)((byte *)_Head + 4);
+        std._Tree_node_int_int *_Wherenode = _Head;
         bool _Addleft = true;
         while (*((sbyte *)_Trynode + 13) == 0)
         {
             _Wherenode = _Trynode;
             _Addleft = _Leftish ? !KindMapKeyLess(e, kzr(e, _Trynode), laf(e, _Val)) : KindMapKeyLess(e, laf(e, _Val), kzr(e, _Trynode));
-            _Trynode = (std.ase *)*(int *)((byte *)_Trynode + (_Addleft ? 0 : 8));
+            _Trynode = (std._Tree_node_int_int *)*(int *)((byte *)_Trynode + (_Addleft ? 0 : 8));
         }
         // The key is new when the node before the insertion place (if any) has a smaller key.
-        if (!_Addleft || _Wherenode != (std.ase *)*(int *)_Head)
+        if (!_Addleft || _Wherenode != (std._Tree_node_int_int *)*(int *)_Head)
         {
-            std.asf _Where;
+            std._Tree_iterator_int_int _Where;
             *(int *)&_Where = (int)_Wherenode;
             if (_Addleft)
             {
                 lct(&_Where);
             }
-            if (!KindMapKeyLess(e, kzr(e, (std.ase *)*(int *)&_Where), laf(e, _Val)))
+            if (!KindMapKeyLess(e, kzr(e, (std._Tree_node_int_int *)*(int *)&_Where), laf(e, _Val)))
             {
                 *(int *)_Result = *(int *)&_Where;
                 *((byte *)_Result + 4) = 0;
@@ -1480,7 +1480,7 @@ partial class Module1
                 _Xlength_error((sbyte *)_Msg);
             }
         }
-        std.ase *_Newnode = ldk(e, _Node, _Val);
+        std._Tree_node_int_int *_Newnode = ldk(e, _Node, _Val);
         *(uint *)((byte *)e + 4) += 1u;
         *(int *)((byte *)_Newnode + 4) = (int)_Wherenode;
         if (_Wherenode == _Head)
@@ -1492,7 +1492,7 @@ partial class Module1
         else if (_Addleft)
         {
             *(int *)_Wherenode = (int)_Newnode;
-            if (_Wherenode == (std.ase *)*(int *)_Head)
+            if (_Wherenode == (std._Tree_node_int_int *)*(int *)_Head)
             {
                 *(int *)_Head = (int)_Newnode;
             }
@@ -1500,18 +1500,18 @@ partial class Module1
         else
         {
             *(int *)((byte *)_Wherenode + 8) = (int)_Newnode;
-            if (_Wherenode == (std.ase *)*(int *)((byte *)_Head + 8))
+            if (_Wherenode == (std._Tree_node_int_int *)*(int *)((byte *)_Head + 8))
             {
                 *(int *)((byte *)_Head + 8) = (int)_Newnode;
             }
         }
-        std.ase *_Pnode = _Newnode;
-        std.ase *_Parent;
-        while (*((byte *)(_Parent = (std.ase *)*(int *)((byte *)_Pnode + 4)) + 12) == 0)
+        std._Tree_node_int_int *_Pnode = _Newnode;
+        std._Tree_node_int_int *_Parent;
+        while (*((byte *)(_Parent = (std._Tree_node_int_int *)*(int *)((byte *)_Pnode + 4)) + 12) == 0)
         {
-            std.ase *_Grand = (std.ase *)*(int *)((byte *)_Parent + 4);
-            bool _Leftside = _Parent == (std.ase *)*(int *)_Grand;
-            std.ase *_Uncle = (std.ase *)*(int *)((byte *)_Grand + (_Leftside ? 8 : 0));
+            std._Tree_node_int_int *_Grand = (std._Tree_node_int_int *)*(int *)((byte *)_Parent + 4);
+            bool _Leftside = _Parent == (std._Tree_node_int_int *)*(int *)_Grand;
+            std._Tree_node_int_int *_Uncle = (std._Tree_node_int_int *)*(int *)((byte *)_Grand + (_Leftside ? 8 : 0));
             if (*((byte *)_Uncle + 12) == 0)
             {
                 // Red parent and red uncle: both turn black and the red moves up to the grandparent.
@@ -1522,13 +1522,13 @@ partial class Module1
             }
             else
             {
-                if (_Pnode == (std.ase *)*(int *)((byte *)_Parent + (_Leftside ? 8 : 0)))
+                if (_Pnode == (std._Tree_node_int_int *)*(int *)((byte *)_Parent + (_Leftside ? 8 : 0)))
                 {
                     _Pnode = _Parent;
                     lcnRotate(e, _Pnode, _Leftside);
                 }
-                _Parent = (std.ase *)*(int *)((byte *)_Pnode + 4);
-                _Grand = (std.ase *)*(int *)((byte *)_Parent + 4);
+                _Parent = (std._Tree_node_int_int *)*(int *)((byte *)_Pnode + 4);
+                _Grand = (std._Tree_node_int_int *)*(int *)((byte *)_Parent + 4);
                 *((byte *)_Parent + 12) = 1;
                 *((byte *)_Grand + 12) = 0;
                 lcnRotate(e, _Grand, !_Leftside);
@@ -1543,25 +1543,25 @@ partial class Module1
     /// Rotates at _Wherenode: with _Toleft its right child rises into its place, otherwise its
     /// left child does.
     /// </summary>
-    unsafe private static void lcnRotate(std.asc *e, std.ase *_Wherenode, bool _Toleft)
+    unsafe private static void lcnRotate(std._Tree_int_int *e, std._Tree_node_int_int *_Wherenode, bool _Toleft)
     {
         int _Up = _Toleft ? 8 : 0;
         int _Down = 8 - _Up;
-        std.ase *_Head = (std.ase *)*(int *)e;
-        std.ase *_Pnode = (std.ase *)*(int *)((byte *)_Wherenode + _Up);
-        std.ase *_Inner = (std.ase *)*(int *)((byte *)_Pnode + _Down);
+        std._Tree_node_int_int *_Head = (std._Tree_node_int_int *)*(int *)e;
+        std._Tree_node_int_int *_Pnode = (std._Tree_node_int_int *)*(int *)((byte *)_Wherenode + _Up);
+        std._Tree_node_int_int *_Inner = (std._Tree_node_int_int *)*(int *)((byte *)_Pnode + _Down);
         *(int *)((byte *)_Wherenode + _Up) = (int)_Inner;
         if (*((sbyte *)_Inner + 13) == 0)
         {
             *(int *)((byte *)_Inner + 4) = (int)_Wherenode;
         }
-        std.ase *_Parent = (std.ase *)*(int *)((byte *)_Wherenode + 4);
+        std._Tree_node_int_int *_Parent = (std._Tree_node_int_int *)*(int *)((byte *)_Wherenode + 4);
         *(int *)((byte *)_Pnode + 4) = (int)_Parent;
-        if (_Wherenode == (std.ase *)*(int *)((byte *)_Head + 4))
+        if (_Wherenode == (std._Tree_node_int_int *)*(int *)((byte *)_Head + 4))
         {
             *(int *)((byte *)_Head + 4) = (int)_Pnode;
         }
-        else if (_Wherenode == (std.ase *)*(int *)_Parent)
+        else if (_Wherenode == (std._Tree_node_int_int *)*(int *)_Parent)
         {
             *(int *)_Parent = (int)_Pnode;
         }
@@ -1582,7 +1582,7 @@ partial class Module1
     unsafe internal static FFTContainerDetailSettings *irl(FFTContainerDetailSettings *e)
     {
         *(int *)((byte *)e + 44) = (int)GlobalCamera();
-        kzl((std.aru *)((byte *)e + 48));
+        kzl((std.map_int_int *)((byte *)e + 48));
         *(int *)((byte *)e + 96) = 0;
         *(int *)((byte *)e + 100) = 0;
         DetailSettingsRebuild((FFTContainerDataSource *)e);
@@ -1606,19 +1606,19 @@ partial class Module1
     /// </summary>
     unsafe internal static void DetailSettingsRebuild(FFTContainerDataSource *e)
     {
-        std.asc *map = (std.asc *)((byte *)e + 48);
+        std._Tree_int_int *map = (std._Tree_int_int *)((byte *)e + 48);
         CFFCamera *camera = (CFFCamera *)*(int *)((byte *)e + 44);
         var kept = new System.Collections.Generic.Dictionary<int, int>();
-        std.ase *head = (std.ase *)*(int *)map;
-        for (std.ase *node = (std.ase *)*(int *)head; node != head; )
+        std._Tree_node_int_int *head = (std._Tree_node_int_int *)*(int *)map;
+        for (std._Tree_node_int_int *node = (std._Tree_node_int_int *)*(int *)head; node != head; )
         {
             kept[*(int *)((byte *)node + 16)] = *(int *)((byte *)node + 20);
-            std.asd it;
+            std._Tree_unchecked_const_iterator_int_int it;
             *(int *)&it = (int)node;
             lbo(&it);
-            node = (std.ase *)*(int *)&it;
+            node = (std._Tree_node_int_int *)*(int *)&it;
         }
-        KindMapEraseSubtree(map, (std.ase *)*(int *)((byte *)head + 4));
+        KindMapEraseSubtree(map, (std._Tree_node_int_int *)*(int *)((byte *)head + 4));
         *(int *)head = (int)head;
         *(int *)((byte *)head + 4) = (int)head;
         *(int *)((byte *)head + 8) = (int)head;
@@ -1634,8 +1634,8 @@ partial class Module1
                 FFTKind kind = (FFTKind)detailSettingKinds[i, 0];
                 int control;
                 kept.TryGetValue((int)kind, out control);
-                std.asg pair;
-                std.aso result;
+                std.pair_const_int_int pair;
+                std.pair_Tree_iterator_int_int_bool result;
                 lbx(&pair, &kind, &control);
                 lby(map, &result, &pair);
             }
@@ -1649,44 +1649,44 @@ partial class Module1
     /// </summary>
     unsafe internal static int *search_kvL(FFTContainerDataSource *e, FFTKind kind)
     {
-        std.asc *map = (std.asc *)((byte *)e + 48);
+        std._Tree_int_int *map = (std._Tree_int_int *)((byte *)e + 48);
         int key = (int)kind;
-        std.ase *node = lcb(map, &key);
-        if (node == (std.ase *)*(int *)map || *(int *)((byte *)node + 16) != key)
+        std._Tree_node_int_int *node = lcb(map, &key);
+        if (node == (std._Tree_node_int_int *)*(int *)map || *(int *)((byte *)node + 16) != key)
         {
             return null;
         }
         return (int *)((byte *)node + 20);
     }
 
-    unsafe internal static std.asg *lcc(std.asg *_Val)
+    unsafe internal static std.pair_const_int_int *lcc(std.pair_const_int_int *_Val)
     {
         return _Val;
     }
-    unsafe internal static std.ase **lcd(std.ase **_Arg)
+    unsafe internal static std._Tree_node_int_int **lcd(std._Tree_node_int_int **_Arg)
     {
         return _Arg;
     }
-    unsafe internal static void KindMapAllocatorDestroyLink(std.asm *e, std.ase **_Ptr)
+    unsafe internal static void KindMapAllocatorDestroyLink(std._Wrap_alloc_Tree_node_int_int *e, std._Tree_node_int_int **_Ptr)
     {
     }
-    unsafe internal static std.asj *lcf(std.asj *e, std._One_then_variadic_args_t __unnamed000, std.vo *_Val1, std._Zero_then_variadic_args_t *_Val2)
+    unsafe internal static std._Compressed_pair_less_int_int *lcf(std._Compressed_pair_less_int_int *e, std._One_then_variadic_args_t __unnamed000, std.less_int *_Val1, std._Zero_then_variadic_args_t *_Val2)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
         return e;
     }
-    unsafe internal static int *lcg(std.asg *_Val)
+    unsafe internal static int *lcg(std.pair_const_int_int *_Val)
     {
         return (int *)_Val;
     }
-    unsafe internal static void KindMapAllocatorDestroyValue(std.asm *e, std.asg *_Ptr)
+    unsafe internal static void KindMapAllocatorDestroyValue(std._Wrap_alloc_Tree_node_int_int *e, std.pair_const_int_int *_Ptr)
     {
     }
     /// <summary>
     /// A null target is skipped; otherwise the pointer is copied over.
     /// </summary>
-    unsafe internal static void KindMapAllocatorConstructLink(std.asm *e, std.ase **_Ptr, std.ase **_Val)
+    unsafe internal static void KindMapAllocatorConstructLink(std._Wrap_alloc_Tree_node_int_int *e, std._Tree_node_int_int **_Ptr, std._Tree_node_int_int **_Val)
     {
         if (_Ptr != null)
         {
@@ -1696,17 +1696,17 @@ partial class Module1
     /// <summary>
     /// Keys are ordered by plain int less-than, so keys equal as ints compare neither way.
     /// </summary>
-    unsafe internal static bool KindMapKeyLess(std.asc *e, int *_Left, int *_Right)
+    unsafe internal static bool KindMapKeyLess(std._Tree_int_int *e, int *_Left, int *_Right)
     {
         return *_Left < *_Right;
     }
-    unsafe internal static std.vo *lyb(std.ash *e)
+    unsafe internal static std.less_int *lyb(std._Tree_comp_alloc_int_int *e)
     {
-        return (std.vo *)e;
+        return (std.less_int *)e;
     }
-    unsafe internal static std.vo *lyc(std.asj *e)
+    unsafe internal static std.less_int *lyc(std._Compressed_pair_less_int_int *e)
     {
-        return (std.vo *)e;
+        return (std.less_int *)e;
     }
     unsafe internal static FFTKind *lck(FFTKind *_Arg)
     {
@@ -1716,109 +1716,109 @@ partial class Module1
     {
         return _Arg;
     }
-    unsafe internal static std.asg *lcm(std.asg *_Arg)
+    unsafe internal static std.pair_const_int_int *lcm(std.pair_const_int_int *_Arg)
     {
         return _Arg;
     }
-    unsafe internal static void KindNodeAllocatorTraitsDestroyLink(std.asn *_Al, std.ase **_Ptr)
+    unsafe internal static void KindNodeAllocatorTraitsDestroyLink(std.allocator_Tree_node_int_int *_Al, std._Tree_node_int_int **_Ptr)
     {
     }
-    unsafe internal static std.asl *lcp(std.asl *e, std._Zero_then_variadic_args_t A_0)
+    unsafe internal static std._Compressed_pair_Tree_val_int_int *lcp(std._Compressed_pair_Tree_val_int_int *e, std._Zero_then_variadic_args_t A_0)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
         return e;
     }
-    unsafe internal static void KindNodeAllocatorTraitsDestroyValue(std.asn *_Al, std.asg *_Ptr)
+    unsafe internal static void KindNodeAllocatorTraitsDestroyValue(std.allocator_Tree_node_int_int *_Al, std.pair_const_int_int *_Ptr)
     {
     }
-    unsafe internal static std.ase **lcr(std.ase **_Arg)
+    unsafe internal static std._Tree_node_int_int **lcr(std._Tree_node_int_int **_Arg)
     {
         return _Arg;
     }
-    unsafe internal static void KindNodeAllocatorTraitsConstructLink(std.asn *_Al, std.ase **_Ptr, std.ase **_Val)
+    unsafe internal static void KindNodeAllocatorTraitsConstructLink(std.allocator_Tree_node_int_int *_Al, std._Tree_node_int_int **_Ptr, std._Tree_node_int_int **_Val)
     {
         if (_Ptr != null)
         {
             *_Ptr = *_Val;
         }
     }
-    unsafe internal static std.asf *lct(std.asf *e)
+    unsafe internal static std._Tree_iterator_int_int *lct(std._Tree_iterator_int_int *e)
     {
-        lcz((std.asd *)e);
+        lcz((std._Tree_unchecked_const_iterator_int_int *)e);
         return e;
     }
-    unsafe internal static std.ask *lcu(std.ask *e)
+    unsafe internal static std._Tree_val_int_int *lcu(std._Tree_val_int_int *e)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
         return e;
     }
-    unsafe internal static std.asm *lcv(std.asm *e)
+    unsafe internal static std._Wrap_alloc_Tree_node_int_int *lcv(std._Wrap_alloc_Tree_node_int_int *e)
     {
         return e;
     }
-    unsafe internal static void lcw(std.asc *e, std._Nil A_0)
+    unsafe internal static void lcw(std._Tree_int_int *e, std._Nil A_0)
     {
     }
-    unsafe internal static std.asa *lcx(std.asa *e)
+    unsafe internal static std._Tree_const_iterator_int_int *lcx(std._Tree_const_iterator_int_int *e)
     {
-        lcz((std.asd *)e);
+        lcz((std._Tree_unchecked_const_iterator_int_int *)e);
         return e;
     }
-    unsafe internal static std.asn *lcy(std.asn *e)
+    unsafe internal static std.allocator_Tree_node_int_int *lcy(std.allocator_Tree_node_int_int *e)
     {
         return e;
     }
-    unsafe internal static void KindNodeAllocatorDestroyLink(std.asn *e, std.ase **_Ptr)
+    unsafe internal static void KindNodeAllocatorDestroyLink(std.allocator_Tree_node_int_int *e, std._Tree_node_int_int **_Ptr)
     {
     }
-    unsafe internal static void KindNodeAllocatorDestroyValue(std.asn *e, std.asg *_Ptr)
+    unsafe internal static void KindNodeAllocatorDestroyValue(std.allocator_Tree_node_int_int *e, std.pair_const_int_int *_Ptr)
     {
     }
-    unsafe internal static void KindNodeAllocatorConstructLink(std.asn *e, std.ase **_Ptr, std.ase **_Val)
+    unsafe internal static void KindNodeAllocatorConstructLink(std.allocator_Tree_node_int_int *e, std._Tree_node_int_int **_Ptr, std._Tree_node_int_int **_Val)
     {
         if (_Ptr != null)
         {
             *_Ptr = *_Val;
         }
     }
-    unsafe internal static uint KindMapMaxSize(std.asc *e)
+    unsafe internal static uint KindMapMaxSize(std._Tree_int_int *e)
     {
         // 178956970 is the largest node count whose byte size still fits in 32 bits: 178956970 *
         // 24 = 4294967280.
         return (178956970u);
     }
-    unsafe internal static uint KindMapAllocatorMaxSize(std.asm *e, std._Nil A_0)
+    unsafe internal static uint KindMapAllocatorMaxSize(std._Wrap_alloc_Tree_node_int_int *e, std._Nil A_0)
     {
         return (178956970u);
     }
-    unsafe internal static std.asm *lyh(std.ash *e)
+    unsafe internal static std._Wrap_alloc_Tree_node_int_int *lyh(std._Tree_comp_alloc_int_int *e)
     {
-        return (std.asm *)e;
+        return (std._Wrap_alloc_Tree_node_int_int *)e;
     }
-    unsafe internal static std.asm *lyi(std.asl *e)
+    unsafe internal static std._Wrap_alloc_Tree_node_int_int *lyi(std._Compressed_pair_Tree_val_int_int *e)
     {
-        return (std.asm *)e;
+        return (std._Wrap_alloc_Tree_node_int_int *)e;
     }
-    unsafe internal static uint KindNodeAllocatorTraitsMaxSize(std.asn *_Al)
+    unsafe internal static uint KindNodeAllocatorTraitsMaxSize(std.allocator_Tree_node_int_int *_Al)
     {
         return (178956970u);
     }
-    unsafe internal static uint KindNodeAllocatorMaxSize(std.asn *e)
+    unsafe internal static uint KindNodeAllocatorMaxSize(std.allocator_Tree_node_int_int *e)
     {
         return (178956970u);
     }
-    unsafe internal static std.ase *ldk(std.asc *e, std._Nil __unnamed000, std.asg *_Val)
+    unsafe internal static std._Tree_node_int_int *ldk(std._Tree_int_int *e, std._Nil __unnamed000, std.pair_const_int_int *_Val)
     {
-        return ldn((std.ash *)e, _Val);
+        return ldn((std._Tree_comp_alloc_int_int *)e, _Val);
     }
     /// <summary>
     /// A new red node holding a copy of the pair *_Val at offset 16, its links pointing to the head.
     /// </summary>
-    unsafe internal static std.ase *ldn(std.ash *e, std.asg *_Val)
+    unsafe internal static std._Tree_node_int_int *ldn(std._Tree_comp_alloc_int_int *e, std.pair_const_int_int *_Val)
     {
-        std.ase *_Pnode = lbt(laq(e), 1u);
+        std._Tree_node_int_int *_Pnode = lbt(laq(e), 1u);
         int _Head = *(int *)e;
         *(int *)_Pnode = _Head;
         *(int *)((byte *)_Pnode + 4) = _Head;
@@ -1829,24 +1829,24 @@ partial class Module1
         *(int *)((byte *)_Pnode + 20) = *(int *)((byte *)_Val + 4);
         return _Pnode;
     }
-    unsafe internal static std.asf *ldl(std.asf *_Arg)
+    unsafe internal static std._Tree_iterator_int_int *ldl(std._Tree_iterator_int_int *_Arg)
     {
         return _Arg;
     }
-    unsafe internal static std.asf *ldm(std.asf *_Arg)
+    unsafe internal static std._Tree_iterator_int_int *ldm(std._Tree_iterator_int_int *_Arg)
     {
         return _Arg;
     }
-    unsafe internal static void ldo(std.ash *e, std.ase *_Pnode)
+    unsafe internal static void ldo(std._Tree_comp_alloc_int_int *e, std._Tree_node_int_int *_Pnode)
     {
         DeallocateBytes((void *)_Pnode, 1u, 24u);
     }
-    unsafe internal static std.qu *ggk(std.qb *e, std.qu *_Curpos)
+    unsafe internal static std._Vector_const_iterator_int *ggk(std.vector_int *e, std._Vector_const_iterator_int *_Curpos)
     {
         *(int *)_Curpos = *(int *)((byte *)e + 4);
         return _Curpos;
     }
-    unsafe internal static std.qu *ggl(std.qb *e, std.qu *_Curpos)
+    unsafe internal static std._Vector_const_iterator_int *ggl(std.vector_int *e, std._Vector_const_iterator_int *_Curpos)
     {
         *(int *)_Curpos = *(int *)e;
         return _Curpos;

@@ -1110,13 +1110,13 @@ partial class Module1
         return isNotMatched_1;
     }
 
-    internal static unsafe std.py* jvg(std.py* e)
+    internal static unsafe std._Vector_iterator_int* jvg(std._Vector_iterator_int* e)
     {
         *(int *)e = *(int *)e - 4;
         return e;
     }
 
-    internal static unsafe std.qu* jvh(std.qu* e)
+    internal static unsafe std._Vector_const_iterator_int* jvh(std._Vector_const_iterator_int* e)
     {
         *(int *)e = *(int *)e - 4;
         return e;
@@ -1817,12 +1817,12 @@ partial class Module1
         e->narrowWidth = (int) narrowWidth;
     }
 
-    internal static unsafe bool WinObjectIteratorNotEqual(std.akb* e, std.akb* _Right)
+    internal static unsafe bool WinObjectIteratorNotEqual(std._Vector_const_iterator_FFTWinObject* e, std._Vector_const_iterator_FFTWinObject* _Right)
     {
         return *(int *)e != *(int *)_Right;
     }
 
-    internal static unsafe FFTWinObject* WinObjectIteratorValue(std.akc* e)
+    internal static unsafe FFTWinObject* WinObjectIteratorValue(std._Vector_iterator_FFTWinObject* e)
     {
         return *(FFTWinObject **)e;
     }
@@ -1830,24 +1830,24 @@ partial class Module1
     /// <summary>
     /// Copies the word at offset 0 into offset 4.
     /// </summary>
-    internal static unsafe void ClearWinObjectVector(std.akd* e)
+    internal static unsafe void ClearWinObjectVector(std.vector_FFTWinObject* e)
     {
         *(int *)((byte *)e + 4) = *(int *)e;
     }
 
-    internal static unsafe std.akc* WinObjectVectorEnd(std.akd* e, std.akc* g)
+    internal static unsafe std._Vector_iterator_FFTWinObject* WinObjectVectorEnd(std.vector_FFTWinObject* e, std._Vector_iterator_FFTWinObject* g)
     {
         *(int *)g = *(int *)((byte *)e + 4);
         return g;
     }
 
-    internal static unsafe std.akc* WinObjectVectorBegin(std.akd* e, std.akc* g)
+    internal static unsafe std._Vector_iterator_FFTWinObject* WinObjectVectorBegin(std.vector_FFTWinObject* e, std._Vector_iterator_FFTWinObject* g)
     {
         *(int *)g = *(int *)e;
         return g;
     }
 
-    internal static unsafe void DestroyWinObjectVector(std.akd* e)
+    internal static unsafe void DestroyWinObjectVector(std.vector_FFTWinObject* e)
     {
         FreeWinObjectVector(e);
     }
@@ -1855,7 +1855,7 @@ partial class Module1
     /// <summary>
     /// Zeroes the three 32-bit words at offsets 0, 4 and 8.
     /// </summary>
-    internal static unsafe std.akd* InitWinObjectVector(std.akd* e)
+    internal static unsafe std.vector_FFTWinObject* InitWinObjectVector(std.vector_FFTWinObject* e)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
@@ -1869,7 +1869,7 @@ partial class Module1
         return _Val;
     }
 
-    internal static unsafe bool WinObjectIteratorEqual(std.akb *e, std.akb *_Right)
+    internal static unsafe bool WinObjectIteratorEqual(std._Vector_const_iterator_FFTWinObject *e, std._Vector_const_iterator_FFTWinObject *_Right)
     {
         return *(int *)e == *(int *)_Right;
     }
@@ -1877,29 +1877,29 @@ partial class Module1
     /// <summary>
     /// Advances the stored 32-bit value by 8.
     /// </summary>
-    internal static unsafe std.akc* WinObjectIteratorIncrement(std.akc* e)
+    internal static unsafe std._Vector_iterator_FFTWinObject* WinObjectIteratorIncrement(std._Vector_iterator_FFTWinObject* e)
     {
         *(int *)e = *(int *)e + 8;
         return e;
     }
 
-    internal static unsafe FFTWinObject* WinObjectIteratorPointer(std.akc *e)
+    internal static unsafe FFTWinObject* WinObjectIteratorPointer(std._Vector_iterator_FFTWinObject *e)
     {
         return *(FFTWinObject **) e;
     }
 
-    internal static unsafe std.akc* InitWinObjectIterator(std.akc* e, FFTWinObject* _Parg, std._Container_base0* _Pvector)
+    internal static unsafe std._Vector_iterator_FFTWinObject* InitWinObjectIterator(std._Vector_iterator_FFTWinObject* e, FFTWinObject* _Parg, std._Container_base0* _Pvector)
     {
         *(FFTWinObject **)e = _Parg;
         return e;
     }
 
-    internal static unsafe FFTWinObject** kci(std.akf* e)
+    internal static unsafe FFTWinObject** kci(std._Vector_alloc_FFTWinObject* e)
     {
         return (FFTWinObject**) ((byte*) e + 0x8);
     }
 
-    internal static unsafe FFTWinObject** kcj(std.akf *e)
+    internal static unsafe FFTWinObject** kcj(std._Vector_alloc_FFTWinObject *e)
     {
         return (FFTWinObject**) ((byte*) e + 0x4);
     }
@@ -1907,7 +1907,7 @@ partial class Module1
     /// <summary>
     /// Frees the vector's storage (8-byte elements) and leaves it empty.
     /// </summary>
-    internal static unsafe void FreeWinObjectVector(std.akd* e)
+    internal static unsafe void FreeWinObjectVector(std.vector_FFTWinObject* e)
     {
         uint first = (uint) *(int *)e;
 

@@ -145,24 +145,24 @@ internal partial class Module1 {
 		delete(_Ptr);
 	}
 	internal static unsafe std.cg* CopyTag(std.cg* self, std.cg* other) => self;
-	internal static unsafe void InitCapsInfo(CCapsInfo* self) => InitCapVector((std.cv*)self);
+	internal static unsafe void InitCapsInfo(CCapsInfo* self) => InitCapVector((std.vector_CapInfo*)self);
 	internal static unsafe void CopyCapsInfo(CCapsInfo* self, CCapsInfo* source) {
-		InitCapVector((std.cv*)self);
+		InitCapVector((std.vector_CapInfo*)self);
 		if (source != null)
-			AssignCapVector((std.cv*)self, (std.cv*)source);
+			AssignCapVector((std.vector_CapInfo*)self, (std.vector_CapInfo*)source);
 	}
 	/// <summary>
 	/// Copy assignment. The records are copied as plain bytes; new storage, of exactly the source's
 	/// size, is taken only when the current capacity is too small.
 	/// </summary>
-	internal static unsafe std.cv* AssignCapVector(std.cv* self, std.cv* _Right) {
+	internal static unsafe std.vector_CapInfo* AssignCapVector(std.vector_CapInfo* self, std.vector_CapInfo* _Right) {
 		if ((nint)self != (nint)_Right) {
 			uint count = CapVectorSize(_Right);
 			if (count > CapVectorCapacity(self)) {
 				FreeCapVectorStorage(self);
 				if (107374182u < count)
 					RaiseStdError(false, "vector<T> too long");
-				CapInfo* storage = AllocateCaps((std.en*)self, count);
+				CapInfo* storage = AllocateCaps((std._Wrap_alloc_CapInfo*)self, count);
 				*(int*)self = (int)storage;
 				*((int*)self + 2) = (int)storage + (int)(count * 40);
 			}
@@ -182,7 +182,7 @@ internal partial class Module1 {
 	/// The string stores its length in word 4 and its capacity in word 5. A capacity of 16 or more
 	/// means word 0 points to heap text; otherwise the text is held inline.
 	/// </summary>
-	internal static unsafe void widen(std.ch* src, std.cq* dest) {
+	internal static unsafe void widen(std.basic_string_char* src, std.basic_string_wchar_t* dest) {
 		uint length = (uint)(*((int*)src + 4) + 1);
 		uint byteCount;
 		// Reserves two bytes per character including the terminator, with a saturated size when
@@ -212,20 +212,20 @@ internal partial class Module1 {
 	internal static unsafe void DeleteLock(BrilanixLRCriticalSection* self) => DeleteCriticalSection((_RTL_CRITICAL_SECTION*)self);
 	internal static unsafe void EnterLock(BrilanixLRCriticalSection* self) => EnterCriticalSection((_RTL_CRITICAL_SECTION*)self);
 	internal static unsafe void LeaveLock(BrilanixLRCriticalSection* self) => LeaveCriticalSection((_RTL_CRITICAL_SECTION*)self);
-	internal static unsafe void DestroyCapsInfo(CCapsInfo* self) => FreeCapVectorStorage((std.cv*)self);
-	internal static unsafe void FreeCapVectorStorage(std.cv* self) {
+	internal static unsafe void DestroyCapsInfo(CCapsInfo* self) => FreeCapVectorStorage((std.vector_CapInfo*)self);
+	internal static unsafe void FreeCapVectorStorage(std.vector_CapInfo* self) {
 		if (*(int*)self != 0) {
-			DeallocateCaps((std.en*)self, (CapInfo*)*(int*)self, CapVectorCapacity(self));
+			DeallocateCaps((std._Wrap_alloc_CapInfo*)self, (CapInfo*)*(int*)self, CapVectorCapacity(self));
 			*(int*)self = 0;
 			*((int*)self + 1) = 0;
 			*((int*)self + 2) = 0;
 		}
 	}
-	internal static unsafe void AppendPath(std.ch* path, std.ch* addPath) => AppendPath(path, ((uint)*((int*)addPath + 5) >= 16u) ? (sbyte*)*(int*)addPath : (sbyte*)addPath);
+	internal static unsafe void AppendPath(std.basic_string_char* path, std.basic_string_char* addPath) => AppendPath(path, ((uint)*((int*)addPath + 5) >= 16u) ? (sbyte*)*(int*)addPath : (sbyte*)addPath);
 	/// <summary>
 	/// Adds one backslash separator only when the path does not already end with one.
 	/// </summary>
-	internal static unsafe void AppendPath(std.ch* path, sbyte* addPath) {
+	internal static unsafe void AppendPath(std.basic_string_char* path, sbyte* addPath) {
 		int length = *((int*)path + 4);
 		sbyte* _SrcCh;
 		if ((uint)*((int*)path + 5) >= 16u)
@@ -238,28 +238,28 @@ internal partial class Module1 {
 			AppendChars(path, 1u, (sbyte)'\\');
 		AppendChars(path, addPath, NarrowLength(addPath));
 	}
-	internal static unsafe void DestroyStreamBase(std.cs* self) {
-		std.cs* ptr = (std.cs*)((byte*)self + 96);
+	internal static unsafe void DestroyStreamBase(std.basic_stringstream_char* self) {
+		std.basic_stringstream_char* ptr = (std.basic_stringstream_char*)((byte*)self + 96);
 		DestroyStringStream(ptr);
-		basic_ios_dtor((std.dt*)ptr);
+		basic_ios_dtor((std.basic_ios_char*)ptr);
 	}
 	/// <summary>
 	/// The stream's destructor, reached through its virtual base at 96: the string buffer member
 	/// at 24 is freed and destroyed, then the input/output stream base, whose own virtual base
 	/// sits 24 bytes into it, so both are found 72 bytes before the pointer passed.
 	/// </summary>
-	internal static unsafe void DestroyStringStream(std.cs* self) {
-		std.dm* buffer = (std.dm*)((byte*)self - 72);
+	internal static unsafe void DestroyStringStream(std.basic_stringstream_char* self) {
+		std.basic_stringbuf_char* buffer = (std.basic_stringbuf_char*)((byte*)self - 72);
 		try {
 			FreeStreamBuffer(buffer);
-			basic_streambuf_dtor((std.ds*)buffer);
+			basic_streambuf_dtor((std.basic_streambuf_char*)buffer);
 		} finally {
-			basic_iostream_dtor((std.dp*)((byte*)self - 72));
+			basic_iostream_dtor((std.basic_iostream_char*)((byte*)self - 72));
 		}
 	}
-	internal static unsafe bool CapIteratorNotEqual(std.ct* self, std.ct* _Right) => *(int*)self != *(int*)_Right;
-	internal static unsafe CapInfo* CapIteratorValue(std.cu* self) => (CapInfo*)*(int*)self;
-	internal static unsafe std.cu* InitCapIterator(std.cu* self) {
+	internal static unsafe bool CapIteratorNotEqual(std._Vector_const_iterator_CapInfo* self, std._Vector_const_iterator_CapInfo* _Right) => *(int*)self != *(int*)_Right;
+	internal static unsafe CapInfo* CapIteratorValue(std._Vector_iterator_CapInfo* self) => (CapInfo*)*(int*)self;
+	internal static unsafe std._Vector_iterator_CapInfo* InitCapIterator(std._Vector_iterator_CapInfo* self) {
 		*(int*)self = 0;
 		return self;
 	}
@@ -267,7 +267,7 @@ internal partial class Module1 {
 	/// Capability records are 40 bytes. The vector holds first, last and end-of-storage pointers as
 	/// its three words.
 	/// </summary>
-	internal static unsafe void PushBackCap(std.cv* self, CapInfo* _Val) {
+	internal static unsafe void PushBackCap(std.vector_CapInfo* self, CapInfo* _Val) {
 		int last = *((int*)self + 1);
 		// A value that points inside this vector's own storage is saved as an index before any
 		// growth. Growing may move the storage, and the element is then copied from its new
@@ -304,18 +304,18 @@ internal partial class Module1 {
 	/// <summary>
 	/// Makes room for _Count more records, moving them to new storage grown by CalculateCapGrowth.
 	/// </summary>
-	internal static unsafe void GrowCapVector(std.cv* self, uint _Count) {
+	internal static unsafe void GrowCapVector(std.vector_CapInfo* self, uint _Count) {
 		uint size = CapVectorSize(self);
 		if (CapVectorCapacity(self) - size >= _Count)
 			return;
 		if (107374182u - size < _Count)
 			RaiseStdError(false, "vector<T> too long");
 		uint capacity = CalculateCapGrowth(self, size + _Count);
-		CapInfo* storage = AllocateCaps((std.en*)self, capacity);
+		CapInfo* storage = AllocateCaps((std._Wrap_alloc_CapInfo*)self, capacity);
 		if (size != 0)
 			memmove(storage, (void*)*(int*)self, size * 40);
 		if (*(int*)self != 0)
-			DeallocateCaps((std.en*)self, (CapInfo*)*(int*)self, CapVectorCapacity(self));
+			DeallocateCaps((std._Wrap_alloc_CapInfo*)self, (CapInfo*)*(int*)self, CapVectorCapacity(self));
 		*(int*)self = (int)storage;
 		*((int*)self + 1) = (int)storage + (int)(size * 40);
 		*((int*)self + 2) = (int)storage + (int)(capacity * 40);
@@ -324,16 +324,16 @@ internal partial class Module1 {
 		memmove(self, _Right, 40u);
 		return self;
 	}
-	internal static unsafe std.cu* CapVectorEnd(std.cv* self, std.cu* result) {
+	internal static unsafe std._Vector_iterator_CapInfo* CapVectorEnd(std.vector_CapInfo* self, std._Vector_iterator_CapInfo* result) {
 		*(int*)result = *((int*)self + 1);
 		return result;
 	}
-	internal static unsafe std.cu* CapVectorBegin(std.cv* self, std.cu* result) {
+	internal static unsafe std._Vector_iterator_CapInfo* CapVectorBegin(std.vector_CapInfo* self, std._Vector_iterator_CapInfo* result) {
 		*(int*)result = *(int*)self;
 		return result;
 	}
-	internal static unsafe void DestroyCapVector(std.cv* self) => FreeCapVectorStorage(self);
-	internal static unsafe std.cv* InitCapVector(std.cv* self) {
+	internal static unsafe void DestroyCapVector(std.vector_CapInfo* self) => FreeCapVectorStorage(self);
+	internal static unsafe std.vector_CapInfo* InitCapVector(std.vector_CapInfo* self) {
 		*(int*)self = 0;
 		*((int*)self + 1) = 0;
 		*((int*)self + 2) = 0;
@@ -342,7 +342,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// Same scheme as PushBackCap, but with 24-byte string records.
 	/// </summary>
-	internal static unsafe void PushBackString(std.cr* self, std.ch* _Val) {
+	internal static unsafe void PushBackString(std.vector_string* self, std.basic_string_char* _Val) {
 		int last = *((int*)self + 1);
 		// A string that lives inside this vector is found again by index after a possible
 		// reallocation, because growth would leave the old pointer dangling.
@@ -350,8 +350,8 @@ internal partial class Module1 {
 			nint index = ((nint)_Val - *(int*)self) / 24;
 			if (last == *((int*)self + 2))
 				GrowStringVector(self, 1u);
-			std.ch* place = (std.ch*)*((int*)self + 1);
-			std.ch* source = (std.ch*)(index * 24 + *(int*)self);
+			std.basic_string_char* place = (std.basic_string_char*)*((int*)self + 1);
+			std.basic_string_char* source = (std.basic_string_char*)(index * 24 + *(int*)self);
 			try {
 				if (place != null)
 					CopyConstructString(place, source);
@@ -362,17 +362,17 @@ internal partial class Module1 {
 		} else {
 			if (last == *((int*)self + 2))
 				GrowStringVector(self, 1u);
-			ConstructStringAt((std.fl*)self, *((int*)self + 1), _Val);
+			ConstructStringAt((std.allocator_string*)self, *((int*)self + 1), _Val);
 		}
 		*((int*)self + 1) = *((int*)self + 1) + 24;
 	}
-	internal static unsafe void DestroyStringVector(std.cr* self) => FreeStringVectorStorage(self);
-	internal static unsafe void FreeStringVectorStorage(std.cr* self) {
+	internal static unsafe void DestroyStringVector(std.vector_string* self) => FreeStringVectorStorage(self);
+	internal static unsafe void FreeStringVectorStorage(std.vector_string* self) {
 		int first = *(int*)self;
 		if (first != 0) {
 			for (int item = first; item != *((int*)self + 1); item += 24)
-				ResetString((std.ch*)item, true, 0u);
-			DeallocateStrings((std.el*)self, (std.ch*)first, (uint)((*((int*)self + 2) - first) / 24));
+				ResetString((std.basic_string_char*)item, true, 0u);
+			DeallocateStrings((std._Wrap_alloc_string*)self, (std.basic_string_char*)first, (uint)((*((int*)self + 2) - first) / 24));
 			*(int*)self = 0;
 			*((int*)self + 1) = 0;
 			*((int*)self + 2) = 0;
@@ -382,7 +382,7 @@ internal partial class Module1 {
 	/// Makes room for _Count more strings: capacity grows by half again (or to the needed count),
 	/// and the strings are moved, so heap text changes owner without being copied.
 	/// </summary>
-	internal static unsafe void GrowStringVector(std.cr* self, uint _Count) {
+	internal static unsafe void GrowStringVector(std.vector_string* self, uint _Count) {
 		int first = *(int*)self;
 		uint size = (uint)((*((int*)self + 1) - first) / 24);
 		uint capacity = (uint)((*((int*)self + 2) - first) / 24);
@@ -394,31 +394,31 @@ internal partial class Module1 {
 		uint grown = 178956970u - (capacity >> 1) < capacity ? 0u : capacity + (capacity >> 1);
 		if (grown < size + _Count)
 			grown = size + _Count;
-		var storage = (std.ch*)AllocateBytes(grown, 24u, true);
+		var storage = (std.basic_string_char*)AllocateBytes(grown, 24u, true);
 		for (uint i = 0; i < size; i++)
-			MoveString((std.ch*)((byte*)storage + i * 24), (std.ch*)(first + (int)(i * 24)));
+			MoveString((std.basic_string_char*)((byte*)storage + i * 24), (std.basic_string_char*)(first + (int)(i * 24)));
 		if (first != 0)
-			DeallocateStrings((std.el*)self, (std.ch*)first, capacity);
+			DeallocateStrings((std._Wrap_alloc_string*)self, (std.basic_string_char*)first, capacity);
 		*(int*)self = (int)storage;
 		*((int*)self + 1) = (int)storage + (int)(size * 24);
 		*((int*)self + 2) = (int)storage + (int)(grown * 24);
 	}
-	internal static unsafe void ConstructStringAt(std.fl* self, int _Ptr, std.ch* _Val) {
-		var place = (std.ch*)_Ptr;
+	internal static unsafe void ConstructStringAt(std.allocator_string* self, int _Ptr, std.basic_string_char* _Val) {
+		var place = (std.basic_string_char*)_Ptr;
 		if (place != null)
 			CopyConstructString(place, _Val);
 	}
 	/// <summary>
 	/// Copy construction: the place becomes an empty short string, then takes the whole of _Right.
 	/// </summary>
-	internal static unsafe std.ch* CopyConstructString(std.ch* self, std.ch* _Right) {
+	internal static unsafe std.basic_string_char* CopyConstructString(std.basic_string_char* self, std.basic_string_char* _Right) {
 		*((int*)self + 5) = 15;
 		*((int*)self + 4) = 0;
 		*(sbyte*)self = 0;
 		AssignStringPart(self, _Right, 0u, uint.MaxValue);
 		return self;
 	}
-	internal static unsafe std.cr* MoveStringVector(std.cr* self, std.cr* _Right) {
+	internal static unsafe std.vector_string* MoveStringVector(std.vector_string* self, std.vector_string* _Right) {
 		*(int*)self = *(int*)_Right;
 		*((int*)self + 1) = *((int*)_Right + 1);
 		*((int*)self + 2) = *((int*)_Right + 2);
@@ -427,14 +427,14 @@ internal partial class Module1 {
 		*((int*)_Right + 2) = 0;
 		return self;
 	}
-	internal static unsafe std.cr* InitStringVector(std.cr* self) {
+	internal static unsafe std.vector_string* InitStringVector(std.vector_string* self) {
 		*(int*)self = 0;
 		*((int*)self + 1) = 0;
 		*((int*)self + 2) = 0;
 		return self;
 	}
-	internal static unsafe uint WideSize(std.cq* self) => (uint)*((int*)self + 4);
-	internal static unsafe std.cq* AssignWideOperator(std.cq* self, char* _Ptr) {
+	internal static unsafe uint WideSize(std.basic_string_wchar_t* self) => (uint)*((int*)self + 4);
+	internal static unsafe std.basic_string_wchar_t* AssignWideOperator(std.basic_string_wchar_t* self, char* _Ptr) {
 		if (*((short*)_Ptr) == 0)
 			return AssignWideChars(self, _Ptr, 0u);
 		var cpy = _Ptr;
@@ -447,7 +447,7 @@ internal partial class Module1 {
 	/// Wide text in place while the capacity is under 8, the small capacity being 7 characters. A
 	/// source inside the string is moved within it.
 	/// </summary>
-	internal static unsafe std.cq* AssignWideChars(std.cq* self, char* _Ptr, uint _Count) {
+	internal static unsafe std.basic_string_wchar_t* AssignWideChars(std.basic_string_wchar_t* self, char* _Ptr, uint _Count) {
 		uint size = (uint)*((int*)self + 4);
 		uint capacity = (uint)*((int*)self + 5);
 		char* text = (capacity >= 8u) ? (char*)*(int*)self : (char*)self;
@@ -479,7 +479,7 @@ internal partial class Module1 {
 		*((short*)(text + _Count)) = 0;
 		return self;
 	}
-	internal static unsafe uint FindString(std.ch* self, sbyte* _Ptr, uint _Off) {
+	internal static unsafe uint FindString(std.basic_string_char* self, sbyte* _Ptr, uint _Off) {
 		if (*_Ptr == 0)
 			return FindStringChars(self, _Ptr, _Off, 0u);
 		var cpy = _Ptr;
@@ -488,12 +488,12 @@ internal partial class Module1 {
 		} while (*cpy != 0);
 		return FindStringChars(self, _Ptr, _Off, (uint)(int)(cpy - _Ptr));
 	}
-	internal static unsafe uint FindString(std.ch* self, std.ch* _Right, uint _Off) => FindStringChars(self, ((uint)*((int*)_Right + 5) >= 16u) ? (sbyte*)*(int*)_Right : (sbyte*)_Right, _Off, (uint)*((int*)_Right + 4));
+	internal static unsafe uint FindString(std.basic_string_char* self, std.basic_string_char* _Right, uint _Off) => FindStringChars(self, ((uint)*((int*)_Right + 5) >= 16u) ? (sbyte*)*(int*)_Right : (sbyte*)_Right, _Off, (uint)*((int*)_Right + 4));
 	/// <summary>
 	/// Returns the first position at or after _Off where the _Count bytes at _Ptr occur, or
 	/// uint.MaxValue. An empty pattern is found at _Off itself while _Off is within the string.
 	/// </summary>
-	internal static unsafe uint FindStringChars(std.ch* self, sbyte* _Ptr, uint _Off, uint _Count) {
+	internal static unsafe uint FindStringChars(std.basic_string_char* self, sbyte* _Ptr, uint _Off, uint _Count) {
 		uint size = (uint)*((int*)self + 4);
 		if (_Count == 0 && _Off <= size)
 			return _Off;
@@ -506,20 +506,20 @@ internal partial class Module1 {
 		}
 		return uint.MaxValue;
 	}
-	internal static unsafe uint StringSize(std.ch* self) => (uint)*((int*)self + 4);
-	internal static unsafe uint StringLength(std.ch* self) => (uint)*((int*)self + 4);
-	internal static unsafe std.ch* AppendCString(std.ch* self, sbyte* _Ptr) => AppendChars(self, _Ptr, NarrowLength(_Ptr));
-	internal static unsafe std.ch* AppendOperator(std.ch* self, sbyte _Ch) => AppendChars(self, 1u, _Ch);
-	internal static unsafe std.ch* AppendOperator(std.ch* self, sbyte* _Ptr) => AppendChars(self, _Ptr, NarrowLength(_Ptr));
-	internal static unsafe std.ch* AssignOperator(std.ch* self, sbyte* _Ptr) => AssignStringPart(self, _Ptr, NarrowLength(_Ptr));
-	internal static unsafe std.ch* AssignOperator(std.ch* _Left, std.ch* _Right) {
+	internal static unsafe uint StringSize(std.basic_string_char* self) => (uint)*((int*)self + 4);
+	internal static unsafe uint StringLength(std.basic_string_char* self) => (uint)*((int*)self + 4);
+	internal static unsafe std.basic_string_char* AppendCString(std.basic_string_char* self, sbyte* _Ptr) => AppendChars(self, _Ptr, NarrowLength(_Ptr));
+	internal static unsafe std.basic_string_char* AppendOperator(std.basic_string_char* self, sbyte _Ch) => AppendChars(self, 1u, _Ch);
+	internal static unsafe std.basic_string_char* AppendOperator(std.basic_string_char* self, sbyte* _Ptr) => AppendChars(self, _Ptr, NarrowLength(_Ptr));
+	internal static unsafe std.basic_string_char* AssignOperator(std.basic_string_char* self, sbyte* _Ptr) => AssignStringPart(self, _Ptr, NarrowLength(_Ptr));
+	internal static unsafe std.basic_string_char* AssignOperator(std.basic_string_char* _Left, std.basic_string_char* _Right) {
 		// Self-assignment is skipped. A position of 0 and a count of uint.MaxValue copy the whole
 		// source.
 		if ((nint)_Left != (nint)_Right)
 			AssignStringPart(_Left, _Right, 0u, uint.MaxValue);
 		return _Left;
 	}
-	internal static unsafe std.ch* AppendChars(std.ch* self, uint _Count, sbyte _Ch) {
+	internal static unsafe std.basic_string_char* AppendChars(std.basic_string_char* self, uint _Count, sbyte _Ch) {
 		uint size = (uint)*((int*)self + 4);
 		if (uint.MaxValue - size <= _Count)
 			RaiseStdError(false, "string too long");
@@ -535,7 +535,7 @@ internal partial class Module1 {
 	/// <summary>
 	/// A source inside the string is kept as an offset, since growing may move the text.
 	/// </summary>
-	internal static unsafe std.ch* AppendChars(std.ch* self, sbyte* _Ptr, uint _Count) {
+	internal static unsafe std.basic_string_char* AppendChars(std.basic_string_char* self, sbyte* _Ptr, uint _Count) {
 		uint size = (uint)*((int*)self + 4);
 		sbyte* text = ((uint)*((int*)self + 5) >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self;
 		long inside = -1;
@@ -554,7 +554,7 @@ internal partial class Module1 {
 		}
 		return self;
 	}
-	internal static unsafe std.ch* AssignStringPart(std.ch* self, sbyte* _Ptr, uint _Count) {
+	internal static unsafe std.basic_string_char* AssignStringPart(std.basic_string_char* self, sbyte* _Ptr, uint _Count) {
 		sbyte* text = ((uint)*((int*)self + 5) >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self;
 		if (_Ptr != null && text <= _Ptr && _Ptr < text + *((int*)self + 4))
 			return AssignStringPart(self, self, (uint)(_Ptr - text), _Count);
@@ -570,7 +570,7 @@ internal partial class Module1 {
 	/// Assigns up to _Count characters of _Right from _Roff; a position past its end is an error.
 	/// Assigning from itself keeps just that part, moved to the front.
 	/// </summary>
-	internal static unsafe std.ch* AssignStringPart(std.ch* self, std.ch* _Right, uint _Roff, uint _Count) {
+	internal static unsafe std.basic_string_char* AssignStringPart(std.basic_string_char* self, std.basic_string_char* _Right, uint _Roff, uint _Count) {
 		uint size = (uint)*((int*)_Right + 4);
 		if (size < _Roff)
 			RaiseStdError(true, "invalid string position");
@@ -589,13 +589,13 @@ internal partial class Module1 {
 	/// Frees heap text when _Built, keeping its first _Newsize characters, and leaves a short string
 	/// of that length.
 	/// </summary>
-	internal static unsafe void ResetString(std.ch* self, bool _Built, uint _Newsize) {
+	internal static unsafe void ResetString(std.basic_string_char* self, bool _Built, uint _Newsize) {
 		uint capacity = (uint)*((int*)self + 5);
 		if (_Built && capacity >= 16u) {
 			var text = (sbyte*)*(int*)self;
 			if (_Newsize != 0)
 				memmove(self, text, _Newsize);
-			DeallocateChars((std.et*)self, text, capacity + 1);
+			DeallocateChars((std.allocator_char*)self, text, capacity + 1);
 		}
 		*((int*)self + 5) = 15;
 		*((int*)self + 4) = (int)_Newsize;
@@ -606,7 +606,7 @@ internal partial class Module1 {
 	/// low four bits set, or half again the old capacity when that is larger. An empty request
 	/// empties the string. Returns whether _Newsize is nonzero.
 	/// </summary>
-	private static unsafe bool GrowString(std.ch* self, uint _Newsize) {
+	private static unsafe bool GrowString(std.basic_string_char* self, uint _Newsize) {
 		if (0xFFFFFFFEu < _Newsize)
 			RaiseStdError(false, "string too long");
 		uint capacity = (uint)*((int*)self + 5);
@@ -622,7 +622,7 @@ internal partial class Module1 {
 				newCapacity = _Newsize;
 			else if (capacity / 2 > newCapacity / 3)
 				newCapacity = (capacity <= 0xFFFFFFFEu - capacity / 2) ? capacity + capacity / 2 : 0xFFFFFFFEu;
-			sbyte* text = AllocateChars((std.et*)self, newCapacity + 1);
+			sbyte* text = AllocateChars((std.allocator_char*)self, newCapacity + 1);
 			if (size != 0)
 				memmove(text, (capacity >= 16u) ? (sbyte*)*(int*)self : (sbyte*)self, size);
 			ResetString(self, true, 0u);
@@ -651,7 +651,7 @@ internal partial class Module1 {
 	/// Self-assignment is skipped: tidying the target first would destroy the text that is about to
 	/// be moved.
 	/// </summary>
-	internal static unsafe std.ch* MoveAssignString(std.ch* _Left, std.ch* _Right) {
+	internal static unsafe std.basic_string_char* MoveAssignString(std.basic_string_char* _Left, std.basic_string_char* _Right) {
 		if ((nint)_Left != (nint)_Right) {
 			ResetString(_Left, true, 0u);
 			MoveString(_Left, _Right);
@@ -663,8 +663,8 @@ internal partial class Module1 {
 	/// forward to the high-water mark in word 14 so that text written since the last read becomes
 	/// readable.
 	/// </summary>
-	internal static unsafe int StringBufUnderflow(std.dm* self) {
-		std.ds* buffer = (std.ds*)self;
+	internal static unsafe int StringBufUnderflow(std.basic_stringbuf_char* self) {
+		std.basic_streambuf_char* buffer = (std.basic_streambuf_char*)self;
 		if (basic_streambuf_gptr(buffer) == null)
 			return -1;
 		if ((nuint)basic_streambuf_gptr(buffer) < (nuint)basic_streambuf_egptr(buffer))
@@ -685,8 +685,8 @@ internal partial class Module1 {
 	/// Backing up one byte is refused at the start of the buffer. With flag bit 2 set, putting back
 	/// a byte that differs from the one already there is also refused.
 	/// </summary>
-	internal static unsafe int StringBufPutBackFail(std.dm* self, int _Meta) {
-		std.ds* buffer = (std.ds*)self;
+	internal static unsafe int StringBufPutBackFail(std.basic_stringbuf_char* self, int _Meta) {
+		std.basic_streambuf_char* buffer = (std.basic_streambuf_char*)self;
 		if (basic_streambuf_gptr(buffer) != null && (nuint)basic_streambuf_gptr(buffer) > (nuint)basic_streambuf_eback(buffer)) {
 			if (-1 != _Meta) {
 				sbyte* previous = basic_streambuf_gptr(buffer) - 1;
@@ -714,66 +714,66 @@ internal partial class Module1 {
 	}
 	internal static unsafe void DestroyEj(std.ej* self) {
 	}
-	internal static unsafe std.ch** StringVectorEndOfStorage(std.ek* self) => (std.ch**)((nint)self + 8);
-	internal static unsafe std.ch** StringVectorLast(std.ek* self) => (std.ch**)((nint)self + 4);
-	internal static unsafe std.ch** StringVectorFirst(std.ek* self) => (std.ch**)self;
-	internal static unsafe std.el* StringVectorAllocator(std.ek* self) => (std.el*)self;
-	internal static unsafe std.ek* InitStringVectorData(std.ek* self) {
+	internal static unsafe std.basic_string_char** StringVectorEndOfStorage(std._Vector_alloc_string* self) => (std.basic_string_char**)((nint)self + 8);
+	internal static unsafe std.basic_string_char** StringVectorLast(std._Vector_alloc_string* self) => (std.basic_string_char**)((nint)self + 4);
+	internal static unsafe std.basic_string_char** StringVectorFirst(std._Vector_alloc_string* self) => (std.basic_string_char**)self;
+	internal static unsafe std._Wrap_alloc_string* StringVectorAllocator(std._Vector_alloc_string* self) => (std._Wrap_alloc_string*)self;
+	internal static unsafe std._Vector_alloc_string* InitStringVectorData(std._Vector_alloc_string* self) {
 		*(int*)self = 0;
 		*((int*)self + 1) = 0;
 		*((int*)self + 2) = 0;
 		return self;
 	}
-	internal static unsafe bool ConstCapIteratorEqual(std.ct* self, std.ct* _Right) => (byte)(*(int*)self == *(int*)_Right ? 1 : 0) != 0;
-	internal static unsafe CapInfo* ConstCapIteratorValue(std.ct* self) => (CapInfo*)*(int*)self;
-	internal static unsafe std.ct* InitConstCapIterator(std.ct* self) {
+	internal static unsafe bool ConstCapIteratorEqual(std._Vector_const_iterator_CapInfo* self, std._Vector_const_iterator_CapInfo* _Right) => (byte)(*(int*)self == *(int*)_Right ? 1 : 0) != 0;
+	internal static unsafe CapInfo* ConstCapIteratorValue(std._Vector_const_iterator_CapInfo* self) => (CapInfo*)*(int*)self;
+	internal static unsafe std._Vector_const_iterator_CapInfo* InitConstCapIterator(std._Vector_const_iterator_CapInfo* self) {
 		*(int*)self = 0;
 		return self;
 	}
-	internal static unsafe std.cu* IncrementCapIterator(std.cu* self) {
+	internal static unsafe std._Vector_iterator_CapInfo* IncrementCapIterator(std._Vector_iterator_CapInfo* self) {
 		*(int*)self += 40;
 		return self;
 	}
-	internal static unsafe std.cu* InitCapIterator(std.cu* self, CapInfo* _Parg, std._Container_base0* _Pvector) {
+	internal static unsafe std._Vector_iterator_CapInfo* InitCapIterator(std._Vector_iterator_CapInfo* self, CapInfo* _Parg, std._Container_base0* _Pvector) {
 		*(int*)self = (int)_Parg;
 		return self;
 	}
-	internal static unsafe void DeallocateCaps(std.en* _Al, CapInfo* _Ptr, uint _Count) => DeallocateBytes(_Ptr, _Count, 40u);
-	internal static unsafe CapInfo** CapVectorEndOfStorage(std.ep* self) => (CapInfo**)((nint)self + 8);
-	internal static unsafe CapInfo** CapVectorLast(std.ep* self) => (CapInfo**)((nint)self + 4);
-	internal static unsafe CapInfo** CapVectorLastRef(std.ep* self) => (CapInfo**)((nint)self + 4);
-	internal static unsafe CapInfo** CapVectorFirst(std.ep* self) => (CapInfo**)self;
-	internal static unsafe CapInfo** CapVectorFirstRef(std.ep* self) => (CapInfo**)self;
-	internal static unsafe std.eq* CapVectorPair(std.ep* self) => (std.eq*)self;
-	internal static unsafe std.en* CapVectorAllocator(std.ep* self) => (std.en*)self;
-	internal static unsafe std.en* CapVectorAllocatorRef(std.ep* self) => (std.en*)self;
-	internal static unsafe void DestroyCapVectorData(std.ep* self) {
+	internal static unsafe void DeallocateCaps(std._Wrap_alloc_CapInfo* _Al, CapInfo* _Ptr, uint _Count) => DeallocateBytes(_Ptr, _Count, 40u);
+	internal static unsafe CapInfo** CapVectorEndOfStorage(std._Vector_alloc_CapInfo* self) => (CapInfo**)((nint)self + 8);
+	internal static unsafe CapInfo** CapVectorLast(std._Vector_alloc_CapInfo* self) => (CapInfo**)((nint)self + 4);
+	internal static unsafe CapInfo** CapVectorLastRef(std._Vector_alloc_CapInfo* self) => (CapInfo**)((nint)self + 4);
+	internal static unsafe CapInfo** CapVectorFirst(std._Vector_alloc_CapInfo* self) => (CapInfo**)self;
+	internal static unsafe CapInfo** CapVectorFirstRef(std._Vector_alloc_CapInfo* self) => (CapInfo**)self;
+	internal static unsafe std._Vector_val_CapInfo* CapVectorPair(std._Vector_alloc_CapInfo* self) => (std._Vector_val_CapInfo*)self;
+	internal static unsafe std._Wrap_alloc_CapInfo* CapVectorAllocator(std._Vector_alloc_CapInfo* self) => (std._Wrap_alloc_CapInfo*)self;
+	internal static unsafe std._Wrap_alloc_CapInfo* CapVectorAllocatorRef(std._Vector_alloc_CapInfo* self) => (std._Wrap_alloc_CapInfo*)self;
+	internal static unsafe void DestroyCapVectorData(std._Vector_alloc_CapInfo* self) {
 	}
-	internal static unsafe void InitCapVectorDataWith(std.ep* self, std.en* _Al) {
+	internal static unsafe void InitCapVectorDataWith(std._Vector_alloc_CapInfo* self, std._Wrap_alloc_CapInfo* _Al) {
 	}
-	internal static unsafe std.ep* InitCapVectorData(std.ep* self) {
+	internal static unsafe std._Vector_alloc_CapInfo* InitCapVectorData(std._Vector_alloc_CapInfo* self) {
 		*(int*)self = 0;
 		*((int*)self + 1) = 0;
 		*((int*)self + 2) = 0;
 		return self;
 	}
-	internal static unsafe void OrphanCapRange(std.cv* self, CapInfo* first, CapInfo* last) {
+	internal static unsafe void OrphanCapRange(std.vector_CapInfo* self, CapInfo* first, CapInfo* last) {
 	}
-	internal static unsafe bool CapVectorContains(std.cv* self, CapInfo* _Ptr) {
+	internal static unsafe bool CapVectorContains(std.vector_CapInfo* self, CapInfo* _Ptr) {
 		if ((nuint)_Ptr < (uint)*((int*)self + 1) && (uint)*(int*)self <= (nuint)_Ptr)
 			return true;
 		else
 			return false;
 	}
-	internal static unsafe bool CapVectorEmpty(std.cv* self) => *(int*)self == *((int*)self + 1);
+	internal static unsafe bool CapVectorEmpty(std.vector_CapInfo* self) => *(int*)self == *((int*)self + 1);
 	/// <summary>
 	/// The size is the byte span divided by the 40-byte record size.
 	/// </summary>
-	internal static unsafe uint CapVectorSize(std.cv* self) => (uint)((*((int*)self + 1) - *(int*)self) / 40);
-	internal static unsafe uint CapVectorCapacity(std.cv* self) => (uint)((*((int*)self + 2) - *(int*)self) / 40);
-	internal static unsafe void OrphanStringRange(std.cr* self, std.ch* first, std.ch* last) {
+	internal static unsafe uint CapVectorSize(std.vector_CapInfo* self) => (uint)((*((int*)self + 1) - *(int*)self) / 40);
+	internal static unsafe uint CapVectorCapacity(std.vector_CapInfo* self) => (uint)((*((int*)self + 2) - *(int*)self) / 40);
+	internal static unsafe void OrphanStringRange(std.vector_string* self, std.basic_string_char* first, std.basic_string_char* last) {
 	}
-	internal static unsafe bool StringVectorContains(std.cr* self, std.ch* _Ptr) {
+	internal static unsafe bool StringVectorContains(std.vector_string* self, std.basic_string_char* _Ptr) {
 		if ((nuint)_Ptr < (uint)*((int*)self + 1) && (uint)*(int*)self <= (nuint)_Ptr)
 			return true;
 		else
@@ -783,7 +783,7 @@ internal partial class Module1 {
 	/// Takes over the three pointers and zeroes the source so that only one vector frees the
 	/// storage.
 	/// </summary>
-	internal static unsafe void MoveStringVectorData(std.cr* self, std.cr* _Right, std.bb unused) {
+	internal static unsafe void MoveStringVectorData(std.vector_string* self, std.vector_string* _Right, std.true_type unused) {
 		*(int*)self = *(int*)_Right;
 		*((int*)self + 1) = *((int*)_Right + 1);
 		*((int*)self + 2) = *((int*)_Right + 2);
@@ -804,9 +804,9 @@ internal partial class Module1 {
 	}
 	internal static unsafe void InitEbAllocator(std.eb* self, std.er* _Al) {
 	}
-	internal static unsafe std.cq* AssignWideCString(std.cq* self, char* _Ptr) => AssignWideChars(self, _Ptr, WideLength(_Ptr));
-	internal static unsafe std.et* StringAllocator(std.ch* self, std.et* _Dest) => _Dest;
-	internal static unsafe std.bc* StringEnd(std.ch* self, std.bc* _Dest) {
+	internal static unsafe std.basic_string_wchar_t* AssignWideCString(std.basic_string_wchar_t* self, char* _Ptr) => AssignWideChars(self, _Ptr, WideLength(_Ptr));
+	internal static unsafe std.allocator_char* StringAllocator(std.basic_string_char* self, std.allocator_char* _Dest) => _Dest;
+	internal static unsafe std._String_iterator_char* StringEnd(std.basic_string_char* self, std._String_iterator_char* _Dest) {
 		sbyte* data;
 		if ((uint)*((int*)self + 5) >= 16u)
 			data = (sbyte*)*(int*)self;
@@ -815,7 +815,7 @@ internal partial class Module1 {
 		*(int*)_Dest = (int)(data + *((int*)self + 4));
 		return _Dest;
 	}
-	internal static unsafe std.bc* StringBegin(std.ch* self, std.bc* _Dest) {
+	internal static unsafe std._String_iterator_char* StringBegin(std.basic_string_char* self, std._String_iterator_char* _Dest) {
 		sbyte* data;
 		if ((uint)*((int*)self + 5) >= 16u)
 			data = (sbyte*)*(int*)self;
@@ -824,13 +824,13 @@ internal partial class Module1 {
 		*(int*)_Dest = (int)data;
 		return _Dest;
 	}
-	internal static unsafe std.ch* AssignString(std.ch* self, sbyte* _Ptr) => AssignStringPart(self, _Ptr, NarrowLength(_Ptr));
-	internal static unsafe std.ch* AssignString(std.ch* self, std.ch* _Right) => AssignStringPart(self, _Right, 0u, uint.MaxValue);
+	internal static unsafe std.basic_string_char* AssignString(std.basic_string_char* self, sbyte* _Ptr) => AssignStringPart(self, _Ptr, NarrowLength(_Ptr));
+	internal static unsafe std.basic_string_char* AssignString(std.basic_string_char* self, std.basic_string_char* _Right) => AssignStringPart(self, _Right, 0u, uint.MaxValue);
 	/// <summary>
 	/// A short string is copied byte by byte, terminator included, because its text sits inside the
 	/// object. A long string hands over its heap pointer and the source gives up ownership.
 	/// </summary>
-	internal static unsafe void MoveString(std.ch* self, std.ch* _Right) {
+	internal static unsafe void MoveString(std.basic_string_char* self, std.basic_string_char* _Right) {
 		if ((uint)*((int*)_Right + 5) < 16u) {
 			uint count = (uint)(*((int*)_Right + 4) + 1);
 			if (count != 0)
@@ -849,8 +849,8 @@ internal partial class Module1 {
 	/// The buffer is freed only when flag bit 1 marks it as owned. Its size runs from the start to
 	/// the put end if there is one, else the read end.
 	/// </summary>
-	internal static unsafe void FreeStreamBuffer(std.dm* self) {
-		std.ds* buffer = (std.ds*)self;
+	internal static unsafe void FreeStreamBuffer(std.basic_stringbuf_char* self) {
+		std.basic_streambuf_char* buffer = (std.basic_streambuf_char*)self;
 		if ((*((int*)self + 15) & 1) != 0) {
 			sbyte* end = (basic_streambuf_pptr(buffer) != null) ? basic_streambuf_epptr(buffer) : basic_streambuf_egptr(buffer);
 			uint size = (uint)(end - basic_streambuf_eback(buffer));
@@ -861,39 +861,39 @@ internal partial class Module1 {
 		*((int*)self + 14) = 0;
 		*((int*)self + 15) &= -2;
 	}
-	internal static unsafe sbyte* AllocateChars(std.et* self, uint _Count) => (sbyte*)AllocateBytes(_Count, 1u, true);
-	internal static unsafe void DeallocateChars(std.et* self, sbyte* _Ptr, uint _Count) => DeallocateBytes(_Ptr, _Count, 1u);
-	internal static unsafe long StreamPosition(std.dn* self) => *((long*)self + 1) + *(long*)self;
-	internal static unsafe std.el* StringVectorAllocatorOf(std.ew* self) => (std.el*)self;
-	internal static unsafe void DeallocateStrings(std.el* self, std.ch* _Ptr, uint _Count) => DeallocateBytes(_Ptr, _Count, 0x18u);
-	internal static unsafe std.ch** StringVectorLastRef(std.ek* self) => (std.ch**)((nint)self + 4);
-	internal static unsafe std.ch** StringVectorFirstRef(std.ek* self) => (std.ch**)self;
-	internal static unsafe std.ex* StringVectorPair(std.ek* self) => (std.ex*)self;
-	internal static unsafe void CopyStringVectorData(std.ek* self, std.ek* _Right) {
+	internal static unsafe sbyte* AllocateChars(std.allocator_char* self, uint _Count) => (sbyte*)AllocateBytes(_Count, 1u, true);
+	internal static unsafe void DeallocateChars(std.allocator_char* self, sbyte* _Ptr, uint _Count) => DeallocateBytes(_Ptr, _Count, 1u);
+	internal static unsafe long StreamPosition(std.fpos_Mbstatet* self) => *((long*)self + 1) + *(long*)self;
+	internal static unsafe std._Wrap_alloc_string* StringVectorAllocatorOf(std._Compressed_pair_Vector_val_string* self) => (std._Wrap_alloc_string*)self;
+	internal static unsafe void DeallocateStrings(std._Wrap_alloc_string* self, std.basic_string_char* _Ptr, uint _Count) => DeallocateBytes(_Ptr, _Count, 0x18u);
+	internal static unsafe std.basic_string_char** StringVectorLastRef(std._Vector_alloc_string* self) => (std.basic_string_char**)((nint)self + 4);
+	internal static unsafe std.basic_string_char** StringVectorFirstRef(std._Vector_alloc_string* self) => (std.basic_string_char**)self;
+	internal static unsafe std._Vector_val_string* StringVectorPair(std._Vector_alloc_string* self) => (std._Vector_val_string*)self;
+	internal static unsafe void CopyStringVectorData(std._Vector_alloc_string* self, std._Vector_alloc_string* _Right) {
 	}
-	internal static unsafe void DestroyStringVectorData(std.ek* self) {
+	internal static unsafe void DestroyStringVectorData(std._Vector_alloc_string* self) {
 	}
-	internal static unsafe std.eq* EyPair(std.ey* self) => (std.eq*)self;
-	internal static unsafe std.en* EyAllocator(std.ey* self) => (std.en*)self;
-	internal static unsafe std.en* EyAllocatorRef(std.ey* self) => (std.en*)self;
-	internal static unsafe void CompatibleConstCapIterators(std.ct* self, std.ct* other) {
+	internal static unsafe std._Vector_val_CapInfo* EyPair(std._Compressed_pair_Vector_val_CapInfo* self) => (std._Vector_val_CapInfo*)self;
+	internal static unsafe std._Wrap_alloc_CapInfo* EyAllocator(std._Compressed_pair_Vector_val_CapInfo* self) => (std._Wrap_alloc_CapInfo*)self;
+	internal static unsafe std._Wrap_alloc_CapInfo* EyAllocatorRef(std._Compressed_pair_Vector_val_CapInfo* self) => (std._Wrap_alloc_CapInfo*)self;
+	internal static unsafe void CompatibleConstCapIterators(std._Vector_const_iterator_CapInfo* self, std._Vector_const_iterator_CapInfo* other) {
 	}
-	internal static unsafe std.ct* IncrementConstCapIterator(std.ct* self) {
+	internal static unsafe std._Vector_const_iterator_CapInfo* IncrementConstCapIterator(std._Vector_const_iterator_CapInfo* self) {
 		*(int*)self += 40;
 		return self;
 	}
-	internal static unsafe std.ct* InitConstCapIterator(std.ct* self, CapInfo* _Parg, std._Container_base0* _Pvector) {
+	internal static unsafe std._Vector_const_iterator_CapInfo* InitConstCapIterator(std._Vector_const_iterator_CapInfo* self, CapInfo* _Parg, std._Container_base0* _Pvector) {
 		*(int*)self = (int)_Parg;
 		return self;
 	}
-	internal static unsafe CapInfo* AllocateCaps(std.en* self, uint _Count) => (CapInfo*)AllocateBytes(_Count, 40u, true);
-	internal static unsafe CapInfo** CapVectorEndOfStorageRef(std.ep* self) => (CapInfo**)((nint)self + 8);
-	internal static unsafe std.eq* CapVectorPairRef(std.ep* self) => (std.eq*)self;
+	internal static unsafe CapInfo* AllocateCaps(std._Wrap_alloc_CapInfo* self, uint _Count) => (CapInfo*)AllocateBytes(_Count, 40u, true);
+	internal static unsafe CapInfo** CapVectorEndOfStorageRef(std._Vector_alloc_CapInfo* self) => (CapInfo**)((nint)self + 8);
+	internal static unsafe std._Vector_val_CapInfo* CapVectorPairRef(std._Vector_alloc_CapInfo* self) => (std._Vector_val_CapInfo*)self;
 	/// <summary>
 	/// Grows capacity by half again. For example, a capacity of 10 records becomes 15, or the
 	/// requested count if that is larger.
 	/// </summary>
-	internal static unsafe uint CalculateCapGrowth(std.cv* self, uint _Count) {
+	internal static unsafe uint CalculateCapGrowth(std.vector_CapInfo* self, uint _Count) {
 		var capacity = (uint)((*((int*)self + 2) - *(int*)self) / 40);
 		var calc = capacity >> 1;
 		unchecked {

@@ -11,25 +11,25 @@ internal partial class Module1
 	/// attribute from a field whose address native code holds would let that pointer go stale.
 	/// </summary>
 	[FixedAddressValueType]
-	internal static b.Progress esg;
+	internal static CrtImplementationDetails.Progress esg;
 
 	[FixedAddressValueType]
 	internal static int esi;
 
 	[FixedAddressValueType]
-	internal static b.Progress esj;
+	internal static CrtImplementationDetails.Progress esj;
 
 	[FixedAddressValueType]
 	internal static int eso;
 
 	[FixedAddressValueType]
-	internal static b.Progress esp;
+	internal static CrtImplementationDetails.Progress esp;
 
 	[FixedAddressValueType]
 	internal static bool esr;
 
 	[FixedAddressValueType]
-	internal static b.Progress ess;
+	internal static CrtImplementationDetails.Progress ess;
 
 	/// <summary>
 	/// The begin pointer at 45 and this end pointer bound one block of parameterless function
@@ -90,117 +90,117 @@ internal partial class Module1
 	[DllImport("MSVCP140.dll", EntryPoint = "??_D?$basic_istream@DU?$char_traits@D@std@@@std@@QAEXXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_istream_vbase_dtor(std.dr* p0);
+	internal extern unsafe static void basic_istream_vbase_dtor(std.basic_istream_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??1?$basic_streambuf@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_streambuf_dtor(std.ds* p0);
+	internal extern unsafe static void basic_streambuf_dtor(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??1?$basic_ios@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_ios_dtor(std.dt* p0);
+	internal extern unsafe static void basic_ios_dtor(std.basic_ios_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??0?$basic_istream@DU?$char_traits@D@std@@@std@@QAE@PAV?$basic_streambuf@DU?$char_traits@D@std@@@1@_N@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dr* basic_istream_ctor(std.dr* p0, std.ds* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
+	internal extern unsafe static std.basic_istream_char* basic_istream_ctor(std.basic_istream_char* p0, std.basic_streambuf_char* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Gndec@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* basic_streambuf_Gndec(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_Gndec(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?setp@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAD00@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_streambuf_setp(std.ds* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+	internal extern unsafe static void basic_streambuf_setp(std.basic_streambuf_char* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?setp@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAD0@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_streambuf_setp(std.ds* p0, sbyte* p1, sbyte* p2);
+	internal extern unsafe static void basic_streambuf_setp(std.basic_streambuf_char* p0, sbyte* p1, sbyte* p2);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?pbump@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXH@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_streambuf_pbump(std.ds* p0, int p1);
+	internal extern unsafe static void basic_streambuf_pbump(std.basic_streambuf_char* p0, int p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?epptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* basic_streambuf_epptr(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_epptr(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?setg@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAD00@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_streambuf_setg(std.ds* p0, sbyte* p1, sbyte* p2, sbyte* p3);
+	internal extern unsafe static void basic_streambuf_setg(std.basic_streambuf_char* p0, sbyte* p1, sbyte* p2, sbyte* p3);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?gbump@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXH@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_streambuf_gbump(std.ds* p0, int p1);
+	internal extern unsafe static void basic_streambuf_gbump(std.basic_streambuf_char* p0, int p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?egptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* basic_streambuf_egptr(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_egptr(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?pptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* basic_streambuf_pptr(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_pptr(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?pbase@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* basic_streambuf_pbase(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_pbase(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?gptr@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* basic_streambuf_gptr(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_gptr(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?eback@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IBEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* basic_streambuf_eback(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_eback(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??0?$basic_ios@DU?$char_traits@D@std@@@std@@IAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dt* basic_ios_ctor(std.dt* p0);
+	internal extern unsafe static std.basic_ios_char* basic_ios_ctor(std.basic_ios_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??0?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.ds* basic_streambuf_ctor(std.ds* p0);
+	internal extern unsafe static std.basic_streambuf_char* basic_streambuf_ctor(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?setstate@?$basic_ios@DU?$char_traits@D@std@@@std@@QAEXH_N@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_ios_setstate(std.dt* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
+	internal extern unsafe static void basic_ios_setstate(std.basic_ios_char* p0, int p1, [MarshalAs(UnmanagedType.U1)] bool p2);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?sbumpc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAEHXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int basic_streambuf_sbumpc(std.ds* p0);
+	internal extern unsafe static int basic_streambuf_sbumpc(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?sgetc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAEHXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int basic_streambuf_sgetc(std.ds* p0);
+	internal extern unsafe static int basic_streambuf_sgetc(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?snextc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAEHXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int basic_streambuf_snextc(std.ds* p0);
+	internal extern unsafe static int basic_streambuf_snextc(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?rdbuf@?$basic_ios@DU?$char_traits@D@std@@@std@@QBEPAV?$basic_streambuf@DU?$char_traits@D@std@@@2@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.ds* basic_ios_rdbuf(std.dt* p0);
+	internal extern unsafe static std.basic_streambuf_char* basic_ios_rdbuf(std.basic_ios_char* p0);
 
 	/// <summary>
 	/// The bool argument and the bool result are both marshalled as single bytes, for the same
@@ -210,7 +210,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal extern unsafe static bool basic_istream_Ipfx(std.dr* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
+	internal extern unsafe static bool basic_istream_Ipfx(std.basic_istream_char* p0, [MarshalAs(UnmanagedType.U1)] bool p1);
 
 	/// <summary>
 	/// This returns nonzero on success. Only handles opened with write access can be flushed, and
@@ -411,12 +411,12 @@ internal partial class Module1
 	[DllImport("MSVCP140.dll", EntryPoint = "?write@?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEAAV12@PBD_J@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dq* basic_ostream_write(std.dq* p0, sbyte* p1, long p2);
+	internal extern unsafe static std.basic_ostream_char* basic_ostream_write(std.basic_ostream_char* p0, sbyte* p1, long p2);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?read@?$basic_istream@DU?$char_traits@D@std@@@std@@QAEAAV12@PAD_J@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dr* basic_istream_read(std.dr* p0, sbyte* p1, long p2);
+	internal extern unsafe static std.basic_istream_char* basic_istream_read(std.basic_istream_char* p0, sbyte* p1, long p2);
 
 	[DllImport("ucrtbase.dll", EntryPoint = "wcsrchr", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -562,47 +562,47 @@ internal partial class Module1
 	[DllImport("MSVCP140.dll", EntryPoint = "??6?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEAAV01@H@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dq* basic_ostream_operator_lshift(std.dq* p0, int p1);
+	internal extern unsafe static std.basic_ostream_char* basic_ostream_operator_lshift(std.basic_ostream_char* p0, int p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??_D?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEXXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_ostream_vbase_dtor(std.dq* p0);
+	internal extern unsafe static void basic_ostream_vbase_dtor(std.basic_ostream_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??0?$basic_ostream@DU?$char_traits@D@std@@@std@@QAE@PAV?$basic_streambuf@DU?$char_traits@D@std@@@1@_N@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dq* basic_ostream_ctor(std.dq* p0, std.ds* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
+	internal extern unsafe static std.basic_ostream_char* basic_ostream_ctor(std.basic_ostream_char* p0, std.basic_streambuf_char* p1, [MarshalAs(UnmanagedType.U1)] bool p2, int p3);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?fill@?$basic_ios@DU?$char_traits@D@std@@@std@@QBEDXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte basic_ios_fill(std.dt* p0);
+	internal extern unsafe static sbyte basic_ios_fill(std.basic_ios_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?flush@?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEAAV12@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dq* basic_ostream_flush(std.dq* p0);
+	internal extern unsafe static std.basic_ostream_char* basic_ostream_flush(std.basic_ostream_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Osfx@?$basic_ostream@DU?$char_traits@D@std@@@std@@QAEXXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_ostream_Osfx(std.dq* p0);
+	internal extern unsafe static void basic_ostream_Osfx(std.basic_ostream_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?tie@?$basic_ios@DU?$char_traits@D@std@@@std@@QBEPAV?$basic_ostream@DU?$char_traits@D@std@@@2@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dq* basic_ios_tie(std.dt* p0);
+	internal extern unsafe static std.basic_ostream_char* basic_ios_tie(std.basic_ios_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?sputc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAEHD@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int basic_streambuf_sputc(std.ds* p0, sbyte p1);
+	internal extern unsafe static int basic_streambuf_sputc(std.basic_streambuf_char* p0, sbyte p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?sputn@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QAE_JPBD_J@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static long basic_streambuf_sputn(std.ds* p0, sbyte* p1, long p2);
+	internal extern unsafe static long basic_streambuf_sputn(std.basic_streambuf_char* p0, sbyte* p1, long p2);
 
 	/// <summary>
 	/// Only the last path component is created. The call fails with ERROR_ALREADY_EXISTS (183) when
@@ -820,7 +820,7 @@ internal partial class Module1
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal extern unsafe static bool ctype_is(std.cm* p0, short p1, sbyte p2);
+	internal extern unsafe static bool ctype_is(std.ctype_char* p0, short p1, sbyte p2);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Getcat@?$ctype@D@std@@SAIPAPBVfacet@locale@2@PBV42@@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -841,42 +841,42 @@ internal partial class Module1
 	[DllImport("MSVCP140.dll", EntryPoint = "?in@?$codecvt@DDU_Mbstatet@@@std@@QBEHAAU_Mbstatet@@PBD1AAPBDPAD3AAPAD@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int codecvt_in(std.cy* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+	internal extern unsafe static int codecvt_in(std.codecvt_char_char_Mbstatet* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?out@?$codecvt@DDU_Mbstatet@@@std@@QBEHAAU_Mbstatet@@PBD1AAPBDPAD3AAPAD@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int codecvt_out(std.cy* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
+	internal extern unsafe static int codecvt_out(std.codecvt_char_char_Mbstatet* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4, sbyte* p5, sbyte* p6, sbyte** p7);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Gninc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* basic_streambuf_Gninc(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_Gninc(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Pninc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEPADXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static sbyte* basic_streambuf_Pninc(std.ds* p0);
+	internal extern unsafe static sbyte* basic_streambuf_Pninc(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?unshift@?$codecvt@DDU_Mbstatet@@@std@@QBEHAAU_Mbstatet@@PAD1AAPAD@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static int codecvt_unshift(std.cy* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4);
+	internal extern unsafe static int codecvt_unshift(std.codecvt_char_char_Mbstatet* p0, _Mbstatet* p1, sbyte* p2, sbyte* p3, sbyte** p4);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Init@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXPAPAD0PAH001@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_streambuf_Init(std.ds* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
+	internal extern unsafe static void basic_streambuf_Init(std.basic_streambuf_char* p0, sbyte** p1, sbyte** p2, int* p3, sbyte** p4, sbyte** p5, int* p6);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Init@?$basic_streambuf@DU?$char_traits@D@std@@@std@@IAEXXZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_streambuf_Init(std.ds* p0);
+	internal extern unsafe static void basic_streambuf_Init(std.basic_streambuf_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?getloc@?$basic_streambuf@DU?$char_traits@D@std@@@std@@QBE?AVlocale@2@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.locale* basic_streambuf_getloc(std.ds* p0, std.locale* p1);
+	internal extern unsafe static std.locale* basic_streambuf_getloc(std.basic_streambuf_char* p0, std.locale* p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?_Getcat@?$codecvt@DDU_Mbstatet@@@std@@SAIPAPBVfacet@locale@2@PBV42@@Z", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
@@ -1051,27 +1051,27 @@ internal partial class Module1
 	[DllImport("MSVCP140.dll", EntryPoint = "??1?$basic_istream@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_istream_dtor(std.dr* p0);
+	internal extern unsafe static void basic_istream_dtor(std.basic_istream_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??1?$basic_iostream@DU?$char_traits@D@std@@@std@@UAE@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static void basic_iostream_dtor(std.dp* p0);
+	internal extern unsafe static void basic_iostream_dtor(std.basic_iostream_char* p0);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?tellg@?$basic_istream@DU?$char_traits@D@std@@@std@@QAE?AV?$fpos@U_Mbstatet@@@2@XZ", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dn* basic_istream_tellg(std.dr* p0, std.dn* p1);
+	internal extern unsafe static std.fpos_Mbstatet* basic_istream_tellg(std.basic_istream_char* p0, std.fpos_Mbstatet* p1);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "?seekg@?$basic_istream@DU?$char_traits@D@std@@@std@@QAEAAV12@_JH@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dr* basic_istream_seekg(std.dr* p0, long p1, int p2);
+	internal extern unsafe static std.basic_istream_char* basic_istream_seekg(std.basic_istream_char* p0, long p1, int p2);
 
 	[DllImport("MSVCP140.dll", EntryPoint = "??0?$basic_iostream@DU?$char_traits@D@std@@@std@@QAE@PAV?$basic_streambuf@DU?$char_traits@D@std@@@1@@Z", SetLastError = true, CallingConvention = CallingConvention.ThisCall)]
 	[MethodImpl(MethodImplOptions.Unmanaged)]
 	[SuppressUnmanagedCodeSecurity]
-	internal extern unsafe static std.dp* basic_iostream_ctor(std.dp* p0, std.ds* p1, int p2);
+	internal extern unsafe static std.basic_iostream_char* basic_iostream_ctor(std.basic_iostream_char* p0, std.basic_streambuf_char* p1, int p2);
 
 	/// <summary>
 	/// On an overlapped pipe a 0 result needs GetLastError. ERROR_IO_PENDING (997) means the wait

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 // where code names them, at the offsets that other lines read raw.
 
 /// <summary>The module's start-up progress, kept in Module1's fixed statics.</summary>
-internal static class b
+internal static class CrtImplementationDetails
 {
 	internal enum Progress { }
 }
@@ -32,7 +32,7 @@ internal enum AgLuaTableElementType { }
 [StructLayout(LayoutKind.Sequential, Size = 48)] internal struct SeqFileInfo { }
 [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct rq { }
 [StructLayout(LayoutKind.Sequential, Size = 64)] internal struct bytestreambuf { }
-[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct ltalte { }
+[StructLayout(LayoutKind.Sequential, Size = 20)] internal struct AgLuaTELess { }
 internal enum backupCsType { }
 
 internal static class PropertyRegister

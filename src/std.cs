@@ -16,47 +16,47 @@ internal static class std
 	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct _Really_trivial_ptr_iterator_tag { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct _Zero_then_variadic_args_t { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct piecewise_construct_t { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct bb { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct bh { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct true_type { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct false_type { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct cg { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct jb { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct aqb { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct aqe { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct asm { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct asn { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct el { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct en { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct tuple_empty { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct _Wrap_alloc_SeqFileInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct allocator_SeqFileInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct _Wrap_alloc_Tree_node_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct allocator_Tree_node_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct _Wrap_alloc_string { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct _Wrap_alloc_CapInfo { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct er { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct et { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct allocator_char { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct qv { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct ss { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct sv { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct tv { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct tz { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct vo { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct _Wrap_alloc_PropertyAttr { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct allocator_PropertyAttr { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct _Wrap_alloc_Tree_node_AgLuaTE_ptr { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct allocator_Tree_node_AgLuaTE_ptr { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct less_int { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct vt { }
 	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct vu { }
-	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct xt { }
+	[StructLayout(LayoutKind.Sequential, Size = 1)] internal struct _Wrap_alloc_EventCallbackInfo { }
 	// One pointer: iterators, container bases, tuples of one reference.
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Container_base12 { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct akb { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct akc { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct apq { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct asa { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct asd { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct asf { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct bc { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ct { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct cu { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct jg { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct py { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Vector_const_iterator_FFTWinObject { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Vector_iterator_FFTWinObject { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Vector_const_iterator_SeqFileInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Tree_const_iterator_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Tree_unchecked_const_iterator_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Tree_iterator_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _String_iterator_char { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Vector_const_iterator_CapInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Vector_iterator_CapInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Vector_iterator_string { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Vector_iterator_int { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct qe { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct qu { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct rf { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct sl { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct th { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct tl { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ts { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Vector_const_iterator_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Tree_const_iterator_string { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Vector_const_iterator_PropertyAttr { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Tree_const_iterator_AgLuaTE_ptr { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Tree_iterator_AgLuaTE_ptr { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Tree_unchecked_const_iterator_AgLuaTE_ptr { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ud { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ue { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct uf { }
@@ -64,35 +64,35 @@ internal static class std
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vd { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct ve { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vk { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct vz { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct wa { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct wj { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct tuple_int_ref { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Tuple_val_int_ref { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Vector_const_iterator_EventCallbackInfo { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct xe { }
-	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct xh { }
+	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct _Vector_iterator_EventCallbackInfo { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct xi { }
 	[StructLayout(LayoutKind.Sequential, Size = 4)] internal struct xp { }
 	// Two words: trees and lists (head node, size), pairs, exception_ptr.
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Iterator_base12 { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aru { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct asc { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct asg { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ash { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct asj { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ask { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct asl { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct aso { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct map_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Tree_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct pair_const_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Tree_comp_alloc_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Compressed_pair_less_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Tree_val_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Compressed_pair_Tree_val_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct pair_Tree_iterator_int_int_bool { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct exception_ptr { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct qd { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct set_string { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct qq { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct qz { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct rh { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ti { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Tree_string { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Tree_comp_alloc_string { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct map_AgLuaTE_ptr { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tn { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tp { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tu { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tw { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct tx { }
-	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ty { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Tree_AgLuaTE_ptr { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Tree_val_AgLuaTE_ptr { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Tree_comp_alloc_AgLuaTE_ptr { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Compressed_pair_AgLuaTELess_AgLuaTE_ptr { }
+	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct _Compressed_pair_Tree_val_AgLuaTE_ptr { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct ua { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vg { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct vh { }
@@ -108,57 +108,57 @@ internal static class std
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xv { }
 	[StructLayout(LayoutKind.Sequential, Size = 8)] internal struct xw { }
 	// Three pointers: vectors (first, last, end of storage).
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct akd { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct akf { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct apw { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct apz { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct aqa { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct aqd { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct cr { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct cv { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ek { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ep { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct eq { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ew { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ex { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct ey { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct fl { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct qb { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct sn { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct sq { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct sr { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct su { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct xg { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct xr { }
-	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct xs { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_FFTWinObject { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_FFTWinObject { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_SeqFileInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_SeqFileInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_SeqFileInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Compressed_pair_Vector_val_SeqFileInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_string { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_CapInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_string { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_CapInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_CapInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Compressed_pair_Vector_val_string { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_string { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Compressed_pair_Vector_val_CapInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct allocator_string { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_PropertyAttr { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_PropertyAttr { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_PropertyAttr { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Compressed_pair_Vector_val_PropertyAttr { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct vector_EventCallbackInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_alloc_EventCallbackInfo { }
+	[StructLayout(LayoutKind.Sequential, Size = 12)] internal struct _Vector_val_EventCallbackInfo { }
 	// Stream base and facets, reached through pointers only.
 	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ios_base { }
-	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct cy { }
+	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct codecvt_char_char_Mbstatet { }
 	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct codecvt_base { }
-	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct cm { }
+	[StructLayout(LayoutKind.Sequential, Size = 16)] internal struct ctype_char { }
 	// Tree and list nodes (links at 0, 4, 8, flags at 12 and 13, value at 16), wide strings, positions.
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ase { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct tt { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _Tree_node_int_int { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct _Tree_node_AgLuaTE_ptr { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct vl { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct xq { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct cq { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct basic_string_wchar_t { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ea { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct eb { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ee { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct ef { }
 	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct xj { }
-	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct dn { }
-	[StructLayout(LayoutKind.Sequential, Size = 56)] internal struct ds { }
-	[StructLayout(LayoutKind.Sequential, Size = 64)] internal struct dm { }
-	[StructLayout(LayoutKind.Sequential, Size = 72)] internal struct dt { }
-	[StructLayout(LayoutKind.Sequential, Size = 88)] internal struct apx { }
-	[StructLayout(LayoutKind.Sequential, Size = 88)] internal struct dq { }
-	[StructLayout(LayoutKind.Sequential, Size = 88)] internal struct dr { }
-	[StructLayout(LayoutKind.Sequential, Size = 96)] internal struct dp { }
-	[StructLayout(LayoutKind.Sequential, Size = 168)] internal struct cs { }
+	[StructLayout(LayoutKind.Sequential, Size = 24)] internal struct fpos_Mbstatet { }
+	[StructLayout(LayoutKind.Sequential, Size = 56)] internal struct basic_streambuf_char { }
+	[StructLayout(LayoutKind.Sequential, Size = 64)] internal struct basic_stringbuf_char { }
+	[StructLayout(LayoutKind.Sequential, Size = 72)] internal struct basic_ios_char { }
+	[StructLayout(LayoutKind.Sequential, Size = 88)] internal struct basic_filebuf_char { }
+	[StructLayout(LayoutKind.Sequential, Size = 88)] internal struct basic_ostream_char { }
+	[StructLayout(LayoutKind.Sequential, Size = 88)] internal struct basic_istream_char { }
+	[StructLayout(LayoutKind.Sequential, Size = 96)] internal struct basic_iostream_char { }
+	[StructLayout(LayoutKind.Sequential, Size = 168)] internal struct basic_stringstream_char { }
 
 	[StructLayout(LayoutKind.Explicit, Size = 24)]
-	internal unsafe struct ch
+	internal unsafe struct basic_string_char
 	{
 		[FieldOffset(0)] internal _Bxty mmem;
 		[FieldOffset(16)] internal uint mchnum;
@@ -212,7 +212,7 @@ internal static class std
 	/// at the end) become rcount characters of right from rpos (fewer at its end). A position past
 	/// either end is an error. The text grows by half again when it needs more room.
 	/// </summary>
-	internal static unsafe ch* basic_string_char_replace(ch* str, uint pos, uint count, ch* right, uint rpos, uint rcount)
+	internal static unsafe basic_string_char* basic_string_char_replace(basic_string_char* str, uint pos, uint count, basic_string_char* right, uint rpos, uint rcount)
 	{
 		uint size = str->mchnum;
 		uint rsize = right->mchnum;
@@ -247,12 +247,12 @@ internal static class std
 				uint newCapacity = newSize | 15u;
 				if (capacity / 2 > newCapacity / 3)
 					newCapacity = capacity <= 0xFFFFFFFEu - capacity / 2 ? capacity + capacity / 2 : 0xFFFFFFFEu;
-				sbyte* grown = Module1.AllocateChars((et*)str, newCapacity + 1);
+				sbyte* grown = Module1.AllocateChars((allocator_char*)str, newCapacity + 1);
 				Module1.memmove(grown, text, pos);
 				Module1.memmove(grown + pos, replacement, rcount);
 				Module1.memmove(grown + pos + rcount, text + pos + count, size - pos - count);
 				if (capacity >= 16u)
-					Module1.DeallocateChars((et*)str, text, capacity + 1);
+					Module1.DeallocateChars((allocator_char*)str, text, capacity + 1);
 				*(int*)str = (int)grown;
 				str->mmem.cap = newCapacity;
 				text = grown;

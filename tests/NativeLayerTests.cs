@@ -65,11 +65,11 @@ public unsafe class NativeLayerTests
 		Assert.Equal(0u, OnOtherThread(() => { uint r = Module1.WaitForSingleObject(mutex, 50); Module1.ReleaseMutex(mutex); return r; }));
 	}
 
-	private static string Text(std.ch* s) => new string(*((int*)s + 5) >= 16 ? (sbyte*)*(int*)s : (sbyte*)s, 0, *((int*)s + 4));
+	private static string Text(std.basic_string_char* s) => new string(*((int*)s + 5) >= 16 ? (sbyte*)*(int*)s : (sbyte*)s, 0, *((int*)s + 4));
 
-	private static std.ch* NewString(string text)
+	private static std.basic_string_char* NewString(string text)
 	{
-		var s = (std.ch*)Module1.@new(24);
+		var s = (std.basic_string_char*)Module1.@new(24);
 		*((int*)s + 5) = 15;
 		fixed (byte* bytes = System.Text.Encoding.ASCII.GetBytes(text + "\0"))
 			Module1.AssignString(s, (sbyte*)bytes);
@@ -79,8 +79,8 @@ public unsafe class NativeLayerTests
 	[Fact]
 	public void StringsGrowOntoTheHeapAndAppendFindAndInsert()
 	{
-		std.ch* path = NewString(@"C:\pictures");
-		std.ch* name = NewString("shot.jpg");
+		std.basic_string_char* path = NewString(@"C:\pictures");
+		std.basic_string_char* name = NewString("shot.jpg");
 		Module1.AppendPath(path, name);
 		Module1.AppendPath(path, name);
 		Assert.Equal(@"C:\pictures\shot.jpg\shot.jpg", Text(path));
@@ -90,7 +90,7 @@ public unsafe class NativeLayerTests
 		Assert.Equal(uint.MaxValue, Module1.FindString(path, name, 22));
 		Module1.ffv(name, 4, NewString("-1"));
 		Assert.Equal("shot-1.jpg", Text(name));
-		std.ch* copy = (std.ch*)Module1.@new(24);
+		std.basic_string_char* copy = (std.basic_string_char*)Module1.@new(24);
 		Module1.CopyConstructString(copy, path);
 		Module1.ResetString(path, true, 0);
 		Assert.Equal(@"C:\pictures\shot.jpg\shot.jpg", Text(copy));
@@ -100,8 +100,8 @@ public unsafe class NativeLayerTests
 	[Fact]
 	public void NarrowTextBecomesWideThroughTheCodePage()
 	{
-		std.ch* narrow = NewString("Folder 101");
-		std.cq* wide = (std.cq*)Module1.@new(24);
+		std.basic_string_char* narrow = NewString("Folder 101");
+		std.basic_string_wchar_t* wide = (std.basic_string_wchar_t*)Module1.@new(24);
 		*((int*)wide + 5) = 7;
 		Module1.widen(narrow, wide);
 		Assert.Equal("Folder 101", new string((char*)*(int*)wide, 0, *((int*)wide + 4)));
@@ -112,7 +112,7 @@ public unsafe class NativeLayerTests
 	[Fact]
 	public void ACapabilityVectorGrowsAndCopiesItsRecords()
 	{
-		var caps = (std.cv*)Module1.@new(12);
+		var caps = (std.vector_CapInfo*)Module1.@new(12);
 		var record = (CapInfo*)Module1.@new(40);
 		for (int i = 0; i < 20; i++)
 		{
@@ -121,9 +121,9 @@ public unsafe class NativeLayerTests
 		}
 		var copy = (CCapsInfo*)Module1.@new(12);
 		Module1.CopyCapsInfo(copy, (CCapsInfo*)caps);
-		Assert.Equal(20u, Module1.CapVectorSize((std.cv*)copy));
+		Assert.Equal(20u, Module1.CapVectorSize((std.vector_CapInfo*)copy));
 		Assert.Equal(19, *(int*)(*((int*)copy) + 19 * 40));
 		Module1.DestroyCapsInfo(copy);
-		Assert.True(Module1.CapVectorEmpty((std.cv*)copy));
+		Assert.True(Module1.CapVectorEmpty((std.vector_CapInfo*)copy));
 	}
 }

@@ -253,14 +253,14 @@ public unsafe class SequentialTests : IDisposable
 		}
 	}
 
-	private delegate void Replace(std.ch* str, std.ch* from, std.ch* to);
+	private delegate void Replace(std.basic_string_char* str, std.basic_string_char* from, std.basic_string_char* to);
 
 	[Fact]
 	public void ReplacingInAStringGrowsAndShrinksIt()
 	{
-		std.ch* text = (std.ch*)Module1.@new(24);
-		std.ch* from = (std.ch*)Module1.@new(24);
-		std.ch* to = (std.ch*)Module1.@new(24);
+		std.basic_string_char* text = (std.basic_string_char*)Module1.@new(24);
+		std.basic_string_char* from = (std.basic_string_char*)Module1.@new(24);
+		std.basic_string_char* to = (std.basic_string_char*)Module1.@new(24);
 		Module1.AssignString(text, Ascii("1-2-3-4-5-6-7-8"));
 		Module1.AssignString(from, Ascii("-"));
 		Module1.AssignString(to, Ascii("::"));
@@ -284,5 +284,5 @@ public unsafe class SequentialTests : IDisposable
 		return p;
 	}
 
-	private static string Text(std.ch* s) => new string(s->mmem.cap >= 16 ? s->mmem.ptr : s->mmem.buf, 0, (int)s->mchnum);
+	private static string Text(std.basic_string_char* s) => new string(s->mmem.cap >= 16 ? s->mmem.ptr : s->mmem.buf, 0, (int)s->mchnum);
 }

@@ -168,7 +168,7 @@ namespace tether_dravonor
             tl_labelCountDownNumber.Text = "";
         }
 
-        unsafe private void strReplace(std.ch* str, std.ch* from, std.ch* to)
+        unsafe private void strReplace(std.basic_string_char* str, std.basic_string_char* from, std.basic_string_char* to)
         {
             uint spos = 0U;
 

@@ -185,7 +185,7 @@ namespace tether_dravonor
         }
 
         /// <summary>std::string::find(ptr, off, count): where the count characters at ptr are, or npos.</summary>
-        unsafe private uint stringFind(std.ch* str, sbyte* ptr, uint off, uint count)
+        unsafe private uint stringFind(std.basic_string_char* str, sbyte* ptr, uint off, uint count)
         {
             return Module1.FindStringChars(str, ptr, off, count);
         }
