@@ -1895,7 +1895,7 @@ partial class Module1
     /// Set while a focus area is being turned on on its own thread; the panel keeps its box
     /// checked meanwhile.
     /// </summary>
-    internal static volatile bool ent;
+    internal static volatile bool FocusAreaTurningOn;
     private const int FocusAreaZone = 32770;
     private const int FocusAreaWide = 32771;
     /// <summary>

@@ -172,12 +172,12 @@ internal partial class Module1 {
 		}
 		return self;
 	}
-	internal static unsafe HINSTANCE__* bls;
-	internal static unsafe HWND__* bof;
-	internal static unsafe void SetAppInstance(HINSTANCE__* hInstance) => bls = hInstance;
-	internal static unsafe HINSTANCE__* GetAppInstance() => bls;
-	internal static unsafe void SetMainWindowHandle(HWND__* hWnd) => bof = hWnd;
-	internal static unsafe HWND__* GetMainWindowHandle() => bof;
+	internal static unsafe HINSTANCE__* g_hInstance;
+	internal static unsafe HWND__* g_hMainWnd;
+	internal static unsafe void SetAppInstance(HINSTANCE__* hInstance) => g_hInstance = hInstance;
+	internal static unsafe HINSTANCE__* GetAppInstance() => g_hInstance;
+	internal static unsafe void SetMainWindowHandle(HWND__* hWnd) => g_hMainWnd = hWnd;
+	internal static unsafe HWND__* GetMainWindowHandle() => g_hMainWnd;
 	/// <summary>
 	/// The string stores its length in word 4 and its capacity in word 5. A capacity of 16 or more
 	/// means word 0 points to heap text; otherwise the text is held inline.

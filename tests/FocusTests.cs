@@ -16,7 +16,7 @@ public unsafe class FocusTests : IDisposable
 	public void Dispose()
 	{
 		panel?.Dispose();
-		Module1.ent = false;
+		Module1.FocusAreaTurningOn = false;
 		Module1.g_pFFCamera = saved;
 	}
 
@@ -147,7 +147,7 @@ public unsafe class FocusTests : IDisposable
 		Body.Set(BodyProp.FocusMode, 1);
 		var box = Field<CheckBox>("ui_FocusArea");
 		box.Checked = true;
-		Assert.True(Until(() => !Module1.ent && Body.Get(BodyProp.FocusArea) == 1));
+		Assert.True(Until(() => !Module1.FocusAreaTurningOn && Body.Get(BodyProp.FocusArea) == 1));
 		Assert.True(Module1.FocusAreaIsOn(panel.FFTCtrl));
 		Assert.Equal(2, Body.Get(BodyProp.FocusMode));
 		Assert.True(Until(() => !Field<Label>("lbl_FocusModeValue").Enabled && Field<TrackBar>("trackBarFocusSize").Enabled));
@@ -162,7 +162,7 @@ public unsafe class FocusTests : IDisposable
 	{
 		Panel();
 		Field<CheckBox>("ui_FocusArea").Checked = true;
-		Assert.True(Until(() => !Module1.ent && Module1.FocusAreaIsOn(panel.FFTCtrl)));
+		Assert.True(Until(() => !Module1.FocusAreaTurningOn && Module1.FocusAreaIsOn(panel.FFTCtrl)));
 		var bar = Field<TrackBar>("trackBarFocusSize");
 		bar.Value = 5;
 		Call("trackBarFocusSize_MouseUp", bar, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
@@ -185,7 +185,7 @@ public unsafe class FocusTests : IDisposable
 		Call("trackBarFocusSize_MouseUp", bar, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
 		Assert.Equal(3, Module1.jbg(panel.FFTCtrl, 32771, 5));
 		Field<CheckBox>("ui_FocusArea").Checked = true;
-		Assert.True(Until(() => !Module1.ent));
+		Assert.True(Until(() => !Module1.FocusAreaTurningOn));
 		Assert.False(bar.Enabled);
 		Assert.Equal(3, Body.Get(BodyProp.FocusAreaSize));
 	}
@@ -195,12 +195,12 @@ public unsafe class FocusTests : IDisposable
 	{
 		Panel();
 		var box = Field<CheckBox>("ui_FocusArea");
-		Module1.ent = true;
+		Module1.FocusAreaTurningOn = true;
 		box.Checked = true;
 		box.Checked = false;
 		Assert.True(box.Checked);
 		Assert.Equal(0, Body.Get(BodyProp.FocusArea));
-		Module1.ent = false;
+		Module1.FocusAreaTurningOn = false;
 	}
 
 	[Fact]

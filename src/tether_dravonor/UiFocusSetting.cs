@@ -145,7 +145,7 @@ namespace tether_dravonor
 			this.lbl_FaceEyeDetectValue.Text = this.faceEyeText(this.getFaceEyeDetect());
 			this.lbl_FocusLimiterModeValue.Text = this.valueText(BodyProp.FocusLimiter, Module1.ControlGet(this.FFTCtrl, BodyProp.FocusLimiter));
 			this.trackBarFocusSize.Value = Module1.FocusTrackBarPosition(this.FFTCtrl, focusAreaType, Module1.jbg(this.FFTCtrl));
-			if (!Module1.ent && this.ui_FocusArea.Checked != Module1.FocusAreaIsOn(this.FFTCtrl))
+			if (!Module1.FocusAreaTurningOn && this.ui_FocusArea.Checked != Module1.FocusAreaIsOn(this.FFTCtrl))
 			{
 				if (Module1.FocusAreaIsOn(this.FFTCtrl))
 				{
@@ -516,10 +516,10 @@ namespace tether_dravonor
 
 		private unsafe void check_Changed(object s, EventArgs e)
 		{
-			// Module1.ent is static, so it is shared by every instance. While it is set, any
+			// Module1.FocusAreaTurningOn is static, so it is shared by every instance. While it is set, any
 			// change is forced back to checked. Re-setting Checked re-enters this handler once,
 			// which then finds no change and returns.
-			if (Module1.ent)
+			if (Module1.FocusAreaTurningOn)
 			{
 				this.ui_FocusArea.Checked = true;
 				return;
@@ -528,7 +528,7 @@ namespace tether_dravonor
 			{
 				// The flag is raised before the thread starts so that a second toggle cannot slip
 				// in before FocusAreaTurnOn runs. The thread clears it only after FocusAreaTurnOn returns.
-				Module1.ent = true;
+				Module1.FocusAreaTurningOn = true;
 				if (Module1.AFModeGet(this.FFTCtrl) != 32771)
 				{
 					this.enableFocusSize(true);
@@ -607,7 +607,7 @@ namespace tether_dravonor
 		{
 			FFTCtrlFocusSetting* ptr = ((UiFocusSetting)Arguments).getCtrl();
 			Module1.FocusAreaTurnOn(ptr);
-			Module1.ent = false;
+			Module1.FocusAreaTurningOn = false;
 		}
 
 		private void trackBarFocusSize_ValueChanged(object sender, EventArgs e)
