@@ -584,14 +584,14 @@ namespace tether_dravonor
         bool IsShooting()
         {
             bool ret = false;
-            uint status = Module1.IsShootingTimelapse(Module1.iur());
-            uint status1 = Module1.IsShootingBracket(Module1.iur());
-            uint status2 = Module1.IsRecordingMovie(Module1.iur());
+            uint timelapse = Module1.IsShootingTimelapse(Module1.iur());
+            uint bracket = Module1.IsShootingBracket(Module1.iur());
+            uint movie = Module1.IsRecordingMovie(Module1.iur());
 
             // The camera counts as shooting when any one of the three status values equals 1.
-            if ((1 == status) || 
-                (1 == status1) || 
-                (1 == status2)
+            if ((1 == timelapse) || 
+                (1 == bracket) || 
+                (1 == movie)
                 )
             {
                 ret = true;
