@@ -1951,8 +1951,8 @@ partial class Module1
         int result = CameraSet(_this->sdkHandle, BodyProp.AFMode, (int)afMode);
         if (result == 0)
         {
-            int size = jbg(_this);
-            int fitted = jbg(_this, (int)afMode, FocusTrackBarPosition(_this, oldType, size));
+            int size = FocusAreaSizeGet(_this);
+            int fitted = FocusAreaSizeFromPosition(_this, (int)afMode, FocusTrackBarPosition(_this, oldType, size));
             if (fitted != size)
             {
                 CameraSet(_this->sdkHandle, BodyProp.FocusAreaSize, fitted);
@@ -1984,7 +1984,7 @@ partial class Module1
     /// <summary>
     /// The focus area's size that the camera keeps.
     /// </summary>
-    unsafe internal static int jbg(FFTCtrlFocusSetting *_this)
+    unsafe internal static int FocusAreaSizeGet(FFTCtrlFocusSetting *_this)
     {
         return _this->sdkHandle->M_PLIVESetting.u32FocusAreaSize;
     }
@@ -1993,11 +1993,11 @@ partial class Module1
     /// for a single point, 3, 5 or 7 for a zone (1-2, 3, 4-5), and the current size for a wide
     /// area, which has none.
     /// </summary>
-    unsafe internal static int jbg(FFTCtrlFocusSetting *_this, int focusAreaType, int trackBarValue)
+    unsafe internal static int FocusAreaSizeFromPosition(FFTCtrlFocusSetting *_this, int focusAreaType, int trackBarValue)
     {
         if (focusAreaType == FocusAreaWide)
         {
-            return jbg(_this);
+            return FocusAreaSizeGet(_this);
         }
         int position = Math.Max(1, Math.Min(5, trackBarValue));
         if (focusAreaType == FocusAreaZone)
@@ -2007,7 +2007,7 @@ partial class Module1
         return position;
     }
     /// <summary>
-    /// The track bar position (1..5) that shows a size of an area type; the inverse of jbg.
+    /// The track bar position (1..5) that shows a size of an area type; the inverse of FocusAreaSizeFromPosition.
     /// </summary>
     unsafe internal static int FocusTrackBarPosition(FFTCtrlFocusSetting *_this, int focusAreaType, int focusSize)
     {

@@ -177,13 +177,13 @@ public unsafe class FocusTests : IDisposable
 		Body.Set(BodyProp.FocusAreaSize, 2);
 		Assert.Equal(0, Module1.AFModeSet(panel.FFTCtrl, 32770));
 		Assert.Equal(3, Body.Get(BodyProp.FocusAreaSize));
-		Assert.Equal(7, Module1.jbg(panel.FFTCtrl, 32770, 4));
+		Assert.Equal(7, Module1.FocusAreaSizeFromPosition(panel.FFTCtrl, 32770, 4));
 		Assert.Equal(5, Module1.FocusTrackBarPosition(panel.FFTCtrl, 32770, 7));
 		Body.Set(BodyProp.AFMode, 32771);
 		var bar = Field<TrackBar>("trackBarFocusSize");
 		bar.Value = 5;
 		Call("trackBarFocusSize_MouseUp", bar, new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0));
-		Assert.Equal(3, Module1.jbg(panel.FFTCtrl, 32771, 5));
+		Assert.Equal(3, Module1.FocusAreaSizeFromPosition(panel.FFTCtrl, 32771, 5));
 		Field<CheckBox>("ui_FocusArea").Checked = true;
 		Assert.True(Until(() => !Module1.FocusAreaTurningOn));
 		Assert.False(bar.Enabled);

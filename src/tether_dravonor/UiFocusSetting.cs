@@ -144,7 +144,7 @@ namespace tether_dravonor
 			this.lbl_FaceDetectValue.Text = this.valueText(BodyProp.FaceDetection, Module1.ControlGet(this.FFTCtrl, BodyProp.FaceDetection));
 			this.lbl_FaceEyeDetectValue.Text = this.faceEyeText(this.getFaceEyeDetect());
 			this.lbl_FocusLimiterModeValue.Text = this.valueText(BodyProp.FocusLimiter, Module1.ControlGet(this.FFTCtrl, BodyProp.FocusLimiter));
-			this.trackBarFocusSize.Value = Module1.FocusTrackBarPosition(this.FFTCtrl, focusAreaType, Module1.jbg(this.FFTCtrl));
+			this.trackBarFocusSize.Value = Module1.FocusTrackBarPosition(this.FFTCtrl, focusAreaType, Module1.FocusAreaSizeGet(this.FFTCtrl));
 			if (!Module1.FocusAreaTurningOn && this.ui_FocusArea.Checked != Module1.FocusAreaIsOn(this.FFTCtrl))
 			{
 				if (Module1.FocusAreaIsOn(this.FFTCtrl))
@@ -625,11 +625,11 @@ namespace tether_dravonor
 
 		private unsafe void trackBarFocusSize_MouseUp(object sender, MouseEventArgs e)
 		{
-			// The slider position (1 to 5) is mapped through jbg with the current area type. If
+			// The slider position (1 to 5) is mapped through FocusAreaSizeFromPosition with the current area type. If
 			// that gives the size already in use, nothing is sent.
-			int currentSize = Module1.jbg(this.FFTCtrl);
+			int currentSize = Module1.FocusAreaSizeGet(this.FFTCtrl);
 			int focusAreaType = Module1.AFModeGet(this.FFTCtrl);
-			if (currentSize == Module1.jbg(this.FFTCtrl, focusAreaType, this.trackBarFocusSize.Value))
+			if (currentSize == Module1.FocusAreaSizeFromPosition(this.FFTCtrl, focusAreaType, this.trackBarFocusSize.Value))
 			{
 				return;
 			}
@@ -653,7 +653,7 @@ namespace tether_dravonor
 		{
 			int trackBarValue = (int)e.Argument;
 			int focusAreaType = Module1.AFModeGet(this.FFTCtrl);
-			int focusSize = Module1.jbg(this.FFTCtrl, focusAreaType, trackBarValue);
+			int focusSize = Module1.FocusAreaSizeFromPosition(this.FFTCtrl, focusAreaType, trackBarValue);
 			Module1.FocusAreaSizeSet(this.FFTCtrl, focusSize);
 		}
 
