@@ -54,24 +54,24 @@ namespace tether_dravonor
 
         #region イベント
         public event SettingControls.SettingControlsExpand Expand;
-        protected void raise_Expand(System.Object value0)
+        protected void raise_Expand(System.Object sender)
         {
             // The handler is copied to a local first, so a subscriber that leaves between the null
             // check and the call cannot cause a null dereference.
             SettingControls.SettingControlsExpand eventHandler = Expand;
             if (eventHandler != null)
             {
-                eventHandler.Invoke(value0);
+                eventHandler.Invoke(sender);
             }
         }
 
         public event SettingControls.SettingControlsClosed Closed;
-        protected void raise_Closed(System.Object value0)
+        protected void raise_Closed(System.Object sender)
         {
             SettingControls.SettingControlsClosed eventHandler = Closed;
             if (eventHandler != null)
             {
-                eventHandler.Invoke(value0);
+                eventHandler.Invoke(sender);
             }
         }
         #endregion
