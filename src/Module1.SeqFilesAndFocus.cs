@@ -1896,8 +1896,8 @@ partial class Module1
     /// checked meanwhile.
     /// </summary>
     internal static volatile bool FocusAreaTurningOn;
-    private const int FocusAreaZone = 32770;
-    private const int FocusAreaWide = 32771;
+    internal const int FocusAreaZone = 32770;
+    internal const int FocusAreaWide = 32771;
     /// <summary>
     /// Makes the focus settings over the program's camera, with the area as the body has it, and
     /// attaches them to the live view.

@@ -244,9 +244,9 @@ namespace tether_dravonor
 				this.pictureBoxFocusPoints.Enabled = false;
 				if (this.ui_FocusArea.Checked)
 				{
-					// With area type 32771 the size controls are not touched, so they keep
+					// With the wide area type the size controls are not touched, so they keep
 					// whatever state they already AgLuaMapEqualRange.
-					if (focusAreaType != 32771)
+					if (focusAreaType != Module1.FocusAreaWide)
 					{
 						this.enableFocusSize(true);
 					}
@@ -296,7 +296,7 @@ namespace tether_dravonor
 			{
 				if (this.ui_FocusArea.Checked)
 				{
-					if (focusAreaType != 32771)
+					if (focusAreaType != Module1.FocusAreaWide)
 					{
 						this.enableFocusSize(true);
 					}
@@ -529,7 +529,7 @@ namespace tether_dravonor
 				// The flag is raised before the thread starts so that a second toggle cannot slip
 				// in before FocusAreaTurnOn runs. The thread clears it only after FocusAreaTurnOn returns.
 				Module1.FocusAreaTurningOn = true;
-				if (Module1.AFModeGet(this.FFTCtrl) != 32771)
+				if (Module1.AFModeGet(this.FFTCtrl) != Module1.FocusAreaWide)
 				{
 					this.enableFocusSize(true);
 				}
