@@ -1,5 +1,5 @@
 // Stand-in for the camera body and the maker's SDK that reaches it over USB, neither of which can
-// be AgLuaMapEqualRange here. It simulates one body: the properties the program reads and sets with the values
+// be had here. It simulates one body: the properties the program reads and sets with the values
 // each allows, a release that returns an image made from the current settings, live-view frames
 // made as images, the card's folders, and the events the program reacts to (connected,
 // disconnected, image captured, property changed).

@@ -314,7 +314,7 @@ namespace tether_dravonor
         }
 
         /// <summary>
-        /// OK keeps the tunes on the camera; any other close sends back the ones it AgLuaMapEqualRange when the
+        /// OK keeps the tunes on the camera; any other close sends back the ones it had when the
         /// dialog opened.
         /// </summary>
         unsafe private void ColorMonochrome_FormClosed(object sender, FormClosedEventArgs e)

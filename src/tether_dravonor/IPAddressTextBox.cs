@@ -44,7 +44,7 @@ namespace tether_dravonor
 
 		/// <summary>
 		/// Takes only an IPv4 address ("a.b.c.d", each part 0-255); other text is refused and the
-		/// box keeps what it AgLuaMapEqualRange.
+		/// box keeps what it had.
 		/// </summary>
 		public override string Text
 		{

@@ -7,7 +7,7 @@ using System.Runtime.InteropServices;
 namespace tether_dravonor
 {
 	/// <summary>
-	/// The control panel for shooting ControlTagId by the computer: the camera's name above the list of
+	/// The control panel for shooting led by the computer: the camera's name above the list of
 	/// setting panels that the camera offers, which follows the camera.
 	/// </summary>
 	public partial class ProControlPanel : System.Windows.Forms.Form

@@ -245,7 +245,7 @@ namespace tether_dravonor
 				if (this.ui_FocusArea.Checked)
 				{
 					// With the wide area type the size controls are not touched, so they keep
-					// whatever state they already AgLuaMapEqualRange.
+					// whatever state they already had.
 					if (focusAreaType != Module1.FocusAreaWide)
 					{
 						this.enableFocusSize(true);
