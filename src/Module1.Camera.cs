@@ -1699,7 +1699,7 @@ internal partial class Module1
 
 		if (state == 2)
 		{
-			ShutterPressed(iur());
+			ShutterPressed(SharedCtrlCamera());
 		}
 
 		IntPtr[] controls;

@@ -50,11 +50,11 @@ partial class Module1
     {
         return *(long *)((byte *)e + 8);
     }
-    unsafe internal static std._Vector_val_SeqFileInfo *kvy(std._Compressed_pair_Vector_val_SeqFileInfo *e)
+    unsafe internal static std._Vector_val_SeqFileInfo *SeqFileVectorPairValues(std._Compressed_pair_Vector_val_SeqFileInfo *e)
     {
         return (std._Vector_val_SeqFileInfo *)e;
     }
-    unsafe internal static std._Wrap_alloc_SeqFileInfo *kvz(std._Compressed_pair_Vector_val_SeqFileInfo *e)
+    unsafe internal static std._Wrap_alloc_SeqFileInfo *SeqFileVectorPairAllocator(std._Compressed_pair_Vector_val_SeqFileInfo *e)
     {
         return (std._Wrap_alloc_SeqFileInfo *)e;
     }
@@ -64,16 +64,16 @@ partial class Module1
     /// <summary>
     /// Steps to the next record; records are 48 bytes apart.
     /// </summary>
-    unsafe internal static std._Vector_const_iterator_SeqFileInfo *kwb(std._Vector_const_iterator_SeqFileInfo *e)
+    unsafe internal static std._Vector_const_iterator_SeqFileInfo *IncrementConstSeqFileIterator(std._Vector_const_iterator_SeqFileInfo *e)
     {
         *(byte **)e = *(byte **)e + 48;
         return e;
     }
-    unsafe internal static SeqFileInfo *kwc(std._Vector_const_iterator_SeqFileInfo *e)
+    unsafe internal static SeqFileInfo *ConstSeqFileIteratorValue(std._Vector_const_iterator_SeqFileInfo *e)
     {
         return *(SeqFileInfo **)e;
     }
-    unsafe internal static std._Vector_const_iterator_SeqFileInfo *kwd(std._Vector_const_iterator_SeqFileInfo *e, SeqFileInfo *_Parg, std._Container_base0 *_Pvector)
+    unsafe internal static std._Vector_const_iterator_SeqFileInfo *InitConstSeqFileIterator(std._Vector_const_iterator_SeqFileInfo *e, SeqFileInfo *_Parg, std._Container_base0 *_Pvector)
     {
         *(SeqFileInfo **)e = _Parg;
         return e;
@@ -86,7 +86,7 @@ partial class Module1
     {
         DeallocateBytes((void *)_Ptr, _Count, 48u);
     }
-    unsafe internal static std._Vector_val_SeqFileInfo *lxv(std._Vector_alloc_SeqFileInfo *e)
+    unsafe internal static std._Vector_val_SeqFileInfo *SeqFileVectorValues(std._Vector_alloc_SeqFileInfo *e)
     {
         return (std._Vector_val_SeqFileInfo *)e;
     }
@@ -138,11 +138,11 @@ partial class Module1
         // 4, in 48-byte records.
         return (uint)((*(byte **)((byte *)e + 8) - *(byte **)((byte *)e + 4)) / 48);
     }
-    unsafe internal static uint *lqy(std.eb *e)
+    unsafe internal static uint *EbCapacityField(std.eb *e)
     {
         return (uint *)((byte *)e + 20);
     }
-    unsafe internal static std._Vector_val_SeqFileInfo *lxx(std._Compressed_pair_Vector_val_SeqFileInfo *e)
+    unsafe internal static std._Vector_val_SeqFileInfo *SeqFileVectorPairValuesRef(std._Compressed_pair_Vector_val_SeqFileInfo *e)
     {
         return (std._Vector_val_SeqFileInfo *)e;
     }
@@ -153,15 +153,15 @@ partial class Module1
     /// <summary>
     /// Allocates room for _Count records of 48 bytes.
     /// </summary>
-    unsafe internal static SeqFileInfo *kwm(std._Wrap_alloc_SeqFileInfo *e, uint _Count)
+    unsafe internal static SeqFileInfo *SeqFileVectorAllocatorAllocate(std._Wrap_alloc_SeqFileInfo *e, uint _Count)
     {
         return (SeqFileInfo *)AllocateBytes(_Count, 48u, true);
     }
-    unsafe internal static SeqFileInfo **lxs(std._Vector_alloc_SeqFileInfo *e)
+    unsafe internal static SeqFileInfo **SeqFileVectorEndOfStorage(std._Vector_alloc_SeqFileInfo *e)
     {
         return (SeqFileInfo **)((byte *)e + 8);
     }
-    unsafe internal static std._Wrap_alloc_SeqFileInfo *lxw(std._Vector_alloc_SeqFileInfo *e)
+    unsafe internal static std._Wrap_alloc_SeqFileInfo *SeqFileVectorAllocator(std._Vector_alloc_SeqFileInfo *e)
     {
         return (std._Wrap_alloc_SeqFileInfo *)e;
     }
@@ -176,7 +176,7 @@ partial class Module1
     {
         DeallocateBytes((void *)_Ptr, _Count, 48u);
     }
-    unsafe internal static std._Wrap_alloc_SeqFileInfo *lxy(std._Compressed_pair_Vector_val_SeqFileInfo *e)
+    unsafe internal static std._Wrap_alloc_SeqFileInfo *SeqFileVectorPairAllocatorRef(std._Compressed_pair_Vector_val_SeqFileInfo *e)
     {
         return (std._Wrap_alloc_SeqFileInfo *)e;
     }
@@ -184,7 +184,7 @@ partial class Module1
     {
         return (89478485u);
     }
-    unsafe internal static SeqFileInfo *kwq(std.allocator_SeqFileInfo *e, uint _Count)
+    unsafe internal static SeqFileInfo *SeqFileAllocatorAllocate(std.allocator_SeqFileInfo *e, uint _Count)
     {
         return (SeqFileInfo *)AllocateBytes(_Count, 48u, true);
     }
@@ -192,16 +192,16 @@ partial class Module1
     {
         return (89478485u);
     }
-    unsafe internal static std.basic_istream_char *kwt(std.basic_istream_char *_Istr, std.basic_string_char *_Str)
+    unsafe internal static std.basic_istream_char *ReadWordRef(std.basic_istream_char *_Istr, std.basic_string_char *_Str)
     {
-        return lxz(_Istr, _Str);
+        return ReadWord(_Istr, _Str);
     }
     /// <summary>
     /// Reads one word into _Str: the sentry skips leading white space, then characters are appended
     /// until white space, end of file, or the field width, which is then reset to 0. Reading
     /// nothing sets failbit. basic_ios is a virtual base, found through the vbtable at offset 0.
     /// </summary>
-    unsafe internal static std.basic_istream_char *lxz(std.basic_istream_char *_Istr, std.basic_string_char *_Str)
+    unsafe internal static std.basic_istream_char *ReadWord(std.basic_istream_char *_Istr, std.basic_string_char *_Str)
     {
         std.basic_ios_char *_Ios = (std.basic_ios_char *)((byte *)_Istr + *(int *)(*(int *)_Istr + 4));
         int _State = 0;
@@ -216,7 +216,7 @@ partial class Module1
         {
             if (basic_istream_Ipfx(_Istr, false))
             {
-                std.ctype_char *_Ctype_fac = lxzCtype((std.ios_base *)_Ios);
+                std.ctype_char *_Ctype_fac = ReadWordCtype((std.ios_base *)_Ios);
                 *(uint *)((byte *)_Str + 16) = 0;
                 *(*(uint *)((byte *)_Str + 20) >= 16u ? (sbyte *)*(int *)_Str : (sbyte *)_Str) = 0;
                 try
@@ -267,28 +267,28 @@ partial class Module1
         }
         return _Istr;
     }
-    private static readonly object lxzCtypeLock = new object();
-    private static int lxzCtypeFacet;
+    private static readonly object ReadWordCtypeLock = new object();
+    private static int ReadWordCtypeFacet;
     /// <summary>
     /// use_facet of the char ctype for the stream's locale. The facet is made once by _Getcat and
     /// kept for the life of the process; the locale copy from getloc is released again.
     /// </summary>
-    unsafe private static std.ctype_char *lxzCtype(std.ios_base *_Ios)
+    unsafe private static std.ctype_char *ReadWordCtype(std.ios_base *_Ios)
     {
         std.locale _Loc;
         ios_base_getloc(_Ios, &_Loc);
         try
         {
-            lock (lxzCtypeLock)
+            lock (ReadWordCtypeLock)
             {
-                if (lxzCtypeFacet == 0)
+                if (ReadWordCtypeFacet == 0)
                 {
                     std.locale.facet *_Psave = null;
                     if (ctype_Getcat(&_Psave, &_Loc) == uint.MaxValue)
                     {
                         throw new InvalidCastException("bad cast");
                     }
-                    lxzCtypeFacet = (int)_Psave;
+                    ReadWordCtypeFacet = (int)_Psave;
                 }
             }
         }
@@ -302,14 +302,14 @@ partial class Module1
                 ((delegate* unmanaged[Thiscall]<std.locale._Locimp *, uint, void *>)(void *)*(int *)*(int *)_Imp)(_Imp, 1u);
             }
         }
-        return (std.ctype_char *)lxzCtypeFacet;
+        return (std.ctype_char *)ReadWordCtypeFacet;
     }
     /// <summary>
     /// Copies the 48-byte records in [_First, _Last) to _Dest and returns the end of what was
     /// written. An empty range returns _Dest untouched. Each record holds two strings, at offsets 0
     /// and 24.
     /// </summary>
-    unsafe internal static SeqFileInfo *kwu(SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Dest)
+    unsafe internal static SeqFileInfo *CopySeqFileRange(SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Dest)
     {
         SeqFileInfo *_Next = _Dest;
         SeqFileInfo *_Next1 = _First;
@@ -342,7 +342,7 @@ partial class Module1
     /// Copy-constructs the record at _Ptr from *_Val: the strings at 0 and 24. If the second copy
     /// throws, the first is destroyed again.
     /// </summary>
-    unsafe internal static SeqFileInfo *ktm(SeqFileInfo *_Ptr, SeqFileInfo *_Val)
+    unsafe internal static SeqFileInfo *CopyConstructSeqFileInfo(SeqFileInfo *_Ptr, SeqFileInfo *_Val)
     {
         CopyConstructString((std.basic_string_char *)_Ptr, (std.basic_string_char *)_Val);
         try
@@ -371,13 +371,13 @@ partial class Module1
             }
             else
             {
-                ktm(_Ptr, _Val);
+                CopyConstructSeqFileInfo(_Ptr, _Val);
                 _Ok = true;
             }
         }
         finally
         {
-            // Runs only when ktm threw. The slot is passed to delete and the exception keeps
+            // Runs only when CopyConstructSeqFileInfo threw. The slot is passed to delete and the exception keeps
             // going.
             if (!_Ok)
             {
@@ -397,7 +397,7 @@ partial class Module1
             }
             else
             {
-                ktm(_Ptr, _Val);
+                CopyConstructSeqFileInfo(_Ptr, _Val);
                 _Ok = true;
             }
         }
@@ -416,7 +416,7 @@ partial class Module1
     /// <summary>
     /// All three pointers at 0 mean an empty vector with no storage.
     /// </summary>
-    unsafe internal static std._Compressed_pair_Vector_val_SeqFileInfo *kxb(std._Compressed_pair_Vector_val_SeqFileInfo *e, std._Zero_then_variadic_args_t A_0)
+    unsafe internal static std._Compressed_pair_Vector_val_SeqFileInfo *InitSeqFileVectorPair(std._Compressed_pair_Vector_val_SeqFileInfo *e, std._Zero_then_variadic_args_t A_0)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
@@ -424,7 +424,7 @@ partial class Module1
         return e;
     }
     /// <summary>
-    /// Calls kyb on every record in [_First, _Last) in order, stepping 48 bytes. An empty range
+    /// Calls DestroySeqFileInfo on every record in [_First, _Last) in order, stepping 48 bytes. An empty range
     /// does nothing.
     /// </summary>
     unsafe internal static void DestroySeqFileRange(SeqFileInfo *_First, SeqFileInfo *_Last, std._Wrap_alloc_SeqFileInfo *_Al)
@@ -434,21 +434,21 @@ partial class Module1
         {
             do
             {
-                kyb(_Next, 0u);
+                DestroySeqFileInfo(_Next, 0u);
                 _Next = (SeqFileInfo *)((byte *)_Next + 48);
             }
             while (_Next != _Last);
         }
     }
-    unsafe internal static SeqFileInfo *kxd(std.vector_SeqFileInfo *e, SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Ptr)
+    unsafe internal static SeqFileInfo *SeqFileVectorMoveRange(std.vector_SeqFileInfo *e, SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Ptr)
     {
-        return kxo(_First, _Last, _Ptr, (std._Wrap_alloc_SeqFileInfo *)e);
+        return MoveSeqFileRange(_First, _Last, _Ptr, (std._Wrap_alloc_SeqFileInfo *)e);
     }
     /// <summary>
     /// Moves the records in [_First, _Last) into the raw storage at _Ptr and returns the end of
     /// what was built. If a move throws, the records built so far are destroyed again.
     /// </summary>
-    unsafe internal static SeqFileInfo *kxo(SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Ptr, std._Wrap_alloc_SeqFileInfo *_Al)
+    unsafe internal static SeqFileInfo *MoveSeqFileRange(SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Ptr, std._Wrap_alloc_SeqFileInfo *_Al)
     {
         SeqFileInfo *_Next = _Ptr;
         try
@@ -466,7 +466,7 @@ partial class Module1
         }
         return _Next;
     }
-    unsafe internal static std._Vector_val_SeqFileInfo *kxe(std._Vector_val_SeqFileInfo *e)
+    unsafe internal static std._Vector_val_SeqFileInfo *InitSeqFileVectorValues(std._Vector_val_SeqFileInfo *e)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
@@ -477,16 +477,16 @@ partial class Module1
     {
         return e;
     }
-    unsafe internal static std.basic_string_char *ffv(std.basic_string_char *e, uint _Off, std.basic_string_char *_Right)
+    unsafe internal static std.basic_string_char *InsertString(std.basic_string_char *e, uint _Off, std.basic_string_char *_Right)
     {
-        return ffv(e, _Off, _Right, 0u, uint.MaxValue);
+        return InsertString(e, _Off, _Right, 0u, uint.MaxValue);
     }
     /// <summary>
     /// Inserts at _Off up to _Count characters of _Right taken from _Roff. Growth follows the
     /// string rule: the new size rounded up to 15 mod 16, or half again the old capacity if that
     /// is more. _Right may be this same string.
     /// </summary>
-    unsafe internal static std.basic_string_char *ffv(std.basic_string_char *e, uint _Off, std.basic_string_char *_Right, uint _Roff, uint _Count)
+    unsafe internal static std.basic_string_char *InsertString(std.basic_string_char *e, uint _Off, std.basic_string_char *_Right, uint _Roff, uint _Count)
     {
         uint _Mysize = *(uint *)((byte *)e + 16);
         uint _Rsize = *(uint *)((byte *)_Right + 16);
@@ -573,7 +573,7 @@ partial class Module1
     {
         return e;
     }
-    unsafe internal static SeqFileInfo *kxi(SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Dest, std._General_ptr_iterator_tag __unnamed003)
+    unsafe internal static SeqFileInfo *CopySeqFileRangeTagged(SeqFileInfo *_First, SeqFileInfo *_Last, SeqFileInfo *_Dest, std._General_ptr_iterator_tag __unnamed003)
     {
         if (_First != _Last)
         {
@@ -604,7 +604,7 @@ partial class Module1
             }
             else
             {
-                ktm(_Ptr, _Val);
+                CopyConstructSeqFileInfo(_Ptr, _Val);
                 _Ok = true;
             }
         }
@@ -632,7 +632,7 @@ partial class Module1
             }
             else
             {
-                ktm(_Ptr, _Val);
+                CopyConstructSeqFileInfo(_Ptr, _Val);
                 _Ok = true;
             }
         }
@@ -650,13 +650,13 @@ partial class Module1
         {
             do
             {
-                kyb(_First, 0u);
+                DestroySeqFileInfo(_First, 0u);
                 _First = (SeqFileInfo *)((byte *)_First + 48);
             }
             while (_First != _Last);
         }
     }
-    unsafe internal static SeqFileInfo *kxp(SeqFileInfo *_Next, SeqFileInfo *_Val)
+    unsafe internal static SeqFileInfo *ConstructSeqFileInfoAt(SeqFileInfo *_Next, SeqFileInfo *_Val)
     {
         CopyConstructString((std.basic_string_char *)_Next, (std.basic_string_char *)_Val);
         CopyConstructString((std.basic_string_char *)((byte *)_Next + 24), (std.basic_string_char *)((byte *)_Val + 24));
@@ -678,7 +678,7 @@ partial class Module1
             }
             else
             {
-                ktm(_Ptr, _Val);
+                CopyConstructSeqFileInfo(_Ptr, _Val);
                 _Ok = true;
             }
         }
@@ -702,7 +702,7 @@ partial class Module1
             }
             else
             {
-                ktm(_Ptr, _Val);
+                CopyConstructSeqFileInfo(_Ptr, _Val);
                 _Ok = true;
             }
         }
@@ -716,7 +716,7 @@ partial class Module1
     }
     unsafe internal static void SeqFileVectorAllocatorDestroy(std._Wrap_alloc_SeqFileInfo *e, SeqFileInfo *_Ptr)
     {
-        kyb(_Ptr, 0u);
+        DestroySeqFileInfo(_Ptr, 0u);
     }
     unsafe internal static SeqFileInfo *kxu(SeqFileInfo *_Src)
     {
@@ -729,17 +729,17 @@ partial class Module1
     }
     unsafe internal static void SeqFileAllocatorTraitsDestroy(std.allocator_SeqFileInfo *_Al, SeqFileInfo *_Ptr)
     {
-        kyb(_Ptr, 0u);
+        DestroySeqFileInfo(_Ptr, 0u);
     }
     unsafe internal static void SeqFileAllocatorDestroy(std.allocator_SeqFileInfo *e, SeqFileInfo *_Ptr)
     {
-        kyb(_Ptr, 0u);
+        DestroySeqFileInfo(_Ptr, 0u);
     }
     /// <summary>
     /// Destroys the record: the string at 24, then the one at 0. Bit 0 of _Flags also frees the
     /// record itself.
     /// </summary>
-    unsafe internal static void *kyb(SeqFileInfo *_Ptr, uint _Flags)
+    unsafe internal static void *DestroySeqFileInfo(SeqFileInfo *_Ptr, uint _Flags)
     {
         ResetString((std.basic_string_char *)((byte *)_Ptr + 24), true, 0u);
         ResetString((std.basic_string_char *)_Ptr, true, 0u);
@@ -753,13 +753,13 @@ partial class Module1
     {
         if (_Ptr != null)
         {
-            lya(_Ptr, _Other);
+            MoveConstructSeqFileInfo(_Ptr, _Other);
         }
     }
     /// <summary>
     /// Move-constructs the record at _Ptr from *_Other; both strings of _Other are left empty.
     /// </summary>
-    unsafe internal static SeqFileInfo *lya(SeqFileInfo *_Ptr, SeqFileInfo *_Other)
+    unsafe internal static SeqFileInfo *MoveConstructSeqFileInfo(SeqFileInfo *_Ptr, SeqFileInfo *_Other)
     {
         MoveString((std.basic_string_char *)_Ptr, (std.basic_string_char *)_Other);
         MoveString((std.basic_string_char *)((byte *)_Ptr + 24), (std.basic_string_char *)((byte *)_Other + 24));
@@ -773,14 +773,14 @@ partial class Module1
     {
         if (_Ptr != null)
         {
-            lya(_Ptr, _Other);
+            MoveConstructSeqFileInfo(_Ptr, _Other);
         }
     }
     unsafe internal static void SeqFileAllocatorConstructMove(std.allocator_SeqFileInfo *e, SeqFileInfo *_Ptr, SeqFileInfo *_Other)
     {
         if (_Ptr != null)
         {
-            lya(_Ptr, _Other);
+            MoveConstructSeqFileInfo(_Ptr, _Other);
         }
     }
     internal static int abs(int _X)
@@ -808,7 +808,7 @@ partial class Module1
     {
         return *((byte *)_this + 376) != 0;
     }
-    unsafe internal static sbyte *kyk(FFTCtrlOverlaySetting *_this)
+    unsafe internal static sbyte *OverlayImagePath(FFTCtrlOverlaySetting *_this)
     {
         return (sbyte *)((byte *)_this + 116);
     }
@@ -863,7 +863,7 @@ partial class Module1
     /// <summary>
     /// The shooting control of the program, made on first use.
     /// </summary>
-    unsafe internal static FFTCtrlCamera *iur()
+    unsafe internal static FFTCtrlCamera *SharedCtrlCamera()
     {
         if (g_pFFTCtrlCamera == null)
         {
@@ -875,7 +875,7 @@ partial class Module1
     }
     unsafe internal static FFTCtrlCamera *is_device_inf()
     {
-        return iur();
+        return SharedCtrlCamera();
     }
     /// <summary>
     /// Hands the body's shutter button to a controller (a sequence or time-lapse control), or back
@@ -1043,21 +1043,21 @@ partial class Module1
         return *((byte *)_this + 1048812) != 0;
     }
     /// <summary>
-    /// Both words start at 0, so the count at offset 4 is empty before lbe supplies the head node
+    /// Both words start at 0, so the count at offset 4 is empty before KindMapNewHead supplies the head node
     /// stored at offset 0.
     /// </summary>
-    unsafe internal static std.map_int_int *kzl(std.map_int_int *e)
+    unsafe internal static std.map_int_int *InitKindMap(std.map_int_int *e)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
-        *(std._Tree_node_int_int **)e = lbe((std._Tree_comp_alloc_int_int *)e);
+        *(std._Tree_node_int_int **)e = KindMapNewHead((std._Tree_comp_alloc_int_int *)e);
         return e;
     }
-    unsafe internal static std._Tree_node_int_int *kzm(std._Tree_unchecked_const_iterator_int_int *e)
+    unsafe internal static std._Tree_node_int_int *BaseKindMapIteratorNode(std._Tree_unchecked_const_iterator_int_int *e)
     {
         return *(std._Tree_node_int_int **)e;
     }
-    unsafe internal static std.pair_const_int_int *kzn(std._Tree_iterator_int_int *e)
+    unsafe internal static std.pair_const_int_int *KindMapIteratorValue(std._Tree_iterator_int_int *e)
     {
         return (std.pair_const_int_int *)(*(byte **)e + 16);
     }
@@ -1068,7 +1068,7 @@ partial class Module1
     {
         return *(int *)e == *(int *)_Right;
     }
-    unsafe internal static std.less_int *kzp(std._Tree_comp_alloc_int_int *e)
+    unsafe internal static std.less_int *KindMapCompare(std._Tree_comp_alloc_int_int *e)
     {
         return (std.less_int *)e;
     }
@@ -1076,25 +1076,25 @@ partial class Module1
     {
         DeallocateBytes(*(void **)e, 1u, 24u);
     }
-    unsafe internal static int *kzr(std._Tree_int_int *e, std._Tree_node_int_int *_Pnode)
+    unsafe internal static int *KindMapNodeKey(std._Tree_int_int *e, std._Tree_node_int_int *_Pnode)
     {
         return (int *)((byte *)_Pnode + 16);
     }
-    unsafe internal static std._Tree_iterator_int_int *kzt(std._Tree_int_int *e, std._Tree_iterator_int_int *_WhereArg, int *_Keyval)
+    unsafe internal static std._Tree_iterator_int_int *KindMapLowerBound(std._Tree_int_int *e, std._Tree_iterator_int_int *_WhereArg, int *_Keyval)
     {
-        *(std._Tree_node_int_int **)_WhereArg = lcb(e, _Keyval);
+        *(std._Tree_node_int_int **)_WhereArg = KindMapLowerBoundNode(e, _Keyval);
         return _WhereArg;
     }
     /// <summary>
     /// The first node whose key is not less than *_Keyval, or the head node when there is none.
     /// </summary>
-    unsafe internal static std._Tree_node_int_int *lcb(std._Tree_int_int *e, int *_Keyval)
+    unsafe internal static std._Tree_node_int_int *KindMapLowerBoundNode(std._Tree_int_int *e, int *_Keyval)
     {
         std._Tree_node_int_int *_Wherenode = (std._Tree_node_int_int *)*(int *)e;
         std._Tree_node_int_int *_Pnode = (std._Tree_node_int_int *)*(int *)((byte *)_Wherenode + 4);
         while (*((sbyte *)_Pnode + 13) == 0)
         {
-            if (KindMapKeyLess(e, kzr(e, _Pnode), _Keyval))
+            if (KindMapKeyLess(e, KindMapNodeKey(e, _Pnode), _Keyval))
             {
                 _Pnode = (std._Tree_node_int_int *)*(int *)((byte *)_Pnode + 8);
             }
@@ -1106,40 +1106,40 @@ partial class Module1
         }
         return _Wherenode;
     }
-    unsafe internal static std._Tree_iterator_int_int *kzu(std._Tree_int_int *e, std._Tree_iterator_int_int *_WhereArg)
+    unsafe internal static std._Tree_iterator_int_int *KindMapEnd(std._Tree_int_int *e, std._Tree_iterator_int_int *_WhereArg)
     {
         *(int *)_WhereArg = *(int *)e;
         return _WhereArg;
     }
-    unsafe internal static std._Tree_int_int *kzv(std._Tree_int_int *e, std.less_int *_Parg)
+    unsafe internal static std._Tree_int_int *InitKindMapTree(std._Tree_int_int *e, std.less_int *_Parg)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
-        *(std._Tree_node_int_int **)e = lbe((std._Tree_comp_alloc_int_int *)e);
+        *(std._Tree_node_int_int **)e = KindMapNewHead((std._Tree_comp_alloc_int_int *)e);
         return e;
     }
     unsafe internal static std.pair_const_int_int *kzw(std.pair_const_int_int *_Val)
     {
         return _Val;
     }
-    unsafe internal static std.less_int *kzx(std._Compressed_pair_less_int_int *e)
+    unsafe internal static std.less_int *KindMapPairCompare(std._Compressed_pair_less_int_int *e)
     {
         return (std.less_int *)e;
     }
-    unsafe internal static std.pair_const_int_int *kzy(std._Tree_iterator_int_int *e)
+    unsafe internal static std.pair_const_int_int *KindMapIteratorPointer(std._Tree_iterator_int_int *e)
     {
         return (std.pair_const_int_int *)(*(byte **)e + 16);
     }
-    unsafe internal static std._Tree_iterator_int_int *kzz(std._Tree_iterator_int_int *e, std._Tree_node_int_int *_Pnode, std._Tree_val_int_int *_Plist)
+    unsafe internal static std._Tree_iterator_int_int *InitKindMapIterator(std._Tree_iterator_int_int *e, std._Tree_node_int_int *_Pnode, std._Tree_val_int_int *_Plist)
     {
         *(std._Tree_node_int_int **)e = _Pnode;
         return e;
     }
-    unsafe internal static std._Tree_node_int_int **laa(std._Tree_comp_alloc_int_int *e)
+    unsafe internal static std._Tree_node_int_int **KindMapHeadField(std._Tree_comp_alloc_int_int *e)
     {
         return (std._Tree_node_int_int **)e;
     }
-    unsafe internal static std._Tree_val_int_int *lab(std._Tree_comp_alloc_int_int *e)
+    unsafe internal static std._Tree_val_int_int *KindMapData(std._Tree_comp_alloc_int_int *e)
     {
         return (std._Tree_val_int_int *)e;
     }
@@ -1150,19 +1150,19 @@ partial class Module1
     {
         DeallocateBytes((void *)_Pnode, 1u, 24u);
     }
-    unsafe internal static std._Tree_comp_alloc_int_int *lad(std._Tree_comp_alloc_int_int *e, std.less_int *_Parg)
+    unsafe internal static std._Tree_comp_alloc_int_int *InitKindMapBase(std._Tree_comp_alloc_int_int *e, std.less_int *_Parg)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
-        *(std._Tree_node_int_int **)e = lbe(e);
+        *(std._Tree_node_int_int **)e = KindMapNewHead(e);
         return e;
     }
     /// <summary>
     /// A new head node: its left, parent and right links point to itself, black, and marked nil.
     /// </summary>
-    unsafe internal static std._Tree_node_int_int *lbe(std._Tree_comp_alloc_int_int *e)
+    unsafe internal static std._Tree_node_int_int *KindMapNewHead(std._Tree_comp_alloc_int_int *e)
     {
-        std._Tree_node_int_int *_Pnode = lbt(laq(e), 1u);
+        std._Tree_node_int_int *_Pnode = KindMapAllocatorAllocate(KindMapAllocator(e), 1u);
         *(int *)_Pnode = (int)_Pnode;
         *(int *)((byte *)_Pnode + 4) = (int)_Pnode;
         *(int *)((byte *)_Pnode + 8) = (int)_Pnode;
@@ -1170,19 +1170,19 @@ partial class Module1
         *((byte *)_Pnode + 13) = 1;
         return _Pnode;
     }
-    unsafe internal static std.pair_const_int_int *lae(std._Tree_node_int_int *_Pnode)
+    unsafe internal static std.pair_const_int_int *KindMapNodeValue(std._Tree_node_int_int *_Pnode)
     {
         return (std.pair_const_int_int *)((byte *)_Pnode + 16);
     }
-    unsafe internal static int *laf(std._Tree_int_int *e, std.pair_const_int_int *_Val)
+    unsafe internal static int *KindMapValueKey(std._Tree_int_int *e, std.pair_const_int_int *_Val)
     {
         return (int *)_Val;
     }
-    unsafe internal static std._Compressed_pair_Tree_val_int_int *lai(std._Compressed_pair_less_int_int *e)
+    unsafe internal static std._Compressed_pair_Tree_val_int_int *KindMapPairAllocPair(std._Compressed_pair_less_int_int *e)
     {
         return (std._Compressed_pair_Tree_val_int_int *)e;
     }
-    unsafe internal static std._Tree_val_int_int *laj(std._Compressed_pair_Tree_val_int_int *e)
+    unsafe internal static std._Tree_val_int_int *KindMapAllocPairData(std._Compressed_pair_Tree_val_int_int *e)
     {
         return (std._Tree_val_int_int *)e;
     }
@@ -1190,16 +1190,16 @@ partial class Module1
     {
         return *(int *)e != *(int *)_Right;
     }
-    unsafe internal static std.pair_const_int_int *lam(std._Tree_const_iterator_int_int *e)
+    unsafe internal static std.pair_const_int_int *KindMapConstIteratorValue(std._Tree_const_iterator_int_int *e)
     {
         return (std.pair_const_int_int *)(*(byte **)e + 16);
     }
-    unsafe internal static std._Tree_const_iterator_int_int *lan(std._Tree_const_iterator_int_int *e, std._Tree_node_int_int *_Pnode, std._Tree_val_int_int *_Plist)
+    unsafe internal static std._Tree_const_iterator_int_int *InitConstKindMapIterator(std._Tree_const_iterator_int_int *e, std._Tree_node_int_int *_Pnode, std._Tree_val_int_int *_Plist)
     {
         *(std._Tree_node_int_int **)e = _Pnode;
         return e;
     }
-    unsafe internal static std.pair_const_int_int *lao(std._Tree_node_int_int *_Pnode)
+    unsafe internal static std.pair_const_int_int *KindMapNodeValueRef(std._Tree_node_int_int *_Pnode)
     {
         return (std.pair_const_int_int *)((byte *)_Pnode + 16);
     }
@@ -1207,48 +1207,48 @@ partial class Module1
     {
         DeallocateBytes((void *)_Ptr, _Count, 24u);
     }
-    unsafe internal static std._Wrap_alloc_Tree_node_int_int *laq(std._Tree_comp_alloc_int_int *e)
+    unsafe internal static std._Wrap_alloc_Tree_node_int_int *KindMapAllocator(std._Tree_comp_alloc_int_int *e)
     {
         return (std._Wrap_alloc_Tree_node_int_int *)e;
     }
     unsafe internal static void KindMapInitHead(std._Tree_comp_alloc_int_int *e)
     {
-        *(std._Tree_node_int_int **)e = lbe(e);
+        *(std._Tree_node_int_int **)e = KindMapNewHead(e);
     }
-    unsafe internal static std._Tree_node_int_int **las(std._Tree_node_int_int *_Pnode)
+    unsafe internal static std._Tree_node_int_int **KindMapNodeRight(std._Tree_node_int_int *_Pnode)
     {
         return (std._Tree_node_int_int **)((byte *)_Pnode + 8);
     }
-    unsafe internal static std._Tree_node_int_int **lat(std._Tree_node_int_int *_Pnode)
+    unsafe internal static std._Tree_node_int_int **KindMapNodeParent(std._Tree_node_int_int *_Pnode)
     {
         return (std._Tree_node_int_int **)((byte *)_Pnode + 4);
     }
-    unsafe internal static std._Tree_node_int_int **lau(std._Tree_node_int_int *_Pnode)
+    unsafe internal static std._Tree_node_int_int **KindMapNodeLeft(std._Tree_node_int_int *_Pnode)
     {
         return (std._Tree_node_int_int **)_Pnode;
     }
-    unsafe internal static std._Tree_node_int_int **lav(std._Tree_int_int *e)
+    unsafe internal static std._Tree_node_int_int **KindMapLeftmost(std._Tree_int_int *e)
     {
         return (std._Tree_node_int_int **)(*(byte **)e);
     }
-    unsafe internal static std._Tree_unchecked_const_iterator_int_int *lax(std._Tree_unchecked_const_iterator_int_int *e, std._Tree_node_int_int *_Pnode, std._Tree_val_int_int *_Plist)
+    unsafe internal static std._Tree_unchecked_const_iterator_int_int *InitBaseKindMapIterator(std._Tree_unchecked_const_iterator_int_int *e, std._Tree_node_int_int *_Pnode, std._Tree_val_int_int *_Plist)
     {
         *(std._Tree_node_int_int **)e = _Pnode;
         return e;
     }
-    unsafe internal static std._Wrap_alloc_Tree_node_int_int *lay(std._Compressed_pair_Tree_val_int_int *e)
+    unsafe internal static std._Wrap_alloc_Tree_node_int_int *KindMapAllocPairAllocator(std._Compressed_pair_Tree_val_int_int *e)
     {
         return (std._Wrap_alloc_Tree_node_int_int *)e;
     }
-    unsafe internal static std._Tree_const_iterator_int_int *lal(std._Tree_const_iterator_int_int *e)
+    unsafe internal static std._Tree_const_iterator_int_int *IncrementConstKindMapIterator(std._Tree_const_iterator_int_int *e)
     {
-        lbo((std._Tree_unchecked_const_iterator_int_int *)e);
+        IncrementBaseKindMapIterator((std._Tree_unchecked_const_iterator_int_int *)e);
         return e;
     }
     /// <summary>
     /// Steps to the in-order successor. The head node (end) does not move.
     /// </summary>
-    unsafe internal static std._Tree_unchecked_const_iterator_int_int *lbo(std._Tree_unchecked_const_iterator_int_int *e)
+    unsafe internal static std._Tree_unchecked_const_iterator_int_int *IncrementBaseKindMapIterator(std._Tree_unchecked_const_iterator_int_int *e)
     {
         std._Tree_node_int_int *_Ptr = (std._Tree_node_int_int *)*(int *)e;
         if (*((sbyte *)_Ptr + 13) != 0)
@@ -1276,7 +1276,7 @@ partial class Module1
     /// <summary>
     /// Steps to the in-order predecessor. From the head node (end) it goes to the rightmost node.
     /// </summary>
-    unsafe internal static std._Tree_unchecked_const_iterator_int_int *lcz(std._Tree_unchecked_const_iterator_int_int *e)
+    unsafe internal static std._Tree_unchecked_const_iterator_int_int *DecrementBaseKindMapIterator(std._Tree_unchecked_const_iterator_int_int *e)
     {
         std._Tree_node_int_int *_Ptr = (std._Tree_node_int_int *)*(int *)e;
         std._Tree_node_int_int *_Pnode;
@@ -1302,15 +1302,15 @@ partial class Module1
         *(int *)e = (int)_Pnode;
         return e;
     }
-    unsafe internal static std._Tree_node_int_int **laz(std._Tree_node_int_int *_Pnode)
+    unsafe internal static std._Tree_node_int_int **KindMapNodeRightRef(std._Tree_node_int_int *_Pnode)
     {
         return (std._Tree_node_int_int **)((byte *)_Pnode + 8);
     }
-    unsafe internal static std._Tree_node_int_int **lba(std._Tree_node_int_int *_Pnode)
+    unsafe internal static std._Tree_node_int_int **KindMapNodeParentRef(std._Tree_node_int_int *_Pnode)
     {
         return (std._Tree_node_int_int **)((byte *)_Pnode + 4);
     }
-    unsafe internal static std._Tree_node_int_int **lbb(std._Tree_node_int_int *_Pnode)
+    unsafe internal static std._Tree_node_int_int **KindMapNodeLeftRef(std._Tree_node_int_int *_Pnode)
     {
         return (std._Tree_node_int_int **)_Pnode;
     }
@@ -1318,30 +1318,30 @@ partial class Module1
     {
         DeallocateBytes((void *)_Ptr, _Count, 24u);
     }
-    unsafe internal static uint *lbd(std._Tree_comp_alloc_int_int *e)
+    unsafe internal static uint *KindMapSizeField(std._Tree_comp_alloc_int_int *e)
     {
         return (uint *)((byte *)e + 4);
     }
-    unsafe internal static std._Tree_node_int_int **lyd(std._Tree_comp_alloc_int_int *e)
+    unsafe internal static std._Tree_node_int_int **KindMapHeadFieldRef(std._Tree_comp_alloc_int_int *e)
     {
         return (std._Tree_node_int_int **)e;
     }
     /// <summary>
     /// Offset 13 is the byte that KindMapEraseSubtree treats as the stop marker.
     /// </summary>
-    unsafe internal static sbyte *lbh(std._Tree_node_int_int *_Pnode)
+    unsafe internal static sbyte *KindMapNodeIsNil(std._Tree_node_int_int *_Pnode)
     {
         return (sbyte *)((byte *)_Pnode + 13);
     }
-    unsafe internal static sbyte *lbi(std._Tree_node_int_int *_Pnode)
+    unsafe internal static sbyte *KindMapNodeColor(std._Tree_node_int_int *_Pnode)
     {
         return (sbyte *)((byte *)_Pnode + 12);
     }
-    unsafe internal static std._Tree_node_int_int **lbk(std._Tree_int_int *e)
+    unsafe internal static std._Tree_node_int_int **KindMapRoot(std._Tree_int_int *e)
     {
         return (std._Tree_node_int_int **)(*(byte **)e + 4);
     }
-    unsafe internal static std._Tree_node_int_int **lbl(std._Tree_int_int *e)
+    unsafe internal static std._Tree_node_int_int **KindMapRightmost(std._Tree_int_int *e)
     {
         return (std._Tree_node_int_int **)(*(byte **)e + 8);
     }
@@ -1368,31 +1368,31 @@ partial class Module1
             while (*((sbyte *)_Tree + 13) == 0);
         }
     }
-    unsafe internal static sbyte *lbr(std._Tree_node_int_int *_Pnode)
+    unsafe internal static sbyte *KindMapNodeIsNilRef(std._Tree_node_int_int *_Pnode)
     {
         return (sbyte *)((byte *)_Pnode + 13);
     }
-    unsafe internal static sbyte *lbs(std._Tree_node_int_int *_Pnode)
+    unsafe internal static sbyte *KindMapNodeColorRef(std._Tree_node_int_int *_Pnode)
     {
         return (sbyte *)((byte *)_Pnode + 12);
     }
-    unsafe internal static std._Tree_node_int_int *lbt(std._Wrap_alloc_Tree_node_int_int *e, uint _Count)
+    unsafe internal static std._Tree_node_int_int *KindMapAllocatorAllocate(std._Wrap_alloc_Tree_node_int_int *e, uint _Count)
     {
         return (std._Tree_node_int_int *)AllocateBytes(_Count, 24u, true);
     }
-    unsafe internal static std._Tree_val_int_int *lye(std._Tree_comp_alloc_int_int *e)
+    unsafe internal static std._Tree_val_int_int *KindMapDataRef(std._Tree_comp_alloc_int_int *e)
     {
         return (std._Tree_val_int_int *)e;
     }
-    unsafe internal static std._Compressed_pair_Tree_val_int_int *lyf(std._Compressed_pair_less_int_int *e)
+    unsafe internal static std._Compressed_pair_Tree_val_int_int *KindMapPairAllocPairRef(std._Compressed_pair_less_int_int *e)
     {
         return (std._Compressed_pair_Tree_val_int_int *)e;
     }
-    unsafe internal static std._Tree_val_int_int *lyg(std._Compressed_pair_Tree_val_int_int *e)
+    unsafe internal static std._Tree_val_int_int *KindMapAllocPairDataRef(std._Compressed_pair_Tree_val_int_int *e)
     {
         return (std._Tree_val_int_int *)e;
     }
-    unsafe internal static std._Tree_node_int_int *lbu(std.allocator_Tree_node_int_int *e, uint _Count)
+    unsafe internal static std._Tree_node_int_int *KindNodeAllocatorAllocate(std.allocator_Tree_node_int_int *e, uint _Count)
     {
         return (std._Tree_node_int_int *)AllocateBytes(_Count, 24u, true);
     }
@@ -1428,16 +1428,16 @@ partial class Module1
     /// Fills an 8-byte pair: the kind as an int key at offset 0 and the value at offset 4. Nodes
     /// carry this pair at offset 16.
     /// </summary>
-    unsafe internal static std.pair_const_int_int *lbx(std.pair_const_int_int *e, FFTKind *_Val1, int *_Val2)
+    unsafe internal static std.pair_const_int_int *InitKindMapEntry(std.pair_const_int_int *e, FFTKind *_Val1, int *_Val2)
     {
         *(int *)e = *(int *)_Val1;
         *(int *)((byte *)e + 4) = *_Val2;
         return e;
     }
-    unsafe internal static std.pair_Tree_iterator_int_int_bool *lby(std._Tree_int_int *e, std.pair_Tree_iterator_int_int_bool *_Newnode, std.pair_const_int_int *_Val)
+    unsafe internal static std.pair_Tree_iterator_int_int_bool *KindMapInsert(std._Tree_int_int *e, std.pair_Tree_iterator_int_int_bool *_Newnode, std.pair_const_int_int *_Val)
     {
         std._Nil _Leavealone = new std._Nil();
-        lcn(e, _Newnode, false, _Val, _Leavealone);
+        KindMapInsertUnique(e, _Newnode, false, _Val, _Leavealone);
         return _Newnode;
     }
     /// <summary>
@@ -1445,7 +1445,7 @@ partial class Module1
     /// whether it was inserted. _Leftish sends an equal key left while searching; a _Nil _Node
     /// means the node is bought from _Val only when it is inserted.
     /// </summary>
-    unsafe internal static std.pair_Tree_iterator_int_int_bool *lcn(std._Tree_int_int *e, std.pair_Tree_iterator_int_int_bool *_Result, bool _Leftish, std.pair_const_int_int *_Val, std._Nil _Node)
+    unsafe internal static std.pair_Tree_iterator_int_int_bool *KindMapInsertUnique(std._Tree_int_int *e, std.pair_Tree_iterator_int_int_bool *_Result, bool _Leftish, std.pair_const_int_int *_Val, std._Nil _Node)
     {
         std._Tree_node_int_int *_Head = (std._Tree_node_int_int *)*(int *)e;
         std._Tree_node_int_int *_Trynode = (std._Tree_node_int_int *)*(int *)((byte *)_Head + 4);
@@ -1454,7 +1454,7 @@ partial class Module1
         while (*((sbyte *)_Trynode + 13) == 0)
         {
             _Wherenode = _Trynode;
-            _Addleft = _Leftish ? !KindMapKeyLess(e, kzr(e, _Trynode), laf(e, _Val)) : KindMapKeyLess(e, laf(e, _Val), kzr(e, _Trynode));
+            _Addleft = _Leftish ? !KindMapKeyLess(e, KindMapNodeKey(e, _Trynode), KindMapValueKey(e, _Val)) : KindMapKeyLess(e, KindMapValueKey(e, _Val), KindMapNodeKey(e, _Trynode));
             _Trynode = (std._Tree_node_int_int *)*(int *)((byte *)_Trynode + (_Addleft ? 0 : 8));
         }
         // The key is new when the node before the insertion place (if any) has a smaller key.
@@ -1464,9 +1464,9 @@ partial class Module1
             *(int *)&_Where = (int)_Wherenode;
             if (_Addleft)
             {
-                lct(&_Where);
+                DecrementKindMapIterator(&_Where);
             }
-            if (!KindMapKeyLess(e, kzr(e, (std._Tree_node_int_int *)*(int *)&_Where), laf(e, _Val)))
+            if (!KindMapKeyLess(e, KindMapNodeKey(e, (std._Tree_node_int_int *)*(int *)&_Where), KindMapValueKey(e, _Val)))
             {
                 *(int *)_Result = *(int *)&_Where;
                 *((byte *)_Result + 4) = 0;
@@ -1480,7 +1480,7 @@ partial class Module1
                 _Xlength_error((sbyte *)_Msg);
             }
         }
-        std._Tree_node_int_int *_Newnode = ldk(e, _Node, _Val);
+        std._Tree_node_int_int *_Newnode = KindMapNewNodeIfNil(e, _Node, _Val);
         *(uint *)((byte *)e + 4) += 1u;
         *(int *)((byte *)_Newnode + 4) = (int)_Wherenode;
         if (_Wherenode == _Head)
@@ -1525,13 +1525,13 @@ partial class Module1
                 if (_Pnode == (std._Tree_node_int_int *)*(int *)((byte *)_Parent + (_Leftside ? 8 : 0)))
                 {
                     _Pnode = _Parent;
-                    lcnRotate(e, _Pnode, _Leftside);
+                    KindMapInsertRotate(e, _Pnode, _Leftside);
                 }
                 _Parent = (std._Tree_node_int_int *)*(int *)((byte *)_Pnode + 4);
                 _Grand = (std._Tree_node_int_int *)*(int *)((byte *)_Parent + 4);
                 *((byte *)_Parent + 12) = 1;
                 *((byte *)_Grand + 12) = 0;
-                lcnRotate(e, _Grand, !_Leftside);
+                KindMapInsertRotate(e, _Grand, !_Leftside);
             }
         }
         *((byte *)*(int *)((byte *)_Head + 4) + 12) = 1;
@@ -1543,7 +1543,7 @@ partial class Module1
     /// Rotates at _Wherenode: with _Toleft its right child rises into its place, otherwise its
     /// left child does.
     /// </summary>
-    unsafe private static void lcnRotate(std._Tree_int_int *e, std._Tree_node_int_int *_Wherenode, bool _Toleft)
+    unsafe private static void KindMapInsertRotate(std._Tree_int_int *e, std._Tree_node_int_int *_Wherenode, bool _Toleft)
     {
         int _Up = _Toleft ? 8 : 0;
         int _Down = 8 - _Up;
@@ -1579,10 +1579,10 @@ partial class Module1
     /// <summary>
     /// Builds the container over the program's camera and fills it with what the camera offers.
     /// </summary>
-    unsafe internal static FFTContainerDetailSettings *irl(FFTContainerDetailSettings *e)
+    unsafe internal static FFTContainerDetailSettings *InitDetailSettings(FFTContainerDetailSettings *e)
     {
         *(int *)((byte *)e + 44) = (int)GlobalCamera();
-        kzl((std.map_int_int *)((byte *)e + 48));
+        InitKindMap((std.map_int_int *)((byte *)e + 48));
         *(int *)((byte *)e + 96) = 0;
         *(int *)((byte *)e + 100) = 0;
         DetailSettingsRebuild((FFTContainerDataSource *)e);
@@ -1615,7 +1615,7 @@ partial class Module1
             kept[*(int *)((byte *)node + 16)] = *(int *)((byte *)node + 20);
             std._Tree_unchecked_const_iterator_int_int it;
             *(int *)&it = (int)node;
-            lbo(&it);
+            IncrementBaseKindMapIterator(&it);
             node = (std._Tree_node_int_int *)*(int *)&it;
         }
         KindMapEraseSubtree(map, (std._Tree_node_int_int *)*(int *)((byte *)head + 4));
@@ -1636,8 +1636,8 @@ partial class Module1
                 kept.TryGetValue((int)kind, out control);
                 std.pair_const_int_int pair;
                 std.pair_Tree_iterator_int_int_bool result;
-                lbx(&pair, &kind, &control);
-                lby(map, &result, &pair);
+                InitKindMapEntry(&pair, &kind, &control);
+                KindMapInsert(map, &result, &pair);
             }
         }
         SendControlEvent((FFTBase *)e, 1, *(int *)((byte *)map + 4), null);
@@ -1651,7 +1651,7 @@ partial class Module1
     {
         std._Tree_int_int *map = (std._Tree_int_int *)((byte *)e + 48);
         int key = (int)kind;
-        std._Tree_node_int_int *node = lcb(map, &key);
+        std._Tree_node_int_int *node = KindMapLowerBoundNode(map, &key);
         if (node == (std._Tree_node_int_int *)*(int *)map || *(int *)((byte *)node + 16) != key)
         {
             return null;
@@ -1670,13 +1670,13 @@ partial class Module1
     unsafe internal static void KindMapAllocatorDestroyLink(std._Wrap_alloc_Tree_node_int_int *e, std._Tree_node_int_int **_Ptr)
     {
     }
-    unsafe internal static std._Compressed_pair_less_int_int *lcf(std._Compressed_pair_less_int_int *e, std._One_then_variadic_args_t __unnamed000, std.less_int *_Val1, std._Zero_then_variadic_args_t *_Val2)
+    unsafe internal static std._Compressed_pair_less_int_int *InitKindMapPair(std._Compressed_pair_less_int_int *e, std._One_then_variadic_args_t __unnamed000, std.less_int *_Val1, std._Zero_then_variadic_args_t *_Val2)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
         return e;
     }
-    unsafe internal static int *lcg(std.pair_const_int_int *_Val)
+    unsafe internal static int *KindMapPairKey(std.pair_const_int_int *_Val)
     {
         return (int *)_Val;
     }
@@ -1700,11 +1700,11 @@ partial class Module1
     {
         return *_Left < *_Right;
     }
-    unsafe internal static std.less_int *lyb(std._Tree_comp_alloc_int_int *e)
+    unsafe internal static std.less_int *KindMapCompareRef(std._Tree_comp_alloc_int_int *e)
     {
         return (std.less_int *)e;
     }
-    unsafe internal static std.less_int *lyc(std._Compressed_pair_less_int_int *e)
+    unsafe internal static std.less_int *KindMapPairCompareRef(std._Compressed_pair_less_int_int *e)
     {
         return (std.less_int *)e;
     }
@@ -1723,7 +1723,7 @@ partial class Module1
     unsafe internal static void KindNodeAllocatorTraitsDestroyLink(std.allocator_Tree_node_int_int *_Al, std._Tree_node_int_int **_Ptr)
     {
     }
-    unsafe internal static std._Compressed_pair_Tree_val_int_int *lcp(std._Compressed_pair_Tree_val_int_int *e, std._Zero_then_variadic_args_t A_0)
+    unsafe internal static std._Compressed_pair_Tree_val_int_int *InitKindMapAllocPair(std._Compressed_pair_Tree_val_int_int *e, std._Zero_then_variadic_args_t A_0)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
@@ -1743,12 +1743,12 @@ partial class Module1
             *_Ptr = *_Val;
         }
     }
-    unsafe internal static std._Tree_iterator_int_int *lct(std._Tree_iterator_int_int *e)
+    unsafe internal static std._Tree_iterator_int_int *DecrementKindMapIterator(std._Tree_iterator_int_int *e)
     {
-        lcz((std._Tree_unchecked_const_iterator_int_int *)e);
+        DecrementBaseKindMapIterator((std._Tree_unchecked_const_iterator_int_int *)e);
         return e;
     }
-    unsafe internal static std._Tree_val_int_int *lcu(std._Tree_val_int_int *e)
+    unsafe internal static std._Tree_val_int_int *InitKindMapData(std._Tree_val_int_int *e)
     {
         *(int *)e = 0;
         *(int *)((byte *)e + 4) = 0;
@@ -1761,9 +1761,9 @@ partial class Module1
     unsafe internal static void lcw(std._Tree_int_int *e, std._Nil A_0)
     {
     }
-    unsafe internal static std._Tree_const_iterator_int_int *lcx(std._Tree_const_iterator_int_int *e)
+    unsafe internal static std._Tree_const_iterator_int_int *DecrementConstKindMapIterator(std._Tree_const_iterator_int_int *e)
     {
-        lcz((std._Tree_unchecked_const_iterator_int_int *)e);
+        DecrementBaseKindMapIterator((std._Tree_unchecked_const_iterator_int_int *)e);
         return e;
     }
     unsafe internal static std.allocator_Tree_node_int_int *lcy(std.allocator_Tree_node_int_int *e)
@@ -1793,11 +1793,11 @@ partial class Module1
     {
         return (178956970u);
     }
-    unsafe internal static std._Wrap_alloc_Tree_node_int_int *lyh(std._Tree_comp_alloc_int_int *e)
+    unsafe internal static std._Wrap_alloc_Tree_node_int_int *KindMapAllocatorRef(std._Tree_comp_alloc_int_int *e)
     {
         return (std._Wrap_alloc_Tree_node_int_int *)e;
     }
-    unsafe internal static std._Wrap_alloc_Tree_node_int_int *lyi(std._Compressed_pair_Tree_val_int_int *e)
+    unsafe internal static std._Wrap_alloc_Tree_node_int_int *KindMapAllocPairAllocatorRef(std._Compressed_pair_Tree_val_int_int *e)
     {
         return (std._Wrap_alloc_Tree_node_int_int *)e;
     }
@@ -1809,16 +1809,16 @@ partial class Module1
     {
         return (178956970u);
     }
-    unsafe internal static std._Tree_node_int_int *ldk(std._Tree_int_int *e, std._Nil __unnamed000, std.pair_const_int_int *_Val)
+    unsafe internal static std._Tree_node_int_int *KindMapNewNodeIfNil(std._Tree_int_int *e, std._Nil __unnamed000, std.pair_const_int_int *_Val)
     {
-        return ldn((std._Tree_comp_alloc_int_int *)e, _Val);
+        return KindMapNewNode((std._Tree_comp_alloc_int_int *)e, _Val);
     }
     /// <summary>
     /// A new red node holding a copy of the pair *_Val at offset 16, its links pointing to the head.
     /// </summary>
-    unsafe internal static std._Tree_node_int_int *ldn(std._Tree_comp_alloc_int_int *e, std.pair_const_int_int *_Val)
+    unsafe internal static std._Tree_node_int_int *KindMapNewNode(std._Tree_comp_alloc_int_int *e, std.pair_const_int_int *_Val)
     {
-        std._Tree_node_int_int *_Pnode = lbt(laq(e), 1u);
+        std._Tree_node_int_int *_Pnode = KindMapAllocatorAllocate(KindMapAllocator(e), 1u);
         int _Head = *(int *)e;
         *(int *)_Pnode = _Head;
         *(int *)((byte *)_Pnode + 4) = _Head;
@@ -1841,12 +1841,12 @@ partial class Module1
     {
         DeallocateBytes((void *)_Pnode, 1u, 24u);
     }
-    unsafe internal static std._Vector_const_iterator_int *ggk(std.vector_int *e, std._Vector_const_iterator_int *_Curpos)
+    unsafe internal static std._Vector_const_iterator_int *IntVectorEnd(std.vector_int *e, std._Vector_const_iterator_int *_Curpos)
     {
         *(int *)_Curpos = *(int *)((byte *)e + 4);
         return _Curpos;
     }
-    unsafe internal static std._Vector_const_iterator_int *ggl(std.vector_int *e, std._Vector_const_iterator_int *_Curpos)
+    unsafe internal static std._Vector_const_iterator_int *IntVectorBegin(std.vector_int *e, std._Vector_const_iterator_int *_Curpos)
     {
         *(int *)_Curpos = *(int *)e;
         return _Curpos;
@@ -1855,7 +1855,7 @@ partial class Module1
     /// The returned tm lives in a C runtime buffer that the next call overwrites, so copy it before
     /// calling again.
     /// </summary>
-    unsafe internal static tm *ldv(long *_Time)
+    unsafe internal static tm *LocalTimeRef(long *_Time)
     {
         return _localtime64(_Time);
     }

@@ -461,7 +461,7 @@ partial class Module1
             ReleaseMutex(e->bktAreaMutexHandle);
         }
 
-        FFTCtrlCamera* camera = iur();
+        FFTCtrlCamera* camera = SharedCtrlCamera();
         int controller = *(int*) ((byte*) camera + 116);
 
         if (controller == (int) e || controller == (int) timelapse)
@@ -788,7 +788,7 @@ partial class Module1
         {
             if (e->bNowPendingShootingProc == false)
             {
-                SetShutterController(iur(), null);
+                SetShutterController(SharedCtrlCamera(), null);
             }
             else
             {
@@ -797,7 +797,7 @@ partial class Module1
         }
         else
         {
-            SetShutterController(iur(), (FFTController*) e);
+            SetShutterController(SharedCtrlCamera(), (FFTController*) e);
         }
     }
 
@@ -818,7 +818,7 @@ partial class Module1
         }
         else
         {
-            SetShootingState(iur(), 0);
+            SetShootingState(SharedCtrlCamera(), 0);
         }
     }
 
@@ -855,7 +855,7 @@ partial class Module1
         // The running flag is cleared before SetShootingState and before the mutex is released, so a cancel
         // arriving after this point goes straight to SetShootingState in SequentialStopBracket.
         e->isBKTshootThreadExec = false;
-        SetShootingState(iur(), 0);
+        SetShootingState(SharedCtrlCamera(), 0);
         ReleaseMutex(e->bktAreaMutexHandle);
         return 0;
     }
@@ -875,7 +875,7 @@ partial class Module1
     /// </summary>
     internal static unsafe void SequentialShootBracket(FFTCtrlSequentialShooting* e)
     {
-        SetShootingState(iur(), 1);
+        SetShootingState(SharedCtrlCamera(), 1);
         bool isFocusBKT = e->isBKTmode != false;
         int shootCount = isFocusBKT ? (e->shootCountInBKT != 0 ? e->shootCountInBKT : e->maxShootCountInBKT) : e->shootCount;
         int* focusPosition = (int*) ((byte*) e + 344);
@@ -1098,7 +1098,7 @@ partial class Module1
     {
         bool isNotMatched_1;
 
-        if (IsShootingTimelapse(iur()) == 1 || IsShootingBracket(iur()) == 1 || IsRecordingMovie(iur()) == 1)
+        if (IsShootingTimelapse(SharedCtrlCamera()) == 1 || IsShootingBracket(SharedCtrlCamera()) == 1 || IsRecordingMovie(SharedCtrlCamera()) == 1)
         {
             isNotMatched_1 = true;
         }
@@ -1484,11 +1484,11 @@ partial class Module1
     {
         if (bPending != 0)
         {
-            SetShutterController(iur(), (FFTController*) e);
+            SetShutterController(SharedCtrlCamera(), (FFTController*) e);
         }
         else
         {
-            SetShutterController(iur(), null);
+            SetShutterController(SharedCtrlCamera(), null);
         }
     }
 
@@ -1546,7 +1546,7 @@ partial class Module1
 
     internal static unsafe void TimelapseEndShooting(FFTCtrlTimelapse* e)
     {
-        SetShootingState(iur(), 0);
+        SetShootingState(SharedCtrlCamera(), 0);
     }
 
     internal static unsafe void TimelapseRefreshCamera(FFTCtrlTimelapse* e)
@@ -1986,7 +1986,7 @@ partial class Module1
         }
 
         *(int*) ((byte*) e + 12) = number;
-        SetShootingState(iur(), 2);
+        SetShootingState(SharedCtrlCamera(), 2);
         timer.Change(0, interval * 1000);
     }
 
@@ -2014,6 +2014,6 @@ partial class Module1
             timer.Dispose();
         }
 
-        SetShootingState(iur(), 0);
+        SetShootingState(SharedCtrlCamera(), 0);
     }
 }

@@ -321,7 +321,7 @@ public struct FFTWinPane
 
 /// <summary>A container of controls: the camera at 44, the map of kinds to controls at 48, its handler at 96.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 108)] public struct FFTContainerDataSource { }
-/// <summary>The list of setting kinds that the camera offers, made by irl.</summary>
+/// <summary>The list of setting kinds that the camera offers, made by InitDetailSettings.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 108)] public struct FFTContainerDetailSettings { }
 
 /// <summary>The values that the camera allows for a setting: their number, then the values.</summary>

@@ -110,9 +110,9 @@ public unsafe class CameraTests
 		try
 		{
 			Module1.g_pFFCamera = Camera();
-			var full = Module1.irl((FFTContainerDetailSettings*)Module1.@new(108));
+			var full = Module1.InitDetailSettings((FFTContainerDetailSettings*)Module1.@new(108));
 			Module1.g_pFFCamera = Camera("classic");
-			var classic = Module1.irl((FFTContainerDetailSettings*)Module1.@new(108));
+			var classic = Module1.InitDetailSettings((FFTContainerDetailSettings*)Module1.@new(108));
 			Assert.True(Module1.search_kvL((FFTContainerDataSource*)full, FFTKind.FFT_field_251) != null);
 			Assert.True(Module1.search_kvL((FFTContainerDataSource*)classic, FFTKind.FFT_field_251) == null);
 			Assert.True(Module1.search_kvL((FFTContainerDataSource*)classic, FFTKind.FFT_field_247) != null);

@@ -274,7 +274,7 @@ public unsafe class LiveViewTests : IDisposable
 		string path = RedImage();
 		Call("pictureBoxOverlayImage_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { path }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
 		Field<CheckBox>("checkBoxOverlay").Checked = true;
-		Assert.Equal(path, Module1.ToManagedString(Module1.kyk(tool.ctrlOverlay)));
+		Assert.Equal(path, Module1.ToManagedString(Module1.OverlayImagePath(tool.ctrlOverlay)));
 		Assert.True(Module1.LiveviewHasOverlayImage(Module1.SharedLiveview()) && Module1.OverlayShown(tool.ctrlOverlay));
 		Assert.NotNull(Field<PictureBox>("pictureBoxOverlayImage").Image);
 
@@ -296,7 +296,7 @@ public unsafe class LiveViewTests : IDisposable
 			dismiss.Start();
 			Call("pictureBoxOverlayImage_DragDrop", null, new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { gif }), 0, 0, 0, DragDropEffects.All, DragDropEffects.All));
 		}
-		Assert.Equal(gif, Module1.ToManagedString(Module1.kyk(tool.ctrlOverlay)));
+		Assert.Equal(gif, Module1.ToManagedString(Module1.OverlayImagePath(tool.ctrlOverlay)));
 		Assert.NotNull(Field<PictureBox>("pictureBoxOverlayImage").Image);
 	}
 

@@ -88,7 +88,7 @@ public unsafe class NativeLayerTests
 		Assert.Equal(12u, Module1.FindString(path, name, 0));
 		Assert.Equal(21u, Module1.FindString(path, name, 13));
 		Assert.Equal(uint.MaxValue, Module1.FindString(path, name, 22));
-		Module1.ffv(name, 4, NewString("-1"));
+		Module1.InsertString(name, 4, NewString("-1"));
 		Assert.Equal("shot-1.jpg", Text(name));
 		std.basic_string_char* copy = (std.basic_string_char*)Module1.@new(24);
 		Module1.CopyConstructString(copy, path);

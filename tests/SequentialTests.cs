@@ -94,7 +94,7 @@ public unsafe class SequentialTests : IDisposable
 
 		PressShutter();
 
-		Assert.True(Until(() => Images == 3 && Module1.IsShootingBracket(Module1.iur()) == 0));
+		Assert.True(Until(() => Images == 3 && Module1.IsShootingBracket(Module1.SharedCtrlCamera()) == 0));
 		Thread.Sleep(200);
 		Assert.Equal(3, Images);
 		// Each picture is shot at its own exposure: darker, centre, brighter.
@@ -114,7 +114,7 @@ public unsafe class SequentialTests : IDisposable
 
 		PressShutter();
 
-		Assert.True(Until(() => Images == 3 && Module1.IsShootingBracket(Module1.iur()) == 0));
+		Assert.True(Until(() => Images == 3 && Module1.IsShootingBracket(Module1.SharedCtrlCamera()) == 0));
 		Assert.Equal(3000, *(int*)((byte*)panel.FFTCtrl + 344));
 		Assert.Equal(1000, Module1.FocusBracketPosition(panel.FFTCtrl, FocusBKT_End_Position.FOCUSBKT_END_START));
 	}
@@ -136,7 +136,7 @@ public unsafe class SequentialTests : IDisposable
 
 		PressShutter();
 
-		Assert.True(Until(() => Images == 3 && Module1.IsShootingTimelapse(Module1.iur()) == 0));
+		Assert.True(Until(() => Images == 3 && Module1.IsShootingTimelapse(Module1.SharedCtrlCamera()) == 0));
 		Assert.Equal(3, Images);
 	}
 
@@ -149,7 +149,7 @@ public unsafe class SequentialTests : IDisposable
 
 		Call("radio_Click", Field<RadioButton>("tl_Radio"), EventArgs.Empty);
 
-		Assert.Equal(0u, Module1.IsShootingTimelapse(Module1.iur()));
+		Assert.Equal(0u, Module1.IsShootingTimelapse(Module1.SharedCtrlCamera()));
 		Assert.False(Field<RadioButton>("tl_Radio").Checked);
 		int shot = Images;
 		Thread.Sleep(1200);

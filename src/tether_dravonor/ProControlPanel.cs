@@ -89,7 +89,7 @@ namespace tether_dravonor
 		unsafe private void ProControlPanel_Load(object sender, EventArgs e)
 		{
 			m_FFCamera = Module1.GlobalCamera();
-			m_DetailSettings = Module1.irl((FFTContainerDetailSettings*)Module1.@new(108u));
+			m_DetailSettings = Module1.InitDetailSettings((FFTContainerDetailSettings*)Module1.@new(108u));
 			m_CtrlTitlePain = Module1.TitlePaneInit((FFTCtrlTitlePain*)Module1.@new(124u));
 			BackColor = Preferences.BackgroundColor;
 			Point location;
@@ -194,7 +194,7 @@ namespace tether_dravonor
 			}
 			if (!(focused is TextBoxBase) && ShortcutLabel(keyData) == Preferences.GetShortcut("Shooting"))
 			{
-				Module1.ShutterPressed(Module1.iur());
+				Module1.ShutterPressed(Module1.SharedCtrlCamera());
 				return true;
 			}
 			return base.ProcessCmdKey(ref msg, keyData);

@@ -293,7 +293,7 @@ namespace tether_dravonor
 			m_FFCamera = Module1.GlobalCamera();
 			// DetailSettingsの作成
 			FFTContainerDetailSettings* pDetailSettings = (FFTContainerDetailSettings*)Module1.@new(108u);
-			// If Module1.irl throws, the 108-byte block from Module1.@new is freed in the finally
+			// If Module1.InitDetailSettings throws, the 108-byte block from Module1.@new is freed in the finally
 			// block. A null allocation leaves m_DetailSettings null.
 			bool b_initFin = false;
 			FFTContainerDetailSettings* pDetailSettings2;
@@ -301,7 +301,7 @@ namespace tether_dravonor
 			{
 				if (pDetailSettings != null)
 				{
-					pDetailSettings2 = Module1.irl(pDetailSettings);
+					pDetailSettings2 = Module1.InitDetailSettings(pDetailSettings);
 					b_initFin = true;
 				}
 				else

@@ -818,7 +818,7 @@ namespace tether_dravonor
             FFTCtrlOverlaySetting* overlay = (FFTCtrlOverlaySetting*)*(int*)((byte*)liveview + 1048732);
             if (overlay != null && Module1.LiveviewHasOverlayImage(liveview) && Module1.OverlayShown(overlay))
             {
-                Image image = overlayImageOf(Module1.ToManagedString(Module1.kyk(overlay)));
+                Image image = overlayImageOf(Module1.ToManagedString(Module1.OverlayImagePath(overlay)));
                 if (image != null)
                 {
                     float scale = Math.Min(area.Width / image.Width, area.Height / image.Height) * Module1.OverlayScale(overlay) / 100f;

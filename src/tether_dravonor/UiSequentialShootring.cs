@@ -138,7 +138,7 @@ namespace tether_dravonor
                 enableControls();
             }
 
-            bool running = FFTCtrl_SequentialShooting_bGetTimeLapseMode(FFTCtrl) && Module1.IsShootingTimelapse(Module1.iur()) == 1;
+            bool running = FFTCtrl_SequentialShooting_bGetTimeLapseMode(FFTCtrl) && Module1.IsShootingTimelapse(Module1.SharedCtrlCamera()) == 1;
             if (running && !m_TimeLapseRunning)
             {
                 m_TimeLapseRunning = true;

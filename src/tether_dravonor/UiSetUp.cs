@@ -584,9 +584,9 @@ namespace tether_dravonor
         bool IsShooting()
         {
             bool ret = false;
-            uint timelapse = Module1.IsShootingTimelapse(Module1.iur());
-            uint bracket = Module1.IsShootingBracket(Module1.iur());
-            uint movie = Module1.IsRecordingMovie(Module1.iur());
+            uint timelapse = Module1.IsShootingTimelapse(Module1.SharedCtrlCamera());
+            uint bracket = Module1.IsShootingBracket(Module1.SharedCtrlCamera());
+            uint movie = Module1.IsRecordingMovie(Module1.SharedCtrlCamera());
 
             // The camera counts as shooting when any one of the three status values equals 1.
             if ((1 == timelapse) || 
